@@ -1,0 +1,640 @@
+namespace GrowWing
+{
+    internal partial class Module
+    {
+        /// <summary>
+        /// Writes into the first free 36-byte record of rect_table and returns one past the index
+        /// it filled. For example, filling slot 3 returns 4. If every slot is taken, the loop ends
+        /// and max_table_count is returned.
+        /// </summary>
+        public static unsafe byte SetWeponsRectTable(_WEPONS_RECT_TABLE* rect_table, ushort max_table_count, int p_type, D3DXVECTOR3* p_pos, _D3DRECTF* p_rect, ushort p_pow, int p_del_flg, byte p_kill_flg)
+        {
+            byte index;
+            index = 0;
+            while (index < max_table_count)
+            {
+                // A slot is free while its leading type field is 0. A caller that passes p_type 0
+                // leaves the slot looking free, so the next call will overwrite it.
+                if (*(int*)((byte*)rect_table + 36 * index) == 0)
+                {
+                    *(int*)((byte*)rect_table + 36 * index) = p_type;
+                    // A null position is stored as a zero vector rather than being skipped, so the
+                    // record never keeps a stale position from an earlier use.
+                    if (p_pos != null)
+                        memcpy((void*)((byte*)rect_table + 36 * index + 4), p_pos, 0xCu);
+                    else
+                        memset((void*)((byte*)rect_table + 36 * index + 4), 0, 0xCu);
+                    *(int*)((byte*)rect_table + 36 * index + 16) = (int)p_rect;
+                    *(ushort*)((byte*)rect_table + 36 * index + 20) = p_pow;
+                    *(int*)((byte*)rect_table + 36 * index + 24) = p_del_flg;
+                    *(int*)((byte*)rect_table + 36 * index + 28) = p_kill_flg;
+                    // The return value is the filled index plus one, so callers can treat 0 as
+                    // "nothing was set" only when max_table_count is 0.
+                    index++;
+                    break;
+                }
+                else ++index;
+            }
+            return index;
+        }
+
+        /// <summary>
+        /// Same scheme as the rect table, but with 32-byte records. p_pos must not be null, because
+        /// it is copied without a check.
+        /// </summary>
+        public static unsafe byte SetWeponsLineTable(_WEPONS_LINE_TABLE* line_table, ushort max_table_count, int p_type, D3DXVECTOR2* p_pos, float p_angle, ushort p_pow, int p_del_flg, byte p_kill_flg, float p_length)
+        {
+            byte index;
+            index = 0;
+            while (index < max_table_count)
+            {
+                // A zero type field marks a free slot here too, so p_type must be nonzero.
+                if (*(int*)((byte*)line_table + 32 * index) == 0)
+                {
+                    *(int*)((byte*)line_table + 32 * index) = p_type;
+                    memcpy((void*)((byte*)line_table + 32 * index + 4), p_pos, 8u);
+                    *(float*)((byte*)line_table + 32 * index + 12) = p_angle;
+                    *(ushort*)((byte*)line_table + 32 * index + 20) = p_pow;
+                    *(int*)((byte*)line_table + 32 * index + 24) = p_del_flg;
+                    *(float*)((byte*)line_table + 32 * index + 16) = p_length;
+                    *(int*)((byte*)line_table + 32 * index + 28) = p_kill_flg;
+                    index++;
+                    break;
+                }
+                else ++index;
+            }
+            return index;
+        }
+
+        /// <summary>
+        /// Same scheme with 28-byte records holding a position, a radius and the hit values. p_pos
+        /// must not be null.
+        /// </summary>
+        public static unsafe byte SetWeponsCircleTable(_WEPONS_CIRCLE_TABLE* circle_table, ushort max_table_count, int p_type, D3DXVECTOR2* p_pos, float p_radius, ushort p_pow, int p_del_flg, byte p_kill_flg)
+        {
+            byte index;
+            index = 0;
+            while (index < max_table_count)
+            {
+                if (*(int*)((byte*)circle_table + 28 * index) == 0)
+                {
+                    *(int*)((byte*)circle_table + 28 * index) = p_type;
+                    memcpy((void*)((byte*)circle_table + 28 * index + 4), p_pos, 8u);
+                    *(float*)((byte*)circle_table + 28 * index + 12) = p_radius;
+                    *(ushort*)((byte*)circle_table + 28 * index + 16) = p_pow;
+                    *(int*)((byte*)circle_table + 28 * index + 20) = p_del_flg;
+                    *(int*)((byte*)circle_table + 28 * index + 24) = p_kill_flg;
+                    index++;
+                    break;
+                }
+                else ++index;
+            }
+            return index;
+        }
+
+        /// <summary>
+        /// The table has a fixed 10 entries of 20 bytes each, with the type followed by a 16-byte
+        /// rect. gsk clears exactly 10 × 20 = 200 bytes of this table.
+        /// </summary>
+        public static unsafe byte SetPlaneRectTable(_PLANE_RECT_TABLE* plane_rect_table, _D3DRECTF* p_rect, byte p_type)
+        {
+            byte index;
+            index = 0;
+            while (index < 0xAu)
+            {
+                if (*(int*)((byte*)plane_rect_table + 20 * index) == 0)
+                {
+                    // The rect is copied before the type is set, so the slot only turns non-free
+                    // once its rect is in place.
+                    memcpy((void*)((byte*)plane_rect_table + 20 * index + 4), p_rect, 0x10u);
+                    *(int*)((byte*)plane_rect_table + 20 * index) = p_type;
+                    index++;
+                    break;
+                }
+                else ++index;
+            }
+            return index;
+        }
+        
+        public static unsafe ENEMY_TABLE* grb(ENEMY_TABLE* table)
+        {
+            *(int*)table = 0;
+            return table;
+        }
+        
+        /// <summary>
+        /// Frees the buffer pointer held in the first field and zeroes it, so a second call does
+        /// nothing.
+        /// </summary>
+        public static unsafe void grc(ENEMY_TABLE* table)
+        {
+            if (*(int*)table != 0)
+            {
+                free((void*)*(int*)table);
+                *(int*)table = 0;
+            }
+        }
+
+        /// <summary>
+        /// Releases the buffer like grc and also resets the three short fields that follow. It
+        /// always returns 1.
+        /// </summary>
+        public static unsafe int grd(ENEMY_TABLE* table)
+        {
+            if (*(int*)table != 0)
+            {
+                free((void*)*(int*)table);
+                *(int*)table = 0;
+            }
+            *(short*)((byte*)table + 6) = 0;
+            *(short*)((byte*)table + 8) = 0;
+            *(short*)((byte*)table + 4) = 0;
+            return 1;
+        }
+
+        public static unsafe STAGESTART_LOGO* gri(STAGESTART_LOGO* logo)
+        {
+            grj((STAGESTART_LOGO._PARAM*)logo);
+            grj((STAGESTART_LOGO._PARAM*)((byte*)logo + 12));
+            *(int*)((byte*)logo + 24) = 0;
+            return logo;
+        }
+        
+        public static unsafe STAGESTART_LOGO._PARAM* grj(STAGESTART_LOGO._PARAM* param)
+        {
+            egf((D3DXVECTOR2*)param);
+            return param;
+        }
+
+        /// <summary>
+        /// Deletes the owned square at +24 and clears the field, so calling it twice is harmless.
+        /// </summary>
+        public static unsafe void grk(STAGESTART_LOGO* logo)
+        {
+            UCSQUARE1* square;
+            if (*(int*)((byte*)logo + 24) != 0)
+            {
+                square = (UCSQUARE1*)*(int*)((byte*)logo + 24);
+                if (square != null) egv(square, 1u);
+                *(int*)((byte*)logo + 24) = 0;
+            }
+        }
+
+        /// <summary>
+        /// Advances the stage-start logo by one frame. The phase byte at +28 drives it, and the
+        /// alpha bytes at +8 and +20 belong to the two parts. It returns 0 only once the second
+        /// part has faded out in phase 60 or 1250, and the phase stays there after that.
+        /// </summary>
+        public static unsafe int grm(STAGESTART_LOGO* logo)
+        {
+            int result;
+
+            if (*((byte*)logo + 28) == 20)
+            {
+                // Alpha rises by 5 per frame, so going from 0 to 255 takes 51 frames. Because 255
+                // is a multiple of 5, the "< 0xFF" test ends exactly at 255 and never wraps.
+                if (*((byte*)logo + 8) < 0xFFu) *((byte*)logo + 8) = (byte)(*((byte*)logo + 8) + 5);
+                else *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
+                ezb((D3DXVECTOR2*)logo, 0.89999998f);
+            }
+            else if (*((byte*)logo + 28) == 40)
+            {
+                // Fading by 10 from 255 ends at 5, and the else branch then forces 0. Subtracting
+                // again would wrap the byte around.
+                if (*((byte*)logo + 8) > 0xAu) *((byte*)logo + 8) = (byte)(*((byte*)logo + 8) - 10);
+                else
+                {
+                    *((byte*)logo + 8) = 0;
+                    // The finishing frame of phase 40 returns the old phase, which is nonzero, so
+                    // the caller still sees the logo as running.
+                    result = *((byte*)logo + 28);
+                    *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
+                    return result;
+                }
+                *(float*)logo += 0.059999999f;
+                *((float*)logo + 1) = *((float*)logo + 1) + 0.12f;
+                // The second part starts fading in while the first one is still fading out below
+                // 100, so the two overlap.
+                if (*((byte*)logo + 8) < 100u)
+                {
+                    if (*((byte*)logo + 20) < 0xFFu) *((byte*)logo + 20) = (byte)(*((byte*)logo + 20) + 5);
+                    ezb((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
+                }
+            }
+            else if (*((byte*)logo + 28) == 41 || *((byte*)logo + 28) == 100)
+            {
+                if (*((byte*)logo + 20) < 0xFFu) *((byte*)logo + 20) = (byte)(*((byte*)logo + 20) + 5);
+                else *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
+                ezb((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
+            }
+            else if (*((byte*)logo + 28) != 60 && *((byte*)logo + 28) != 1250)
+            {
+                *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
+            }
+            else
+            {
+                // At 10 or below, one more subtraction of 10 would underflow, so the fade is
+                // treated as finished.
+                if (*((byte*)logo + 20) <= 0xAu)
+                {
+                    return 0;
+                }
+                *((byte*)logo + 20) = (byte)(*((byte*)logo + 20) - 10);
+                *((byte*)logo + 8) = 0;
+                *((float*)logo + 3) += 0.059999999f;
+                *((float*)logo + 4) += 0.12f;
+            }
+            result = 1;
+            return result;
+        }
+
+        public static unsafe UCWARNING* grn(UCWARNING* warning)
+        {
+            *((int*)warning + 0) = 0;
+            *((int*)warning + 1) = 0;
+            *((int*)warning + 8) = 0;
+            return warning;
+        }
+
+        /// <summary>
+        /// Shows the warning. The fields at +16, +20 and +28 are derived from the float at +24:
+        /// with 24 stored there they become -24, -48 and 24.
+        /// </summary>
+        public static unsafe void grq(UCWARNING* warning)
+        {
+            *((sbyte*)warning + 12) = 1;
+            *((sbyte*)warning + 13) = -1;
+            *((int*)warning + 2) = 130;
+            *((float*)warning + 4) = -*((float*)warning + 6);
+            *((float*)warning + 5) = -2.0f * *((float*)warning + 6);
+            *((float*)warning + 7) = *((float*)warning + 6);
+            fsb((UCTEAMLOGO*)*((int*)warning + 8), 0, 0);
+            fsf((UCTEAMLOGO*)*((int*)warning + 8), 0);
+        }
+
+        public static unsafe void grs(UCWARNING* warning)
+        {
+            fsj((UCTEAMLOGO*)*((int*)warning + 8));
+        }
+
+        public static unsafe void grt(UCWARNING* warning)
+        {
+            // The logo at +32 is only restarted when egn reports nonzero for it.
+            if (egn((UCTEAMLOGO*)*((int*)warning + 8)) != 0)
+                fsb((UCTEAMLOGO*)*((int*)warning + 8), 0, 0);
+        }
+
+        public static unsafe ushort gru(GLOBALPARAM* global_param)
+        {
+            ushort value = *(ushort*)((byte*)global_param + 24);
+            return value;
+        }
+
+        public static unsafe ushort grv(GLOBALPARAM* global_param)
+        {
+            ushort value = *(ushort*)((byte*)global_param + 26);
+            return value;
+        }
+
+        public static unsafe CLEAR* grw(CLEAR* clear)
+        {
+            *((int*)clear + 2) = 0;
+            *((int*)clear + 0) = 0;
+            *((int*)clear + 1) = 0;
+            *((int*)clear + 3) = 0;
+            *((int*)clear + 4) = 0;
+            *((int*)clear + 15) = 0;
+            return clear;
+        }
+
+        public static unsafe int gsb(WAVE_SHADER* shader)
+        {
+            int value = *((int*)shader + 86);
+            return value;
+        }
+
+        public static unsafe WAVE_SHADER* gsc(MYUD3D* ud3d)
+        {
+            WAVE_SHADER* shader = (WAVE_SHADER*)*((int*)ud3d + 54);
+            return shader;
+        }
+
+        public static unsafe SEA2* gsd(SEA2* sea)
+        {
+            *((int*)sea + 0) = 0;
+            *((int*)sea + 1) = 0;
+            return sea;
+        }
+
+        /// <summary>
+        /// Deletes the owned mesh and tile with flag 1 and zeroes both pointers, so a repeated
+        /// release is a no-op.
+        /// </summary>
+        public static unsafe void gse(SEA2* sea)
+        {
+            CD3DMesh* mesh;
+            UCTILE* tile;
+            if (*((int*)sea + 0) != 0)
+            {
+                mesh = (CD3DMesh*)*((int*)sea + 0);
+                if (mesh != null) egu(mesh, 1u);
+                *((int*)sea + 0) = 0;
+            }
+            if (*((int*)sea + 1) != 0)
+            {
+                tile = (UCTILE*)*((int*)sea + 1);
+                if (tile != null) fwo(tile, 1u);
+                *((int*)sea + 1) = 0;
+            }
+        }
+
+        //SEA
+        public static unsafe void gsg(SEA2* sea, float x_speed)
+        {
+            // With a tile, the scroll is handed to the tile at a rate of 0.2 × speed. Without one,
+            // a float offset at +8 is moved by 0.1 × speed instead.
+            if (*((int*)sea + 1) != 0)
+                fuq((UCTILE*)*((int*)sea + 1),
+                    -(x_speed * 0.2f), 0.0f, 1.3f,
+                    0.002f, 0.0f, 0.0f, 0.0f);
+            else
+            {
+                *((float*)sea + 2) -= (x_speed * 0.1f);
+                if (*((float*)sea + 2) > 1)
+                    *((float*)sea + 2) -= 1.0f;
+            }
+        }
+
+        public static unsafe PLANE2* gsh(PLANE2* plane)
+        {
+            egg((D3DXVECTOR3*)((byte*)plane + 212));
+            *((int*)plane + 0) = 0;
+            *((int*)plane + 1) = 0;
+            *((int*)plane + 2) = 0;
+            return plane;
+        }
+
+        public static unsafe void gsk(PLANE2* plane)
+        {
+            memset((void*)((byte*)plane + 12), 0, 0xC8u);
+        }
+
+        /// <summary>
+        /// Scrolls the plane horizontally. The position at +212 and two float fields of each rect
+        /// table entry are shifted by the same x_speed.
+        /// </summary>
+        public static unsafe void gsl(PLANE2* plane, float x_speed)
+        {
+            byte rect_index;
+            *(float*)((byte*)plane + 212) += x_speed;
+            // Starts at entry 1, so entry 0 of the rect table is never shifted here.
+            rect_index = 1;
+            while (rect_index < 10)
+            {
+                *(float*)((byte*)plane + 12 + rect_index * 20 + 12) += x_speed;
+                *(float*)((byte*)plane + 12 + rect_index * 20 + 4) += x_speed;
+                ++rect_index;
+            }
+        }
+
+        public static unsafe _PLANE_RECT_TABLE* gsm(PLANE2* plane)
+        {
+            return (_PLANE_RECT_TABLE*)((byte*)plane + 12);
+        }
+
+        public static unsafe BACKIMAGE2._SOFTPARTICLE_PARAM* gso(BACKIMAGE2._SOFTPARTICLE_PARAM* param)
+        {
+            egg((D3DXVECTOR3*)param);
+            egg((D3DXVECTOR3*)((byte*)param + 12));
+            return param;
+        }
+
+        /// <summary>
+        /// The render states are set in this order right before the plane is drawn, and the draw
+        /// relies on them.
+        /// </summary>
+        public static unsafe void gss(BACKIMAGE2* back_image, MYUD3D* ud3d)
+        {
+            gqm(ud3d, 1);
+            exa((UD3D*)ud3d, 1);
+            epy((UD3D*)ud3d, 1);
+            ehy((UD3D*)ud3d, 1);
+            fqe((UD3D*)ud3d, 2);
+            exb((UD3D*)ud3d, 0);
+            hbf((PLANE2*)back_image, ud3d);
+        }
+
+        public static unsafe void gst(BACKIMAGE2* back_image, MYUD3D* ud3d)
+        {
+            hbd((SEA2*)((byte*)back_image + 224), ud3d);
+        }
+
+        public static unsafe void gsu(BACKIMAGE2* back_image, MYUD3D* ud3d)
+        {
+            hbe((PLANE2*)back_image, ud3d);
+        }
+
+        /// <summary>
+        /// Clears 6600 bytes of the shared enemy rect table at +108800 so that a new frame starts
+        /// with no stale hit areas.
+        /// </summary>
+        public static unsafe void gsy(ENEMYBASE2* enemy_base)
+        {
+            memset((void*)((byte*)enemy_base + 108800), 0, 6600u);
+        }
+
+        /// <summary>
+        /// Updates every enemy group for one frame. Explosions run before the enemies and the power
+        /// units, and all of them share the rect table at +108800. The boss runs last, and its
+        /// result becomes the return value.
+        /// </summary>
+        public static unsafe int gtb(ENEMYBASE2* enemy_base, UDSHOW* udshow, GLOBALPARAM* GlobalParam, E_WEPONS* p_EnemyWepons)
+        {
+            ezn((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204),
+                (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800)); // 敵の爆発
+            fah((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800)); // 敵のExp
+            fbg((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            fbz((ENEMY_EXPLOSION7*)((byte*)enemy_base + 53040), udshow, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            ezy((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            etu((ENEMY21*)((byte*)enemy_base + 57112), GlobalParam, p_EnemyWepons,
+                (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            euh((ENEMY22*)((byte*)enemy_base + 57288), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            eup((ENEMY23*)((byte*)enemy_base + 76344), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            evg((ENEMY24*)((byte*)enemy_base + 78968), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            evn((ENEMY25*)((byte*)enemy_base + 79232), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            evz((ENEMY26*)((byte*)enemy_base + 83440), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            ewg((ENEMY27*)((byte*)enemy_base + 83656), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            ewq((ENEMY28*)((byte*)enemy_base + 85728), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            ewz((ENEMY29*)((byte*)enemy_base + 97256), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            fcs((POWUNIT*)((byte*)enemy_base + 10920), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            int boss_result =
+                erz((BOSS2*)((byte*)enemy_base + 16), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800),
+                    p_EnemyWepons);
+            return boss_result;
+        }
+
+        /// <summary>
+        /// These draw passes use the same enemy order as the update. ENEMY29 is drawn separately in
+        /// gtd, so it can be placed in a different layer.
+        /// </summary>
+        public static unsafe void gtc(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
+        {
+            gvx((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwb((ENEMY22*)((byte*)enemy_base + 57288), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwe((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwk((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwo((ENEMY25*)((byte*)enemy_base + 79232), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwr((ENEMY26*)((byte*)enemy_base + 83440), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwv((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwz((ENEMY28*)((byte*)enemy_base + 85728), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gvj((BOSS2*)((byte*)enemy_base + 16), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gyc((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+        }
+
+        public static unsafe void gtd(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
+        {
+            gxb((ENEMY29*)((byte*)enemy_base + 97256), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+        }
+
+        public static unsafe void gte(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
+        {
+            gvy((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwc((ENEMY22*)((byte*)enemy_base + 57288), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwf((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwl((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwp((ENEMY25*)((byte*)enemy_base + 79232), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gws((ENEMY26*)((byte*)enemy_base + 83440), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gww((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gvk((BOSS2*)((byte*)enemy_base + 16), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gyd((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+        }
+
+        /// <summary>
+        /// Explosions are drawn first here, so the enemies and the boss appear on top of them.
+        /// </summary>
+        public static unsafe void gtf(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
+        {
+            gxv((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204), ud3d);
+            gxx((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976), ud3d);
+            gxz((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384), ud3d);
+            gyb((ENEMY_EXPLOSION7*)((byte*)enemy_base + 53040), ud3d);
+            gxw((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872), ud3d);
+            gvz((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwd((ENEMY22*)((byte*)enemy_base + 57288), ud3d);
+            gwg((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwm((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gwq((ENEMY25*)((byte*)enemy_base + 79232), ud3d);
+            gwx((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            gxa((ENEMY28*)((byte*)enemy_base + 85728), ud3d);
+            gxc((ENEMY29*)((byte*)enemy_base + 97256), ud3d);
+            gvl((BOSS2*)((byte*)enemy_base + 16), ud3d);
+            gye((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+        }
+
+        /// <summary>
+        /// Pauses the stage's enemy parts. gth resumes the same set in the same order, and the two
+        /// lists must stay matched.
+        /// </summary>
+        public static unsafe void gtg(ENEMYBASE2* enemy_base)
+        {
+            ezp((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204));
+            faj((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976));
+            fbj((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384));
+            faa((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872));
+            eui((ENEMY22*)((byte*)enemy_base + 57288));
+            euq((ENEMY23*)((byte*)enemy_base + 76344));
+            ewh((ENEMY27*)((byte*)enemy_base + 83656));
+            fcu((POWUNIT*)((byte*)enemy_base + 10920));
+            esa((BOSS2*)((byte*)enemy_base + 16));
+        }
+
+        public static unsafe void gth(ENEMYBASE2* enemy_base)
+        {
+            ezq((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204));
+            fak((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976));
+            fbk((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384));
+            fab((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872));
+            euj((ENEMY22*)((byte*)enemy_base + 57288));
+            eur((ENEMY23*)((byte*)enemy_base + 76344));
+            ewi((ENEMY27*)((byte*)enemy_base + 83656));
+            fcv((POWUNIT*)((byte*)enemy_base + 10920));
+            esb((BOSS2*)((byte*)enemy_base + 16));
+        }
+
+        public static unsafe uint gti(BOSS2* boss)
+        {
+            uint value = (uint)*((int*)boss + 2640);
+            return value;
+        }
+
+        public static unsafe _ENEMY_RECT_TABLE* gtj(ENEMYBASE2* enemy_base)
+        {
+            _ENEMY_RECT_TABLE* rect_table = (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800);
+            return rect_table;
+        }
+
+        public static unsafe _POW_RECT_TABLE* gtk(ENEMYBASE2* enemy_base)
+        {
+            _POW_RECT_TABLE* rect_table = (_POW_RECT_TABLE*)fyf((POWUNIT*)((byte*)enemy_base + 10920));
+            return rect_table;
+        }
+
+        public static unsafe uint gtl(ENEMYBASE2* enemy_base)
+        {
+            uint value = gti((BOSS2*)((byte*)enemy_base + 16));
+            return value;
+        }
+
+        public static unsafe _PLANE_RECT_TABLE* gtn(BACKIMAGE2* back_image)
+        {
+            _PLANE_RECT_TABLE* rect_table = gsm((PLANE2*)back_image);
+            return rect_table;
+        }
+
+        /// <summary>
+        /// Pauses the stage. The warning at +33495 ints and the menu layer at +33493 ints are
+        /// optional and only touched when they are set. gtt must resume the same parts.
+        /// </summary>
+        public static unsafe void gts(STAGE2* stage)
+        {
+            gtg((ENEMYBASE2*)((byte*)stage + 1800));
+            enn((MYWEPONS*)((byte*)stage + 118068));
+            if (*((int*)stage + 33495) != 0)
+                grs((UCWARNING*)*((int*)stage + 33495));
+            if (*((int*)stage + 33493) != 0)
+                gdx((UCMenuLayer*)*((int*)stage + 33493));
+            gbd((DELTA*)stage);
+            gqy((UCPARAMFRAME*)((byte*)stage + 118000));
+        }
+
+        public static unsafe void gtt(STAGE2* stage)
+        {
+            gth((ENEMYBASE2*)((byte*)stage + 1800));
+            eno((MYWEPONS*)((byte*)stage + 118068));
+            if (*((int*)stage + 33495) != 0)
+                grt((UCWARNING*)*((int*)stage + 33495));
+            if (*((int*)stage + 33493) != 0)
+                gdy((UCMenuLayer*)*((int*)stage + 33493));
+            gbe((DELTA*)stage);
+            gqz((UCPARAMFRAME*)((byte*)stage + 118000));
+        }
+
+        public static unsafe UCTEAMLOGO.MYVERTEX* gtv(UCTEAMLOGO.MYVERTEX* vertex)
+        {
+            egg((D3DXVECTOR3*)vertex);
+            egf((D3DXVECTOR2*)((byte*)vertex + 16));
+            return vertex;
+        }
+
+        /// <summary>
+        /// Tears down the filter, and deletes its memory only when bit 0 of flags is set. The
+        /// pointer is returned either way.
+        /// </summary>
+        public static unsafe void* gtx(BLURFILTER3* filter, uint flags)
+        {
+            fed(filter);
+            if ((flags & 1) != 0) delete((void*)filter);
+            return filter;
+        }
+    }
+}

@@ -1,0 +1,873 @@
+internal partial class Module
+{
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe MYROCKEYE._PARENT_PARAM* _PARENT_PARAM(MYROCKEYE._PARENT_PARAM* a)
+    {
+        D3DXVECTOR3(&a->pos);
+        D3DXVECTOR3(&a->tag_pos[0]);
+        D3DXVECTOR3(&a->tag_pos[1]);
+        D3DXVECTOR3(&a->tag_pos[2]);
+        D3DXVECTOR2(&a->local_size);
+        D3DXVECTOR2(&a->tag_size[0]);
+        D3DXVECTOR2(&a->tag_size[1]);
+        return a;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe MYROCKEYE._CHILD_PARAM* _CHILD_PARAM(MYROCKEYE._CHILD_PARAM* a)
+    {
+        D3DXVECTOR2(&a->pos0);
+        return a;
+    }
+    public static unsafe void INIT_ROCKEYE(MYROCKEYE* a)
+    {
+        // Zeroes 40 parent records of 4 bytes and 40 * 6 close-up records of 5 bytes.
+        memset(a->parent, 0, 40 * 4);
+        memset(a->closeup, 0, 40 * 6 * 5);
+        a->touch = 0;
+    }
+    public static unsafe void CREATE_ROCKEYE(MYROCKEYE* a)
+    {
+        OBJECT_CREATE(a->mpApOutNumberD3DTexture[0]);
+        OBJECT_CREATE(a->mpApOutNumberD3DTexture[1]);
+    }
+    public static unsafe void RELEASE_ROCKEYE(MYROCKEYE* a)
+    {
+        int i = 0;
+        // Both number textures are released only when valid, so this is safe to call after a
+        // partial create.
+        for (; i < 2; i++)
+        {
+            if (OBJECT_IS_VALID(a->mpApOutNumberD3DTexture[i]) != 0)
+            {
+                OBJECT_RELEASE(a->mpApOutNumberD3DTexture[i], 0, 0);
+            }
+        }
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe MYSEARCH* MYSEARCH(MYSEARCH* a)
+    {
+        a->mWepons = 0;
+        a->mWeponsKind = 0;
+        a->mWeponsIndex = 0;
+        a->mpOrderSite = 0;
+        return a;
+    }
+    public static unsafe void RESET_MYSEARCH(MYSEARCH* a, _WEPONS_LINE_TABLE* line_table)
+    {
+        OBJECT_RESET(a->mpOrderSite);
+        byte i = 0;
+        // Entries of kind 6 or 7 in the 40-entry line table are cleared, so stale lock-on lines
+        // are dropped before a new search. Other kinds are kept.
+        for (; i < 40; i++)
+        {
+            if (line_table[i].kind == 6 || line_table[i].kind == 7)
+            {
+                line_table[i].kind = 0;
+            }
+        }
+        // 20 search records of 16 bytes each.
+        memset(a->mSearch, 0, 20 * 16);
+        a->mAngleZ = 0;
+        a->mWeaponGetMax = 0;
+        a->mIsDangerDisp = 0;
+    }
+    public static unsafe void CREATE_MYSEARCH(MYSEARCH* a)
+    {
+        OBJECT_CREATE(a->mpOrderSite);
+    }
+    public static unsafe void RELEASE_MYSEARCH(MYSEARCH* a)
+    {
+        if (OBJECT_IS_VALID(a->mpOrderSite) != 0)
+        {
+            OBJECT_RELEASE(a->mpOrderSite, 0, 1);
+        }
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe _WEPONS_RECT_TABLE* _WEPONS_RECT_TABLE(_WEPONS_RECT_TABLE* a)
+    {
+        D3DXVECTOR3(&a->pos);
+        return a;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe _WEPONS_LINE_TABLE* _WEPONS_LINE_TABLE(_WEPONS_LINE_TABLE* a)
+    {
+        D3DXVECTOR2(&a->pos);
+        return a;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe _WEPONS_CIRCLE_TABLE* _WEPONS_CIRCLE_TABLE(_WEPONS_CIRCLE_TABLE* a)
+    {
+        // Bit 0 of flags decides whether the memory is freed as well; without it only the destroy
+        // routine runs and the object is left for the caller to free. The same rule holds for
+        // every deleting destructor below.
+        D3DXVECTOR2(&a->pos);
+        return a;
+    }
+    public static unsafe void* MYFADE(MYFADE* a, uint flags)
+    {
+        MYFADE_DESTROY(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* __vecDelDtor(MYSEARCH* a, uint flags)
+    {
+        MYSEARCH_DESTROY(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* CHANGE__vecDelDtor(MYNEUTRINO* a, uint flags)
+    {
+        CHANGE_NEUTRINO_DESTROY(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* PLASMA__vecDelDtor(MYPLASMA* a, uint flags)
+    {
+        PLASMA_DESTROY(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* ROCKET__vecDelDtor(MYROCKET* a, uint flags)
+    {
+        MYROCKET_DESTROY(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* GRENADE__vecDelDtor(MYGRENADE* a, uint flags)
+    {
+        GRENADE_DESTROY(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* NORMALSHOT_DESTROY__vecDelDtor(NORMALSHOT_DESTROY* a, uint flags)
+    {
+        NORMALSHOT_DESTROY_(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* CHARGESHOT_DESTROY__vecDelDtor(CHARGESHOT_DESTROY* a, uint flags)
+    {
+        CHARGESHOT_DESTROY_(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* NEUTRINO_DESTROY__vecDelDtor(NEUTRINO_DESTROY* a, uint flags)
+    {
+        NEUTRINO_DESTROY_(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* ROCKET_DESTROY__vecDelDtor(ROCKET_DESTROY* a, uint flags)
+    {
+        ROCKET_DESTROY_(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* BOMBSPRAY_DESTROY__vecDelDtor(BOMBSPRAY_DESTROY* a, uint flags)
+    {
+        BOMBSPRAY_DESTROY_(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void* BOMBEX_DESTROY__vecDelDtor(BOMBEX_DESTROY* a, uint flags)
+    {
+        BOMBEX_DESTROY_(a);
+        if ((flags & 0x01) != 0)
+        {
+            delete(a);
+        }
+        return a;
+    }
+    public static unsafe void MOVE_MYWEPONS(MYWEPONS* a, GLOBALPARAM* GlobalParam)
+    {
+        MOVE_CHARGESHOT_FHOTON((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
+        int p_type = GET_WEAPON_TYPE(GlobalParam);
+        switch (p_type)
+        {
+            case 3:
+                if (a->mLaser != 0)
+                {
+                    MOVE_LASER(a->mLaser, GlobalParam, &a->mWeaponsTable, &a->mLineTable);
+                }
+                break;
+            // For weapon type 6 the search state and its line-table entries are reset every frame.
+            case 6:
+                if (a->mHoming != 0)
+                {
+                    RESET_MYSEARCH(a->mHoming, &a->mLineTable);
+                }
+                break;
+        }
+    }
+    public static unsafe void DRAW_MYWEPONS(MYWEPONS* a, MYUD3D* ud3d)
+    {
+        // Draw order sets overlap: rockets and grenades are drawn before the bombs and missiles
+        // that follow. The laser is drawn through DRAW_MYWEPONS_LASER instead.
+        if (a->mMultiRocket != 0)
+        {
+            DRAW_ROCKET(a->mMultiRocket, ud3d, &a->mWeaponsTable);
+        }
+        if (a->mGrenade != 0)
+        {
+            DRAW_GRENADE(a->mGrenade, ud3d, &a->mCircleTable);
+        }
+        DRAW_MK82((MYMK82*)&a->mMK82, ud3d, &a->mWeaponsTable);
+        DRAW_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD, ud3d, &a->mWeaponsTable);
+        DRAW_NAPALM((MYNAPALM*)&a->mNapalm, ud3d, &a->mWeaponsTable);
+        DRAW_MAVERICK((MYMAVERICK*)&a->mMaverick, ud3d, &a->mWeaponsTable);
+    }
+    public static unsafe void DRAW_MYWEPONS_LASER(MYWEPONS* a, MYUD3D* ud3d)
+    {
+        if (a->mLaser != 0)
+        {
+            DRAW_LASER(a->mLaser, ud3d);
+        }
+    }
+    public static unsafe void CHECK_MYWEPONS(MYWEPONS* a, _PLANE_RECT_TABLE* plane_table)
+    {
+        // The cast relies on the normal-shot state sitting at the start of MYWEAPONS.
+        CHECK_NORMSHOT((MYNORMSHOT*)a, a->mpNormalShotDestroy, &a->mWeaponsTable);
+        CHECK_CHARGESHOT_FHOTON((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter, a->mpChargeShotDestroy, &a->mWeaponsTable);
+        if (a->mNeutraline != 0)
+        {
+            CHECK_NEUTRINO(a->mNeutraline, a->mpNeutrinoDestroy, &a->mWeaponsTable);
+        }
+        if (a->mMultiRocket != 0)
+        {
+            CHECK_ROCKET(a->mMultiRocket, a->mpRocketDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
+        }
+        if (a->mGrenade != 0)
+        {
+            CHECK_GRENADE(a->mGrenade, &a->mCircleTable);
+        }
+        // The bomb weapons share the explosion and spray effect pools, so their hits compete for
+        // the same 80 slots each.
+        CHECK_MK82((MYMK82*)&a->mMK82, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
+        CHECK_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
+        CHECK_NAPALM((MYNAPALM*)&a->mNapalm, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable, plane_table);
+        CHECK_MAVERICK((MYMAVERICK*)&a->mMaverick, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
+    }
+    public static unsafe void CREATE_MYWEPONS(MYWEPONS* a)
+    {
+        // Optional weapons are created only when their pointer is set. The embedded ones are
+        // always created.
+        OBJECT_CREATE(a->mpOrderSite);
+        CREATE_NORMSHOT((MYNORMSHOT*)a);
+        if (a->mLaser != 0)
+        {
+            CREATE_LASER(a->mLaser);
+        }
+        if (a->mHoming != 0)
+        {
+            CREATE_MYSEARCH(a->mHoming);
+        }
+        if (a->mNeutraline != 0)
+        {
+            CREATE_NEUTRINO(a->mNeutraline);
+        }
+        if (a->mPlasma != 0)
+        {
+            CREATE_PLASMA(a->mPlasma);
+        }
+        if (a->mMultiRocket != 0)
+        {
+            CREATE_ROCKET(a->mMultiRocket);
+        }
+        if (a->mGrenade != 0)
+        {
+            CREATE_GRENADE(a->mGrenade);
+        }
+        CREATE_CHARGESHOT_FHOTON((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
+        CREATE_MK82((MYMK82*)&a->mMK82);
+        CREATE_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD);
+        CREATE_NAPALM((MYNAPALM*)&a->mNapalm);
+        CREATE_MAVERICK((MYMAVERICK*)&a->mMaverick);
+        if (a->mpNormalShotDestroy != 0)
+        {
+            RELEASE_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
+        }
+        if (a->mpChargeShotDestroy != 0)
+        {
+            RELEASE_CHARGESHOT_DESTROY(a->mpChargeShotDestroy);
+        }
+        if (a->mpNeutrinoDestroy != 0)
+        {
+            RELEASE_NEUTRINO_DESTROY(a->mpNeutrinoDestroy);
+        }
+        if (a->mpRocketDestroy != 0)
+        {
+            RELEASE_ROCKET_DESTROY(a->mpRocketDestroy);
+        }
+        if (a->mpBombExDestroy != 0)
+        {
+            RELEASE_BOMBEX_DESTROY(a->mpBombExDestroy);
+        }
+        if (a->mpBombSprayDestroy != 0)
+        {
+            RELEASE_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
+        }
+    }
+    public static unsafe void RELEASE_MYWEPONS(MYWEPONS* a)
+    {
+        // The order site is released only when valid, so release can follow a failed or skipped
+        // create.
+        if (OBJECT_IS_VALID(a->mpOrderSite) != 0)
+        {
+            OBJECT_RELEASE(a->mpOrderSite, 0, 1);
+        }
+        RELEASE_NORMSHOT((MYNORMSHOT*)a);
+        if (a->mLaser != 0)
+        {
+            RELEASE_LASER(a->mLaser);
+        }
+        if (a->mHoming != 0)
+        {
+            RELEASE_MYSEARCH(a->mHoming);
+        }
+        if (a->mNeutraline != 0)
+        {
+            RELEASE_NEUTRINO(a->mNeutraline);
+        }
+        if (a->mPlasma != 0)
+        {
+            RELEASE_PLASMA(a->mPlasma);
+        }
+        if (a->mMultiRocket != 0)
+        {
+            RELEASE_ROCKET(a->mMultiRocket);
+        }
+        if (a->mGrenade != 0)
+        {
+            RELEASE_GRENADE(a->mGrenade);
+        }
+        RELEASE_CHARGESHOT_FHOTON((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
+        RELEASE_MK82((MYMK82*)&a->mMK82);
+        RELEASE_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD);
+        RELEASE_NAPALM((MYNAPALM*)&a->mNapalm);
+        RELEASE_MAVERICK((MYMAVERICK*)&a->mMaverick);
+        if (a->mpNormalShotDestroy != 0)
+        {
+            RELEASE_RESET_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
+        }
+        if (a->mpChargeShotDestroy != 0)
+        {
+            RELEASE_RESET_CHARGESHOT_DESTROY(a->mpChargeShotDestroy);
+        }
+        if (a->mpNeutrinoDestroy != 0)
+        {
+            RELEASE_RESET_NEUTRINO_DESTROY(a->mpNeutrinoDestroy);
+        }
+        if (a->mpRocketDestroy != 0)
+        {
+            RELEASE_RESET_ROCKET_DESTROY(a->mpRocketDestroy);
+        }
+        if (a->mpBombExDestroy != 0)
+        {
+            RELEASE_RESET_BOMBEX_DESTROY(a->mpBombExDestroy);
+        }
+        if (a->mpBombSprayDestroy != 0)
+        {
+            RELEASE_RESET_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
+        }
+    }
+    public static unsafe TEXEL_ANIMATION2* get_mTexel(MYUD3D* a)
+    {
+        TEXEL_ANIMATION2* return_result = a->mpTexel;
+        return return_result;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe NORMALSHOT_DESTROY._PARAM* _PARAM(NORMALSHOT_DESTROY._PARAM* a)
+    {
+        D3DXVECTOR2(&a->pos);
+        return a;
+    }
+    public static unsafe void NORMALSHOT_DESTROY_(NORMALSHOT_DESTROY* a)
+    {
+        // The pointer is set to null after deletion, so a second call skips the delete instead of
+        // freeing the same object twice.
+        if (a->mUCG_SQUARE1.mpObject != null)
+        {
+            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
+            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            a->mUCG_SQUARE1.mpObject = null;
+        }
+    }
+    public static unsafe void CREATE_NORMALSHOT_DESTROY(NORMALSHOT_DESTROY* a)
+    {
+        // 10 slots of 20 bytes, so 200 bytes. Zeroing clears every mUse, which marks all slots
+        // free for NORMALSHOT_DESTROY_RESET.
+        memset(&a->param, 0, 10 * (4 + 8 + 4 + 4));
+    }
+    public static unsafe void NORMALSHOT_DESTROY_RESET(NORMALSHOT_DESTROY* a, D3DXVECTOR2* p_pos)
+    {
+        byte i = 0;
+        // Takes the first free slot among the 10. If all 10 are busy the hit effect is dropped,
+        // not queued.
+        for (; i < 10; i++)
+        {
+            if (a->param[i].mUse != 0)
+            {
+                continue;
+            }
+            memcpy(&a->param[i].pos, p_pos, 8);
+            a->param[i].mUse = 1;
+            a->param[i].mOpacity = 240;
+            a->param[i].mModelAddsizeRate = 0.7f;
+            break;
+        }
+    }
+    public static unsafe void NORMALSHOT_DESTROY_2(NORMALSHOT_DESTROY* a)
+    {
+        byte i = 0;
+        for (; i < 10; i++)
+        {
+            if (a->param[i].mUse != 1)
+            {
+                continue;
+            }
+            // Opacity starts at 240 and drops 20 per frame, so it hits exactly 0 on the 12th
+            // frame. The == 0 test depends on 240 being a multiple of 20; changing either value
+            // can make the step jump past zero and the slot never free. Over those 12 frames the
+            // size rate grows from 0.7 to 0.7 + 12 * 0.05 = 1.3.
+            a->param[i].mOpacity -= 20;
+            a->param[i].mModelAddsizeRate += 0.05f;
+            if (a->param[i].mOpacity == 0)
+            {
+                a->param[i].mUse = 0;
+            }
+        }
+    }
+    public static unsafe void RELEASE_NORMALSHOT_DESTROY(NORMALSHOT_DESTROY* a)
+    {
+    }
+    public static unsafe void RELEASE_RESET_NORMALSHOT_DESTROY(NORMALSHOT_DESTROY* a)
+    {
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CHARGESHOT_DESTROY._PARAM* _PARAM(CHARGESHOT_DESTROY._PARAM* a)
+    {
+        D3DXVECTOR2(&a->pos);
+        return a;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CHARGESHOT_DESTROY._LINE* _LINE(CHARGESHOT_DESTROY._LINE* a)
+    {
+        D3DXVECTOR2(&a->corner);
+        return a;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CHARGESHOT_DESTROY* CHARGESHOT_DESTROY(CHARGESHOT_DESTROY* a)
+    {
+        _PARAM(&a->param);
+        _LINE(&a->chip[0]);
+        _LINE(&a->chip[1]);
+        _LINE(&a->chip[2]);
+        _LINE(&a->chip[3]);
+        a->mUCG_SQUARE1.mpObject = null;
+        return a;
+    }
+    public static unsafe void CHARGESHOT_DESTROY_(CHARGESHOT_DESTROY* a)
+    {
+        if (a->mUCG_SQUARE1.mpObject != null)
+        {
+            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
+            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            a->mUCG_SQUARE1.mpObject = null;
+        }
+    }
+    public static unsafe void CREATE_CHARGESHOT_DESTROY(CHARGESHOT_DESTROY* a)
+    {
+        // The param block is 24 bytes and each chip line is 16 bytes. The chips are cleared one by
+        // one before their angles are set.
+        memset(&a->param, 0, 4 + 4 + 4 + 4 + 4 + 4);
+        memset(a->chip, 0, 4 + 4 + 4 + 4);
+        memset(&a->chip[1], 0, 4 + 4 + 4 + 4);
+        memset(&a->chip[2], 0, 4 + 4 + 4 + 4);
+        memset(&a->chip[3], 0, 4 + 4 + 4 + 4);
+        // The four fragments fly off at fixed angles, roughly one per quadrant.
+        a->chip[0].angle = 45;
+        a->chip[1].angle = 140;
+        a->chip[2].angle = 240;
+        a->chip[3].angle = 330;
+    }
+    public static unsafe void RELEASE_CHARGESHOT_DESTROY(CHARGESHOT_DESTROY* a)
+    {
+    }
+    public static unsafe void RELEASE_RESET_CHARGESHOT_DESTROY(CHARGESHOT_DESTROY* a)
+    {
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe NEUTRINO_DESTROY._PARAM* _PARAM(NEUTRINO_DESTROY._PARAM* a)
+    {
+        D3DXVECTOR2(&a->mInPos);
+        D3DXVECTOR2(&a->mSize);
+        return a;
+    }
+    public static unsafe void NEUTRINO_DESTROY_(NEUTRINO_DESTROY* a)
+    {
+        if (a->mUCG_SQUARE1.mpObject != null)
+        {
+            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
+            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            a->mUCG_SQUARE1.mpObject = null;
+        }
+    }
+    public static unsafe void CREATE_NEUTRINO_DESTROY(NEUTRINO_DESTROY* a)
+    {
+        memset(&a->param, 0, 40 * 80);
+    }
+    public static unsafe void RELEASE_NEUTRINO_DESTROY(NEUTRINO_DESTROY* a)
+    {
+    }
+    public static unsafe void RELEASE_RESET_NEUTRINO_DESTROY(NEUTRINO_DESTROY* a)
+    {
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe ROCKET_DESTROY.PARAM._EX_PARAM* _EX_PARAM(ROCKET_DESTROY.PARAM._EX_PARAM* a)
+    {
+        D3DXVECTOR3((D3DXVECTOR3*)a);
+        return a;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* _CHILD_PARAM(ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* a)
+    {
+        D3DXVECTOR2((D3DXVECTOR2*)a);
+        return a;
+    }
+    public static unsafe void ROCKET_DESTROY_(ROCKET_DESTROY* a)
+    {
+        if (a->mUCG_SQUARE1.mpObject != null)
+        {
+            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
+            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            a->mUCG_SQUARE1.mpObject = null;
+        }
+    }
+    public static unsafe void CREATE_ROCKET_DESTROY(ROCKET_DESTROY* a)
+    {
+        memset(&a->param, 0, 1034 * 40);
+    }
+    public static unsafe void RELEASE_ROCKET_DESTROY(ROCKET_DESTROY* a)
+    {
+    }
+    public static unsafe void RELEASE_RESET_ROCKET_DESTROY(ROCKET_DESTROY* a)
+    {
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe BOMBSPRAY_DESTROY._PARAM* _PARAM(BOMBSPRAY_DESTROY._PARAM* a)
+    {
+        D3DXVECTOR2(&a->mPos);
+        D3DXVECTOR2(&a->mMaxSize);
+        return a;
+    }
+    public static unsafe void BOMBSPRAY_DESTROY_(BOMBSPRAY_DESTROY* a)
+    {
+        // The square and the mesh are freed separately. Each is nulled so a repeated call does
+        // nothing.
+        if (a->mUCG_SQUARE1.mpObject != null)
+        {
+            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
+            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            a->mUCG_SQUARE1.mpObject = null;
+        }
+        if (a->mUCG_MESH1.mpObject != null)
+        {
+            CD3DMesh* _tmp2 = a->mUCG_MESH1.mpObject;
+            void* _tmp3 = (_tmp2 != null) ? CD3DMesh_vector_deleting_destructor(_tmp2, 1) : null;
+            a->mUCG_MESH1.mpObject = null;
+        }
+    }
+    public static unsafe void CREATE_BOMBSPRAY_DESTROY(BOMBSPRAY_DESTROY* a)
+    {
+        memset(&a->param, 0, (4 + 4 + 8 + 8 + 4 + 4 + 4 + 4 + 4 + 4) * 80);
+    }
+    public static unsafe void BOMBSPRAY_DESTROY_RESET(BOMBSPRAY_DESTROY* a, D3DXVECTOR2* p_pos, D3DXVECTOR2* p_max_size)
+    {
+        byte i = 0;
+        // Takes the first slot whose mUse is 0 among the 80. The request is dropped when every
+        // slot is in use.
+        for (; i < 80; i++)
+        {
+            if (a->param[i].mUse != 0)
+            {
+                continue;
+            }
+            memcpy(&a->param[i].mPos, p_pos, 8);
+            memcpy(&a->param[i].mMaxSize, p_max_size, 8);
+            a->param[i].mUse = 1;
+            a->param[i].mModelAdd = 0;
+            a->param[i].mModelAddRate = -1;
+            a->param[i].mOpacity = 255;
+            a->param[i].mModelSizeRate = 0.25f;
+            // Gives each spray a random whole-degree starting rotation in 0..359.
+            a->param[i].mRotateZ = (float)(rand() % 360);
+            a->param[i].mOverFadeSquare = 255;
+            break;
+        }
+    }
+    public static unsafe void BOMBSPRAY_DESTROY_2(BOMBSPRAY_DESTROY* a)
+    {
+        byte i = 0;
+        for (; i < 80; i++)
+        {
+            if (a->param[i].mUse != 1)
+            {
+                continue;
+            }
+            a->param[i].mUnits += 0.01f;
+            // mModelAddRate starts at -1 and rises 0.08 per frame. mModelAdd = 1 - r * r, so it
+            // climbs from 0 to its peak near r = 0 and then falls again. Opacity fades only once r
+            // is past 0, which is after 13 frames (-1 + 13 * 0.08 = 0.04).
+            if (a->param[i].mModelAddRate < 1)
+            {
+                a->param[i].mModelAddRate += 0.08f;
+                a->param[i].mModelAdd = -a->param[i].mModelAddRate * a->param[i].mModelAddRate + 1;
+                if (a->param[i].mModelAddRate > 0)
+                {
+                    // Opacity 255 drops 20 per frame. It is 55 after 10 steps and 35 after 11, so
+                    // the slot frees on the 11th fading frame.
+                    a->param[i].mOpacity -= 20;
+                    if (a->param[i].mOpacity < 50)
+                    {
+                        a->param[i].mUse = 0;
+                    }
+                }
+            }
+            // mOverFadeSquare starts at 255 and drops 15 per frame, so it reaches exactly 0 after
+            // 17 frames. The != 0 test depends on 255 being a multiple of 15. During those frames
+            // the size rate grows from 0.25 to 0.25 + 17 * mMaxSize.x / 26.
+            if (a->param[i].mOverFadeSquare != 0)
+            {
+                a->param[i].mOverFadeSquare -= 15;
+                a->param[i].mModelSizeRate += a->param[i].mMaxSize.x / 26f;
+            }
+        }
+    }
+    public static unsafe void RELEASE_BOMBSPRAY_DESTROY(BOMBSPRAY_DESTROY* a)
+    {
+    }
+    public static unsafe void RELEASE_RESET_BOMBSPRAY_DESTROY(BOMBSPRAY_DESTROY* a)
+    {
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe BOMBEX_DESTROY._PARAM* _PARAM(BOMBEX_DESTROY._PARAM* a)
+    {
+        D3DXVECTOR2(&a->mPos);
+        return a;
+    }
+    public static unsafe void BOMBEX_DESTROY_(BOMBEX_DESTROY* a)
+    {
+        if (a->mUCG_SQUARE1.mpObject != null)
+        {
+            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
+            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            a->mUCG_SQUARE1.mpObject = null;
+        }
+        if (a->mUCG_MESH1.mpObject != null)
+        {
+            CD3DMesh* _tmp2 = a->mUCG_MESH1.mpObject;
+            void* _tmp3 = (_tmp2 != null) ? CD3DMesh_vector_deleting_destructor(_tmp2, 1) : null;
+            a->mUCG_MESH1.mpObject = null;
+        }
+    }
+    public static unsafe void CREATE_BOMBEX_DESTROY(BOMBEX_DESTROY* a)
+    {
+        // Zeroes 80 entries of 24 bytes from the start of the object. Zero opacity marks every
+        // slot free.
+        memset(a, 0, 80 * (4 + 4 + 4 + 4 + 8));
+    }
+    public static unsafe void BOMBEX_DESTROY_RESET(BOMBEX_DESTROY* a, D3DXVECTOR2* p_pos, byte p_type)
+    {
+        byte i = 0;
+        // For this effect a slot counts as free when its opacity is 0, not by a use flag. Anything
+        // that retires a slot must therefore set its opacity back to 0.
+        for (; i < 80; i++)
+        {
+            if (a->param[i].mOpacity != 0)
+            {
+                continue;
+            }
+            memcpy(&a->param[i].mPos, p_pos, 8);
+            a->param[i].mType = p_type;
+            a->param[i].mAddsize = 0;
+            a->param[i].mOpacity = 255;
+            // Only types 1 and 2 set mInsert. Other types keep whatever value the slot held
+            // before.
+            switch (a->param[i].mType)
+            {
+                case 1:
+                    a->param[i].mInsert = 0.2f;
+                    break;
+                case 2:
+                    a->param[i].mInsert = 0.1f;
+                    break;
+            }
+            break;
+        }
+    }
+    public static unsafe void RELEASE_BOMBEX_DESTROY(BOMBEX_DESTROY* a)
+    {
+    }
+    public static unsafe void RELEASE_RESET_BOMBEX_DESTROY(BOMBEX_DESTROY* a)
+    {
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe ROCKON_SITE._PARAM* _PARAM(ROCKON_SITE._PARAM* a)
+    {
+        D3DXVECTOR2((D3DXVECTOR2*)a);
+        return a;
+    }
+    public static unsafe void CREATE_ROCKON_SITE(ROCKON_SITE* a)
+    {
+        // 10 sight slots of 24 bytes. The zeroed mIndex marks each slot unused.
+        memset(&a->param, 0, (8 + 4 + 4 + 4 + 4) * 10);
+        memset(&a->search_use, 0, 4 * 10);
+    }
+    public static unsafe void ROCKON_SITE_RESET(ROCKON_SITE* a, int index, D3DXVECTOR2* p_pos)
+    {
+        byte i = 0;
+        // mIndex stores index + 1, so 0 can mean an unused slot. A sight already locked on this
+        // index only has its position moved and is marked seen this frame.
+        for (; i < 10; i++)
+        {
+            if (a->param[i].mIndex != index + 1)
+            {
+                continue;
+            }
+            memcpy(&a->param[i].mPos, p_pos, 8);
+            a->search_use[i] = 1;
+            return;
+        }
+        i = 0;
+        // A new lock-on takes the first unused slot and restarts its animation. With all 10 slots
+        // taken, the request is ignored.
+        for (; i < 10; i++)
+        {
+            if (a->param[i].mIndex != 0)
+            {
+                continue;
+            }
+            a->search_use[i] = 1;
+            a->param[i].mIndex = index + 1;
+            memcpy(&a->param[i].mPos, p_pos, 8);
+            a->param[i].mTextuer1size = 0.3f;
+            a->param[i].mTextuer2angle = 0;
+            a->param[i].mTextuer2size = 0.25f;
+            break;
+        }
+    }
+    public static unsafe void RELEASE_ROCKON_SITE(ROCKON_SITE* a)
+    {
+        if (a->mUCG_SQUARE1.mpObject != null)
+        {
+            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
+            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            a->mUCG_SQUARE1.mpObject = null;
+        }
+    }
+    public static unsafe void ROCKON_SITE(ROCKON_SITE* a)
+    {
+        byte i = 0;
+        for (; i < 10; i++)
+        {
+            // A slot whose search_use was not set since the last call is freed. This drops sights
+            // for targets that stopped reporting.
+            if (a->search_use[i] == 0 && a->param[i].mIndex != 0)
+            {
+                a->param[i].mIndex = 0;
+            }
+        }
+        i = 0;
+        for (; i < 10; i++)
+        {
+            if (a->param[i].mIndex == 0)
+            {
+                continue;
+            }
+            // The outer sight grows 0.2 per frame from 0.3 until it reaches 3. It stops after 14
+            // steps, at about 3.1.
+            if (a->param[i].mTextuer1size < 3)
+            {
+                a->param[i].mTextuer1size += 0.2f;
+            }
+            // The inner sight spins 5 degrees per frame and wraps to stay in 0..359.
+            a->param[i].mTextuer2angle += 5;
+            if (a->param[i].mTextuer2angle >= 360)
+            {
+                a->param[i].mTextuer2angle -= 360;
+            }
+            // The inner size shrinks 0.005 per frame from 0.25 and snaps back to 0.3 once below
+            // 0.2. This gives a pulse of about 20 frames after the first.
+            a->param[i].mTextuer2size -= 0.005f;
+            if (a->param[i].mTextuer2size < 0.2f)
+            {
+                a->param[i].mTextuer2size = 0.3f;
+            }
+        }
+        // Clearing the seen flags here means ROCKON_SITE_RESET must be called each frame before
+        // this, for every target still locked. Otherwise its sight is freed on the next call.
+        memset(&a->search_use, 0, 4 * 10);
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe D3DXVECTOR4* D3DXVECTOR4(D3DXVECTOR4* a, float x, float y, float z, float w)
+    {
+        a->x = x;
+        a->y = y;
+        a->z = z;
+        a->w = w;
+        return a;
+    }
+    public static unsafe ID3DXEffect* get_mpEffect(FHONG_SHADE* a)
+    {
+        ID3DXEffect* return_result = a->mpEffect;
+        return return_result;
+    }
+    public static unsafe float get_mFhoterAddvalue(MYUD3D* a)
+    {
+        float return_result = a->mFhoterAddvalue;
+        return return_result;
+    }
+    public static unsafe FHONG_SHADE* get_mFhongShade(MYUD3D* a)
+    {
+        FHONG_SHADE* return_result = a->mFhongShade_1;
+        return return_result;
+    }
+    public static unsafe SHADOW_VOLUME* get_mShadowVolume(MYUD3D* a)
+    {
+        SHADOW_VOLUME* return_result = a->mpShadowVolume;
+        return return_result;
+    }
+}
