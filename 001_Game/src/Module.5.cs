@@ -1,5 +1,3 @@
-using static __Generated.GrowWingNative;
-using static _Module;
 
 internal unsafe partial class Module
 {
@@ -819,11 +817,6 @@ internal unsafe partial class Module
         }
 
         return result;
-    }
-
-    public static int _tcscmp(sbyte* _s1, sbyte* _s2)
-    {
-        return _mbscmp((byte*)_s1, (byte*)_s2);
     }
 
     public static float floorf(float _X)

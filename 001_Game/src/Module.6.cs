@@ -303,16 +303,6 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe sbyte* _tcsncat(sbyte* _s1, sbyte* _s2, uint _n)
-    {
-        return (sbyte*)_mbsnbcat((byte*)_s1, (byte*)_s2, _n);
-    }
-
-    public static unsafe sbyte* _tcsncpy(sbyte* _s1, sbyte* _s2, uint _n)
-    {
-        return (sbyte*)_mbsnbcpy((byte*)_s1, (byte*)_s2, _n);
-    }
-
     public static unsafe ERROR_LOG* fiv(ERROR_LOG* self)
     {
         return self;

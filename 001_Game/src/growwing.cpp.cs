@@ -1,9 +1,10 @@
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Security;
 
 internal unsafe partial class Module
 {
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void delete(void* pointer);
     /// <summary>
@@ -11,7 +12,7 @@ internal unsafe partial class Module
     /// signatures therefore match the native ones only in a 32-bit process. On 64-bit, size_t and
     /// pointer-sized arguments are 8 bytes and every such call would be misaligned.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* @new(uint size);
     /// <summary>
@@ -19,7 +20,7 @@ internal unsafe partial class Module
     /// 0x34. A nonzero value is therefore useful only for byte-sized patterns, never for filling
     /// floats or ints.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* memset(void* destination, int value, uint count);
     /// <summary>
@@ -33,10 +34,10 @@ internal unsafe partial class Module
     /// The angle is in radians and the result is a double. Callers that store the result in a float
     /// lose precision when they narrow it.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double cos(double x);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double sin(double x);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -55,7 +56,7 @@ internal unsafe partial class Module
     /// Source and destination must not overlap. Overlapping ranges give undefined results, because
     /// memcpy, unlike memmove, makes no promise about copy direction.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* memcpy(void* destination, void* source, uint count);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -69,7 +70,7 @@ internal unsafe partial class Module
     /// is slightly biased toward low values whenever n does not divide 32768. The sequence repeats
     /// from the same start until srand is called.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int rand();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -215,16 +216,9 @@ internal unsafe partial class Module
     /// The arguments are y first, then x. The result is in the range -pi to pi and keeps the
     /// quadrant. For example, atan2(1, -1) is about 2.356, while atan(-1) alone would give -0.785.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double atan2(double y, double x);
-    /// <summary>
-    /// The input must lie in -1 to 1. A dot product of two unit vectors can drift slightly outside
-    /// that range through rounding, and acos then returns NaN. Clamp the value first.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern double acos(double x);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Boss2Update1(BOSS2* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
@@ -437,7 +431,7 @@ internal unsafe partial class Module
     /// A negative argument gives NaN, not an exception. Comparing squared distances avoids the call
     /// entirely when only ordering matters.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double sqrt(double x);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -462,7 +456,7 @@ internal unsafe partial class Module
     /// exp overflows to positive infinity once x exceeds about 709.78. Anything past that can no
     /// longer be compared meaningfully.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double exp(double x);
     /// <summary>
@@ -527,7 +521,7 @@ internal unsafe partial class Module
     /// Counts bytes up to the first zero byte. Without a terminator it reads past the end of the
     /// buffer. With a multibyte code page, the byte count is larger than the character count.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint strlen(sbyte* text);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -560,33 +554,33 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void MeshAnimationDrawContainer(CD3DMeshAnimation* self, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int _mbscmp(byte* first, byte* second);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint _msize(void* memory);
     /// <summary>
     /// On failure, realloc returns null and the old block stays allocated. Assigning the result
     /// straight back to the only pointer loses that block. A size of 0 frees the block.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* realloc(void* memory, uint size);
     /// <summary>
     /// The contents of the new block are indeterminate. Use calloc or memset when zeroed memory is
     /// needed.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* malloc(uint size);
     /// <summary>
     /// Rounds toward negative infinity: floor(-1.5) is -2, while a cast to int truncates it to -1.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double floor(double x);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void free(void* memory);
     /// <summary>
@@ -614,14 +608,14 @@ internal unsafe partial class Module
     /// The count is in bytes, not characters. A multibyte character is never split. The destination
     /// must still have room for the terminator.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern byte* _mbsnbcat(byte* destination, byte* source, uint count);
     /// <summary>
     /// If the source is shorter than count bytes, the rest of the destination is padded. If it is
     /// not shorter, no terminator is written.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern byte* _mbsnbcpy(byte* destination, byte* source, uint count);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -736,7 +730,7 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void LambertSkinSetParams(LAMBERT_SKIN* self, UD3D* d3d, D3DXVECTOR4* light);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double tan(double x);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -790,7 +784,7 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int D3DXCreateEffectFromFileA(IDirect3DDevice9* device, sbyte* fileName, _D3DXMACRO* defines, ID3DXInclude* include, uint flags, ID3DXEffectPool* pool, ID3DXEffect** effect, ID3DXBuffer** compilationErrors);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern byte* _mbsstr(byte* text, byte* search);
     /// <summary>
@@ -1131,7 +1125,7 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void EnemyLaser1Update2(E_LASER1* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double fabs(double x);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

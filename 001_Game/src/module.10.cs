@@ -2,8 +2,6 @@ using System.Runtime.InteropServices;
 
 partial class Module
 {
-    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
-    public static extern int abs(int p0);
 
 #region 雷電
     /// <summary>

@@ -1,5 +1,3 @@
-namespace GrowWing
-{
     internal partial class Module
     {
         /// <summary>
@@ -637,4 +635,3 @@ namespace GrowWing
             return filter;
         }
     }
-}

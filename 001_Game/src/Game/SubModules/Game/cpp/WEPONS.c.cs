@@ -1,7 +1,5 @@
 using System;
 
-namespace Game.SubModules.Game.cpp;
-
 /// <summary>
 /// E_WEPONS の発射・更新・描画・解放処理
 /// </summary>
