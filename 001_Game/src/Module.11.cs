@@ -1054,7 +1054,7 @@ internal partial class Module
 	/// </summary>
 	public static unsafe void gqz(UCPARAMFRAME* self)
 	{
-		if (egn(self->PScore) != 0)
+		if (egn((USOUNDBUFFER*)self->PScore) != 0)
 		{
 			fsb(self->PScore, 0u, 0u);
 		}

@@ -3,19 +3,19 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe MYROCKEYE._PARENT_PARAM* _PARENT_PARAM(MYROCKEYE._PARENT_PARAM* a)
     {
-        D3DXVECTOR3(&a->pos);
-        D3DXVECTOR3(&a->tag_pos[0]);
-        D3DXVECTOR3(&a->tag_pos[1]);
-        D3DXVECTOR3(&a->tag_pos[2]);
-        D3DXVECTOR2(&a->local_size);
-        D3DXVECTOR2(&a->tag_size[0]);
-        D3DXVECTOR2(&a->tag_size[1]);
+        egg(&a->pos);
+        egg(&a->tag_pos[0]);
+        egg(&a->tag_pos[1]);
+        egg(&a->tag_pos[2]);
+        egf(&a->local_size);
+        egf(&a->tag_size[0]);
+        egf(&a->tag_size[1]);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe MYROCKEYE._CHILD_PARAM* _CHILD_PARAM(MYROCKEYE._CHILD_PARAM* a)
     {
-        D3DXVECTOR2(&a->pos0);
+        egf(&a->pos0);
         return a;
     }
     public static unsafe void INIT_ROCKEYE(MYROCKEYE* a)
@@ -27,8 +27,8 @@ internal partial class Module
     }
     public static unsafe void CREATE_ROCKEYE(MYROCKEYE* a)
     {
-        OBJECT_CREATE(a->mpApOutNumberD3DTexture[0]);
-        OBJECT_CREATE(a->mpApOutNumberD3DTexture[1]);
+        fsj((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[0]);
+        fsj((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[1]);
     }
     public static unsafe void RELEASE_ROCKEYE(MYROCKEYE* a)
     {
@@ -37,9 +37,9 @@ internal partial class Module
         // partial create.
         for (; i < 2; i++)
         {
-            if (OBJECT_IS_VALID(a->mpApOutNumberD3DTexture[i]) != 0)
+            if (egn((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[i]) != 0)
             {
-                OBJECT_RELEASE(a->mpApOutNumberD3DTexture[i], 0, 0);
+                fsb((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[i], 0, 0);
             }
         }
     }
@@ -54,7 +54,7 @@ internal partial class Module
     }
     public static unsafe void RESET_MYSEARCH(MYSEARCH* a, _WEPONS_LINE_TABLE* line_table)
     {
-        OBJECT_RESET(a->mpOrderSite);
+        fsi((USOUNDBUFFER*)a->mpOrderSite);
         byte i = 0;
         // Entries of kind 6 or 7 in the 40-entry line table are cleared, so stale lock-on lines
         // are dropped before a new search. Other kinds are kept.
@@ -73,25 +73,25 @@ internal partial class Module
     }
     public static unsafe void CREATE_MYSEARCH(MYSEARCH* a)
     {
-        OBJECT_CREATE(a->mpOrderSite);
+        fsj((USOUNDBUFFER*)a->mpOrderSite);
     }
     public static unsafe void RELEASE_MYSEARCH(MYSEARCH* a)
     {
-        if (OBJECT_IS_VALID(a->mpOrderSite) != 0)
+        if (egn((USOUNDBUFFER*)a->mpOrderSite) != 0)
         {
-            OBJECT_RELEASE(a->mpOrderSite, 0, 1);
+            fsb((USOUNDBUFFER*)a->mpOrderSite, 0, 1);
         }
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe _WEPONS_RECT_TABLE* _WEPONS_RECT_TABLE(_WEPONS_RECT_TABLE* a)
     {
-        D3DXVECTOR3(&a->pos);
+        egg(&a->pos);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe _WEPONS_LINE_TABLE* _WEPONS_LINE_TABLE(_WEPONS_LINE_TABLE* a)
     {
-        D3DXVECTOR2(&a->pos);
+        egf(&a->pos);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
@@ -100,7 +100,7 @@ internal partial class Module
         // Bit 0 of flags decides whether the memory is freed as well; without it only the destroy
         // routine runs and the object is left for the caller to free. The same rule holds for
         // every deleting destructor below.
-        D3DXVECTOR2(&a->pos);
+        egf(&a->pos);
         return a;
     }
     public static unsafe void* MYFADE(MYFADE* a, uint flags)
@@ -213,19 +213,19 @@ internal partial class Module
     }
     public static unsafe void MOVE_MYWEPONS(MYWEPONS* a, GLOBALPARAM* GlobalParam)
     {
-        MOVE_CHARGESHOT_FHOTON((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
+        ChargeShotReset((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
         int p_type = GET_WEAPON_TYPE(GlobalParam);
         switch (p_type)
         {
             case 3:
-                if (a->mLaser != 0)
+                if (a->mLaser != null)
                 {
-                    MOVE_LASER(a->mLaser, GlobalParam, &a->mWeaponsTable, &a->mLineTable);
+                    FadeStart(a->mLaser, GlobalParam, &a->mWeaponsTable, &a->mLineTable);
                 }
                 break;
             // For weapon type 6 the search state and its line-table entries are reset every frame.
             case 6:
-                if (a->mHoming != 0)
+                if (a->mHoming != null)
                 {
                     RESET_MYSEARCH(a->mHoming, &a->mLineTable);
                 }
@@ -236,11 +236,11 @@ internal partial class Module
     {
         // Draw order sets overlap: rockets and grenades are drawn before the bombs and missiles
         // that follow. The laser is drawn through DRAW_MYWEPONS_LASER instead.
-        if (a->mMultiRocket != 0)
+        if (a->mMultiRocket != null)
         {
             DRAW_ROCKET(a->mMultiRocket, ud3d, &a->mWeaponsTable);
         }
-        if (a->mGrenade != 0)
+        if (a->mGrenade != null)
         {
             DRAW_GRENADE(a->mGrenade, ud3d, &a->mCircleTable);
         }
@@ -251,7 +251,7 @@ internal partial class Module
     }
     public static unsafe void DRAW_MYWEPONS_LASER(MYWEPONS* a, MYUD3D* ud3d)
     {
-        if (a->mLaser != 0)
+        if (a->mLaser != null)
         {
             DRAW_LASER(a->mLaser, ud3d);
         }
@@ -259,19 +259,19 @@ internal partial class Module
     public static unsafe void CHECK_MYWEPONS(MYWEPONS* a, _PLANE_RECT_TABLE* plane_table)
     {
         // The cast relies on the normal-shot state sitting at the start of MYWEAPONS.
-        CHECK_NORMSHOT((MYNORMSHOT*)a, a->mpNormalShotDestroy, &a->mWeaponsTable);
-        CHECK_CHARGESHOT_FHOTON((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter, a->mpChargeShotDestroy, &a->mWeaponsTable);
-        if (a->mNeutraline != 0)
+        NormalShotCheckDestroy((MYNORMSHOT*)a, a->mpNormalShotDestroy, &a->mWeaponsTable);
+        ChargeShotCheckDestroy((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter, a->mpChargeShotDestroy, &a->mWeaponsTable);
+        if (a->mNeutraline != null)
         {
-            CHECK_NEUTRINO(a->mNeutraline, a->mpNeutrinoDestroy, &a->mWeaponsTable);
+            NeutrinoCheckDestroy(a->mNeutraline, a->mpNeutrinoDestroy, &a->mWeaponsTable);
         }
-        if (a->mMultiRocket != 0)
+        if (a->mMultiRocket != null)
         {
             CHECK_ROCKET(a->mMultiRocket, a->mpRocketDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
         }
-        if (a->mGrenade != 0)
+        if (a->mGrenade != null)
         {
-            CHECK_GRENADE(a->mGrenade, &a->mCircleTable);
+            GrenadeCheckDestroy(a->mGrenade, &a->mCircleTable);
         }
         // The bomb weapons share the explosion and spray effect pools, so their hits compete for
         // the same 80 slots each.
@@ -280,125 +280,125 @@ internal partial class Module
         CHECK_NAPALM((MYNAPALM*)&a->mNapalm, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable, plane_table);
         CHECK_MAVERICK((MYMAVERICK*)&a->mMaverick, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
     }
-    public static unsafe void CREATE_MYWEPONS(MYWEPONS* a)
+    public static unsafe void enn(MYWEPONS* a)
     {
         // Optional weapons are created only when their pointer is set. The embedded ones are
         // always created.
-        OBJECT_CREATE(a->mpOrderSite);
-        CREATE_NORMSHOT((MYNORMSHOT*)a);
-        if (a->mLaser != 0)
+        fsj((USOUNDBUFFER*)a->mpOrderSite);
+        NormalShotPauseSounds((MYNORMSHOT*)a);
+        if (a->mLaser != null)
         {
-            CREATE_LASER(a->mLaser);
+            FadePauseSounds(a->mLaser);
         }
-        if (a->mHoming != 0)
+        if (a->mHoming != null)
         {
             CREATE_MYSEARCH(a->mHoming);
         }
-        if (a->mNeutraline != 0)
+        if (a->mNeutraline != null)
         {
-            CREATE_NEUTRINO(a->mNeutraline);
+            NeutrinoPauseSounds(a->mNeutraline);
         }
-        if (a->mPlasma != 0)
+        if (a->mPlasma != null)
         {
-            CREATE_PLASMA(a->mPlasma);
+            PlasmaPauseSounds(a->mPlasma);
         }
-        if (a->mMultiRocket != 0)
+        if (a->mMultiRocket != null)
         {
-            CREATE_ROCKET(a->mMultiRocket);
+            RocketPauseSounds(a->mMultiRocket);
         }
-        if (a->mGrenade != 0)
+        if (a->mGrenade != null)
         {
-            CREATE_GRENADE(a->mGrenade);
+            GrenadePauseSounds(a->mGrenade);
         }
-        CREATE_CHARGESHOT_FHOTON((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
-        CREATE_MK82((MYMK82*)&a->mMK82);
+        ChargeShotPauseSounds((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
+        Mk82PauseSounds((MYMK82*)&a->mMK82);
         CREATE_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD);
-        CREATE_NAPALM((MYNAPALM*)&a->mNapalm);
-        CREATE_MAVERICK((MYMAVERICK*)&a->mMaverick);
-        if (a->mpNormalShotDestroy != 0)
+        NapalmPauseSounds((MYNAPALM*)&a->mNapalm);
+        MaverickPauseSounds((MYMAVERICK*)&a->mMaverick);
+        if (a->mpNormalShotDestroy != null)
         {
             RELEASE_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
         }
-        if (a->mpChargeShotDestroy != 0)
+        if (a->mpChargeShotDestroy != null)
         {
             RELEASE_CHARGESHOT_DESTROY(a->mpChargeShotDestroy);
         }
-        if (a->mpNeutrinoDestroy != 0)
+        if (a->mpNeutrinoDestroy != null)
         {
             RELEASE_NEUTRINO_DESTROY(a->mpNeutrinoDestroy);
         }
-        if (a->mpRocketDestroy != 0)
+        if (a->mpRocketDestroy != null)
         {
             RELEASE_ROCKET_DESTROY(a->mpRocketDestroy);
         }
-        if (a->mpBombExDestroy != 0)
+        if (a->mpBombExDestroy != null)
         {
             RELEASE_BOMBEX_DESTROY(a->mpBombExDestroy);
         }
-        if (a->mpBombSprayDestroy != 0)
+        if (a->mpBombSprayDestroy != null)
         {
             RELEASE_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
         }
     }
-    public static unsafe void RELEASE_MYWEPONS(MYWEPONS* a)
+    public static unsafe void eno(MYWEPONS* a)
     {
         // The order site is released only when valid, so release can follow a failed or skipped
         // create.
-        if (OBJECT_IS_VALID(a->mpOrderSite) != 0)
+        if (egn((USOUNDBUFFER*)a->mpOrderSite) != 0)
         {
-            OBJECT_RELEASE(a->mpOrderSite, 0, 1);
+            fsb((USOUNDBUFFER*)a->mpOrderSite, 0, 1);
         }
-        RELEASE_NORMSHOT((MYNORMSHOT*)a);
-        if (a->mLaser != 0)
+        NormalShotResumeSounds((MYNORMSHOT*)a);
+        if (a->mLaser != null)
         {
-            RELEASE_LASER(a->mLaser);
+            FadeResumeSounds(a->mLaser);
         }
-        if (a->mHoming != 0)
+        if (a->mHoming != null)
         {
             RELEASE_MYSEARCH(a->mHoming);
         }
-        if (a->mNeutraline != 0)
+        if (a->mNeutraline != null)
         {
-            RELEASE_NEUTRINO(a->mNeutraline);
+            NeutrinoResumeSounds(a->mNeutraline);
         }
-        if (a->mPlasma != 0)
+        if (a->mPlasma != null)
         {
-            RELEASE_PLASMA(a->mPlasma);
+            PlasmaResumeSounds(a->mPlasma);
         }
-        if (a->mMultiRocket != 0)
+        if (a->mMultiRocket != null)
         {
-            RELEASE_ROCKET(a->mMultiRocket);
+            RocketResumeSounds(a->mMultiRocket);
         }
-        if (a->mGrenade != 0)
+        if (a->mGrenade != null)
         {
-            RELEASE_GRENADE(a->mGrenade);
+            GrenadeResumeSounds(a->mGrenade);
         }
-        RELEASE_CHARGESHOT_FHOTON((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
-        RELEASE_MK82((MYMK82*)&a->mMK82);
+        ChargeShotResumeSounds((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
+        Mk82ResumeSounds((MYMK82*)&a->mMK82);
         RELEASE_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD);
-        RELEASE_NAPALM((MYNAPALM*)&a->mNapalm);
-        RELEASE_MAVERICK((MYMAVERICK*)&a->mMaverick);
-        if (a->mpNormalShotDestroy != 0)
+        NapalmResumeSounds((MYNAPALM*)&a->mNapalm);
+        MaverickResumeSounds((MYMAVERICK*)&a->mMaverick);
+        if (a->mpNormalShotDestroy != null)
         {
             RELEASE_RESET_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
         }
-        if (a->mpChargeShotDestroy != 0)
+        if (a->mpChargeShotDestroy != null)
         {
             RELEASE_RESET_CHARGESHOT_DESTROY(a->mpChargeShotDestroy);
         }
-        if (a->mpNeutrinoDestroy != 0)
+        if (a->mpNeutrinoDestroy != null)
         {
             RELEASE_RESET_NEUTRINO_DESTROY(a->mpNeutrinoDestroy);
         }
-        if (a->mpRocketDestroy != 0)
+        if (a->mpRocketDestroy != null)
         {
             RELEASE_RESET_ROCKET_DESTROY(a->mpRocketDestroy);
         }
-        if (a->mpBombExDestroy != 0)
+        if (a->mpBombExDestroy != null)
         {
             RELEASE_RESET_BOMBEX_DESTROY(a->mpBombExDestroy);
         }
-        if (a->mpBombSprayDestroy != 0)
+        if (a->mpBombSprayDestroy != null)
         {
             RELEASE_RESET_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
         }
@@ -411,7 +411,7 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe NORMALSHOT_DESTROY._PARAM* _PARAM(NORMALSHOT_DESTROY._PARAM* a)
     {
-        D3DXVECTOR2(&a->pos);
+        egf(&a->pos);
         return a;
     }
     public static unsafe void NORMALSHOT_DESTROY_(NORMALSHOT_DESTROY* a)
@@ -421,7 +421,7 @@ internal partial class Module
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -479,13 +479,13 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CHARGESHOT_DESTROY._PARAM* _PARAM(CHARGESHOT_DESTROY._PARAM* a)
     {
-        D3DXVECTOR2(&a->pos);
+        egf(&a->pos);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CHARGESHOT_DESTROY._LINE* _LINE(CHARGESHOT_DESTROY._LINE* a)
     {
-        D3DXVECTOR2(&a->corner);
+        egf(&a->corner);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
@@ -504,7 +504,7 @@ internal partial class Module
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -532,8 +532,8 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe NEUTRINO_DESTROY._PARAM* _PARAM(NEUTRINO_DESTROY._PARAM* a)
     {
-        D3DXVECTOR2(&a->mInPos);
-        D3DXVECTOR2(&a->mSize);
+        egf(&a->mInPos);
+        egf(&a->mSize);
         return a;
     }
     public static unsafe void NEUTRINO_DESTROY_(NEUTRINO_DESTROY* a)
@@ -541,7 +541,7 @@ internal partial class Module
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -558,13 +558,13 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe ROCKET_DESTROY.PARAM._EX_PARAM* _EX_PARAM(ROCKET_DESTROY.PARAM._EX_PARAM* a)
     {
-        D3DXVECTOR3((D3DXVECTOR3*)a);
+        egg((D3DXVECTOR3*)a);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* _CHILD_PARAM(ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* a)
     {
-        D3DXVECTOR2((D3DXVECTOR2*)a);
+        egf((D3DXVECTOR2*)a);
         return a;
     }
     public static unsafe void ROCKET_DESTROY_(ROCKET_DESTROY* a)
@@ -572,7 +572,7 @@ internal partial class Module
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -589,8 +589,8 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe BOMBSPRAY_DESTROY._PARAM* _PARAM(BOMBSPRAY_DESTROY._PARAM* a)
     {
-        D3DXVECTOR2(&a->mPos);
-        D3DXVECTOR2(&a->mMaxSize);
+        egf(&a->mPos);
+        egf(&a->mMaxSize);
         return a;
     }
     public static unsafe void BOMBSPRAY_DESTROY_(BOMBSPRAY_DESTROY* a)
@@ -600,13 +600,13 @@ internal partial class Module
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
         if (a->mUCG_MESH1.mpObject != null)
         {
             CD3DMesh* _tmp2 = a->mUCG_MESH1.mpObject;
-            void* _tmp3 = (_tmp2 != null) ? CD3DMesh_vector_deleting_destructor(_tmp2, 1) : null;
+            void* _tmp3 = (_tmp2 != null) ? egu(_tmp2, 1) : null;
             a->mUCG_MESH1.mpObject = null;
         }
     }
@@ -685,7 +685,7 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe BOMBEX_DESTROY._PARAM* _PARAM(BOMBEX_DESTROY._PARAM* a)
     {
-        D3DXVECTOR2(&a->mPos);
+        egf(&a->mPos);
         return a;
     }
     public static unsafe void BOMBEX_DESTROY_(BOMBEX_DESTROY* a)
@@ -693,13 +693,13 @@ internal partial class Module
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
         if (a->mUCG_MESH1.mpObject != null)
         {
             CD3DMesh* _tmp2 = a->mUCG_MESH1.mpObject;
-            void* _tmp3 = (_tmp2 != null) ? CD3DMesh_vector_deleting_destructor(_tmp2, 1) : null;
+            void* _tmp3 = (_tmp2 != null) ? egu(_tmp2, 1) : null;
             a->mUCG_MESH1.mpObject = null;
         }
     }
@@ -747,7 +747,7 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe ROCKON_SITE._PARAM* _PARAM(ROCKON_SITE._PARAM* a)
     {
-        D3DXVECTOR2((D3DXVECTOR2*)a);
+        egf((D3DXVECTOR2*)a);
         return a;
     }
     public static unsafe void CREATE_ROCKON_SITE(ROCKON_SITE* a)
@@ -794,7 +794,7 @@ internal partial class Module
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? UCSQUARE1_vector_deleting_destructor(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -842,7 +842,7 @@ internal partial class Module
         memset(&a->search_use, 0, 4 * 10);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe D3DXVECTOR4* D3DXVECTOR4(D3DXVECTOR4* a, float x, float y, float z, float w)
+    public static unsafe D3DXVECTOR4* eqg(D3DXVECTOR4* a, float x, float y, float z, float w)
     {
         a->x = x;
         a->y = y;
@@ -860,7 +860,7 @@ internal partial class Module
         float return_result = a->mFhoterAddvalue;
         return return_result;
     }
-    public static unsafe FHONG_SHADE* get_mFhongShade(MYUD3D* a)
+    public static unsafe FHONG_SHADE* eqj(MYUD3D* a)
     {
         FHONG_SHADE* return_result = a->mFhongShade_1;
         return return_result;

@@ -9,7 +9,7 @@ static partial class Module
 [method: DllImportAttribute(@"msvcrt.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
 public extern unsafe static double acos(double p0);
 
-public static unsafe SHIMMER* GetShimmer(MYUD3D* a)
+public static unsafe SHIMMER* eql(MYUD3D* a)
 {
 	SHIMMER* b = *(SHIMMER**)((nint)a+(nint)200);
 	return b;
@@ -46,7 +46,7 @@ public static unsafe BOSS1._PARAM._PARTICLE_PARAM* ParticleParam_Construct(BOSS1
 	return a;
 }
 
-public static unsafe void* MeshToShadow_Delete(CD3DMeshToShadow* a, uint b)
+public static unsafe void* eqv(CD3DMeshToShadow* a, uint b)
 {
 	// The destructor always runs. Memory is freed only when bit 0 of b is set, and the same
 	// pointer is returned either way, so callers must not use it after a freeing call.
@@ -70,7 +70,7 @@ public static unsafe void* MeshAnimationToShader_Delete(CD3DMeshAnimationToShade
 	return (void*)g;
 }
 
-public static unsafe void* MeshAnimationToShadow_Delete(CD3DMeshAnimationToShadow* a, uint b)
+public static unsafe void* eqx(CD3DMeshAnimationToShadow* a, uint b)
 {
 	MeshAnimationToShadow_Destruct(a);
 	if ((b&1)!=0)
@@ -123,7 +123,7 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 			fsi(*(int*)((nint)a+(nint)8316));
 			fsi(*(int*)((nint)a+(nint)8320));
 			Enemy200_7_Remove((ENEMY200_7*)a, enemy_rect_table);
-			gdg(p_EnemyWepons, (byte)(*(byte*)((nint)a+(nint)72)-1));
+			EndLaser3(p_EnemyWepons, (byte)(*(byte*)((nint)a+(nint)72)-1));
 			*(sbyte*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)73)-1)*132+16)) = 0;
 			*(int*)((nint)a+(nint)8252) = *(int*)((nint)a+(nint)8252)+1;
 			if (*(int*)((nint)a+(nint)8252)==1)
@@ -220,7 +220,7 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 				byte part = *(byte*)((nint)a+(nint)(f*12+96));
 				if (part>0 && *(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24))==-1)
 				{
-					gdi(p_EnemyWepons, (byte)(part-1));
+					CancelLaser4(p_EnemyWepons, (byte)(part-1));
 					gnn(GlobalParam, 500);
 					*(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24)) = 0;
 					*(sbyte*)((nint)a+(nint)(f*12+96)) = 0;
@@ -280,17 +280,17 @@ public unsafe static void Boss1_ReleaseHandles(BOSS1* a)
 }
 public unsafe static void Boss1_RestoreHandles(BOSS1* a) 
 {
-	if (egn(*(int*)((nint)a+(nint)8316))!=0)
+	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)8316))!=0)
 	{
 		// Boss1 handles are restored with a third argument of 1, while the ENEMY200_7, Enemy10 and
 		// Enemy22 handles use 0.
 		fsb(*(int*)((nint)a+(nint)8316), 0u, 1u);
 	}
-	if (egn(*(int*)((nint)a+(nint)8320))!=0)
+	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)8320))!=0)
 	{
 		fsb(*(int*)((nint)a+(nint)8320), 0u, 1u);
 	}
-	if (egn(*(int*)((nint)a+(nint)8324))!=0)
+	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)8324))!=0)
 	{
 		fsb(*(int*)((nint)a+(nint)8324), 0u, 1u);
 	}
@@ -461,7 +461,7 @@ public unsafe static void Boss2_ReleaseHandles(BOSS2* a)
 }
 public unsafe static void Boss2_RestoreHandles(BOSS2* a) 
 {
-	if (egn(*(int*)((nint)a+(nint)10896))!=0)
+	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)10896))!=0)
 	{
 		fsb(*(int*)((nint)a+(nint)10896), 0u, 1u);
 	}
@@ -474,7 +474,7 @@ public static unsafe void Enemy1_Fire(ENEMY1* a, byte i, E_WEPONS* p_EnemyWepons
 	if (*(byte*)((nint)a+(nint)((int)((byte)i)*16+12))==0)
 	{
 		*(sbyte*)((nint)a+(nint)((int)((byte)i)*16+12)) = 18;
-		gdc(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)i)*16+1))))-1), -0.325f, 0.75f, 0.075f);
+		ShootLaser2(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)i)*16+1))))-1), -0.325f, 0.75f, 0.075f);
 	}
 	else
 	{
@@ -489,7 +489,7 @@ public static unsafe void Enemy1_CheckHit(ENEMY1* a, GLOBALPARAM* GlobalParam, _
 		// 236; if a unit were freed elsewhere without that decrement, the count would drift.
 		if (*(byte*)((nint)a+(nint)((int)((byte)b)*16+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1))*132+24))==-1)
 		{
-			gdd(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1));
+			CancelLaser2(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1));
 			gnn(GlobalParam, 200);
 			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1))*132+24)) = 0;
 			*(sbyte*)((nint)a+(nint)((int)((byte)b)*16+1)) = 0;
@@ -546,7 +546,7 @@ public static unsafe void Enemy10_RestoreHandles(ENEMY10* a)
 {
 	for (int b = 0; b<2; b++)
 	{
-		if (egn(*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)))!=0)
+		if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)))!=0)
 		{
 			fsb(*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)), 0u, 0u);
 		}
@@ -665,7 +665,7 @@ public unsafe static void Enemy200_7_ReleaseHandles(ENEMY200_7* a)
 }
 public unsafe static void Enemy200_7_RestoreHandles(ENEMY200_7* a) 
 {
-	if (egn(*(int*)((nint)a+(nint)64))!=0)
+	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)64))!=0)
 	{
 		fsb(*(int*)((nint)a+(nint)64), 0u, 0u);
 	}
@@ -679,7 +679,7 @@ public static unsafe void Enemy21_CheckHit(ENEMY21* a, GLOBALPARAM* GlobalParam,
 		// count.
 		if (*(byte*)((nint)a+(nint)((int)((byte)b)*12+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1))*132+24))==-1)
 		{
-			gdm(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1));
+			EndLaser5(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1));
 			gnn(GlobalParam, 200);
 			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1))*132+24)) = 0;
 			*(sbyte*)((nint)a+(nint)((int)((byte)b)*12+1)) = 0;
@@ -733,7 +733,7 @@ public unsafe static void Enemy22_ReleaseHandles(ENEMY22* a)
 }
 public unsafe static void Enemy22_RestoreHandles(ENEMY22* a) 
 {
-	if (egn(*(int*)((nint)a+(nint)19052))!=0)
+	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)19052))!=0)
 	{
 		fsb(*(int*)((nint)a+(nint)19052), 0u, 0u);
 	}

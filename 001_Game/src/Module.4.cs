@@ -64,7 +64,7 @@ internal partial class Module
 
 	public unsafe static void eur(ENEMY23 *enemy)
 	{
-		if (egn(enemy->PIRU1)!=0)
+		if (egn((USOUNDBUFFER*)enemy->PIRU1)!=0)
 		{
 			fsb(enemy->PIRU1, 0, 0);
 		}
@@ -87,7 +87,7 @@ internal partial class Module
 			CD3DMeshAnimationToShader * MeshAnimation = (CD3DMeshAnimationToShader *)(*(int*)((long)((int)enemy+2192)));
 			if (MeshAnimation!= null)
 			{
-				eqw(MeshAnimation, 1);
+				MeshAnimationToShader_Delete(MeshAnimation, 1);
 			}
 			*(int*)((long)((int)enemy+2192))=0;
 		}
@@ -380,11 +380,11 @@ internal partial class Module
 
 	public unsafe static void ewi(ENEMY27 *enemy)
 	{
-		if (egn(enemy->PIRU1)!=0)
+		if (egn((USOUNDBUFFER*)enemy->PIRU1)!=0)
 		{
 			fsb(enemy->PIRU1, 0, 0);
 		}
-		if (egn(enemy->PIRU2)!=0)
+		if (egn((USOUNDBUFFER*)enemy->PIRU2)!=0)
 		{
 			fsb(enemy->PIRU2, 0, 1);
 		}
@@ -532,7 +532,7 @@ internal partial class Module
 					fsi(*(int*)((long)((int)((uint)i*4+0x170))+(uint)enemy));
 					*(float*)((long)((int)enemy+44+i*80+36))=1.0f;
 					gnn((GLOBALPARAM *)GlobalParam, 1000);
-					glu(enemy->EFFECT1, 2, 100);
+					Particle2_Reset(enemy->EFFECT1, 2, 100);
 					// Passes the 0-based rect index of the block to gda.
 					gda((E_WEPONS *)p_EnemyWepons, (byte)((int)(*(byte*)((uint)enemy+44+i*80+1))-1));
 					*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+44+i*80+1))-1)*0x84+24))=-2;
@@ -613,7 +613,7 @@ internal partial class Module
 		int i = default(int);
 		while (i < 4)
 		{
-			if (egn(*(int*)((long)((int)((uint)i*4+0x170))+(uint)enemy))!=0)
+			if (egn((USOUNDBUFFER*)*(int*)((long)((int)((uint)i*4+0x170))+(uint)enemy))!=0)
 			{
 				// Stops each of the four block handles with third argument 1, while eur and ewi
 				// pass 0 for PIRU1.
@@ -621,7 +621,7 @@ internal partial class Module
 			}
 			i = (int)i+1;
 		}
-		if (egn(enemy->PIRU2)!=0)
+		if (egn((USOUNDBUFFER*)enemy->PIRU2)!=0)
 		{
 			fsb(enemy->PIRU2, 0, 1);
 		}
@@ -726,7 +726,7 @@ internal partial class Module
 	{
 		if (*(sbyte*)((uint)enemy+1636)!='\0')
 		{
-			fhl(enemy->SMOKE1, (UD3D *)ud3d, 0);
+			fhl((CD3DMeshAnimation *)enemy->SMOKE1, (UD3D *)ud3d, 0);
 			fjg(eqj((MYUD3D*) ud3d), (UD3D *)ud3d);
 			fjh(eqj((MYUD3D*) ud3d), 0);
 			// The int at entry+40 chooses between two parameter sets. When it is zero the fourth
@@ -736,7 +736,7 @@ internal partial class Module
 			{
 				// These fji–fjl calls come after fjg/fjh and before goz draws SMOKE1. fjn and fjo
 				// run after the draw.
-				fji(eqj((MYUD3D*) ud3d), (UD3D *)ud3d, eqi((MYUD3D*) ud3d));
+				fji(eqj((MYUD3D*) ud3d), (UD3D *)ud3d, get_mFhoterAddvalue((MYUD3D*) ud3d));
 				fjj(eqj((MYUD3D*) ud3d), (UD3D *)ud3d, 0.0f);
 				fjk(eqj((MYUD3D*) ud3d), 80.0f);
 				fjl(eqj((MYUD3D*) ud3d), 0.7f);
@@ -770,11 +770,11 @@ internal partial class Module
 
 	public unsafe static void eyr(ENEMY7 *enemy)
 	{
-		if (egn(enemy->PIRU1)!=0)
+		if (egn((USOUNDBUFFER*)enemy->PIRU1)!=0)
 		{
 			fsb(enemy->PIRU1, 0, 0);
 		}
-		if (egn(enemy->EFFECT2)!=0)
+		if (egn((USOUNDBUFFER*)enemy->EFFECT2)!=0)
 		{
 			fsb(enemy->EFFECT2, 0, 1);
 		}

@@ -164,7 +164,7 @@ internal unsafe partial class Module
     /// </summary>
     public static void ezq(ENEMY_EXPLOSION1* self)
     {
-        if (egn(self->fba) != 0)
+        if (egn((USOUNDBUFFER*)self->fba) != 0)
         {
             fsb(self->fba, 0u, 0u);
         }
@@ -227,7 +227,7 @@ internal unsafe partial class Module
 
     public static void fab(ENEMY_EXPLOSION6* self)
     {
-        if (egn(self->fbg) != 0)
+        if (egn((USOUNDBUFFER*)self->fbg) != 0)
         {
             fsb(self->fbg, 0u, 0u);
         }
@@ -268,7 +268,7 @@ internal unsafe partial class Module
                         self->fal[b2].far = 0f;
                         // Copies 12 bytes, a full 3D position, from the enemy entry into the start
                         // of the slot.
-                        memcpy(&self->fal[b2], ehf((D3DXVECTOR3*)&enemy_rect_table[b]), 12u);
+                        memcpy(&self->fal[b2], Vector3ToFloatPointer((D3DXVECTOR3*)&enemy_rect_table[b]), 12u);
                         break;
                     }
                 }
@@ -325,7 +325,7 @@ internal unsafe partial class Module
 
     public static void fak(ENEMY_EXPLOSION2* self)
     {
-        if (egn(self->fbh) != 0)
+        if (egn((USOUNDBUFFER*)self->fbh) != 0)
         {
             fsb(self->fbh, 0u, 0u);
         }
@@ -363,11 +363,11 @@ internal unsafe partial class Module
 
     public static void fax(ENEMY_EXPLOSION3* self)
     {
-        if (egn(self->fcw) != 0)
+        if (egn((USOUNDBUFFER*)self->fcw) != 0)
         {
             fsb(self->fcw, 0u, 0u);
         }
-        if (egn(self->fcx) != 0)
+        if (egn((USOUNDBUFFER*)self->fcx) != 0)
         {
             fsb(self->fcx, 0u, 0u);
         }
@@ -399,11 +399,11 @@ internal unsafe partial class Module
 
     public static void fbk(ENEMY_EXPLOSION4* self)
     {
-        if (egn(self->fed) != 0)
+        if (egn((USOUNDBUFFER*)self->fed) != 0)
         {
             fsb(self->fed, 0u, 0u);
         }
-        if (egn(self->fee) != 0)
+        if (egn((USOUNDBUFFER*)self->fee) != 0)
         {
             fsb(self->fee, 0u, 0u);
         }
@@ -436,7 +436,7 @@ internal unsafe partial class Module
     {
         for (int i = 0; i < 2; i++)
         {
-            if (egn(self->fek[i]) == 1)
+            if (egn((USOUNDBUFFER*)self->fek[i]) == 1)
             {
                 fsb(self->fek[i], 0u, 0u);
             }
@@ -466,7 +466,7 @@ internal unsafe partial class Module
     {
         for (int i = 0; i < 2; i++)
         {
-            if (egn(self->fel[i]) == 1)
+            if (egn((USOUNDBUFFER*)self->fel[i]) == 1)
             {
                 fsb(self->fel[i], 0u, 0u);
             }
@@ -490,7 +490,7 @@ internal unsafe partial class Module
 
     public static void fcl(ENEMY_WAVE1* self)
     {
-        if (egn(self->fen) != 0)
+        if (egn((USOUNDBUFFER*)self->fen) != 0)
         {
             fsb(self->fen, 0u, 0u);
         }
@@ -558,7 +558,7 @@ internal unsafe partial class Module
 
     public static void fcv(POWUNIT* self)
     {
-        if (egn(self->ezb) != 0)
+        if (egn((USOUNDBUFFER*)self->ezb) != 0)
         {
             fsb(self->ezb, 0u, 0u);
         }

@@ -855,17 +855,17 @@ internal partial class Module
       fbg((ENEMY_EXPLOSION4*)((byte*)self + 23860), rectTable);
       fbq((ENEMY_EXPLOSION5*)((byte*)self + 49348), udshow, rectTable);
       fch((ENEMY_WAVE1*)((byte*)self + 53432), rectTable);
-      esi((ENEMY1*)((byte*)self + 53796), GlobalParam, rectTable, p_EnemyWepons);
-      eta((ENEMY2*)((byte*)self + 54036), GlobalParam, rectTable);
+      Enemy1_CheckHit((ENEMY1*)((byte*)self + 53796), GlobalParam, rectTable, p_EnemyWepons);
+      Enemy2_CheckHit((ENEMY2*)((byte*)self + 54036), GlobalParam, rectTable);
       exh((ENEMY3*)((byte*)self + 54724), GlobalParam, p_EnemyWepons, rectTable);
       exq((ENEMY4*)((byte*)self + 55264), GlobalParam, rectTable);
       exw((ENEMY5*)((byte*)self + 55576), GlobalParam, rectTable);
       eyc((ENEMY6*)((byte*)self + 55836), GlobalParam, rectTable);
       eyn((ENEMY7*)((byte*)self + 56196), GlobalParam, rectTable);
       eyy((ENEMY9*)((byte*)self + 58824), GlobalParam, rectTable);
-      ess((ENEMY10*)((byte*)self + 61336), GlobalParam, rectTable);
+      Enemy10_CheckHit((ENEMY10*)((byte*)self + 61336), GlobalParam, rectTable);
       fcs((POWUNIT*)((byte*)self + 53512), GlobalParam, rectTable);
-      int result = erg((BOSS1*)((byte*)self + 67448), GlobalParam, rectTable, p_EnemyWepons);
+      int result = Boss1_CheckHit((BOSS1*)((byte*)self + 67448), GlobalParam, rectTable, p_EnemyWepons);
       return result;
     }
 

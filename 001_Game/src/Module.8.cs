@@ -13,8 +13,8 @@ internal partial class Module
         fck((ENEMY_WAVE1*) (((IntPtr) enemyBase) + 0xd0b8));
         exi((ENEMY3*) (((IntPtr) enemyBase) + 0xd5c4));
         eyq((ENEMY7*) (((IntPtr) enemyBase) + 0xdb84));
-        est((ENEMY10*) (((IntPtr) enemyBase) + 0xef98));
-        erh((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
+        Enemy10_ReleaseHandles((ENEMY10*) (((IntPtr) enemyBase) + 0xef98));
+        Boss1_ReleaseHandles((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
         fcu((POWUNIT*) (((IntPtr) enemyBase) + 0xd108));
         return;
     }
@@ -30,8 +30,8 @@ internal partial class Module
         fcl((ENEMY_WAVE1*) (((IntPtr) enemyBase) + 0xd0b8));
         exj((ENEMY3*) (((IntPtr) enemyBase) + 0xd5c4));
         eyr((ENEMY7*) (((IntPtr) enemyBase) + 0xdb84));
-        esu((ENEMY10*) (((IntPtr) enemyBase) + 0xef98));
-        eri((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
+        Enemy10_RestoreHandles((ENEMY10*) (((IntPtr) enemyBase) + 0xef98));
+        Boss1_RestoreHandles((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
         fcv((POWUNIT*) (((IntPtr) enemyBase) + 0xd108));
         return;
     }
@@ -228,7 +228,7 @@ internal partial class Module
     /// </summary>
     public static unsafe void* fyv(E_WEPONS* wepons, uint flags)
     {
-        gbv(wepons);
+        DestroyWepons(wepons);
         if ((flags & 1) != 0)
         {
             delete(wepons);
@@ -266,11 +266,11 @@ internal partial class Module
         enn((MYWEPONS*) (((IntPtr) stage) + 0x14a0c));
         if (((int*) (((IntPtr) stage) + 0x18834))[0] != 0)
         {
-            grs((((int*) (((IntPtr) stage) + 0x18834))[0]));
+            grs((UCWARNING*) (((int*) (((IntPtr) stage) + 0x18834))[0]));
         }
         if (((int*) (((IntPtr) stage) + 0x1882c))[0] != 0)
         {
-            gdx((((int*) (((IntPtr) stage) + 0x1882c))[0]));
+            StopWepons((E_WEPONS*) (((int*) (((IntPtr) stage) + 0x1882c))[0]));
         }
         gbd((DELTA*) stage);
         gqy((UCPARAMFRAME*) (((IntPtr) stage) + 0x149c8));
@@ -286,11 +286,11 @@ internal partial class Module
         eno((MYWEPONS*) (((IntPtr) stage) + 0x14a0c));
         if (((int*) (((IntPtr) stage) + 0x18834))[0] != 0)
         {
-            grt((((int*) (((IntPtr) stage) + 0x18834))[0]));
+            grt((UCWARNING*) (((int*) (((IntPtr) stage) + 0x18834))[0]));
         }
         if (((int*) (((IntPtr) stage) + 0x1882c))[0] != 0)
         {
-            gdy((((int*) (((IntPtr) stage) + 0x1882c))[0]));
+            gdy((E_WEPONS*) (((int*) (((IntPtr) stage) + 0x1882c))[0]));
         }
         gbe((DELTA*) stage);
         gqz((UCPARAMFRAME*) (((IntPtr) stage) + 0x149c8));
@@ -362,7 +362,7 @@ internal partial class Module
     {
         if (((int*) (((IntPtr) title) + 0x214))[0] != 0)
         {
-            gmj((((int*) (((IntPtr) title) + 0x214))[0]));
+            Particle5_Update((PARTICLE_5*) (((int*) (((IntPtr) title) + 0x214))[0]));
         }
         return;
     }
@@ -779,7 +779,7 @@ internal partial class Module
     /// </summary>
     public static unsafe void gbe(DELTA* delta)
     {
-        if (egn(*((int*) (((IntPtr) delta) + 0x700))) == 0)
+        if (egn((USOUNDBUFFER*)*((int*) (((IntPtr) delta) + 0x700))) == 0)
         {
             return;
         }

@@ -5,18 +5,18 @@ internal partial class Module
         // Restores the sound of every weapon object this holder owns. A zero pointer means that
         // weapon was never made and is skipped. The order only fixes which sound is restarted
         // first.
-        if (*(int*)((nint)(self) + 4) != 0) gjf(*(int*)((nint)(self) + 4));
-        if (*(int*)((nint)(self) + 44) != 0) gjr(*(int*)((nint)(self) + 44));
-        if (*(int*)((nint)(self) + 52) != 0) gkm(*(int*)((nint)(self) + 52));
-        if (*(int*)((nint)(self) + 56) != 0) gky(*(int*)((nint)(self) + 56));
-        if (*(int*)((nint)(self) + 68) != 0) glg(*(int*)((nint)(self) + 68));
+        if (*(int*)((nint)(self) + 4) != 0) NormShot2_ResumeSound((E_NORMSHOT2*)(*(int*)((nint)(self) + 4)));
+        if (*(int*)((nint)(self) + 44) != 0) NormShot3_ResumeSound((E_NORMSHOT3*)(*(int*)((nint)(self) + 44)));
+        if (*(int*)((nint)(self) + 52) != 0) NormShot5_ResumeSound((E_NORMSHOT5*)(*(int*)((nint)(self) + 52)));
+        if (*(int*)((nint)(self) + 56) != 0) NormShot6_ResumeSound((E_NORMSHOT6*)(*(int*)((nint)(self) + 56)));
+        if (*(int*)((nint)(self) + 68) != 0) NormShot7_ResumeSound((E_NORMSHOT7*)(*(int*)((nint)(self) + 68)));
         if (*(int*)((nint)(self) + 12) != 0) gfu((E_LASER1*)(*(int*)((nint)(self) + 12)));
         if (*(int*)((nint)(self) + 16) != 0) ggf((E_LASER2*)(*(int*)((nint)(self) + 16)));
         if (*(int*)((nint)(self) + 20) != 0) ggp((E_LASER3*)(*(int*)((nint)(self) + 20)));
         if (*(int*)((nint)(self) + 24) != 0) ghc((E_LASER4*)(*(int*)((nint)(self) + 24)));
         if (*(int*)((nint)(self) + 28) != 0) ghm((E_LASER5*)(*(int*)((nint)(self) + 28)));
-        if (*(int*)((nint)(self) + 8) != 0) gih(*(int*)((nint)(self) + 8));
-        if (*(int*)((nint)(self) + 60) != 0) ghw(*(int*)((nint)(self) + 60));
+        if (*(int*)((nint)(self) + 8) != 0) Missile1_ResumeSound((E_MISSILE1*)(*(int*)((nint)(self) + 8)));
+        if (*(int*)((nint)(self) + 60) != 0) Lightning1_ResumeSound((E_LIGHTNING1*)(*(int*)((nint)(self) + 60)));
         if (*(int*)((nint)(self) + 40) != 0) gfk((E_HORMING3*)(*(int*)((nint)(self) + 40)));
     }
 
@@ -62,7 +62,7 @@ internal partial class Module
     {
         // The sound is restarted only when egn reports it, so a sound that was never stopped is
         // left alone.
-        if (egn(*(int*)((nint)(self) + 264)) != 0) fsb(*(int*)((nint)(self) + 264), 0u, 0u);
+        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 264)) != 0) fsb(*(int*)((nint)(self) + 264), 0u, 0u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -96,7 +96,7 @@ internal partial class Module
     {
         // This is a deleting destructor. It always tears the object down, frees the memory only
         // when bit 0 of flags is set, and returns the same pointer either way.
-        gly(self);
+        Particle4_Release(self);
         if ((flags & 1u) != 0)
         {
             delete((void*)(self));
@@ -335,7 +335,7 @@ internal partial class Module
 
     public static unsafe void gfk(E_HORMING3* self)
     {
-        if (egn(*(int*)((nint)(self) + 3236)) != 0) fsb(*(int*)((nint)(self) + 3236), 0u, 0u);
+        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 3236)) != 0) fsb(*(int*)((nint)(self) + 3236), 0u, 0u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -433,7 +433,7 @@ internal partial class Module
     {
         for (int i = 0; i < 4; i++)
         {
-            if (egn(*(int*)((nint)(self) + (nint)304 + (nint)i * 4)) != 0) fsb(*(int*)((nint)(self) + (nint)304 + (nint)i * 4), 0u, 1u);
+            if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + (nint)304 + (nint)i * 4)) != 0) fsb(*(int*)((nint)(self) + (nint)304 + (nint)i * 4), 0u, 1u);
         }
     }
 
@@ -532,7 +532,7 @@ internal partial class Module
 
     public static unsafe void ggf(E_LASER2* self)
     {
-        if (egn(*(int*)((nint)(self) + 440)) != 0) fsb(*(int*)((nint)(self) + 440), 0u, 0u);
+        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 440)) != 0) fsb(*(int*)((nint)(self) + 440), 0u, 0u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -595,7 +595,7 @@ internal partial class Module
 
     public static unsafe void ggp(E_LASER3* self)
     {
-        if (egn(*(int*)((nint)(self) + 52)) != 0) fsb(*(int*)((nint)(self) + 52), 0u, 1u);
+        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 52)) != 0) fsb(*(int*)((nint)(self) + 52), 0u, 1u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -708,7 +708,7 @@ internal partial class Module
 
     public static unsafe void ghc(E_LASER4* self)
     {
-        if (egn(*(int*)((nint)(self) + 1048)) != 0) fsb(*(int*)((nint)(self) + 1048), 0u, 0u);
+        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 1048)) != 0) fsb(*(int*)((nint)(self) + 1048), 0u, 0u);
     }
 
     public static unsafe void ghh(E_LASER5* self)
@@ -742,7 +742,7 @@ internal partial class Module
 
     public static unsafe void ghm(E_LASER5* self)
     {
-        if (egn(*(int*)((nint)(self) + 772)) != 0) fsb(*(int*)((nint)(self) + 772), 0u, 1u);
+        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 772)) != 0) fsb(*(int*)((nint)(self) + 772), 0u, 1u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]

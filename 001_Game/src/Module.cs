@@ -19,19 +19,19 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static D3DXVECTOR2* ConstructVector2(D3DXVECTOR2* vector)
+	public unsafe static D3DXVECTOR2* egf(D3DXVECTOR2* vector)
 	{
 		return vector;
 	}
 
 	[SpecialName]
-	public unsafe static D3DXVECTOR3* ConstructVector3(D3DXVECTOR3* vector)
+	public unsafe static D3DXVECTOR3* egg(D3DXVECTOR3* vector)
 	{
 		return vector;
 	}
 
 	[SpecialName]
-	public unsafe static D3DXMATRIX* ConstructMatrix(D3DXMATRIX* matrix)
+	public unsafe static D3DXMATRIX* egh(D3DXMATRIX* matrix)
 	{
 		return matrix;
 	}
@@ -39,7 +39,7 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static _D3DXMATRIXA16* ConstructMatrixA16(_D3DXMATRIXA16* matrix)
 	{
-		ConstructMatrix((D3DXMATRIX*)matrix);
+		egh((D3DXMATRIX*)matrix);
 		return matrix;
 	}
 
@@ -51,7 +51,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static D3DXVECTOR2* ConstructVector2(D3DXVECTOR2* vector, float x, float y)
+	public unsafe static D3DXVECTOR2* egf(D3DXVECTOR2* vector, float x, float y)
 	{
 		*(float*)vector = x;
 		*(float*)((nint)vector + (nint)4) = y;
@@ -59,7 +59,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static D3DXVECTOR3* ConstructVector3(D3DXVECTOR3* vector, float x, float y, float z)
+	public unsafe static D3DXVECTOR3* egg(D3DXVECTOR3* vector, float x, float y, float z)
 	{
 		*(float*)vector = x;
 		*(float*)((nint)vector + (nint)4) = y;
@@ -78,7 +78,7 @@ internal partial class Module
 	/// <summary>
 	/// The status is read as the int at byte 24 of the buffer.
 	/// </summary>
-	public unsafe static int GetSoundBufferStatus(USOUNDBUFFER* buffer)
+	public unsafe static int egn(USOUNDBUFFER* buffer)
 	{
 		int result = *(int*)((nint)buffer + (nint)24);
 		return result;
@@ -87,22 +87,22 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT4_PARAM* ConstructChargeShotEffect4Param(MYCHARGESHOT_FHOTON._EFFECT4_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT5_PARAM* ConstructChargeShotEffect5Param(MYCHARGESHOT_FHOTON._EFFECT5_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT3_PARAM._PARTICLE_PARAM* ConstructChargeShotParticleParam(MYCHARGESHOT_FHOTON._EFFECT3_PARAM._PARTICLE_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)param);
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)8));
+		egf((D3DXVECTOR2*)param);
+		egf((D3DXVECTOR2*)((nint)param + (nint)8));
 		return param;
 	}
 
@@ -110,7 +110,7 @@ internal partial class Module
 	/// Bit 0 of the flags also frees the memory after cleanup. Without that bit, only the cleanup
 	/// runs.
 	/// </summary>
-	public unsafe static void* DeleteMesh(CD3DMesh* mesh, uint flags)
+	public unsafe static void* egu(CD3DMesh* mesh, uint flags)
 	{
 		fgp(mesh);
 		if ((flags & 1) != 0)
@@ -121,7 +121,7 @@ internal partial class Module
 		return result;
 	}
 
-	public unsafe static void* DeleteSquare(UCSQUARE1* square, uint flags)
+	public unsafe static void* egv(UCSQUARE1* square, uint flags)
 	{
 		ftr(square);
 		if ((flags & 1) != 0)
@@ -134,7 +134,7 @@ internal partial class Module
 
 	public unsafe static void* DeleteParticle2(PARTICLE_2* particle, uint flags)
 	{
-		gls(particle);
+		Particle2_Release(particle);
 		if ((flags & 1) != 0)
 		{
 			delete((void*)particle);
@@ -163,7 +163,7 @@ internal partial class Module
 		// survives a charge reset.
 		memset((void*)((nint)shot + (nint)20), 0, 616u);
 		*(sbyte*)((nint)shot + (nint)33) = 50;
-		glu(*(int*)((nint)shot + (nint)644), 2, 100);
+		Particle2_Reset((PARTICLE_2*)*(int*)((nint)shot + (nint)644), 2, 100);
 		*(float*)((nint)shot + (nint)636) = 0;
 		*(float*)((nint)shot + (nint)640) = 0;
 	}
@@ -234,11 +234,11 @@ internal partial class Module
 	{
 		// A nonzero status is taken as the flag to resume playback. Buffers with zero status stay
 		// silent after an unpause.
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)shot + (nint)976)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)shot + (nint)976)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)shot + (nint)976), 0u, 0u);
 		}
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)shot + (nint)980)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)shot + (nint)980)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)shot + (nint)980), 0u, 0u);
 		}
@@ -279,7 +279,7 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYFADE._PARTICLE_PARAM* ConstructFadeParticleParam(MYFADE._PARTICLE_PARAM* param)
 	{
-		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
+		egg((D3DXVECTOR3*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -316,7 +316,7 @@ internal partial class Module
 
 	public unsafe static void FadeResumeSounds(MYFADE* fade)
 	{
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)fade + (nint)576)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)fade + (nint)576)) != 0)
 		{
 			// The last argument is 1 here, as it is for plasma and the first napalm buffer, while
 			// the other buffers pass 0. Keep each buffer's value when editing.
@@ -333,37 +333,37 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYGRENADE._MOTION_BLUR* ConstructGrenadeMotionBlur(MYGRENADE._MOTION_BLUR* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)param);
+		egf((D3DXVECTOR2*)param);
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT2_PARAM* ConstructGrenadeEffect2Param(MYGRENADE._EFFECT2_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)20));
+		egf((D3DXVECTOR2*)((nint)param + (nint)20));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT3_PARAM* ConstructGrenadeEffect3Param(MYGRENADE._EFFECT3_PARAM* param)
 	{
-		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)20));
+		egg((D3DXVECTOR3*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)20));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT4_PARAM* ConstructGrenadeEffect4Param(MYGRENADE._EFFECT4_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYGRENADE._LEVEL3_PARAM* ConstructGrenadeLevel3Param(MYGRENADE._LEVEL3_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)param);
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)8));
+		egf((D3DXVECTOR2*)param);
+		egf((D3DXVECTOR2*)((nint)param + (nint)8));
 		return param;
 	}
 
@@ -405,17 +405,17 @@ internal partial class Module
 
 	public unsafe static void GrenadeResumeSounds(MYGRENADE* grenade)
 	{
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)grenade + (nint)16)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)grenade + (nint)16)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)grenade + (nint)16), 0u, 0u);
 		}
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)grenade + (nint)20)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)grenade + (nint)20)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)grenade + (nint)20), 0u, 0u);
 		}
 	}
 
-	public unsafe static D3DXVECTOR3* AddVector3(D3DXVECTOR3* target, D3DXVECTOR3* other)
+	public unsafe static D3DXVECTOR3* eis(D3DXVECTOR3* target, D3DXVECTOR3* other)
 	{
 		*(float*)target += *(float*)other;
 		*(float*)((nint)target + (nint)4) += *(float*)((nint)other + (nint)4);
@@ -427,14 +427,14 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYMAVERICK._SMOKEPARAM* ConstructMaverickSmokeParam(MYMAVERICK._SMOKEPARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)param);
+		egf((D3DXVECTOR2*)param);
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYMAVERICK.PARAM* ConstructMaverickParam(MYMAVERICK.PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -447,15 +447,15 @@ internal partial class Module
 
 	public unsafe static void MaverickResumeSounds(MYMAVERICK* maverick)
 	{
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)maverick + (nint)956)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)maverick + (nint)956)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)maverick + (nint)956), 0u, 0u);
 		}
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)maverick + (nint)948)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)maverick + (nint)948)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)maverick + (nint)948), 0u, 0u);
 		}
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)maverick + (nint)952)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)maverick + (nint)952)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)maverick + (nint)952), 0u, 0u);
 		}
@@ -464,7 +464,7 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYMK82.PARAM* ConstructMk82Param(MYMK82.PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -527,7 +527,7 @@ internal partial class Module
 	{
 		for (int i = 0; i < 2; i++)
 		{
-			if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)mk82 + (nint)96 + i * 4)) != 0)
+			if (egn(*(USOUNDBUFFER**)((nint)mk82 + (nint)96 + i * 4)) != 0)
 			{
 				fsb(*(USOUNDBUFFER**)((nint)mk82 + (nint)96 + i * 4), 0u, 0u);
 			}
@@ -539,7 +539,7 @@ internal partial class Module
 	/// </summary>
 	public unsafe static D3DXVECTOR2* AddVector2(D3DXVECTOR2* left, D3DXVECTOR2* output, D3DXVECTOR2* right)
 	{
-		ConstructVector2(output, *(float*)left + *(float*)right, *(float*)((nint)left + (nint)4) + *(float*)((nint)right + (nint)4));
+		egf(output, *(float*)left + *(float*)right, *(float*)((nint)left + (nint)4) + *(float*)((nint)right + (nint)4));
 		D3DXVECTOR2* result = output;
 		return result;
 	}
@@ -547,21 +547,21 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYNAPALM._PARENT_PARAM* ConstructNapalmParentParam(MYNAPALM._PARENT_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYNAPALM._CHILD_PARAM* ConstructNapalmChildParam(MYNAPALM._CHILD_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYNAPALM._PARTICLE1_PARAM* ConstructNapalmParticle1Param(MYNAPALM._PARTICLE1_PARAM* param)
 	{
-		ConstructVector3((D3DXVECTOR3*)param);
+		egg((D3DXVECTOR3*)param);
 		return param;
 	}
 
@@ -574,15 +574,15 @@ internal partial class Module
 
 	public unsafe static void NapalmResumeSounds(MYNAPALM* napalm)
 	{
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)napalm + (nint)4008)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)napalm + (nint)4008)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)napalm + (nint)4008), 0u, 1u);
 		}
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)napalm + (nint)4012)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)napalm + (nint)4012)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)napalm + (nint)4012), 0u, 0u);
 		}
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)napalm + (nint)4016)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)napalm + (nint)4016)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)napalm + (nint)4016), 0u, 0u);
 		}
@@ -591,14 +591,14 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYNEUTRINO._TALE_PARAM* ConstructNeutrinoTaleParam(MYNEUTRINO._TALE_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYNEUTRINO.EFFECT1_PARAM* ConstructNeutrinoEffect1Param(MYNEUTRINO.EFFECT1_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -677,11 +677,11 @@ internal partial class Module
 
 	public unsafe static void NeutrinoResumeSounds(MYNEUTRINO* neutrino)
 	{
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460), 0u, 0u);
 		}
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464), 0u, 0u);
 		}
@@ -732,7 +732,7 @@ internal partial class Module
 		{
 			if (*(byte*)((nint)shot + (nint)28 + i) != 0 && *(int*)((nint)rect_table + (*(byte*)((nint)shot + (nint)28 + i) - 1) * 36) < 0)
 			{
-				enx(p_NormalShotDestroy, (D3DXVECTOR2*)((nint)rect_table + (*(byte*)((nint)shot + (nint)28 + i) - 1) * 36 + (nint)4));
+				NORMALSHOT_DESTROY_RESET(p_NormalShotDestroy, (D3DXVECTOR2*)((nint)rect_table + (*(byte*)((nint)shot + (nint)28 + i) - 1) * 36 + (nint)4));
 				*(int*)((nint)rect_table + (*(byte*)((nint)shot + (nint)28 + i) - 1) * 36) = 0;
 				*(sbyte*)((nint)shot + (nint)28 + i) = 0;
 				fsb(*(USOUNDBUFFER**)((nint)shot + (nint)8), 0u, 0u);
@@ -748,7 +748,7 @@ internal partial class Module
 
 	public unsafe static void NormalShotResumeSounds(MYNORMSHOT* shot)
 	{
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)shot + (nint)8)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)shot + (nint)8)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)shot + (nint)8), 0u, 0u);
 		}
@@ -757,8 +757,8 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYPLASMA._EFFECT1_PARAM* ConstructPlasmaEffect1Param(MYPLASMA._EFFECT1_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)16));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)16));
 		return param;
 	}
 
@@ -814,7 +814,7 @@ internal partial class Module
 
 	public unsafe static void PlasmaResumeSounds(MYPLASMA* plasma)
 	{
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)plasma + (nint)2200)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)plasma + (nint)2200)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)plasma + (nint)2200), 0u, 1u);
 		}
@@ -823,14 +823,14 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYROCKET._CHILD_PARAM* ConstructRocketChildParam(MYROCKET._CHILD_PARAM* param)
 	{
-		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		egf((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYROCKET._SMOKEPARAM* ConstructRocketSmokeParam(MYROCKET._SMOKEPARAM* param)
 	{
-		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
+		egg((D3DXVECTOR3*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -850,11 +850,11 @@ internal partial class Module
 
 	public unsafe static void RocketResumeSounds(MYROCKET* rocket)
 	{
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)rocket + (nint)8)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)rocket + (nint)8)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)rocket + (nint)8), 0u, 0u);
 		}
-		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)rocket + (nint)12)) != 0)
+		if (egn(*(USOUNDBUFFER**)((nint)rocket + (nint)12)) != 0)
 		{
 			fsb(*(USOUNDBUFFER**)((nint)rocket + (nint)12), 0u, 0u);
 		}

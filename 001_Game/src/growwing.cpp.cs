@@ -44,15 +44,6 @@ internal unsafe partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern void ChargeShotPhotonUpdate(MYCHARGESHOT_FHOTON* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable, D3DXVECTOR3* position);
     /// <summary>
-    /// The result may point at the same storage as left or right, because D3DX allows aliasing
-    /// here. The returned pointer is result itself, so calls can be nested. Order matters. With the
-    /// row-vector convention, result = left * right applies left first. Swapping the arguments
-    /// swaps the order of the transforms.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern D3DXMATRIX* D3DXMatrixMultiply(D3DXMATRIX* result, D3DXMATRIX* left, D3DXMATRIX* right);
-    /// <summary>
     /// Source and destination must not overlap. Overlapping ranges give undefined results, because
     /// memcpy, unlike memmove, makes no promise about copy direction.
     /// </summary>
@@ -511,22 +502,12 @@ internal unsafe partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern int D3DXComputeNormals(ID3DXBaseMesh* mesh, uint* adjacency);
     /// <summary>
-    /// On success, the out buffers and the mesh each hold one COM reference. The caller must
-    /// Release each one. A failed HRESULT leaves them unusable.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DXLoadMeshFromXA(sbyte* fileName, uint options, IDirect3DDevice9* device, ID3DXBuffer** adjacency, ID3DXBuffer** materials, ID3DXBuffer** effectInstances, uint* materialCount, ID3DXMesh** mesh);
-    /// <summary>
     /// Counts bytes up to the first zero byte. Without a terminator it reads past the end of the
     /// buffer. With a multibyte code page, the byte count is larger than the character count.
     /// </summary>
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint strlen(sbyte* text);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DXCreateTextureFromFileA(IDirect3DDevice9* device, sbyte* fileName, IDirect3DTexture9** texture);
     /// <summary>
     /// Frees the whole hierarchy through the same allocator that built it. Passing a different
     /// allocator from the one given to D3DXLoadMeshHierarchyFromXA leaves the memory freed with the
@@ -535,13 +516,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int D3DXFrameDestroy(_D3DXFRAME* frameRoot, ID3DXAllocateHierarchy* allocator);
-    /// <summary>
-    /// The frame root and the animation controller are both outputs. The controller must be
-    /// released before the frames are destroyed, because it references the frames' matrices.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DXLoadMeshHierarchyFromXA(sbyte* fileName, uint options, IDirect3DDevice9* device, ID3DXAllocateHierarchy* allocator, ID3DXLoadUserData* userDataLoader, _D3DXFRAME** frameHierarchy, ID3DXAnimationController** animationController);
     /// <summary>
     /// Returns null when no frame has the name. The comparison is exact.
     /// </summary>
@@ -628,15 +602,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* calloc(uint count, uint size);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int DeleteFileA(sbyte* fileName);
-    /// <summary>
-    /// Returns nonzero for a directory as well as for a file.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int PathFileExistsA(sbyte* path);
     /// <summary>
     /// Success can still write fewer bytes than requested, so compare bytesWritten with
     /// bytesToWrite. With a null overlapped pointer the call blocks until it completes.
@@ -758,13 +723,6 @@ internal unsafe partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern int MessageBoxA(HWND__* owner, sbyte* text, sbyte* caption, uint type);
     /// <summary>
-    /// Returns null if the runtime does not match the SDK version passed in. The pointer holds one
-    /// reference, which must be released.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern IDirect3D9* Direct3DCreate9(uint sdkVersion);
-    /// <summary>
     /// Width, height and mip-level arguments accept the D3DX default constants. A colorKey of 0
     /// turns color keying off. Any other value makes the matching texels fully transparent.
     /// </summary>
@@ -777,13 +735,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int D3DXCreateCubeTexture(IDirect3DDevice9* device, uint size, uint mipLevels, uint usage, int format, int pool, IDirect3DCubeTexture9** cubeTexture);
-    /// <summary>
-    /// When compilation fails, the error buffer holds the compiler messages and must be released
-    /// even though the effect is not created.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DXCreateEffectFromFileA(IDirect3DDevice9* device, sbyte* fileName, _D3DXMACRO* defines, ID3DXInclude* include, uint flags, ID3DXEffectPool* pool, ID3DXEffect** effect, ID3DXBuffer** compilationErrors);
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern byte* _mbsstr(byte* text, byte* search);
@@ -833,28 +784,6 @@ internal unsafe partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern int GetVersionExA(_OSVERSIONINFOA* versionInfo);
     /// <summary>
-    /// A null name returns the handle of the executable that started the process. This handle is
-    /// not reference-counted and must not be freed.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern HINSTANCE__* GetModuleHandleA(sbyte* moduleName);
-    /// <summary>
-    /// The version must equal the DirectInput version the interface id expects. The object comes
-    /// back through output and holds one reference.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int DirectInput8Create(HINSTANCE__* instance, uint version, _GUID* interfaceId, void** output, IUnknown* outer);
-    /// <summary>
-    /// The sign bit (a negative result) means the key is down now. Bit 0 only means it was pressed
-    /// at some point since the previous call, and may be clear when another process polls the same
-    /// key.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern short GetAsyncKeyState(int virtualKey);
-    /// <summary>
     /// Converts the point in place from screen coordinates to the window's client coordinates.
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -866,9 +795,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int GetCursorPos(tagPOINT* point);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int SetCursorPos(int x, int y);
     /// <summary>
     /// The thread must have COM initialized, for example through CoInitialize, before this call.
     /// </summary>
@@ -950,9 +876,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int mmioWrite(HMMIO__* mmio, sbyte* buffer, int count);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int DirectSoundCreate8(_GUID* device, IDirectSound8** directSound, IUnknown* outer);
     /// <summary>
     /// Counts milliseconds in a uint and wraps after about 49.7 days. Compute differences with
     /// unsigned subtraction so they stay correct across the wrap.
@@ -1041,9 +964,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int ChangeWeaponsRun(UCCHANGEWEPONS* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DXCreateLine(IDirect3DDevice9* device, ID3DXLine** line);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ChangeWeaponsUpdate1(UCCHANGEWEPONS* self, MYUD3D* d3d);
@@ -1183,19 +1103,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int ReleaseMutex(void* mutex);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int DispatchMessageA(tagMSG* message);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int TranslateMessage(tagMSG* message);
-    /// <summary>
-    /// Unlike GetMessage, this never blocks. The remove flag decides whether the message is taken
-    /// off the queue.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int PeekMessageA(tagMSG* message, HWND__* window, uint filterMin, uint filterMax, uint removeMessage);
     /// <summary>
     /// The counter is in ticks, not time. Elapsed seconds are (end - start) / frequency; for
     /// example, 3,000,000 ticks at 10,000,000 per second is 0.3 s.
@@ -1234,28 +1141,10 @@ internal unsafe partial class Module
     public static extern void srand(uint seed);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int UpdateWindow(HWND__* window);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int ShowWindow(HWND__* window, int command);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern HWND__* GetDesktopWindow();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int GetWindowRect(HWND__* window, tagRECT* rect);
-    /// <summary>
-    /// Returns null on failure. The class name must already be registered through RegisterClassExA.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern HWND__* CreateWindowExA(uint exStyle, sbyte* className, sbyte* windowName, uint style, int x, int y, int width, int height, HWND__* parent, HMENU__* menu, HINSTANCE__* instance, void* param);
-    /// <summary>
-    /// Returns 0 on failure. cbSize in the structure must be set before the call.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern ushort RegisterClassExA(tagWNDCLASSEXA* windowClass);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* GetStockObject(int index);
@@ -1292,19 +1181,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int CoInitialize(void* reserved);
-    /// <summary>
-    /// Here wParam and lParam are 32-bit, which matches the native WPARAM and LPARAM only in a
-    /// 32-bit process.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int DefWindowProcA(HWND__* window, uint message, uint wParam, int lParam);
-    /// <summary>
-    /// Only posts WM_QUIT. The message loop must see it before the program ends.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void PostQuitMessage(int exitCode);
     /// <summary>
     /// Call this after every COM object on the thread has been released.
     /// </summary>

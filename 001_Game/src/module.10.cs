@@ -31,7 +31,7 @@ partial class Module
     /// Frees every hit rectangle that is tied to the enemy numbered enemy_index. When no slot is
     /// left in use afterwards, it passes the sound handle to fsi.
     /// </summary>
-    public static unsafe void Lightning1_ReleaseEnemy(E_LIGHTNING1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
+    public static unsafe void ghu(E_LIGHTNING1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
     {
         int i = new int();
         for (i = 0; i < 10; i++) {
@@ -73,7 +73,7 @@ partial class Module
     {
         // fsb is called again only when egn reports nonzero for the handle, so a sound that egn
         // reports as zero is left alone.
-        int paused = egn(*((int*)(((byte*)self) + 2944)));
+        int paused = egn((USOUNDBUFFER*)*((int*)(((byte*)self) + 2944)));
         if ((((uint)paused) != 0)) {
             int sound = *((int*)(((byte*)self) + 2944));
             fsb(sound, 0, 0);
@@ -155,13 +155,13 @@ partial class Module
     public static unsafe void Missile1_ResumeSound(E_MISSILE1* self)
     {
         int fireSound = *((int*)(((byte*)self) + 3016));
-        int firePaused = egn(fireSound);
+        int firePaused = egn((USOUNDBUFFER*)fireSound);
         if ((((uint)firePaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 3016));
             fsb(sound, 0, 0);
         }
         int hitSound = *((int*)(((byte*)self) + 3020));
-        int hitPaused = egn(hitSound);
+        int hitPaused = egn((USOUNDBUFFER*)hitSound);
         if ((((uint)hitPaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 3020));
             fsb(sound, 0, 0);
@@ -191,7 +191,7 @@ partial class Module
     /// <summary>
     /// The pointer at offset 0 is cleared after egv, so a second call does nothing.
     /// </summary>
-    public static unsafe void NormShot_Release(E_NORMSHOT* self)
+    public static unsafe void gim(E_NORMSHOT* self)
     {
         if ((((uint)(*((int*)self))) != 0)) {
             UCSQUARE1* square = ((UCSQUARE1*)(*((int*)self)));
@@ -318,7 +318,7 @@ partial class Module
     public static unsafe void NormShot2_ResumeSound(E_NORMSHOT2* self)
     {
         int sound = *((int*)(((byte*)self) + 348));
-        int paused = egn(sound);
+        int paused = egn((USOUNDBUFFER*)sound);
         if ((((uint)paused) != 0)) {
             int resumed = *((int*)(((byte*)self) + 348));
             fsb(resumed, 0, 0);
@@ -364,7 +364,7 @@ partial class Module
     public static unsafe void NormShot3_ResumeSound(E_NORMSHOT3* self)
     {
         int sound = *((int*)(((byte*)self) + 2004));
-        int paused = egn(sound);
+        int paused = egn((USOUNDBUFFER*)sound);
         if ((((uint)paused) != 0)) {
             int resumed = *((int*)(((byte*)self) + 2004));
             fsb(resumed, 0, 0);
@@ -469,7 +469,7 @@ partial class Module
     public static unsafe void NormShot5_ResumeSound(E_NORMSHOT5* self)
     {
         int sound = *((int*)(((byte*)self) + 500));
-        int paused = egn(sound);
+        int paused = egn((USOUNDBUFFER*)sound);
         if ((((uint)paused) != 0)) {
             int resumed = *((int*)(((byte*)self) + 500));
             fsb(resumed, 0, 0);
@@ -551,19 +551,19 @@ partial class Module
     public static unsafe void NormShot6_ResumeSound(E_NORMSHOT6* self)
     {
         int fireSound = *((int*)(((byte*)self) + 12048));
-        int firePaused = egn(fireSound);
+        int firePaused = egn((USOUNDBUFFER*)fireSound);
         if ((((uint)firePaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 12048));
             fsb(sound, 0, 0);
         }
         int secondSound = *((int*)(((byte*)self) + 12056));
-        int secondPaused = egn(secondSound);
+        int secondPaused = egn((USOUNDBUFFER*)secondSound);
         if ((((uint)secondPaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 12056));
             fsb(sound, 0, 0);
         }
         int thirdSound = *((int*)(((byte*)self) + 12052));
-        int thirdPaused = egn(thirdSound);
+        int thirdPaused = egn((USOUNDBUFFER*)thirdSound);
         if ((((uint)thirdPaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 12052));
             fsb(sound, 0, 0);
@@ -645,7 +645,7 @@ partial class Module
     public static unsafe void NormShot7_ResumeSound(E_NORMSHOT7* self)
     {
         int sound = *((int*)(((byte*)self) + 212));
-        int paused = egn(sound);
+        int paused = egn((USOUNDBUFFER*)sound);
         if ((((uint)paused) != 0)) {
             int resumed = *((int*)(((byte*)self) + 212));
             fsb(resumed, 0, 0);

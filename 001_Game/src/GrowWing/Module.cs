@@ -278,7 +278,7 @@
         public static unsafe void grt(UCWARNING* warning)
         {
             // The logo at +32 is only restarted when egn reports nonzero for it.
-            if (egn((UCTEAMLOGO*)*((int*)warning + 8)) != 0)
+            if (egn((USOUNDBUFFER*)*((int*)warning + 8)) != 0)
                 fsb((UCTEAMLOGO*)*((int*)warning + 8), 0, 0);
         }
 
@@ -454,9 +454,9 @@
             fbg((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             fbz((ENEMY_EXPLOSION7*)((byte*)enemy_base + 53040), udshow, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             ezy((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            etu((ENEMY21*)((byte*)enemy_base + 57112), GlobalParam, p_EnemyWepons,
+            Enemy21_CheckHit((ENEMY21*)((byte*)enemy_base + 57112), GlobalParam, p_EnemyWepons,
                 (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            euh((ENEMY22*)((byte*)enemy_base + 57288), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy22_CheckHit((ENEMY22*)((byte*)enemy_base + 57288), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             eup((ENEMY23*)((byte*)enemy_base + 76344), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             evg((ENEMY24*)((byte*)enemy_base + 78968), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             evn((ENEMY25*)((byte*)enemy_base + 79232), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
@@ -466,7 +466,7 @@
             ewz((ENEMY29*)((byte*)enemy_base + 97256), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             fcs((POWUNIT*)((byte*)enemy_base + 10920), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             int boss_result =
-                erz((BOSS2*)((byte*)enemy_base + 16), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800),
+                Boss2_CheckHit((BOSS2*)((byte*)enemy_base + 16), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800),
                     p_EnemyWepons);
             return boss_result;
         }
@@ -539,11 +539,11 @@
             faj((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976));
             fbj((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384));
             faa((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872));
-            eui((ENEMY22*)((byte*)enemy_base + 57288));
+            Enemy22_ReleaseHandles((ENEMY22*)((byte*)enemy_base + 57288));
             euq((ENEMY23*)((byte*)enemy_base + 76344));
             ewh((ENEMY27*)((byte*)enemy_base + 83656));
             fcu((POWUNIT*)((byte*)enemy_base + 10920));
-            esa((BOSS2*)((byte*)enemy_base + 16));
+            Boss2_ReleaseHandles((BOSS2*)((byte*)enemy_base + 16));
         }
 
         public static unsafe void gth(ENEMYBASE2* enemy_base)
@@ -552,11 +552,11 @@
             fak((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976));
             fbk((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384));
             fab((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872));
-            euj((ENEMY22*)((byte*)enemy_base + 57288));
+            Enemy22_RestoreHandles((ENEMY22*)((byte*)enemy_base + 57288));
             eur((ENEMY23*)((byte*)enemy_base + 76344));
             ewi((ENEMY27*)((byte*)enemy_base + 83656));
             fcv((POWUNIT*)((byte*)enemy_base + 10920));
-            esb((BOSS2*)((byte*)enemy_base + 16));
+            Boss2_RestoreHandles((BOSS2*)((byte*)enemy_base + 16));
         }
 
         public static unsafe uint gti(BOSS2* boss)
@@ -600,7 +600,7 @@
             if (*((int*)stage + 33495) != 0)
                 grs((UCWARNING*)*((int*)stage + 33495));
             if (*((int*)stage + 33493) != 0)
-                gdx((UCMenuLayer*)*((int*)stage + 33493));
+                StopWepons((E_WEPONS*)*((int*)stage + 33493));
             gbd((DELTA*)stage);
             gqy((UCPARAMFRAME*)((byte*)stage + 118000));
         }
@@ -612,7 +612,7 @@
             if (*((int*)stage + 33495) != 0)
                 grt((UCWARNING*)*((int*)stage + 33495));
             if (*((int*)stage + 33493) != 0)
-                gdy((UCMenuLayer*)*((int*)stage + 33493));
+                gdy((E_WEPONS*)*((int*)stage + 33493));
             gbe((DELTA*)stage);
             gqz((UCPARAMFRAME*)((byte*)stage + 118000));
         }

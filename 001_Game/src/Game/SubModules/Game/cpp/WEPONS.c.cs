@@ -222,7 +222,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteNormShot4(E_NORMSHOT4* shot, UInt32 flags)
     {
-        gjv(shot);
+        NormShot4_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -389,7 +389,7 @@ internal partial class Module
         {
             // A slot of zero makes this a silent no-op: firing a weapon that was not created does
             // nothing and reports no error.
-            gip(*((Int32*)weapons), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_dir, p_angle, p_type);
+            NormShot_Fire((E_NORMSHOT*)*((Int32*)weapons), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_dir, p_angle, p_type);
         }
     }
 
@@ -400,7 +400,7 @@ internal partial class Module
         }
         else
         {
-            gjb(*((Int32*)((byte*)weapons + 4)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), p_pos, p_angle);
+            NormShot2_Fire((E_NORMSHOT2*)*((Int32*)((byte*)weapons + 4)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), p_pos, p_angle);
         }
     }
 
@@ -435,7 +435,7 @@ internal partial class Module
         }
         else
         {
-            gki(*((Int32*)((byte*)weapons + 52)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_dir);
+            NormShot5_Fire((E_NORMSHOT5*)*((Int32*)((byte*)weapons + 52)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_dir);
         }
     }
 
@@ -449,7 +449,7 @@ internal partial class Module
             // The vector at offset 9032 comes from inside E_WEPONS itself, not from the caller.
             // The same vector is handed to most update calls and to laser 1, so all of these share
             // one position value.
-            gku(*((Int32*)((byte*)weapons + 56)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            NormShot6_Fire((E_NORMSHOT6*)*((Int32*)((byte*)weapons + 56)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
     }
 
@@ -460,7 +460,7 @@ internal partial class Module
         }
         else
         {
-            gid(*((Int32*)((byte*)weapons + 8)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, p_max_speed, p_add_speed, p_turn_max_speed, p_turn_add_speed);
+            Missile1_Fire((E_MISSILE1*)*((Int32*)((byte*)weapons + 8)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, p_max_speed, p_add_speed, p_turn_max_speed, p_turn_add_speed);
         }
     }
 
@@ -471,7 +471,7 @@ internal partial class Module
         }
         else
         {
-            gem(*((Int32*)((byte*)weapons + 32)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, p_max_speed, p_add_speed, p_turn_max_speed, p_turn_add_speed, add_falldown);
+            gem((E_HORMING1*)*((Int32*)((byte*)weapons + 32)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, p_max_speed, p_add_speed, p_turn_max_speed, p_turn_add_speed, add_falldown);
         }
     }
 
@@ -482,7 +482,7 @@ internal partial class Module
         }
         else
         {
-            gex(*((Int32*)((byte*)weapons + 36)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle);
+            gex((E_HORMING2*)*((Int32*)((byte*)weapons + 36)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle);
         }
     }
 
@@ -493,7 +493,7 @@ internal partial class Module
         }
         else
         {
-            gfg(*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_dir);
+            gfg((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_dir);
         }
     }
 
@@ -512,23 +512,23 @@ internal partial class Module
                     // Mode 0 passes an angle of 0, and mode 1 passes 180, which points the
                     // opposite way. The expressions 0 / 1f and 180 / 1f evaluate to 0.0f and
                     // 180.0f.
-                    gfp(*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 0 / 1f, enemy_index, p_offset);
+                    gfp((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 0 / 1f, enemy_index, p_offset);
                     break;
                 case 1:
-                    gfp(*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 180 / 1f, enemy_index, p_offset);
+                    gfp((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 180 / 1f, enemy_index, p_offset);
                     break;
             }
         }
     }
 
-    public static unsafe void EndLaser1(E_WEPONS* weapons, Byte enemy_index)
+    public static unsafe void gda(E_WEPONS* weapons, Byte enemy_index)
     {
         if (*((Int32*)((byte*)weapons + 12)) == 0)
         {
         }
         else
         {
-            gfs(*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
+            gfs((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
         }
     }
 
@@ -552,7 +552,7 @@ internal partial class Module
         }
         else
         {
-            gga(*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_offset, p_max_width, p_speed);
+            gga((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_offset, p_max_width, p_speed);
         }
     }
 
@@ -563,7 +563,7 @@ internal partial class Module
         }
         else
         {
-            ggc(*((Int32*)((byte*)weapons + 16)), enemy_index);
+            ggc((E_LASER2*)*((Int32*)((byte*)weapons + 16)), enemy_index);
         }
     }
 
@@ -576,7 +576,7 @@ internal partial class Module
         {
             // ClearWepons calls this same routine, ggd, for laser 2. Because of that, ClearLaser2
             // and a full clear reset laser 2 in the same way.
-            ggd(*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            ggd((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
     }
 
@@ -587,7 +587,7 @@ internal partial class Module
         }
         else
         {
-            ggk(*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, enemy_index);
+            ggk((E_LASER3*)*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, enemy_index);
         }
     }
 
@@ -598,7 +598,7 @@ internal partial class Module
         }
         else
         {
-            ggn(*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
+            ggn((E_LASER3*)*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
         }
     }
 
@@ -611,7 +611,7 @@ internal partial class Module
         {
             // Laser 4 uses the line table at offset 7272 rather than the rectangle table used by
             // lasers 1 through 3.
-            ggx(*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index, pos, offset, speed, angle, max_size);
+            ggx((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index, pos, offset, speed, angle, max_size);
         }
     }
 
@@ -622,7 +622,7 @@ internal partial class Module
         }
         else
         {
-            gha(*((Int32*)((byte*)weapons + 24)), enemy_index);
+            gha((E_LASER4*)*((Int32*)((byte*)weapons + 24)), enemy_index);
         }
     }
 
@@ -633,7 +633,7 @@ internal partial class Module
         }
         else
         {
-            ggz(*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
+            ggz((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
         }
     }
 
@@ -666,7 +666,7 @@ internal partial class Module
         }
         else
         {
-            ghk(*((Int32*)((byte*)weapons + 28)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index);
+            ghk((E_LASER5*)*((Int32*)((byte*)weapons + 28)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index);
         }
     }
 
@@ -690,7 +690,7 @@ internal partial class Module
         }
         else
         {
-            ghr(*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_pos);
+            ghr((E_LIGHTNING1*)*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_pos);
         }
     }
 
@@ -705,12 +705,12 @@ internal partial class Module
         }
     }
 
-    public static unsafe void EndLightning1(E_WEPONS* weapons, Byte enemy_index)
+    public static unsafe void gdq(E_WEPONS* weapons, Byte enemy_index)
     {
         // Unlike the other entry points, this one has no zero check on the slot at offset 60. It
         // passes the stored value straight to ghu, so any use before the lightning slot is set, or
         // after DestroyWepons has zeroed it, hands ghu a zero handle.
-        ghu(*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
+        ghu((E_LIGHTNING1*)*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
     }
     public static unsafe void ShootNormShot7(E_WEPONS* weapons, D3DXVECTOR2* p_pos)
     {
@@ -782,7 +782,7 @@ internal partial class Module
         }
         else
         {
-            gle(*((Int32*)((byte*)weapons + 68)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            NormShot7_Update((E_NORMSHOT7*)*((Int32*)((byte*)weapons + 68)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 8)) == 0)
@@ -816,7 +816,7 @@ internal partial class Module
         {
             // Homing 3 updates with only the rectangle table, with neither myPos nor the shared
             // vector.
-            gfh(*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            gfh((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 12)) == 0)
@@ -866,7 +866,7 @@ internal partial class Module
         {
             // The explosion shot takes p_xspeed instead of the shared vector, so its update
             // depends on the value the caller supplies.
-            gee(*((Int32*)((byte*)weapons + 64)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), p_xspeed);
+            gee((E_EXPLOSIONSHOT1*)*((Int32*)((byte*)weapons + 64)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), p_xspeed);
         }
 
         if (*((Int32*)((byte*)weapons + 60)) == 0)
@@ -875,7 +875,7 @@ internal partial class Module
         else
         {
             // Lightning 1 updates with no table argument at all.
-            ght(*((Int32*)((byte*)weapons + 60)));
+            Lightning1_UpdateEffects((E_LIGHTNING1*)*((Int32*)((byte*)weapons + 60)));
         }
     }
 
@@ -1092,7 +1092,7 @@ internal partial class Module
         }
         if (*((Int32*)((byte*)weapons + 52)) != 0)
         {
-            gkk(*((Int32*)((byte*)weapons + 52)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            NormShot5_ReleaseHits((E_NORMSHOT5*)*((Int32*)((byte*)weapons + 52)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 56)) != 0)
         {
@@ -1113,15 +1113,15 @@ internal partial class Module
         }
         if (*((Int32*)((byte*)weapons + 40)) != 0)
         {
-            gfi(*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            gfi((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 16)) != 0)
         {
-            ggd(*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            ggd((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 24)) != 0)
         {
-            ggz(*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
+            ggz((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
         }
     }
     /// <summary>
@@ -1132,55 +1132,55 @@ internal partial class Module
     {
         if (*((Int32*)((byte*)weapons + 4)) != 0)
         {
-            gje(*((Int32*)((byte*)weapons + 4)));
+            NormShot2_PauseSound((E_NORMSHOT2*)*((Int32*)((byte*)weapons + 4)));
         }
         if (*((Int32*)((byte*)weapons + 44)) != 0)
         {
-            gjq(*((Int32*)((byte*)weapons + 44)));
+            NormShot3_PauseSound((E_NORMSHOT3*)*((Int32*)((byte*)weapons + 44)));
         }
         if (*((Int32*)((byte*)weapons + 52)) != 0)
         {
-            gkl(*((Int32*)((byte*)weapons + 52)));
+            NormShot5_PauseSound((E_NORMSHOT5*)*((Int32*)((byte*)weapons + 52)));
         }
         if (*((Int32*)((byte*)weapons + 56)) != 0)
         {
-            gkx(*((Int32*)((byte*)weapons + 56)));
+            NormShot6_PauseSound((E_NORMSHOT6*)*((Int32*)((byte*)weapons + 56)));
         }
         if (*((Int32*)((byte*)weapons + 68)) != 0)
         {
-            glf(*((Int32*)((byte*)weapons + 68)));
+            NormShot7_PauseSound((E_NORMSHOT7*)*((Int32*)((byte*)weapons + 68)));
         }
         if (*((Int32*)((byte*)weapons + 12)) != 0)
         {
-            gft(*((Int32*)((byte*)weapons + 12)));
+            gft((E_LASER1*)*((Int32*)((byte*)weapons + 12)));
         }
         if (*((Int32*)((byte*)weapons + 16)) != 0)
         {
-            gge(*((Int32*)((byte*)weapons + 16)));
+            gge((E_LASER2*)*((Int32*)((byte*)weapons + 16)));
         }
         if (*((Int32*)((byte*)weapons + 20)) != 0)
         {
-            ggo(*((Int32*)((byte*)weapons + 20)));
+            ggo((E_LASER3*)*((Int32*)((byte*)weapons + 20)));
         }
         if (*((Int32*)((byte*)weapons + 24)) != 0)
         {
-            ghb(*((Int32*)((byte*)weapons + 24)));
+            ghb((E_LASER4*)*((Int32*)((byte*)weapons + 24)));
         }
         if (*((Int32*)((byte*)weapons + 28)) != 0)
         {
-            ghl(*((Int32*)((byte*)weapons + 28)));
+            ghl((E_LASER5*)*((Int32*)((byte*)weapons + 28)));
         }
         if (*((Int32*)((byte*)weapons + 8)) != 0)
         {
-            gig(*((Int32*)((byte*)weapons + 8)));
+            Missile1_PauseSound((E_MISSILE1*)*((Int32*)((byte*)weapons + 8)));
         }
         if (*((Int32*)((byte*)weapons + 60)) != 0)
         {
-            ghv(*((Int32*)((byte*)weapons + 60)));
+            Lightning1_PauseSound((E_LIGHTNING1*)*((Int32*)((byte*)weapons + 60)));
         }
         if (*((Int32*)((byte*)weapons + 40)) != 0)
         {
-            gfj(*((Int32*)((byte*)weapons + 40)));
+            gfj((E_HORMING3*)*((Int32*)((byte*)weapons + 40)));
         }
     }
 }
