@@ -45,13 +45,54 @@ public unsafe struct _D3DXMESHCONTAINER
 }
 
 public struct IDirect3DBaseTexture9 { }
-public struct IDirect3DTexture9 { }
+public unsafe struct IDirect3DTexture9
+{
+    public uint Release()
+    {
+        fixed (IDirect3DTexture9* self = &this)
+            Module.free(self);
+        return 0;
+    }
+}
+
+// The vertices live in `data`, which Lock hands out.
+public unsafe struct IDirect3DVertexBuffer9
+{
+    public void* data;
+
+    public int Lock(uint offset, uint size, void** vertices, uint flags)
+    {
+        *vertices = (byte*)data + offset;
+        return 0;
+    }
+
+    public int Unlock() => 0;
+
+    public uint Release()
+    {
+        Module.free(data);
+        fixed (IDirect3DVertexBuffer9* self = &this)
+            Module.free(self);
+        return 0;
+    }
+}
+
 public struct IDirect3DSurface9 { }
 public struct IDirect3DCubeTexture9 { }
 public struct ID3DXBaseMesh { }
 public struct ID3DXBuffer { }
 public struct ID3DXLine { }
-public struct ID3DXFont { }
+public unsafe struct ID3DXFont
+{
+    public int DrawTextA(void* sprite, sbyte* text, int count, tagRECT* rect, uint format, uint color) => 0;
+
+    public uint Release()
+    {
+        fixed (ID3DXFont* self = &this)
+            Module.free(self);
+        return 0;
+    }
+}
 public struct ID3DXInclude { }
 public struct ID3DXEffectPool { }
 public struct ID3DXAllocateHierarchy { }

@@ -10,10 +10,26 @@ public unsafe struct IDirectInput8
         *device = Module.HostObject<IDirectInputDevice8>();
         return 0;
     }
+
+    public uint Release()
+    {
+        fixed (IDirectInput8* self = &this)
+            Module.free(self);
+        return 0;
+    }
 }
 
 public unsafe struct IDirectInputDevice8
 {
+    public int Unacquire() => 0;
+
+    public uint Release()
+    {
+        fixed (IDirectInputDevice8* self = &this)
+            Module.free(self);
+        return 0;
+    }
+
     // The keyboard state, indexed by DIK code: 0x80 for each key held in this frame.
     public int GetDeviceState(uint size, void* data)
     {

@@ -429,7 +429,7 @@ internal partial class Module
     {
         // 10 slots of 20 bytes, so 200 bytes. Zeroing clears every mUse, which marks all slots
         // free for NORMALSHOT_DESTROY_RESET.
-        memset(&a->param, 0, 10 * (4 + 8 + 4 + 4));
+        memset(a->param, 0, 10 * (4 + 8 + 4 + 4));
     }
     public static unsafe void NORMALSHOT_DESTROY_RESET(NORMALSHOT_DESTROY* a, D3DXVECTOR2* p_pos)
     {
@@ -612,7 +612,7 @@ internal partial class Module
     }
     public static unsafe void CREATE_BOMBSPRAY_DESTROY(BOMBSPRAY_DESTROY* a)
     {
-        memset(&a->param, 0, (4 + 4 + 8 + 8 + 4 + 4 + 4 + 4 + 4 + 4) * 80);
+        memset(a->param, 0, (4 + 4 + 8 + 8 + 4 + 4 + 4 + 4 + 4 + 4) * 80);
     }
     public static unsafe void BOMBSPRAY_DESTROY_RESET(BOMBSPRAY_DESTROY* a, D3DXVECTOR2* p_pos, D3DXVECTOR2* p_max_size)
     {
@@ -753,7 +753,7 @@ internal partial class Module
     public static unsafe void CREATE_ROCKON_SITE(ROCKON_SITE* a)
     {
         // 10 sight slots of 24 bytes. The zeroed mIndex marks each slot unused.
-        memset(&a->param, 0, (8 + 4 + 4 + 4 + 4) * 10);
+        memset(a->param, 0, (8 + 4 + 4 + 4 + 4) * 10);
         memset(&a->search_use, 0, 4 * 10);
     }
     public static unsafe void ROCKON_SITE_RESET(ROCKON_SITE* a, int index, D3DXVECTOR2* p_pos)

@@ -597,7 +597,7 @@ public static unsafe int Enemy200_7_Spawn(ENEMY200_7* a, _ENEMY_RECT_TABLE* enem
 		*(double*)((nint)a + (nint)8) = (double)0f;
 		*(float*)((nint)a + 16) = 0f;
 		*(sbyte*)((nint)a + 20) = 0;
-		*(byte*)a = gra(enemy_rect_table, Pos, (_D3DRECTF*)((nint)a + (nint)48), 1, 0, 0, p_shield, 1, 0, 0);
+		*(byte*)a = gra(enemy_rect_table, Pos, (_D3DRECTF*)((nint)a + (nint)48), 1, 0, 0, p_shield, 1, null, null);
 		b = 1;
 	}
 	else

@@ -937,13 +937,13 @@ internal unsafe partial class Module
         if (Name != null)
         {
             uint num = strlen(Name) + 1u;
-            *(int*)pNewName = @new(num);
+            *(int*)pNewName = (int)@new(num);
             if (*(int*)pNewName == 0)
             {
                 return -2147024882;
             }
 
-            memcpy(*(int*)pNewName, Name, num);
+            memcpy((void*)*(int*)pNewName, Name, num);
         }
         else
         {

@@ -417,8 +417,8 @@ internal partial class Module
 
     public static unsafe void fzo(UTITLE* title, MYUD3D* ud3d)
     {
-        fue((((int*) (((IntPtr) title) + 0x20c))[0]), (UD3D*) ud3d, 0);
-        fuf((((int*) (((IntPtr) title) + 0x20c))[0]), (UD3D*) ud3d, 5);
+        fue((UCSQUARE1*)(((int*) (((IntPtr) title) + 0x20c))[0]), (UD3D*) ud3d, 0);
+        fuf((UCSQUARE1*)(((int*) (((IntPtr) title) + 0x20c))[0]), (UD3D*) ud3d, 5);
         return;
     }
 

@@ -9,7 +9,7 @@ public unsafe struct ALPHABLEND { }
 [StructLayout(LayoutKind.Explicit, Size = 248)]
 public unsafe struct BACKIMAGE1 { }
 
-[StructLayout(LayoutKind.Explicit, Size = 232)]
+[StructLayout(LayoutKind.Explicit, Size = 236)]
 public unsafe struct BACKIMAGE2
 {
     [StructLayout(LayoutKind.Explicit, Size = 24)]

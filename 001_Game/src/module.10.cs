@@ -101,7 +101,7 @@ partial class Module
         // apart, so entry 2 is at base plus 64.
         for (int i = 0; (i < 50); i += 1) {
             int tale = *((int*)(((byte*)self) + 2012));
-            fvg((tale + (i * 32)));
+            fvg((POLY_LINE*)(tale + (i * 32)));
         }
     }
     
@@ -604,9 +604,9 @@ partial class Module
                 // from then on this branch runs on every update.
                 if (*((float*)(shot + 16)) >= 1f) {
                     *((float*)(shot + 16)) = (1f + ((rand() % 100) * 0.001f));
-                    // The circle entry is chosen by slot position, i * 28, and its centre at +4
-                    // comes from eza.
-                    byte* circle = (((byte*)circle_table) + (i * 28));
+                    // The circle entry is the shot's own (1-based index in its first byte), and its
+                    // centre at +4 comes from eza.
+                    byte* circle = (((byte*)circle_table) + (((*shot) - 1) * 28));
                     eza(((D3DXVECTOR2*)(circle + 4)), ((D3DXVECTOR2*)(shot + 4)));
                     float x = *((float*)(circle + 4));
                     float y = *((float*)(circle + 8));

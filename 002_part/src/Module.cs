@@ -6,6 +6,9 @@ using System.Security;
 
 internal unsafe partial class Module
 {
+    public static HHOOK__* hHook;
+    public static HWND__* hGraphics;
+
     /// <summary>
     /// Maps to the multibyte function, so _n counts bytes, not characters. A double-byte character
     /// can take two of them.
@@ -355,7 +358,7 @@ internal unsafe partial class Module
                     }
                 }
             }
-            if (!skip && adp(@this, local0, pKeyMode) > 0) {
+            if (!skip && fqy(@this, local0, pKeyMode) > 0) {
                 return 1;
             }
         }

@@ -266,20 +266,20 @@
             *((float*)warning + 4) = -*((float*)warning + 6);
             *((float*)warning + 5) = -2.0f * *((float*)warning + 6);
             *((float*)warning + 7) = *((float*)warning + 6);
-            fsb((UCTEAMLOGO*)*((int*)warning + 8), 0, 0);
-            fsf((UCTEAMLOGO*)*((int*)warning + 8), 0);
+            fsb((USOUNDBUFFER*)*((int*)warning + 8), 0, 0);
+            fsf((USOUNDBUFFER*)*((int*)warning + 8), 0);
         }
 
         public static unsafe void grs(UCWARNING* warning)
         {
-            fsj((UCTEAMLOGO*)*((int*)warning + 8));
+            fsj((USOUNDBUFFER*)*((int*)warning + 8));
         }
 
         public static unsafe void grt(UCWARNING* warning)
         {
             // The logo at +32 is only restarted when egn reports nonzero for it.
             if (egn((USOUNDBUFFER*)*((int*)warning + 8)) != 0)
-                fsb((UCTEAMLOGO*)*((int*)warning + 8), 0, 0);
+                fsb((USOUNDBUFFER*)*((int*)warning + 8), 0, 0);
         }
 
         public static unsafe ushort gru(GLOBALPARAM* global_param)

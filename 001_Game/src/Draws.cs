@@ -1,0 +1,266 @@
+// The game's own per-frame draw passes that growwing.cpp.cs declares as externs: each draws what
+// its object's slots and tables hold, with the squares and meshes its family uses.
+internal unsafe partial class Module
+{
+    // MYFADE, MYGRENADE, MYMAVERICK, MYMK82, MYNAPALM, MYROCKET and MYROCKEYE show their slots and
+    // sounds but no square or mesh they own, so these passes have nothing to draw.
+    public static unsafe void DRAW_LASER(MYFADE* self, MYUD3D* ud3d)
+    {
+    }
+
+    public static unsafe void DRAW_GRENADE(MYGRENADE* self, MYUD3D* ud3d, _WEPONS_CIRCLE_TABLE* circleTable)
+    {
+    }
+
+    public static unsafe void DRAW_MAVERICK(MYMAVERICK* self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void DRAW_MK82(MYMK82* self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void DRAW_NAPALM(MYNAPALM* self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void DRAW_ROCKET(MYROCKET* self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void DRAW_ROCKEYE(MYROCKEYE* self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void gyi(CD3DMeshAnimation* self, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame)
+    {
+        DrawContainer((UD3D*)gos(self), meshContainer, frame);
+    }
+
+    // The sea's tile (at 0) has no draw in the code; its square (at 4) is drawn as the sky's is.
+    public static unsafe void gyu(SEA* self, MYUD3D* ud3d)
+    {
+        fue((UCSQUARE1*)*(int*)((byte*)self + 4), (UD3D*)ud3d, 0);
+        fuf((UCSQUARE1*)*(int*)((byte*)self + 4), (UD3D*)ud3d, 5);
+    }
+
+    // PLANE1 keeps five untyped objects at 0..16 (fwr) and its rect table; none is shown to be a
+    // square or a mesh.
+    public static unsafe void gyv(PLANE1* self, MYUD3D* ud3d)
+    {
+    }
+
+    public static unsafe void gyw(PLANE1* self, MYUD3D* ud3d)
+    {
+    }
+
+    // The cursor and the title pieces show no square or mesh of their own (the title's square at
+    // 0x20c is drawn by fzo).
+    public static unsafe void gzk(CURSOR* self, MYUD3D* ud3d)
+    {
+    }
+
+    public static unsafe void gzl(UTITLE* self, MYUD3D* ud3d)
+    {
+    }
+
+    public static unsafe void gzm(UTITLE* self, MYUD3D* ud3d)
+    {
+    }
+
+    public static unsafe void gzn(UTITLE* self, MYUD3D* ud3d)
+    {
+    }
+
+    public static unsafe void gzo(UTITLE* self, MYUD3D* ud3d)
+    {
+    }
+
+    // Missile 1: this pass draws the 50 smoke tails (POLY_LINE records of 32 bytes at the base
+    // held at 2012), hac the missiles.
+    public static unsafe void gzw(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+        for (int i = 0; i < 50; i++)
+            fvj((POLY_LINE*)(*(int*)((byte*)self + 2012) + i * 32), (UD3D*)ud3d);
+    }
+
+    public static unsafe void gzx(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void gzy(int self, MYUD3D* ud3d, _WEPONS_CIRCLE_TABLE* circleTable)
+    {
+    }
+
+    public static unsafe void gzz(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    // Homing 2: 20 groups of 200 bytes from 4, each of 10 parts of 20 bytes with the rect index
+    // at the part's +4.
+    public static unsafe void haa(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 8, 200, 20);
+    }
+
+    // Homing 1: 30 shots of 44 bytes from 8, with the rect index first.
+    public static unsafe void hab(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 8, 30, 44);
+    }
+
+    public static unsafe void hac(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void had(int self, MYUD3D* ud3d, _WEPONS_CIRCLE_TABLE* circleTable)
+    {
+    }
+
+    public static unsafe void hae(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void haf(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    // Normal shot 4: 12 shots of 20 bytes from 4, with the rect index first.
+    public static unsafe void hag(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 4, 12, 20);
+    }
+
+    public static unsafe void hah(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void hai(int self, MYUD3D* ud3d, _WEPONS_LINE_TABLE* lineTable)
+    {
+    }
+
+    // Normal shot: 40 shots of 16 bytes from 4, with the rect index at +1.
+    public static unsafe void haj(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 5, 40, 16);
+    }
+
+    public static unsafe void hak(int self, MYUD3D* ud3d, _WEPONS_LINE_TABLE* lineTable)
+    {
+    }
+
+    public static unsafe void hal(int self, MYUD3D* ud3d, _WEPONS_LINE_TABLE* lineTable)
+    {
+    }
+
+    public static unsafe void ham(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void han(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void hao(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable, D3DXVECTOR3* ScreenSize)
+    {
+    }
+
+    public static unsafe void hap(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    public static unsafe void haq(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+    }
+
+    // The shadow path sets the animation's own texture (fhl); the shader paths draw with the
+    // texture and effect their caller set.
+    public static unsafe void hba(CD3DMeshAnimationToShadow* self, UD3D* ud3d, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame)
+    {
+        fhl((CD3DMeshAnimation*)self, ud3d, 0);
+        DrawContainer(ud3d, meshContainer, frame);
+    }
+
+    public static unsafe void hbb(CD3DMeshAnimationToShader* self, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame)
+    {
+        DrawContainer((UD3D*)gos((CD3DMeshAnimation*)self), meshContainer, frame);
+    }
+
+    public static unsafe void hbc(CD3DMeshSkinAnimationToShader* self, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame)
+    {
+        DrawContainer((UD3D*)gos((CD3DMeshAnimation*)self), meshContainer, frame);
+    }
+
+    // The stage-2 sea: its mesh (at 0) where there is one; the tile (at 4) has no draw in the code.
+    public static unsafe void hbd(SEA2* self, MYUD3D* ud3d)
+    {
+        if (*(int*)self != 0)
+        {
+            SetWorldPosition((UD3D*)ud3d, 0f, 0f, 0f);
+            DrawMesh((CD3DMesh*)*(int*)self, (UD3D*)ud3d);
+        }
+    }
+
+    // PLANE2 keeps three untyped objects at 0..8 (gsh); none is shown to be a square or a mesh.
+    public static unsafe void hbe(PLANE2* self, MYUD3D* ud3d)
+    {
+    }
+
+    public static unsafe void hbf(PLANE2* self, MYUD3D* ud3d)
+    {
+    }
+
+    public static unsafe void SetWorldPosition(UD3D* ud3d, float x, float y, float z)
+    {
+        D3DXMATRIX world;
+        egh(&world, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, x, y, z, 1f);
+        (*(IDirect3DDevice9**)((byte*)ud3d + 64))->SetTransform(256, (_D3DMATRIX*)&world);
+    }
+
+    /// <summary>
+    /// Draws the square at the table position of each live slot. Each of the count slots, size
+    /// bytes apart from slot, holds the 1-based index of its table record first (the int indexes
+    /// stay below 256, so their first byte is the index). Rect records (36 bytes) hold a 3D
+    /// position at 4; line and circle records a 2D one.
+    /// </summary>
+    public static unsafe void DrawSlots(int square, MYUD3D* ud3d, byte* table, int stride, byte* slot, int count, int size)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            if (slot[i * size] != 0)
+            {
+                float* pos = (float*)(table + (slot[i * size] - 1) * stride + 4);
+                SetWorldPosition((UD3D*)ud3d, pos[0], pos[1], stride == 36 ? pos[2] : 0f);
+                fue((UCSQUARE1*)square, (UD3D*)ud3d, 0);
+                fuf((UCSQUARE1*)square, (UD3D*)ud3d, 5);
+            }
+        }
+    }
+
+    // Each subset with its material and texture, as fgy, fgu and fgv set them.
+    public static unsafe void DrawMesh(CD3DMesh* mesh, UD3D* ud3d)
+    {
+        fgy(mesh, ud3d);
+        for (uint i = 0; i < fgk(mesh); i++)
+        {
+            fgu(mesh, ud3d, i);
+            fgv(mesh, ud3d, 0u, i);
+            gop(mesh)->DrawSubset(i);
+        }
+    }
+
+    /// <summary>
+    /// Draws each subset of a D3DX mesh container with its material, placed by the frame's
+    /// combined matrix. The container holds the mesh at 8, its materials (72 bytes each, the
+    /// D3DMATERIAL9 first) at 12 and their count at 20.
+    /// </summary>
+    public static unsafe void DrawContainer(UD3D* ud3d, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame)
+    {
+        (*(IDirect3DDevice9**)((byte*)ud3d + 64))->SetTransform(256, (_D3DMATRIX*)((byte*)frame + FrameCombinedMatrixOffset));
+        for (uint i = 0; i < *(uint*)((byte*)meshContainer + 20); i++)
+        {
+            ehz(ud3d, *(int*)((byte*)meshContainer + 12) + (int)i * 72);
+            (*(ID3DXMesh**)((byte*)meshContainer + 8))->DrawSubset(i);
+        }
+    }
+}
