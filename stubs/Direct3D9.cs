@@ -111,6 +111,13 @@ public unsafe struct IDirect3D9
         *device = Module.HostObject<IDirect3DDevice9>();
         return 0;
     }
+
+    public uint Release()
+    {
+        fixed (IDirect3D9* self = &this)
+            Module.free(self);
+        return 0;
+    }
 }
 
 [StructLayout(LayoutKind.Sequential)]
@@ -206,6 +213,20 @@ public unsafe struct IDirect3DDevice9
     {
         Console.WriteLine("frame " + ++Module.presentedFrames + ": " + draws + " draws");
         draws = 0;
+        return 0;
+    }
+
+    public int CreateVertexBuffer(uint length, uint usage, uint fvf, int pool, IDirect3DVertexBuffer9** vertexBuffer, void* sharedHandle)
+    {
+        *vertexBuffer = Module.HostObject<IDirect3DVertexBuffer9>();
+        (*vertexBuffer)->data = Module.calloc(1, length);
+        return 0;
+    }
+
+    public uint Release()
+    {
+        fixed (IDirect3DDevice9* self = &this)
+            Module.free(self);
         return 0;
     }
 }

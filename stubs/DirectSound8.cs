@@ -31,6 +31,13 @@ public unsafe struct IDirectSoundBuffer8
         return 0;
     }
 
+    public uint Release()
+    {
+        fixed (IDirectSoundBuffer8* self = &this)
+            Module.free(self);
+        return 0;
+    }
+
     public int SetCurrentPosition(uint newPosition)
     {
         position = newPosition;

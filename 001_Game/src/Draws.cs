@@ -2,14 +2,16 @@
 // its object's slots and tables hold, with the squares and meshes its family uses.
 internal unsafe partial class Module
 {
-    // MYFADE, MYGRENADE, MYMAVERICK, MYMK82, MYNAPALM, MYROCKET and MYROCKEYE show their slots and
-    // sounds but no square or mesh they own, so these passes have nothing to draw.
+    // MYFADE holds squares at 0..32 but no slot that places them; MYMAVERICK, MYMK82, MYNAPALM and
+    // MYROCKEYE hold no square. These passes have nothing to draw.
     public static unsafe void DRAW_LASER(MYFADE* self, MYUD3D* ud3d)
     {
     }
 
+    // The 8 grenades of 128 bytes at 384, with the circle index first.
     public static unsafe void DRAW_GRENADE(MYGRENADE* self, MYUD3D* ud3d, _WEPONS_CIRCLE_TABLE* circleTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)circleTable, 28, (byte*)self + 384, 8, 128);
     }
 
     public static unsafe void DRAW_MAVERICK(MYMAVERICK* self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
@@ -24,8 +26,10 @@ internal unsafe partial class Module
     {
     }
 
+    // The 80 rockets of 12 bytes at 416, with the rect index first.
     public static unsafe void DRAW_ROCKET(MYROCKET* self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 416, 80, 12);
     }
 
     public static unsafe void DRAW_ROCKEYE(MYROCKEYE* self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
@@ -37,9 +41,11 @@ internal unsafe partial class Module
         DrawContainer((UD3D*)gos(self), meshContainer, frame);
     }
 
-    // The sea's tile (at 0) has no draw in the code; its square (at 4) is drawn as the sky's is.
+    // The sea: its tile (at 0), then its square (at 4) as the sky's is drawn.
     public static unsafe void gyu(SEA* self, MYUD3D* ud3d)
     {
+        SetWorldPosition((UD3D*)ud3d, 0f, 0f, 0f);
+        DrawTile((UCTILE*)*(int*)self, (UD3D*)ud3d);
         fue((UCSQUARE1*)*(int*)((byte*)self + 4), (UD3D*)ud3d, 0);
         fuf((UCSQUARE1*)*(int*)((byte*)self + 4), (UD3D*)ud3d, 5);
     }
@@ -76,101 +82,131 @@ internal unsafe partial class Module
     {
     }
 
-    // Missile 1: this pass draws the 50 smoke tails (POLY_LINE records of 32 bytes at the base
-    // held at 2012), hac the missiles.
+    // The enemy weapons draw each live shot with the square they hold (the one at 0 unless noted)
+    // at the position of its table record. Missile 1: this pass draws its 50 smoke tails (POLY_LINE
+    // records of 32 bytes at the base held at 2012), hac the missiles.
     public static unsafe void gzw(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
         for (int i = 0; i < 50; i++)
             fvj((POLY_LINE*)(*(int*)((byte*)self + 2012) + i * 32), (UD3D*)ud3d);
     }
 
+    // Lightning 1: 10 slots of 12 bytes from 8.
     public static unsafe void gzx(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 8, 10, 12);
     }
 
+    // Explosion shot 1: 20 shots of 12 bytes from 0; its square is at 240.
     public static unsafe void gzy(int self, MYUD3D* ud3d, _WEPONS_CIRCLE_TABLE* circleTable)
     {
+        DrawSlots(*(int*)((byte*)self + 240), ud3d, (byte*)circleTable, 28, (byte*)self, 20, 12);
     }
 
+    // Homing 3: 200 shots of 16 bytes from 4.
     public static unsafe void gzz(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 4, 200, 16);
     }
 
-    // Homing 2: 20 groups of 200 bytes from 4, each of 10 parts of 20 bytes with the rect index
-    // at the part's +4.
+    // Homing 2: 20 groups of 200 bytes from 4, each of 10 parts of 20 bytes with the index at +4.
     public static unsafe void haa(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
         DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 8, 200, 20);
     }
 
-    // Homing 1: 30 shots of 44 bytes from 8, with the rect index first.
+    // Homing 1: 30 shots of 44 bytes from 8.
     public static unsafe void hab(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
         DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 8, 30, 44);
     }
 
+    // Missile 1: 50 missiles of 40 bytes from 12.
     public static unsafe void hac(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 12, 50, 40);
     }
 
+    // Normal shot 7: 10 shots of 20 bytes from 4.
     public static unsafe void had(int self, MYUD3D* ud3d, _WEPONS_CIRCLE_TABLE* circleTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)circleTable, 28, (byte*)self + 4, 10, 20);
     }
 
+    // Normal shot 6: 10 shots of 20 bytes from 4.
     public static unsafe void hae(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 4, 10, 20);
     }
 
+    // Normal shot 5: 40 shots of 12 bytes from 4.
     public static unsafe void haf(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 4, 40, 12);
     }
 
-    // Normal shot 4: 12 shots of 20 bytes from 4, with the rect index first.
+    // Normal shot 4: 12 shots of 20 bytes from 4.
     public static unsafe void hag(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
         DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 4, 12, 20);
     }
 
+    // Normal shot 3: 5 shots of 16 bytes from 4.
     public static unsafe void hah(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 4, 5, 16);
     }
 
+    // Normal shot 2: 20 one-byte line indexes from 8.
     public static unsafe void hai(int self, MYUD3D* ud3d, _WEPONS_LINE_TABLE* lineTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)lineTable, 32, (byte*)self + 8, 20, 1);
     }
 
-    // Normal shot: 40 shots of 16 bytes from 4, with the rect index at +1.
+    // Normal shot: 40 shots of 16 bytes from 4, with the index at +1.
     public static unsafe void haj(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
         DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 5, 40, 16);
     }
 
+    // Laser 5: 16 beams of 48 bytes from 4.
     public static unsafe void hak(int self, MYUD3D* ud3d, _WEPONS_LINE_TABLE* lineTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)lineTable, 32, (byte*)self + 4, 16, 48);
     }
 
+    // Laser 4: 20 beams of 36 bytes from 8.
     public static unsafe void hal(int self, MYUD3D* ud3d, _WEPONS_LINE_TABLE* lineTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)lineTable, 32, (byte*)self + 8, 20, 36);
     }
 
+    // Laser 3: its one beam, index at 8; hap draws it again with the square at 4.
     public static unsafe void ham(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 8, 1, 40);
     }
 
+    // Laser 2: 6 beams of 44 bytes from 8.
     public static unsafe void han(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 8, 6, 44);
     }
 
+    // Laser 1: 4 beams of 72 bytes from 12, index at +4; haq draws them again with the square at 4.
     public static unsafe void hao(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable, D3DXVECTOR3* ScreenSize)
     {
+        DrawSlots(*(int*)self, ud3d, (byte*)rectTable, 36, (byte*)self + 16, 4, 72);
     }
 
     public static unsafe void hap(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)((byte*)self + 4), ud3d, (byte*)rectTable, 36, (byte*)self + 8, 1, 40);
     }
 
     public static unsafe void haq(int self, MYUD3D* ud3d, _WEPONS_RECT_TABLE* rectTable)
     {
+        DrawSlots(*(int*)((byte*)self + 4), ud3d, (byte*)rectTable, 36, (byte*)self + 16, 4, 72);
     }
 
     // The shadow path sets the animation's own texture (fhl); the shader paths draw with the
@@ -191,14 +227,15 @@ internal unsafe partial class Module
         DrawContainer((UD3D*)gos((CD3DMeshAnimation*)self), meshContainer, frame);
     }
 
-    // The stage-2 sea: its mesh (at 0) where there is one; the tile (at 4) has no draw in the code.
+    // The stage-2 sea: its mesh (at 0) and its tile (at 4), each where it has one (gsg scrolls the
+    // tile if there is one).
     public static unsafe void hbd(SEA2* self, MYUD3D* ud3d)
     {
+        SetWorldPosition((UD3D*)ud3d, 0f, 0f, 0f);
         if (*(int*)self != 0)
-        {
-            SetWorldPosition((UD3D*)ud3d, 0f, 0f, 0f);
             DrawMesh((CD3DMesh*)*(int*)self, (UD3D*)ud3d);
-        }
+        if (*(int*)((byte*)self + 4) != 0)
+            DrawTile((UCTILE*)*(int*)((byte*)self + 4), (UD3D*)ud3d);
     }
 
     // PLANE2 keeps three untyped objects at 0..8 (gsh); none is shown to be a square or a mesh.
@@ -246,6 +283,20 @@ internal unsafe partial class Module
             fgu(mesh, ud3d, i);
             fgv(mesh, ud3d, 0u, i);
             gop(mesh)->DrawSubset(i);
+        }
+    }
+
+    // The tile's vertices (count at 8) as one strip with its two textures, the way fuf draws a
+    // square; a tile without vertices draws nothing, as fvj does.
+    public static unsafe void DrawTile(UCTILE* tile, UD3D* ud3d)
+    {
+        if (*(int*)((byte*)tile + 8) >= 3)
+        {
+            ehi(ud3d, 0u, *(int*)((byte*)tile + 12));
+            ehi(ud3d, 1u, *(int*)((byte*)tile + 16));
+            ehl(ud3d, *(uint*)tile);
+            ehj(ud3d, 0u, *(int*)((byte*)tile + 4), 0u, 32u);
+            ehk(ud3d, 5, 0u, (uint)(*(int*)((byte*)tile + 8) - 2));
         }
     }
 

@@ -406,18 +406,21 @@ internal unsafe partial class Module
         }
     }
 
-    // The explosions hold their effect pools and sounds but no mesh or square (ezk..fcc); their
-    // pools are stepped by ezo, ezz and fai.
+    // The explosions hold their effect pools and sounds but no mesh or square (ezk..fcc); each
+    // pass steps its pool with the explosion's own update (ezo, ezz, fai, fbs, fcb).
     public static void gxv(ENEMY_EXPLOSION1* self, MYUD3D* ud3d)
     {
+        ezo(self);
     }
 
     public static void gxw(ENEMY_EXPLOSION6* self, MYUD3D* ud3d)
     {
+        ezz(self);
     }
 
     public static void gxx(ENEMY_EXPLOSION2* self, MYUD3D* ud3d)
     {
+        fai(self);
     }
 
     public static void gxy(ENEMY_EXPLOSION3* self, MYUD3D* ud3d, _ENEMY_RECT_TABLE* enemy_rect_table)
@@ -430,10 +433,12 @@ internal unsafe partial class Module
 
     public static void gya(ENEMY_EXPLOSION5* self, MYUD3D* ud3d)
     {
+        fbs(self);
     }
 
     public static void gyb(ENEMY_EXPLOSION7* self, MYUD3D* ud3d)
     {
+        fcb(self);
     }
 
     // POWUNIT (fcs, fct) holds its pickups, its table at 100 and a sound, but no mesh or square.

@@ -631,7 +631,7 @@ public unsafe struct STAGESTART_LOGO
 [StructLayout(LayoutKind.Explicit, Size = 36)]
 public unsafe struct UCWARNING { }
 
-[StructLayout(LayoutKind.Explicit, Size = 1)]
+[StructLayout(LayoutKind.Explicit, Size = 4)]
 public unsafe struct UCTEAMLOGO
 {
     [StructLayout(LayoutKind.Explicit, Size = 24)]

@@ -90,13 +90,7 @@ internal unsafe partial class Module
     public static extern void NapalmUpdate2(MYNAPALM* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void NeutrinoUpdate(MYNEUTRINO* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void NormalShotUpdate(MYNORMSHOT* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable, D3DXVECTOR3* position);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void PlasmaUpdate(MYPLASMA* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void RocketUpdate1(MYROCKET* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
@@ -909,30 +903,6 @@ internal unsafe partial class Module
     public static extern void Plane1Update2(PLANE1* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int Stage1Run(STAGE1* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void ClearDraw(CLEAR* self, MYUD3D* d3d, GLOBALPARAM* globalParam);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void PauseDraw(PAUSE* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void ContinueDraw(CONTINUE* self, MYUD3D* d3d, GLOBALPARAM* globalParam);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void StageStartLogoDraw(STAGESTART_LOGO* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void WarningDraw(UCWARNING* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void ParamFrameDraw(UCPARAMFRAME* self, MYUD3D* d3d, _DELTA_RECT_TABLE* deltaTable, GLOBALPARAM* globalParam, float value);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void SceneUpdate(MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void DeltaUpdate1(DELTA* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -940,9 +910,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void DeltaUpdate3(DELTA* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int TitleRun(UTITLE* self, HWND__* window, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void TitleUpdate1(UTITLE* self, MYUD3D* d3d);
@@ -963,9 +930,6 @@ internal unsafe partial class Module
     public static extern void TitleUpdate5(UTITLE* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int ChangeWeaponsRun(UCCHANGEWEPONS* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void ChangeWeaponsUpdate1(UCCHANGEWEPONS* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -979,9 +943,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ChangeWeaponsUpdate5(UCCHANGEWEPONS* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void GameOverDraw(GAMEOVER* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void EnemyMissile1Update1(E_MISSILE1* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
@@ -1063,16 +1024,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Particle5Update(PARTICLE_5* self, MYUD3D* d3d, D3DXVECTOR3* position);
-    /// <summary>
-    /// The int result reports whether the device came up. Code that uses the d3d object must run
-    /// only after a success.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DInit(MYUD3D* d3d, HWND__* window);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void RenderStateInitialize(MYUD3D* d3d);
     /// <summary>
     /// atoi and atol return 0 both for the text "0" and for text that cannot be parsed, so a 0
     /// result cannot show an error. Out-of-range values are undefined.
@@ -1187,15 +1138,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void CoUninitialize();
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int Stage2Run(STAGE2* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void TeamLogoDraw(UCTEAMLOGO* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void GlobalRoutine();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void MeshToShadowDraw(CD3DMeshToShadow* self, UD3D* d3d, _D3DXMATRIXA16* world);

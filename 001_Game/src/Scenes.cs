@@ -1,0 +1,157 @@
+// The destructors of the scenes and of the sound and movie hosts' wrappers, the continue screen's
+// explosion, and the curve blend.
+internal unsafe partial class Module
+{
+    /// <summary>
+    /// Deletes what the stage holds by pointer, as gtp does for STAGE2, with the deleting
+    /// destructors that follow fyu: the enemy weapons at 0x1882c (fyv), the stage-start logo at
+    /// 0x18830 (fyw) and the warning at 0x18834 (fyx).
+    /// </summary>
+    public static unsafe void fyu(STAGE1* self)
+    {
+        if (*(int*)((nint)self + 0x1882c) != 0)
+        {
+            fyv((E_WEPONS*)*(int*)((nint)self + 0x1882c), 1u);
+            *(int*)((nint)self + 0x1882c) = 0;
+        }
+        if (*(int*)((nint)self + 0x18830) != 0)
+        {
+            fyw((STAGESTART_LOGO*)*(int*)((nint)self + 0x18830), 1u);
+            *(int*)((nint)self + 0x18830) = 0;
+        }
+        if (*(int*)((nint)self + 0x18834) != 0)
+        {
+            fyx((UCWARNING*)*(int*)((nint)self + 0x18834), 1u);
+            *(int*)((nint)self + 0x18834) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Deletes the square fzo draws (0x20c) and the particles fzm updates (0x214, with fzi), then
+    /// releases the fade at 0xb8.
+    /// </summary>
+    public static unsafe void fzh(UTITLE* self)
+    {
+        if (*(int*)((nint)self + 0x20c) != 0)
+        {
+            egv((UCSQUARE1*)*(int*)((nint)self + 0x20c), 1u);
+            *(int*)((nint)self + 0x20c) = 0;
+        }
+        if (*(int*)((nint)self + 0x214) != 0)
+        {
+            fzi((PARTICLE_5*)*(int*)((nint)self + 0x214), 1u);
+            *(int*)((nint)self + 0x214) = 0;
+        }
+        fiz((FADE_EFFECT*)((nint)self + 0xb8));
+    }
+
+    /// <summary>
+    /// Deletes the fan of the weapon-change screen with fzx, the deleting destructor that follows
+    /// fzw. The code does not show where the screen keeps it; it is taken to be the first field.
+    /// </summary>
+    public static unsafe void fzw(UCCHANGEWEPONS* self)
+    {
+        if (*(int*)self != 0)
+        {
+            fzx((UCFAN1*)*(int*)self, 1u);
+            *(int*)self = 0;
+        }
+    }
+
+    // No GAMEOVER member is reached anywhere in the code (its draw is native), so nothing is shown
+    // to be owned by it.
+    public static unsafe void gao(GAMEOVER* self)
+    {
+    }
+
+    /// <summary>
+    /// Releases the DirectShow objects in the eight fields frh clears, the last first.
+    /// </summary>
+    public static unsafe void fri(UDSHOW* self)
+    {
+        for (int i = 28; i >= 0; i -= 4)
+            SafeRelease((IUnknown**)((nint)self + i));
+    }
+
+    public static unsafe void fsy(UDSOUND* self)
+    {
+        if (*(int*)self != 0)
+        {
+            (*(IDirectSound8**)self)->Release();
+            *(int*)self = 0;
+        }
+    }
+
+    /// <summary>
+    /// Closes the wave file: the mmio handle at 4 and the resource buffer at 144. Only reading is
+    /// shown (fsp opens a wave in memory for reading; nothing writes one).
+    /// </summary>
+    public static unsafe int fsu(CWaveFile* self)
+    {
+        if (*(int*)((nint)self + 4) != 0)
+        {
+            mmioClose((HMMIO__*)*(int*)((nint)self + 4), 0u);
+            *(int*)((nint)self + 4) = 0;
+        }
+        if (*(int*)((nint)self + 144) != 0)
+        {
+            delete((void*)*(int*)((nint)self + 144));
+            *(int*)((nint)self + 144) = 0;
+        }
+        return 0;
+    }
+
+    // Its particles (gbi) hold only D3DXVECTOR2s, whose constructor sets nothing.
+    public static unsafe CONTINUE._EXPLOSION* gbh(CONTINUE._EXPLOSION* self)
+    {
+        return self;
+    }
+
+    /// <summary>
+    /// Blends the curves at 8 into the curve at 0: point j is the Bezier of the curves' points j at
+    /// the weight (the double at 32), with the Bernstein factors C(n,i) w^i (1-w)^(n-i), n being
+    /// one less than the curve count. The output gets as many points as the curves, which must all
+    /// have the same count. Returns -1 when there is no curve, the counts differ or memory runs
+    /// out, else 0.
+    /// </summary>
+    public static unsafe int fkm(BEZIER_BLEND* self)
+    {
+        byte count = *((byte*)self + 24);
+        BEZIER** curves = (BEZIER**)((nint)self + 8);
+        double weight = *(double*)((nint)self + 32);
+        if (count == 0)
+            return -1;
+        ushort points = fjy(curves[0]);
+        for (int i = 1; i < count; i++)
+        {
+            if (fjy(curves[i]) != points)
+                return -1;
+        }
+        if (fjy((BEZIER*)self) != points || fjz((BEZIER*)self) == null)
+        {
+            fkd((BEZIER*)self);
+            *(int*)self = (int)malloc(points * 12u);
+            if (*(int*)self == 0)
+                return -1;
+            *(ushort*)((nint)self + 4) = points;
+        }
+        D3DXVECTOR3* result = fjz((BEZIER*)self);
+        memset(result, 0, points * 12u);
+        uint n = count - 1u;
+        for (uint i = 0; i < count; i++)
+        {
+            // GetFactorial gives 0 for 0, where 0! is 1.
+            double factor = (double)Factorial(n) / (Factorial(i) * Factorial(n - i)) * powfd(weight, i) * powfd(1d - weight, n - i);
+            D3DXVECTOR3* source = fjz(curves[i]);
+            for (int j = 0; j < points; j++)
+            {
+                result[j].x += (float)(factor * source[j].x);
+                result[j].y += (float)(factor * source[j].y);
+                result[j].z += (float)(factor * source[j].z);
+            }
+        }
+        return 0;
+
+        static uint Factorial(uint value) => value == 0u ? 1u : GetFactorial(value);
+    }
+}

@@ -1,0 +1,704 @@
+// The scenes the program runs, in the order the code implies: the team logo, the title, the weapon
+// choice, the stages, and then continue, game over or clear as GLOBALPARAM says; and their draws.
+// The stages keep their background and pause objects beside the STAGE1/STAGE2 blocks, which have
+// no room for them.
+internal unsafe partial class Module
+{
+    static int scene;
+    static UCTEAMLOGO* teamLogo;
+    static UTITLE* title;
+    static UCCHANGEWEPONS* changeWepons;
+    static STAGE1* stage1;
+    static STAGE2* stage2;
+    static BACKIMAGE1* backImage1;
+    static BACKIMAGE2* backImage2;
+    static PAUSE* pause;
+    static CONTINUE* continueScreen;
+    static GAMEOVER* gameOver;
+    static CLEAR* clear;
+    // The sound buffers the built objects keep as handles; their wave files are not in the
+    // repository, so each is a blank buffer of the sound device. They go with the scene.
+    static USOUNDBUFFER* sounds;
+    static int soundCount;
+
+    /// <summary>
+    /// One frame of the current scene, then Present. A scene that reports its end is released,
+    /// and the next one is built on the following frame.
+    /// </summary>
+    public static void SceneUpdate(MYUD3D* d3d)
+    {
+        int next = scene;
+        int end;
+        switch (scene)
+        {
+            case 0:
+                if (teamLogo == null)
+                    teamLogo = (UCTEAMLOGO*)calloc(1, (uint)sizeof(UCTEAMLOGO));
+                fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+                fip((UD3D*)d3d);
+                TeamLogoDraw(teamLogo, d3d);
+                fiq((UD3D*)d3d);
+                if (fqy((UDINPUT*)input, 44, 0) > 0)
+                    next = 1;
+                break;
+            case 1:
+                if (title == null)
+                    title = (UTITLE*)calloc(1, (uint)sizeof(UTITLE));
+                if (TitleRun(title, window, d3d, input, sound, show, globalParam) != 0)
+                    next = 2;
+                break;
+            case 2:
+                if (changeWepons == null)
+                    changeWepons = (UCCHANGEWEPONS*)calloc(1, (uint)sizeof(UCCHANGEWEPONS));
+                if (ChangeWeaponsRun(changeWepons, d3d, input, sound, show, globalParam) != 0)
+                    next = 3;
+                break;
+            case 3:
+                if (gnr(globalParam) == 2)
+                {
+                    if (stage2 == null)
+                        stage2 = (STAGE2*)calloc(1, (uint)sizeof(STAGE2));
+                    end = Stage2Run(stage2, d3d, input, sound, show, globalParam);
+                }
+                else
+                {
+                    if (stage1 == null)
+                        stage1 = (STAGE1*)calloc(1, (uint)sizeof(STAGE1));
+                    end = Stage1Run(stage1, d3d, input, sound, show, globalParam);
+                }
+                // -1 is the boss result (cleared); a lost stage continues while credits remain.
+                if (end != 0)
+                    next = end < 0 ? 6 : gnv(globalParam) > 0 ? 4 : 5;
+                break;
+            case 4:
+                if (continueScreen == null)
+                {
+                    continueScreen = gbg((CONTINUE*)calloc(1, (uint)sizeof(CONTINUE)));
+                    fyr(continueScreen);
+                    Sounds(continueScreen, 24);
+                }
+                gbo(continueScreen);
+                fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+                fip((UD3D*)d3d);
+                ContinueDraw(continueScreen, d3d, globalParam);
+                fiq((UD3D*)d3d);
+                if (fqy((UDINPUT*)input, 44, 0) > 0)
+                {
+                    gnu(globalParam);
+                    next = 3;
+                }
+                else if (fys(continueScreen) == 100)
+                    next = 5;
+                break;
+            case 5:
+                if (gameOver == null)
+                    gameOver = (GAMEOVER*)calloc(1, (uint)sizeof(GAMEOVER));
+                fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+                fip((UD3D*)d3d);
+                GameOverDraw(gameOver, d3d);
+                fiq((UD3D*)d3d);
+                if (fqy((UDINPUT*)input, 44, 0) > 0)
+                    next = 1;
+                break;
+            case 6:
+                if (clear == null)
+                    clear = grw((CLEAR*)calloc(1, (uint)sizeof(CLEAR)));
+                fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+                fip((UD3D*)d3d);
+                ClearDraw(clear, d3d, globalParam);
+                fiq((UD3D*)d3d);
+                if (fqy((UDINPUT*)input, 44, 0) > 0)
+                {
+                    gnq(globalParam);
+                    next = 3;
+                }
+                break;
+        }
+        if (next != scene)
+        {
+            SceneRelease();
+            scene = next;
+        }
+        (*(IDirect3DDevice9**)((byte*)d3d + 64))->Present(null, null, null, null);
+    }
+
+    // Releases whatever scene objects exist, each with its own destructor.
+    static void SceneRelease()
+    {
+        if (teamLogo != null)
+            goe(teamLogo, 1);
+        if (title != null)
+            gof(title, 1);
+        if (changeWepons != null)
+            gog(changeWepons, 1);
+        if (stage1 != null)
+        {
+            MyWeponsRelease((MYWEPONS*)((byte*)stage1 + 0x14a0c));
+            goh(stage1, 1);
+        }
+        if (stage2 != null)
+        {
+            MyWeponsRelease((MYWEPONS*)((byte*)stage2 + 118068));
+            goi(stage2, 1);
+        }
+        if (backImage1 != null)
+        {
+            fwn((SEA*)backImage1);
+            fwi((SKY1*)((byte*)backImage1 + 8));
+            delete(backImage1);
+        }
+        if (backImage2 != null)
+        {
+            gse((SEA2*)((byte*)backImage2 + 224));
+            delete(backImage2);
+        }
+        if (pause != null)
+            delete(pause);
+        if (continueScreen != null)
+            delete(continueScreen);
+        if (gameOver != null)
+            goj(gameOver, 1);
+        if (clear != null)
+            delete(clear);
+        teamLogo = null;
+        title = null;
+        changeWepons = null;
+        stage1 = null;
+        stage2 = null;
+        backImage1 = null;
+        backImage2 = null;
+        pause = null;
+        continueScreen = null;
+        gameOver = null;
+        clear = null;
+        for (; soundCount > 0; soundCount--)
+            (*(IDirectSoundBuffer8**)(sounds + soundCount - 1))->Release();
+    }
+
+    // Blank sound buffers at the given handle offsets of an object.
+    static void Sounds(void* self, params int[] offsets)
+    {
+        if (sounds == null)
+            sounds = (USOUNDBUFFER*)calloc(128, (uint)sizeof(USOUNDBUFFER));
+        foreach (int offset in offsets)
+        {
+            USOUNDBUFFER* buffer = sounds + soundCount++;
+            (*(IDirectSound8**)sound)->CreateSoundBuffer(null, (IDirectSoundBuffer8**)buffer, null);
+            *(int*)((byte*)self + offset) = (int)buffer;
+        }
+    }
+
+    // A square with its strip of four vertices of 24 bytes, as the scrolls and draws use it.
+    static int Square()
+    {
+        UCSQUARE1* square = ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+        *(uint*)square = 322;
+        (*(IDirect3DDevice9**)((byte*)ud3d + 64))->CreateVertexBuffer(96, 0, 322, 0, (IDirect3DVertexBuffer9**)((byte*)square + 4), null);
+        return (int)square;
+    }
+
+    public static int TitleRun(UTITLE* self, HWND__* window, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
+    {
+        if (*(int*)((byte*)self + 0x20c) == 0)
+        {
+            *(int*)((byte*)self + 0x20c) = Square();
+            fiy((FADE_EFFECT*)((byte*)self + 0xb8));
+        }
+        fzl(self);
+        fzm(self);
+        fzn(self, d3d);
+        if (fqy((UDINPUT*)input, 44, 0) > 0)
+        {
+            gna(globalParam);
+            return 1;
+        }
+        return 0;
+    }
+
+    public static int ChangeWeaponsRun(UCCHANGEWEPONS* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
+    {
+        // The stars fall over the whole screen.
+        *(float*)((byte*)self + 0x5a90) = fdk((UD3D*)d3d);
+        *(float*)((byte*)self + 0x5a94) = fdl((UD3D*)d3d);
+        gae(self);
+        gag(self);
+        fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+        fip((UD3D*)d3d);
+        fiq((UD3D*)d3d);
+        if (fqy((UDINPUT*)input, 44, 0) > 0)
+        {
+            gaa(self, globalParam);
+            return 1;
+        }
+        return 0;
+    }
+
+    // The enemy weapon holder with its 18 weapons, its three tables and the screen size.
+    static E_WEPONS* EnemyWepons(MYUD3D* d3d)
+    {
+        E_WEPONS* wepons = (E_WEPONS*)calloc(1, (uint)sizeof(E_WEPONS));
+        int* slot = (int*)wepons;
+        slot[0] = (int)calloc(1, (uint)sizeof(E_NORMSHOT));
+        NormShot_Initialize((E_NORMSHOT*)slot[0]);
+        slot[1] = (int)calloc(1, (uint)sizeof(E_NORMSHOT2));
+        NormShot2_Initialize((E_NORMSHOT2*)slot[1]);
+        slot[2] = (int)calloc(1, (uint)sizeof(E_MISSILE1));
+        *(int*)(slot[2] + 2012) = (int)calloc(50, 32);
+        for (int i = 0; i < 50; i++)
+            fvd((POLY_LINE*)(*(int*)(slot[2] + 2012) + i * 32));
+        Missile1_Initialize((E_MISSILE1*)slot[2]);
+        slot[3] = (int)gfl((E_LASER1*)calloc(1, (uint)sizeof(E_LASER1)));
+        gfo((E_LASER1*)slot[3]);
+        slot[4] = (int)calloc(1, (uint)sizeof(E_LASER2));
+        gfz((E_LASER2*)slot[4]);
+        slot[5] = (int)ggg((E_LASER3*)calloc(1, (uint)sizeof(E_LASER3)));
+        ggj((E_LASER3*)slot[5]);
+        slot[6] = (int)calloc(1, (uint)sizeof(E_LASER4));
+        ggw((E_LASER4*)slot[6]);
+        slot[7] = (int)calloc(1, (uint)sizeof(E_LASER5));
+        ghh((E_LASER5*)slot[7]);
+        slot[8] = (int)geh((E_HORMING1*)calloc(1, (uint)sizeof(E_HORMING1)));
+        gel((E_HORMING1*)slot[8]);
+        slot[9] = (int)calloc(1, (uint)sizeof(E_HORMING2));
+        slot[10] = (int)calloc(1, (uint)sizeof(E_HORMING3));
+        slot[11] = (int)calloc(1, (uint)sizeof(E_NORMSHOT3));
+        NormShot3_Initialize((E_NORMSHOT3*)slot[11]);
+        slot[12] = (int)calloc(1, (uint)sizeof(E_NORMSHOT4));
+        NormShot4_Initialize((E_NORMSHOT4*)slot[12]);
+        slot[13] = (int)calloc(1, (uint)sizeof(E_NORMSHOT5));
+        NormShot5_Initialize((E_NORMSHOT5*)slot[13]);
+        slot[14] = (int)calloc(1, (uint)sizeof(E_NORMSHOT6));
+        NormShot6_Initialize((E_NORMSHOT6*)slot[14]);
+        slot[15] = (int)calloc(1, (uint)sizeof(E_LIGHTNING1));
+        slot[16] = (int)calloc(1, (uint)sizeof(E_EXPLOSIONSHOT1));
+        slot[17] = (int)calloc(1, (uint)sizeof(E_NORMSHOT7));
+        // The sounds that StopWepons and gdy pause and resume.
+        Sounds((void*)slot[1], 348);
+        Sounds((void*)slot[2], 3016, 3020);
+        Sounds((void*)slot[3], 304, 308, 312, 316);
+        Sounds((void*)slot[4], 440);
+        Sounds((void*)slot[5], 52);
+        Sounds((void*)slot[6], 1048);
+        Sounds((void*)slot[7], 772);
+        Sounds((void*)slot[10], 3236);
+        Sounds((void*)slot[11], 2004);
+        Sounds((void*)slot[13], 500);
+        Sounds((void*)slot[14], 12048, 12052, 12056);
+        Sounds((void*)slot[15], 2944);
+        Sounds((void*)slot[17], 212);
+        _WEPONS_RECT_TABLE((_WEPONS_RECT_TABLE*)((byte*)wepons + 72));
+        _WEPONS_LINE_TABLE((_WEPONS_LINE_TABLE*)((byte*)wepons + 7272));
+        _WEPONS_CIRCLE_TABLE((_WEPONS_CIRCLE_TABLE*)((byte*)wepons + 7912));
+        egg((D3DXVECTOR3*)((byte*)wepons + 9032), fdk((UD3D*)d3d), fdl((UD3D*)d3d), 0f);
+        return wepons;
+    }
+
+    // The player's weapons: the embedded ones, the three chosen in the weapon choice (gnc's code n
+    // is bit n - 1 of the word at 0, as GET_WEAPON_TYPE reads it) and the hit effects.
+    static void MyWepons(MYWEPONS* a, GLOBALPARAM* globalParam)
+    {
+        ushort chosen = *(ushort*)globalParam;
+        ConstructNormalShot((MYNORMSHOT*)a);
+        NormalShotInit((MYNORMSHOT*)a);
+        ChargeShotInit(&a->mpChargeShot_Fhoter);
+        *(int*)((byte*)&a->mpChargeShot_Fhoter + 644) = (int)Particle2_Construct((PARTICLE_2*)calloc(1, (uint)sizeof(PARTICLE_2)));
+        Mk82Init(&a->mMK82);
+        INIT_ROCKEYE(&a->mPARENT_CHILD);
+        Sounds(a, 8, 14304);
+        Sounds(&a->mpChargeShot_Fhoter, 976, 980);
+        Sounds(&a->mMK82, 96, 100);
+        Sounds(&a->mPARENT_CHILD, 1364, 1368);
+        Sounds(&a->mNapalm, 4008, 4012, 4016);
+        Sounds(&a->mMaverick, 948, 952, 956);
+        if ((chosen & 1 << 2) != 0)
+        {
+            a->mLaser = (MYFADE*)calloc(1, (uint)sizeof(MYFADE));
+            Sounds(a->mLaser, 576);
+        }
+        if ((chosen & 1 << 5) != 0)
+        {
+            a->mHoming = MYSEARCH((MYSEARCH*)calloc(1, (uint)sizeof(MYSEARCH)));
+            Sounds(a->mHoming, 12);
+        }
+        if ((chosen & 1 << 7) != 0)
+        {
+            a->mNeutraline = (MYNEUTRINO*)calloc(1, (uint)sizeof(MYNEUTRINO));
+            NeutrinoInit(a->mNeutraline);
+            *(int*)a->mNeutraline = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            Sounds(a->mNeutraline, 4460, 4464);
+        }
+        if ((chosen & 1 << 8) != 0)
+        {
+            a->mPlasma = (MYPLASMA*)calloc(1, (uint)sizeof(MYPLASMA));
+            PlasmaInit(a->mPlasma);
+            *(int*)a->mPlasma = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            Sounds(a->mPlasma, 2200);
+        }
+        if ((chosen & 1 << 10) != 0)
+        {
+            a->mMultiRocket = (MYROCKET*)calloc(1, (uint)sizeof(MYROCKET));
+            RocketInit(a->mMultiRocket);
+            Sounds(a->mMultiRocket, 8, 12);
+        }
+        if ((chosen & 1 << 12) != 0)
+        {
+            a->mGrenade = (MYGRENADE*)calloc(1, (uint)sizeof(MYGRENADE));
+            GrenadeInit(a->mGrenade);
+            Sounds(a->mGrenade, 16, 20);
+        }
+        a->mpNormalShotDestroy = (NORMALSHOT_DESTROY*)calloc(1, (uint)sizeof(NORMALSHOT_DESTROY));
+        CREATE_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
+        a->mpChargeShotDestroy = CHARGESHOT_DESTROY((CHARGESHOT_DESTROY*)calloc(1, (uint)sizeof(CHARGESHOT_DESTROY)));
+        CREATE_CHARGESHOT_DESTROY(a->mpChargeShotDestroy);
+        a->mpNeutrinoDestroy = (NEUTRINO_DESTROY*)calloc(1, (uint)sizeof(NEUTRINO_DESTROY));
+        CREATE_NEUTRINO_DESTROY(a->mpNeutrinoDestroy);
+        a->mpRocketDestroy = (ROCKET_DESTROY*)calloc(1, (uint)sizeof(ROCKET_DESTROY));
+        CREATE_ROCKET_DESTROY(a->mpRocketDestroy);
+        a->mpBombExDestroy = (BOMBEX_DESTROY*)calloc(1, (uint)sizeof(BOMBEX_DESTROY));
+        CREATE_BOMBEX_DESTROY(a->mpBombExDestroy);
+        a->mpBombSprayDestroy = (BOMBSPRAY_DESTROY*)calloc(1, (uint)sizeof(BOMBSPRAY_DESTROY));
+        CREATE_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
+        _WEPONS_RECT_TABLE(&a->mWeaponsTable);
+        _WEPONS_LINE_TABLE(&a->mLineTable);
+        _WEPONS_CIRCLE_TABLE(&a->mCircleTable);
+    }
+
+    static void MyWeponsRelease(MYWEPONS* a)
+    {
+        if (*(int*)((byte*)&a->mpChargeShot_Fhoter + 644) != 0)
+            DeleteParticle2((PARTICLE_2*)*(int*)((byte*)&a->mpChargeShot_Fhoter + 644), 1);
+        if (a->mLaser != null)
+            MYFADE(a->mLaser, 1);
+        if (a->mHoming != null)
+            __vecDelDtor(a->mHoming, 1);
+        if (a->mNeutraline != null)
+        {
+            egv((UCSQUARE1*)*(int*)a->mNeutraline, 1);
+            CHANGE__vecDelDtor(a->mNeutraline, 1);
+        }
+        if (a->mPlasma != null)
+        {
+            egv((UCSQUARE1*)*(int*)a->mPlasma, 1);
+            PLASMA__vecDelDtor(a->mPlasma, 1);
+        }
+        if (a->mMultiRocket != null)
+            ROCKET__vecDelDtor(a->mMultiRocket, 1);
+        if (a->mGrenade != null)
+            GRENADE__vecDelDtor(a->mGrenade, 1);
+        if (a->mpNormalShotDestroy != null)
+            NORMALSHOT_DESTROY__vecDelDtor(a->mpNormalShotDestroy, 1);
+        if (a->mpChargeShotDestroy != null)
+            CHARGESHOT_DESTROY__vecDelDtor(a->mpChargeShotDestroy, 1);
+        if (a->mpNeutrinoDestroy != null)
+            NEUTRINO_DESTROY__vecDelDtor(a->mpNeutrinoDestroy, 1);
+        if (a->mpRocketDestroy != null)
+            ROCKET_DESTROY__vecDelDtor(a->mpRocketDestroy, 1);
+        if (a->mpBombExDestroy != null)
+            BOMBEX_DESTROY__vecDelDtor(a->mpBombExDestroy, 1);
+        if (a->mpBombSprayDestroy != null)
+            BOMBSPRAY_DESTROY__vecDelDtor(a->mpBombSprayDestroy, 1);
+    }
+
+    // The ship moves with the arrow keys within the screen and fires the chosen weapons on X.
+    static void MoveAndFire(D3DXVECTOR3* myPos, MYWEPONS* wepons, MYUD3D* d3d, GLOBALPARAM* globalParam)
+    {
+        float* pos = (float*)myPos;
+        if (fqy((UDINPUT*)input, 0xcb, 1) > 0 && pos[0] > -(float)fdk((UD3D*)d3d) * 0.5f)
+            pos[0] -= 4f;
+        if (fqy((UDINPUT*)input, 0xcd, 1) > 0 && pos[0] < fdk((UD3D*)d3d) * 0.5f)
+            pos[0] += 4f;
+        if (fqy((UDINPUT*)input, 0xd0, 1) > 0 && pos[1] > -(float)fdl((UD3D*)d3d) * 0.5f)
+            pos[1] -= 4f;
+        if (fqy((UDINPUT*)input, 0xc8, 1) > 0 && pos[1] < fdl((UD3D*)d3d) * 0.5f)
+            pos[1] += 4f;
+        if (fqy((UDINPUT*)input, 0x2d, 0) > 0)
+        {
+            if (wepons->mNeutraline != null)
+                NeutrinoFire(wepons->mNeutraline, fyl(wepons), myPos, 0f);
+            if (wepons->mPlasma != null)
+                PlasmaFire(wepons->mPlasma, globalParam, fyl(wepons), myPos);
+        }
+    }
+
+    // P pauses a stage (gal reads it) and P again resumes it: 1 on the frame the pause starts, -1
+    // on the frame it ends, else 0.
+    static int PauseKey()
+    {
+        if (pause == null)
+        {
+            pause = (PAUSE*)calloc(1, (uint)sizeof(PAUSE));
+            *(int*)((byte*)pause + 0x94) = -1;
+        }
+        if (fyp(pause) == -1)
+            return gal(pause, input);
+        if (fqy((UDINPUT*)input, 0x19, 0) <= 0)
+            return 0;
+        *(int*)((byte*)pause + 0x94) = -1;
+        return -1;
+    }
+
+    public static int Stage1Run(STAGE1* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
+    {
+        DELTA* delta = (DELTA*)self;
+        ENEMYBASE1* enemyBase = (ENEMYBASE1*)((byte*)self + 0x708);
+        UCPARAMFRAME* paramFrame = (UCPARAMFRAME*)((byte*)self + 0x149c8);
+        MYWEPONS* wepons = (MYWEPONS*)((byte*)self + 0x14a0c);
+        D3DXVECTOR3* myPos = (D3DXVECTOR3*)((byte*)fye(delta) + 4);
+        int result = 0;
+        if (*(int*)((byte*)self + 0x1882c) == 0)
+        {
+            gas(fye(delta));
+            gba(delta);
+            Sounds(delta, 0x700);
+            ezk((ENEMY_EXPLOSION1*)((byte*)enemyBase + 12));
+            fag((ENEMY_EXPLOSION2*)((byte*)enemyBase + 8784));
+            fas((ENEMY_EXPLOSION3*)((byte*)enemyBase + 10192));
+            fbf((ENEMY_EXPLOSION4*)((byte*)enemyBase + 23860));
+            fbp((ENEMY_EXPLOSION5*)((byte*)enemyBase + 49348));
+            Enemy10_Clear((ENEMY10*)((byte*)enemyBase + 61336));
+            Enemy200_7_Construct((ENEMY200_7*)((byte*)enemyBase + 67448));
+            Boss1_Clear((BOSS1*)((byte*)enemyBase + 67448));
+            // The sounds fxq and fxr pause and resume.
+            Sounds((byte*)enemyBase + 12, 8768);
+            Sounds((byte*)enemyBase + 8784, 1400);
+            Sounds((byte*)enemyBase + 10192, 13640, 13644);
+            Sounds((byte*)enemyBase + 53432, 76);
+            Sounds((byte*)enemyBase + 53512, 0);
+            Sounds((byte*)enemyBase + 54724, 368, 372, 376, 380, 384);
+            Sounds((byte*)enemyBase + 56196, 2612, 2616);
+            Sounds((byte*)enemyBase + 61336, 6096, 6100);
+            Sounds((byte*)enemyBase + 67448, 64, 8316, 8320, 8324);
+            gqt(paramFrame);
+            gqw(paramFrame);
+            Sounds(paramFrame, 40);
+            MyWepons(wepons, globalParam);
+            *(int*)((byte*)self + 0x1882c) = (int)EnemyWepons(d3d);
+            *(int*)((byte*)self + 0x18830) = (int)gri((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
+            *(int*)(*(int*)((byte*)self + 0x18830) + 24) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            *(int*)((byte*)self + 0x18834) = (int)grn((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
+            *(int*)*(int*)((byte*)self + 0x18834) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            *(int*)(*(int*)((byte*)self + 0x18834) + 4) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            Sounds((void*)*(int*)((byte*)self + 0x18834), 32);
+            backImage1 = (BACKIMAGE1*)calloc(1, (uint)sizeof(BACKIMAGE1));
+            fwm((SEA*)backImage1);
+            fwh((SKY1*)((byte*)backImage1 + 8));
+            fwr((PLANE1*)((byte*)backImage1 + 12));
+            *(int*)backImage1 = (int)fum((UCTILE*)calloc(1, (uint)sizeof(UCTILE)));
+            (*(IDirect3DDevice9**)((byte*)d3d + 64))->CreateVertexBuffer(0, 0, 578, 0, (IDirect3DVertexBuffer9**)(*(int*)backImage1 + 4), null);
+            *(int*)((byte*)backImage1 + 4) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            *(int*)((byte*)backImage1 + 8) = Square();
+        }
+        E_WEPONS* enemyWepons = (E_WEPONS*)*(int*)((byte*)self + 0x1882c);
+        int key = PauseKey();
+        if (key > 0)
+            fza(self);
+        else if (key < 0)
+            fzb(self);
+        if (fyp(pause) == -1)
+        {
+            MoveAndFire(myPos, wepons, d3d, globalParam);
+            fxa(backImage1, gbc(delta));
+            fxi(enemyBase);
+        }
+        fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+        fip((UD3D*)d3d);
+        fxb(backImage1, d3d);
+        fxm(enemyBase, d3d);
+        fxn(enemyBase, d3d);
+        fxo(enemyBase, d3d);
+        fxp(enemyBase, d3d);
+        DrawWepons(enemyWepons, d3d);
+        DrawMissile1(enemyWepons, d3d);
+        DRAW_MYWEPONS(wepons, d3d);
+        if (wepons->mNeutraline != null)
+            NeutrinoUpdate(wepons->mNeutraline, d3d, fyl(wepons));
+        if (wepons->mPlasma != null)
+            PlasmaUpdate(wepons->mPlasma, d3d, fyl(wepons));
+        DRAW_MYWEPONS_LASER(wepons, d3d);
+        DrawLaserEffects(enemyWepons, d3d);
+        fxc(backImage1, d3d);
+        StageStartLogoDraw((STAGESTART_LOGO*)*(int*)((byte*)self + 0x18830), d3d);
+        WarningDraw((UCWARNING*)*(int*)((byte*)self + 0x18834), d3d);
+        ParamFrameDraw(paramFrame, d3d, fye(delta), globalParam, gbc(delta));
+        if (fyp(pause) != -1)
+            PauseDraw(pause, d3d);
+        fiq((UD3D*)d3d);
+        if (fyp(pause) == -1)
+        {
+            result = fxl(enemyBase, d3d, show, globalParam, enemyWepons);
+            UpdateWepons(enemyWepons, (UD3D*)d3d, fyh(enemyBase), myPos, gbc(delta));
+            NormalShotMove((MYNORMSHOT*)wepons, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
+            Mk82Move(&wepons->mMK82, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
+            MOVE_MYWEPONS(wepons, globalParam);
+            CHECK_MYWEPONS(wepons, fyk(backImage1));
+            gqx(paramFrame, input, globalParam);
+            grm((STAGESTART_LOGO*)*(int*)((byte*)self + 0x18830));
+            // The ship's table state 2 (gax) is the lost ship.
+            if (result == 0 && gax(delta) != 0)
+                result = 1;
+        }
+        return result;
+    }
+
+    public static int Stage2Run(STAGE2* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
+    {
+        DELTA* delta = (DELTA*)self;
+        ENEMYBASE2* enemyBase = (ENEMYBASE2*)((byte*)self + 1800);
+        UCPARAMFRAME* paramFrame = (UCPARAMFRAME*)((byte*)self + 118000);
+        MYWEPONS* wepons = (MYWEPONS*)((byte*)self + 118068);
+        D3DXVECTOR3* myPos = (D3DXVECTOR3*)((byte*)fye(delta) + 4);
+        int* pointers = (int*)self + 33493;
+        int result = 0;
+        if (pointers[0] == 0)
+        {
+            gas(fye(delta));
+            gba(delta);
+            Sounds(delta, 0x700);
+            ezk((ENEMY_EXPLOSION1*)((byte*)enemyBase + 11204));
+            fag((ENEMY_EXPLOSION2*)((byte*)enemyBase + 19976));
+            fbf((ENEMY_EXPLOSION4*)((byte*)enemyBase + 21384));
+            ezw((ENEMY_EXPLOSION6*)((byte*)enemyBase + 46872));
+            fby((ENEMY_EXPLOSION7*)((byte*)enemyBase + 53040));
+            // The sounds gtg and gth pause and resume.
+            Sounds((byte*)enemyBase + 11204, 8768);
+            Sounds((byte*)enemyBase + 19976, 1400);
+            Sounds((byte*)enemyBase + 21384, 25480, 25484);
+            Sounds((byte*)enemyBase + 46872, 0);
+            Sounds((byte*)enemyBase + 57288, 19052);
+            Sounds((byte*)enemyBase + 76344, 2620);
+            Sounds((byte*)enemyBase + 83656, 2064, 2068);
+            Sounds((byte*)enemyBase + 10920, 0);
+            Sounds((byte*)enemyBase + 16, 10896);
+            gqt(paramFrame);
+            gqw(paramFrame);
+            Sounds(paramFrame, 40);
+            MyWepons(wepons, globalParam);
+            pointers[0] = (int)EnemyWepons(d3d);
+            pointers[1] = (int)gri((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
+            *(int*)(pointers[1] + 24) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            pointers[2] = (int)grn((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
+            *(int*)pointers[2] = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            *(int*)(pointers[2] + 4) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            Sounds((void*)pointers[2], 32);
+            backImage2 = (BACKIMAGE2*)calloc(1, (uint)sizeof(BACKIMAGE2));
+            gsh((PLANE2*)backImage2);
+            gsd((SEA2*)((byte*)backImage2 + 224));
+        }
+        E_WEPONS* enemyWepons = (E_WEPONS*)pointers[0];
+        int key = PauseKey();
+        if (key > 0)
+            gts(self);
+        else if (key < 0)
+            gtt(self);
+        if (fyp(pause) == -1)
+        {
+            MoveAndFire(myPos, wepons, d3d, globalParam);
+            gsg((SEA2*)((byte*)backImage2 + 224), gbc(delta));
+            gsl((PLANE2*)backImage2, gbc(delta));
+            gsy(enemyBase);
+        }
+        fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+        fip((UD3D*)d3d);
+        gst(backImage2, d3d);
+        gss(backImage2, d3d);
+        gtc(enemyBase, d3d);
+        gtd(enemyBase, d3d);
+        gte(enemyBase, d3d);
+        gtf(enemyBase, d3d);
+        DrawWepons(enemyWepons, d3d);
+        DrawMissile1(enemyWepons, d3d);
+        DRAW_MYWEPONS(wepons, d3d);
+        if (wepons->mNeutraline != null)
+            NeutrinoUpdate(wepons->mNeutraline, d3d, fyl(wepons));
+        if (wepons->mPlasma != null)
+            PlasmaUpdate(wepons->mPlasma, d3d, fyl(wepons));
+        DRAW_MYWEPONS_LASER(wepons, d3d);
+        DrawLaserEffects(enemyWepons, d3d);
+        gsu(backImage2, d3d);
+        StageStartLogoDraw((STAGESTART_LOGO*)pointers[1], d3d);
+        WarningDraw((UCWARNING*)pointers[2], d3d);
+        ParamFrameDraw(paramFrame, d3d, fye(delta), globalParam, gbc(delta));
+        if (fyp(pause) != -1)
+            PauseDraw(pause, d3d);
+        fiq((UD3D*)d3d);
+        if (fyp(pause) == -1)
+        {
+            result = gtb(enemyBase, show, globalParam, enemyWepons);
+            UpdateWepons(enemyWepons, (UD3D*)d3d, gtj(enemyBase), myPos, gbc(delta));
+            NormalShotMove((MYNORMSHOT*)wepons, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
+            Mk82Move(&wepons->mMK82, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
+            MOVE_MYWEPONS(wepons, globalParam);
+            CHECK_MYWEPONS(wepons, gtn(backImage2));
+            gqx(paramFrame, input, globalParam);
+            grm((STAGESTART_LOGO*)pointers[1]);
+            if (result == 0 && gax(delta) != 0)
+                result = 1;
+        }
+        return result;
+    }
+
+    // The player's shots: the weapon's square at each live shot's table position.
+    public static void NeutrinoUpdate(MYNEUTRINO* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+        DrawSlots(*(int*)self, d3d, (byte*)rectTable, 36, (byte*)self + 292, 30, 12);
+    }
+
+    public static void PlasmaUpdate(MYPLASMA* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable)
+    {
+        DrawSlots(*(int*)self, d3d, (byte*)rectTable, 36, (byte*)self + 304, 4, 44);
+    }
+
+    // The logo and the warning draw their squares; the other scene objects show no square or mesh
+    // of their own in the code.
+    public static void TeamLogoDraw(UCTEAMLOGO* self, MYUD3D* d3d)
+    {
+    }
+
+    // Each of the two parts (position, then its alpha at +8) is drawn while it is visible.
+    public static void StageStartLogoDraw(STAGESTART_LOGO* self, MYUD3D* d3d)
+    {
+        for (int i = 0; i < 2; i++)
+        {
+            if (*((byte*)self + i * 12 + 8) != 0)
+            {
+                SetWorldPosition((UD3D*)d3d, *(float*)((byte*)self + i * 12), *(float*)((byte*)self + i * 12 + 4), 0f);
+                fue((UCSQUARE1*)*(int*)((byte*)self + 24), (UD3D*)d3d, 0);
+                fuf((UCSQUARE1*)*(int*)((byte*)self + 24), (UD3D*)d3d, 5);
+            }
+        }
+    }
+
+    // Both squares while grq has set the warning showing.
+    public static void WarningDraw(UCWARNING* self, MYUD3D* d3d)
+    {
+        if (*((byte*)self + 12) != 0)
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                SetWorldPosition((UD3D*)d3d, *((float*)self + 4 + i), 0f, 0f);
+                fue((UCSQUARE1*)*((int*)self + i), (UD3D*)d3d, 0);
+                fuf((UCSQUARE1*)*((int*)self + i), (UD3D*)d3d, 5);
+            }
+        }
+    }
+
+    public static void ParamFrameDraw(UCPARAMFRAME* self, MYUD3D* d3d, _DELTA_RECT_TABLE* deltaTable, GLOBALPARAM* globalParam, float value)
+    {
+    }
+
+    public static void PauseDraw(PAUSE* self, MYUD3D* d3d)
+    {
+    }
+
+    public static void ContinueDraw(CONTINUE* self, MYUD3D* d3d, GLOBALPARAM* globalParam)
+    {
+    }
+
+    public static void GameOverDraw(GAMEOVER* self, MYUD3D* d3d)
+    {
+    }
+
+    public static void ClearDraw(CLEAR* self, MYUD3D* d3d, GLOBALPARAM* globalParam)
+    {
+    }
+}
