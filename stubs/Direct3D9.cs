@@ -80,7 +80,22 @@ public unsafe struct IDirect3DVertexBuffer9
 public struct IDirect3DSurface9 { }
 public struct IDirect3DCubeTexture9 { }
 public struct ID3DXBaseMesh { }
-public struct ID3DXBuffer { }
+// A blank buffer: its data is the (empty) object itself.
+public unsafe struct ID3DXBuffer
+{
+    public void* GetBufferPointer()
+    {
+        fixed (ID3DXBuffer* self = &this)
+            return self;
+    }
+
+    public uint Release()
+    {
+        fixed (ID3DXBuffer* self = &this)
+            Module.free(self);
+        return 0;
+    }
+}
 public struct ID3DXLine { }
 public unsafe struct ID3DXFont
 {
@@ -97,7 +112,15 @@ public struct ID3DXInclude { }
 public struct ID3DXEffectPool { }
 public struct ID3DXAllocateHierarchy { }
 public struct ID3DXLoadUserData { }
-public struct ID3DXAnimationController { }
+public unsafe struct ID3DXAnimationController
+{
+    public uint Release()
+    {
+        fixed (ID3DXAnimationController* self = &this)
+            Module.free(self);
+        return 0;
+    }
+}
 public struct ID3DXCompressedAnimationSet { }
 public struct _D3DXFONT_DESCA { }
 public struct _D3DXIMAGE_INFO { }
@@ -240,6 +263,28 @@ public unsafe struct ID3DXMesh
         device->draws++;
         return 0;
     }
+
+    public int CloneMeshFVF(uint options, uint fvf, IDirect3DDevice9* targetDevice, ID3DXMesh** cloneMesh)
+    {
+        *cloneMesh = Module.HostObject<ID3DXMesh>();
+        (*cloneMesh)->device = targetDevice;
+        return 0;
+    }
+
+    public uint Release()
+    {
+        fixed (ID3DXMesh* self = &this)
+            Module.free(self);
+        return 0;
+    }
+}
+
+// The loaders make no skinned meshes, so no skin info is ever handed out.
+public unsafe struct ID3DXSkinInfo
+{
+    public uint GetNumBones() => 0;
+
+    public sbyte* GetBoneName(uint bone) => null;
 }
 
 public unsafe struct ID3DXEffect
@@ -307,6 +352,31 @@ internal unsafe partial class Module
     {
         *effect = HostObject<ID3DXEffect>();
         return 0;
+    }
+
+    // The loaders make no mesh data, so there is nothing to compute.
+    public static int D3DXComputeNormals(ID3DXBaseMesh* mesh, uint* adjacency) => 0;
+
+    public static int D3DXComputeTangent(ID3DXMesh* mesh, uint texStage, uint tangentIndex, uint binormIndex, uint wrap, uint* adjacency) => 0;
+
+    // Frees the children and siblings first, then the frame through the allocator's DestroyFrame (fhd).
+    public static int D3DXFrameDestroy(_D3DXFRAME* frameRoot, ID3DXAllocateHierarchy* allocator)
+    {
+        if (frameRoot == null)
+            return 0;
+        D3DXFrameDestroy(frameRoot->pFrameFirstChild, allocator);
+        D3DXFrameDestroy(frameRoot->pFrameSibling, allocator);
+        return fhd((CAllocateHierarchy*)allocator, frameRoot);
+    }
+
+    public static _D3DXFRAME* D3DXFrameFind(_D3DXFRAME* frameRoot, sbyte* name)
+    {
+        if (frameRoot == null)
+            return null;
+        if (frameRoot->Name != null && _mbscmp((byte*)frameRoot->Name, (byte*)name) == 0)
+            return frameRoot;
+        _D3DXFRAME* found = D3DXFrameFind(frameRoot->pFrameFirstChild, name);
+        return found != null ? found : D3DXFrameFind(frameRoot->pFrameSibling, name);
     }
 
     public static int D3DXCreateLine(IDirect3DDevice9* device, ID3DXLine** line)

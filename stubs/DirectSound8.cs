@@ -9,6 +9,13 @@ public unsafe struct IDirectSound8
         *buffer = Module.HostObject<IDirectSoundBuffer8>();
         return 0;
     }
+
+    public uint Release()
+    {
+        fixed (IDirectSound8* self = &this)
+            Module.free(self);
+        return 0;
+    }
 }
 
 [StructLayout(LayoutKind.Sequential)]

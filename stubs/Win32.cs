@@ -11,7 +11,15 @@ public struct HICON__ { }
 public struct HMENU__ { }
 public struct HMMIO__ { }
 public struct HRSRC__ { }
-public struct IUnknown { }
+public unsafe struct IUnknown
+{
+    public uint Release()
+    {
+        fixed (IUnknown* self = &this)
+            Module.free(self);
+        return 0;
+    }
+}
 public struct _GUID { }
 public struct tagPOINT { }
 public struct tagRECT { }
@@ -79,6 +87,14 @@ internal unsafe partial class Module
     }
 
     public static int ShowWindow(HWND__* window, int command) => 0;
+
+    // Sends WM_DESTROY to the window procedure, then frees the window.
+    public static int DestroyWindow(HWND__* window)
+    {
+        ((delegate*<HWND__*, uint, uint, int, int>)window->proc)(window, 2, 0, 0);
+        free(window);
+        return 1;
+    }
 
     public static int UpdateWindow(HWND__* window) => 1;
 
@@ -151,6 +167,9 @@ internal unsafe partial class Module
     }
 
     public static int SetCursorPos(int x, int y) => 1;
+
+    // No wave file is opened (the wave loaders read no file), so there is nothing to close.
+    public static uint mmioClose(HMMIO__* mmio, uint flags) => 0;
 
     public static int PathFileExistsA(sbyte* path) => File.Exists(new string(path)) || Directory.Exists(new string(path)) ? 1 : 0;
 

@@ -547,7 +547,7 @@ internal partial class Module
     }
     public static unsafe void CREATE_NEUTRINO_DESTROY(NEUTRINO_DESTROY* a)
     {
-        memset(&a->param, 0, 40 * 80);
+        memset(a->param, 0, 40 * 80);
     }
     public static unsafe void RELEASE_NEUTRINO_DESTROY(NEUTRINO_DESTROY* a)
     {
@@ -578,7 +578,7 @@ internal partial class Module
     }
     public static unsafe void CREATE_ROCKET_DESTROY(ROCKET_DESTROY* a)
     {
-        memset(&a->param, 0, 1034 * 40);
+        memset(a->param, 0, 1034 * 40);
     }
     public static unsafe void RELEASE_ROCKET_DESTROY(ROCKET_DESTROY* a)
     {

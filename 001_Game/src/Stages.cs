@@ -188,7 +188,8 @@ internal unsafe partial class Module
         }
     }
 
-    // A square with its strip of four vertices of 24 bytes, as the scrolls and draws use it.
+    // A square with its vertex buffer: a strip of four vertices of 24 bytes (XYZ, diffuse, one
+    // texture), as the scrolls and draws use it.
     static int Square()
     {
         UCSQUARE1* square = ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
@@ -233,7 +234,7 @@ internal unsafe partial class Module
         return 0;
     }
 
-    // The enemy weapon holder with its 18 weapons, its three tables and the screen size.
+    // The enemy weapon holder with its 18 weapons and the screen size its weapons leave by.
     static E_WEPONS* EnemyWepons(MYUD3D* d3d)
     {
         E_WEPONS* wepons = (E_WEPONS*)calloc(1, (uint)sizeof(E_WEPONS));
@@ -272,7 +273,7 @@ internal unsafe partial class Module
         slot[15] = (int)calloc(1, (uint)sizeof(E_LIGHTNING1));
         slot[16] = (int)calloc(1, (uint)sizeof(E_EXPLOSIONSHOT1));
         slot[17] = (int)calloc(1, (uint)sizeof(E_NORMSHOT7));
-        // The sounds that StopWepons and gdy pause and resume.
+        // The sounds the weapons play, and StopWepons and gdy pause and resume.
         Sounds((void*)slot[1], 348);
         Sounds((void*)slot[2], 3016, 3020);
         Sounds((void*)slot[3], 304, 308, 312, 316);
@@ -285,10 +286,8 @@ internal unsafe partial class Module
         Sounds((void*)slot[13], 500);
         Sounds((void*)slot[14], 12048, 12052, 12056);
         Sounds((void*)slot[15], 2944);
+        Sounds((void*)slot[16], 264);
         Sounds((void*)slot[17], 212);
-        _WEPONS_RECT_TABLE((_WEPONS_RECT_TABLE*)((byte*)wepons + 72));
-        _WEPONS_LINE_TABLE((_WEPONS_LINE_TABLE*)((byte*)wepons + 7272));
-        _WEPONS_CIRCLE_TABLE((_WEPONS_CIRCLE_TABLE*)((byte*)wepons + 7912));
         egg((D3DXVECTOR3*)((byte*)wepons + 9032), fdk((UD3D*)d3d), fdl((UD3D*)d3d), 0f);
         return wepons;
     }
@@ -324,14 +323,14 @@ internal unsafe partial class Module
         {
             a->mNeutraline = (MYNEUTRINO*)calloc(1, (uint)sizeof(MYNEUTRINO));
             NeutrinoInit(a->mNeutraline);
-            *(int*)a->mNeutraline = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            *(int*)a->mNeutraline = Square();
             Sounds(a->mNeutraline, 4460, 4464);
         }
         if ((chosen & 1 << 8) != 0)
         {
             a->mPlasma = (MYPLASMA*)calloc(1, (uint)sizeof(MYPLASMA));
             PlasmaInit(a->mPlasma);
-            *(int*)a->mPlasma = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+            *(int*)a->mPlasma = Square();
             Sounds(a->mPlasma, 2200);
         }
         if ((chosen & 1 << 10) != 0)
@@ -358,9 +357,6 @@ internal unsafe partial class Module
         CREATE_BOMBEX_DESTROY(a->mpBombExDestroy);
         a->mpBombSprayDestroy = (BOMBSPRAY_DESTROY*)calloc(1, (uint)sizeof(BOMBSPRAY_DESTROY));
         CREATE_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
-        _WEPONS_RECT_TABLE(&a->mWeaponsTable);
-        _WEPONS_LINE_TABLE(&a->mLineTable);
-        _WEPONS_CIRCLE_TABLE(&a->mCircleTable);
     }
 
     static void MyWeponsRelease(MYWEPONS* a)
@@ -399,25 +395,30 @@ internal unsafe partial class Module
             BOMBSPRAY_DESTROY__vecDelDtor(a->mpBombSprayDestroy, 1);
     }
 
-    // The ship moves with the arrow keys within the screen and fires the chosen weapons on X.
-    static void MoveAndFire(D3DXVECTOR3* myPos, MYWEPONS* wepons, MYUD3D* d3d, GLOBALPARAM* globalParam)
+    // The parts both stages hold alike: the ship (DELTA) at 0 with its position in its table, the
+    // parameter frame, the player's weapons 68 bytes after it, then the enemy weapons, the start
+    // logo and the warning by pointer (fza/fzb and gts/gtt).
+    static MYWEPONS* Wepons(UCPARAMFRAME* paramFrame) => (MYWEPONS*)((byte*)paramFrame + 68);
+
+    static int* Pointers(UCPARAMFRAME* paramFrame) => (int*)(Wepons(paramFrame) + 1);
+
+    static void StageBuild(DELTA* delta, UCPARAMFRAME* paramFrame, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
-        float* pos = (float*)myPos;
-        if (fqy((UDINPUT*)input, 0xcb, 1) > 0 && pos[0] > -(float)fdk((UD3D*)d3d) * 0.5f)
-            pos[0] -= 4f;
-        if (fqy((UDINPUT*)input, 0xcd, 1) > 0 && pos[0] < fdk((UD3D*)d3d) * 0.5f)
-            pos[0] += 4f;
-        if (fqy((UDINPUT*)input, 0xd0, 1) > 0 && pos[1] > -(float)fdl((UD3D*)d3d) * 0.5f)
-            pos[1] -= 4f;
-        if (fqy((UDINPUT*)input, 0xc8, 1) > 0 && pos[1] < fdl((UD3D*)d3d) * 0.5f)
-            pos[1] += 4f;
-        if (fqy((UDINPUT*)input, 0x2d, 0) > 0)
-        {
-            if (wepons->mNeutraline != null)
-                NeutrinoFire(wepons->mNeutraline, fyl(wepons), myPos, 0f);
-            if (wepons->mPlasma != null)
-                PlasmaFire(wepons->mPlasma, globalParam, fyl(wepons), myPos);
-        }
+        int* pointers = Pointers(paramFrame);
+        gas(fye(delta));
+        gba(delta);
+        Sounds(delta, 0x700);
+        gqt(paramFrame);
+        gqw(paramFrame);
+        Sounds(paramFrame, 40);
+        MyWepons(Wepons(paramFrame), globalParam);
+        pointers[0] = (int)EnemyWepons(d3d);
+        pointers[1] = (int)gri((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
+        *(int*)(pointers[1] + 24) = Square();
+        pointers[2] = (int)grn((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
+        *(int*)pointers[2] = Square();
+        *(int*)(pointers[2] + 4) = Square();
+        Sounds((void*)pointers[2], 32);
     }
 
     // P pauses a stage (gal reads it) and P again resumes it: 1 on the frame the pause starts, -1
@@ -437,76 +438,33 @@ internal unsafe partial class Module
         return -1;
     }
 
-    public static int Stage1Run(STAGE1* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
+    // The ship moves with the arrow keys within the screen and fires the chosen weapons on X.
+    static void MoveAndFire(DELTA* delta, UCPARAMFRAME* paramFrame, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
-        DELTA* delta = (DELTA*)self;
-        ENEMYBASE1* enemyBase = (ENEMYBASE1*)((byte*)self + 0x708);
-        UCPARAMFRAME* paramFrame = (UCPARAMFRAME*)((byte*)self + 0x149c8);
-        MYWEPONS* wepons = (MYWEPONS*)((byte*)self + 0x14a0c);
-        D3DXVECTOR3* myPos = (D3DXVECTOR3*)((byte*)fye(delta) + 4);
-        int result = 0;
-        if (*(int*)((byte*)self + 0x1882c) == 0)
+        MYWEPONS* wepons = Wepons(paramFrame);
+        float* pos = (float*)((byte*)fye(delta) + 4);
+        if (fqy((UDINPUT*)input, 0xcb, 1) > 0 && pos[0] > -(float)fdk((UD3D*)d3d) * 0.5f)
+            pos[0] -= 4f;
+        if (fqy((UDINPUT*)input, 0xcd, 1) > 0 && pos[0] < fdk((UD3D*)d3d) * 0.5f)
+            pos[0] += 4f;
+        if (fqy((UDINPUT*)input, 0xd0, 1) > 0 && pos[1] > -(float)fdl((UD3D*)d3d) * 0.5f)
+            pos[1] -= 4f;
+        if (fqy((UDINPUT*)input, 0xc8, 1) > 0 && pos[1] < fdl((UD3D*)d3d) * 0.5f)
+            pos[1] += 4f;
+        if (fqy((UDINPUT*)input, 0x2d, 0) > 0)
         {
-            gas(fye(delta));
-            gba(delta);
-            Sounds(delta, 0x700);
-            ezk((ENEMY_EXPLOSION1*)((byte*)enemyBase + 12));
-            fag((ENEMY_EXPLOSION2*)((byte*)enemyBase + 8784));
-            fas((ENEMY_EXPLOSION3*)((byte*)enemyBase + 10192));
-            fbf((ENEMY_EXPLOSION4*)((byte*)enemyBase + 23860));
-            fbp((ENEMY_EXPLOSION5*)((byte*)enemyBase + 49348));
-            Enemy10_Clear((ENEMY10*)((byte*)enemyBase + 61336));
-            Enemy200_7_Construct((ENEMY200_7*)((byte*)enemyBase + 67448));
-            Boss1_Clear((BOSS1*)((byte*)enemyBase + 67448));
-            // The sounds fxq and fxr pause and resume.
-            Sounds((byte*)enemyBase + 12, 8768);
-            Sounds((byte*)enemyBase + 8784, 1400);
-            Sounds((byte*)enemyBase + 10192, 13640, 13644);
-            Sounds((byte*)enemyBase + 53432, 76);
-            Sounds((byte*)enemyBase + 53512, 0);
-            Sounds((byte*)enemyBase + 54724, 368, 372, 376, 380, 384);
-            Sounds((byte*)enemyBase + 56196, 2612, 2616);
-            Sounds((byte*)enemyBase + 61336, 6096, 6100);
-            Sounds((byte*)enemyBase + 67448, 64, 8316, 8320, 8324);
-            gqt(paramFrame);
-            gqw(paramFrame);
-            Sounds(paramFrame, 40);
-            MyWepons(wepons, globalParam);
-            *(int*)((byte*)self + 0x1882c) = (int)EnemyWepons(d3d);
-            *(int*)((byte*)self + 0x18830) = (int)gri((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
-            *(int*)(*(int*)((byte*)self + 0x18830) + 24) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
-            *(int*)((byte*)self + 0x18834) = (int)grn((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
-            *(int*)*(int*)((byte*)self + 0x18834) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
-            *(int*)(*(int*)((byte*)self + 0x18834) + 4) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
-            Sounds((void*)*(int*)((byte*)self + 0x18834), 32);
-            backImage1 = (BACKIMAGE1*)calloc(1, (uint)sizeof(BACKIMAGE1));
-            fwm((SEA*)backImage1);
-            fwh((SKY1*)((byte*)backImage1 + 8));
-            fwr((PLANE1*)((byte*)backImage1 + 12));
-            *(int*)backImage1 = (int)fum((UCTILE*)calloc(1, (uint)sizeof(UCTILE)));
-            (*(IDirect3DDevice9**)((byte*)d3d + 64))->CreateVertexBuffer(0, 0, 578, 0, (IDirect3DVertexBuffer9**)(*(int*)backImage1 + 4), null);
-            *(int*)((byte*)backImage1 + 4) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
-            *(int*)((byte*)backImage1 + 8) = Square();
+            if (wepons->mNeutraline != null)
+                NeutrinoFire(wepons->mNeutraline, fyl(wepons), (D3DXVECTOR3*)pos, 0f);
+            if (wepons->mPlasma != null)
+                PlasmaFire(wepons->mPlasma, globalParam, fyl(wepons), (D3DXVECTOR3*)pos);
         }
-        E_WEPONS* enemyWepons = (E_WEPONS*)*(int*)((byte*)self + 0x1882c);
-        int key = PauseKey();
-        if (key > 0)
-            fza(self);
-        else if (key < 0)
-            fzb(self);
-        if (fyp(pause) == -1)
-        {
-            MoveAndFire(myPos, wepons, d3d, globalParam);
-            fxa(backImage1, gbc(delta));
-            fxi(enemyBase);
-        }
-        fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
-        fip((UD3D*)d3d);
-        fxb(backImage1, d3d);
-        fxm(enemyBase, d3d);
-        fxn(enemyBase, d3d);
-        fxo(enemyBase, d3d);
-        fxp(enemyBase, d3d);
+    }
+
+    // The weapons, the logo, the warning, the parameter frame and the pause, over the enemies.
+    static void StageDraw(DELTA* delta, UCPARAMFRAME* paramFrame, MYUD3D* d3d, GLOBALPARAM* globalParam)
+    {
+        MYWEPONS* wepons = Wepons(paramFrame);
+        E_WEPONS* enemyWepons = (E_WEPONS*)Pointers(paramFrame)[0];
         DrawWepons(enemyWepons, d3d);
         DrawMissile1(enemyWepons, d3d);
         DRAW_MYWEPONS(wepons, d3d);
@@ -516,75 +474,122 @@ internal unsafe partial class Module
             PlasmaUpdate(wepons->mPlasma, d3d, fyl(wepons));
         DRAW_MYWEPONS_LASER(wepons, d3d);
         DrawLaserEffects(enemyWepons, d3d);
-        fxc(backImage1, d3d);
-        StageStartLogoDraw((STAGESTART_LOGO*)*(int*)((byte*)self + 0x18830), d3d);
-        WarningDraw((UCWARNING*)*(int*)((byte*)self + 0x18834), d3d);
+        StageStartLogoDraw((STAGESTART_LOGO*)Pointers(paramFrame)[1], d3d);
+        WarningDraw((UCWARNING*)Pointers(paramFrame)[2], d3d);
         ParamFrameDraw(paramFrame, d3d, fye(delta), globalParam, gbc(delta));
         if (fyp(pause) != -1)
             PauseDraw(pause, d3d);
-        fiq((UD3D*)d3d);
+    }
+
+    // The weapons' and the frame's logic after the enemies'. The ship's table state 2 (gax) is
+    // the lost ship: 1 then ends the stage unless the enemies' result already did.
+    static int StageMove(DELTA* delta, UCPARAMFRAME* paramFrame, _ENEMY_RECT_TABLE* enemyTable, _PLANE_RECT_TABLE* planeTable, int result, MYUD3D* d3d, GLOBALPARAM* globalParam)
+    {
+        MYWEPONS* wepons = Wepons(paramFrame);
+        E_WEPONS* enemyWepons = (E_WEPONS*)Pointers(paramFrame)[0];
+        UpdateWepons(enemyWepons, (UD3D*)d3d, enemyTable, (D3DXVECTOR3*)((byte*)fye(delta) + 4), gbc(delta));
+        NormalShotMove((MYNORMSHOT*)wepons, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
+        Mk82Move(&wepons->mMK82, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
+        MOVE_MYWEPONS(wepons, globalParam);
+        CHECK_MYWEPONS(wepons, planeTable);
+        gqx(paramFrame, input, globalParam);
+        grm((STAGESTART_LOGO*)Pointers(paramFrame)[1]);
+        if (result == 0 && gax(delta) != 0)
+            return 1;
+        return result;
+    }
+
+    public static int Stage1Run(STAGE1* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
+    {
+        ENEMYBASE1* enemyBase = (ENEMYBASE1*)((byte*)self + 0x708);
+        UCPARAMFRAME* paramFrame = (UCPARAMFRAME*)((byte*)self + 0x149c8);
+        if (Pointers(paramFrame)[0] == 0)
+        {
+            StageBuild((DELTA*)self, paramFrame, d3d, globalParam);
+            ezk((ENEMY_EXPLOSION1*)((byte*)enemyBase + 12));
+            fag((ENEMY_EXPLOSION2*)((byte*)enemyBase + 8784));
+            fas((ENEMY_EXPLOSION3*)((byte*)enemyBase + 10192));
+            fbf((ENEMY_EXPLOSION4*)((byte*)enemyBase + 23860));
+            fbp((ENEMY_EXPLOSION5*)((byte*)enemyBase + 49348));
+            Enemy10_Clear((ENEMY10*)((byte*)enemyBase + 61336));
+            Enemy200_7_Construct((ENEMY200_7*)((byte*)enemyBase + 67448));
+            Boss1_Clear((BOSS1*)((byte*)enemyBase + 67448));
+            // The sounds their passes and fxq/fxr play, pause and resume.
+            Sounds((byte*)enemyBase + 12, 8768);
+            Sounds((byte*)enemyBase + 8784, 1400);
+            Sounds((byte*)enemyBase + 10192, 13640, 13644);
+            Sounds((byte*)enemyBase + 23860, 25480, 25484);
+            Sounds((byte*)enemyBase + 49348, 4000, 4004);
+            Sounds((byte*)enemyBase + 53432, 76);
+            Sounds((byte*)enemyBase + 53512, 0);
+            Sounds((byte*)enemyBase + 54724, 368, 372, 376, 380, 384);
+            Sounds((byte*)enemyBase + 56196, 2612, 2616);
+            Sounds((byte*)enemyBase + 61336, 6096, 6100);
+            Sounds((byte*)enemyBase + 67448, 64, 8316, 8320, 8324);
+            // The sea's tile and square, the sky's square and the plane.
+            backImage1 = (BACKIMAGE1*)calloc(1, (uint)sizeof(BACKIMAGE1));
+            fwm((SEA*)backImage1);
+            fwh((SKY1*)((byte*)backImage1 + 8));
+            fwr((PLANE1*)((byte*)backImage1 + 12));
+            *(int*)backImage1 = (int)fum((UCTILE*)calloc(1, (uint)sizeof(UCTILE)));
+            (*(IDirect3DDevice9**)((byte*)d3d + 64))->CreateVertexBuffer(0, 0, 578, 0, (IDirect3DVertexBuffer9**)(*(int*)backImage1 + 4), null);
+            *(int*)((byte*)backImage1 + 4) = Square();
+            *(int*)((byte*)backImage1 + 8) = Square();
+        }
+        int key = PauseKey();
+        if (key > 0)
+            fza(self);
+        else if (key < 0)
+            fzb(self);
         if (fyp(pause) == -1)
         {
-            result = fxl(enemyBase, d3d, show, globalParam, enemyWepons);
-            UpdateWepons(enemyWepons, (UD3D*)d3d, fyh(enemyBase), myPos, gbc(delta));
-            NormalShotMove((MYNORMSHOT*)wepons, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
-            Mk82Move(&wepons->mMK82, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
-            MOVE_MYWEPONS(wepons, globalParam);
-            CHECK_MYWEPONS(wepons, fyk(backImage1));
-            gqx(paramFrame, input, globalParam);
-            grm((STAGESTART_LOGO*)*(int*)((byte*)self + 0x18830));
-            // The ship's table state 2 (gax) is the lost ship.
-            if (result == 0 && gax(delta) != 0)
-                result = 1;
+            MoveAndFire((DELTA*)self, paramFrame, d3d, globalParam);
+            fxa(backImage1, gbc((DELTA*)self));
+            fxi(enemyBase);
         }
-        return result;
+        fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+        fip((UD3D*)d3d);
+        fxb(backImage1, d3d);
+        fxm(enemyBase, d3d);
+        fxn(enemyBase, d3d);
+        fxo(enemyBase, d3d);
+        fxp(enemyBase, d3d);
+        fxc(backImage1, d3d);
+        StageDraw((DELTA*)self, paramFrame, d3d, globalParam);
+        fiq((UD3D*)d3d);
+        if (fyp(pause) != -1)
+            return 0;
+        int result = fxl(enemyBase, d3d, show, globalParam, (E_WEPONS*)Pointers(paramFrame)[0]);
+        return StageMove((DELTA*)self, paramFrame, fyh(enemyBase), fyk(backImage1), result, d3d, globalParam);
     }
 
     public static int Stage2Run(STAGE2* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
     {
-        DELTA* delta = (DELTA*)self;
         ENEMYBASE2* enemyBase = (ENEMYBASE2*)((byte*)self + 1800);
         UCPARAMFRAME* paramFrame = (UCPARAMFRAME*)((byte*)self + 118000);
-        MYWEPONS* wepons = (MYWEPONS*)((byte*)self + 118068);
-        D3DXVECTOR3* myPos = (D3DXVECTOR3*)((byte*)fye(delta) + 4);
-        int* pointers = (int*)self + 33493;
-        int result = 0;
-        if (pointers[0] == 0)
+        if (Pointers(paramFrame)[0] == 0)
         {
-            gas(fye(delta));
-            gba(delta);
-            Sounds(delta, 0x700);
+            StageBuild((DELTA*)self, paramFrame, d3d, globalParam);
             ezk((ENEMY_EXPLOSION1*)((byte*)enemyBase + 11204));
             fag((ENEMY_EXPLOSION2*)((byte*)enemyBase + 19976));
             fbf((ENEMY_EXPLOSION4*)((byte*)enemyBase + 21384));
             ezw((ENEMY_EXPLOSION6*)((byte*)enemyBase + 46872));
             fby((ENEMY_EXPLOSION7*)((byte*)enemyBase + 53040));
-            // The sounds gtg and gth pause and resume.
+            // The sounds their passes and gtg/gth play, pause and resume.
             Sounds((byte*)enemyBase + 11204, 8768);
             Sounds((byte*)enemyBase + 19976, 1400);
             Sounds((byte*)enemyBase + 21384, 25480, 25484);
             Sounds((byte*)enemyBase + 46872, 0);
+            Sounds((byte*)enemyBase + 53040, 4000, 4004);
             Sounds((byte*)enemyBase + 57288, 19052);
             Sounds((byte*)enemyBase + 76344, 2620);
             Sounds((byte*)enemyBase + 83656, 2064, 2068);
             Sounds((byte*)enemyBase + 10920, 0);
             Sounds((byte*)enemyBase + 16, 10896);
-            gqt(paramFrame);
-            gqw(paramFrame);
-            Sounds(paramFrame, 40);
-            MyWepons(wepons, globalParam);
-            pointers[0] = (int)EnemyWepons(d3d);
-            pointers[1] = (int)gri((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
-            *(int*)(pointers[1] + 24) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
-            pointers[2] = (int)grn((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
-            *(int*)pointers[2] = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
-            *(int*)(pointers[2] + 4) = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
-            Sounds((void*)pointers[2], 32);
             backImage2 = (BACKIMAGE2*)calloc(1, (uint)sizeof(BACKIMAGE2));
             gsh((PLANE2*)backImage2);
             gsd((SEA2*)((byte*)backImage2 + 224));
         }
-        E_WEPONS* enemyWepons = (E_WEPONS*)pointers[0];
         int key = PauseKey();
         if (key > 0)
             gts(self);
@@ -592,9 +597,9 @@ internal unsafe partial class Module
             gtt(self);
         if (fyp(pause) == -1)
         {
-            MoveAndFire(myPos, wepons, d3d, globalParam);
-            gsg((SEA2*)((byte*)backImage2 + 224), gbc(delta));
-            gsl((PLANE2*)backImage2, gbc(delta));
+            MoveAndFire((DELTA*)self, paramFrame, d3d, globalParam);
+            gsg((SEA2*)((byte*)backImage2 + 224), gbc((DELTA*)self));
+            gsl((PLANE2*)backImage2, gbc((DELTA*)self));
             gsy(enemyBase);
         }
         fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
@@ -605,36 +610,13 @@ internal unsafe partial class Module
         gtd(enemyBase, d3d);
         gte(enemyBase, d3d);
         gtf(enemyBase, d3d);
-        DrawWepons(enemyWepons, d3d);
-        DrawMissile1(enemyWepons, d3d);
-        DRAW_MYWEPONS(wepons, d3d);
-        if (wepons->mNeutraline != null)
-            NeutrinoUpdate(wepons->mNeutraline, d3d, fyl(wepons));
-        if (wepons->mPlasma != null)
-            PlasmaUpdate(wepons->mPlasma, d3d, fyl(wepons));
-        DRAW_MYWEPONS_LASER(wepons, d3d);
-        DrawLaserEffects(enemyWepons, d3d);
         gsu(backImage2, d3d);
-        StageStartLogoDraw((STAGESTART_LOGO*)pointers[1], d3d);
-        WarningDraw((UCWARNING*)pointers[2], d3d);
-        ParamFrameDraw(paramFrame, d3d, fye(delta), globalParam, gbc(delta));
-        if (fyp(pause) != -1)
-            PauseDraw(pause, d3d);
+        StageDraw((DELTA*)self, paramFrame, d3d, globalParam);
         fiq((UD3D*)d3d);
-        if (fyp(pause) == -1)
-        {
-            result = gtb(enemyBase, show, globalParam, enemyWepons);
-            UpdateWepons(enemyWepons, (UD3D*)d3d, gtj(enemyBase), myPos, gbc(delta));
-            NormalShotMove((MYNORMSHOT*)wepons, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
-            Mk82Move(&wepons->mMK82, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
-            MOVE_MYWEPONS(wepons, globalParam);
-            CHECK_MYWEPONS(wepons, gtn(backImage2));
-            gqx(paramFrame, input, globalParam);
-            grm((STAGESTART_LOGO*)pointers[1]);
-            if (result == 0 && gax(delta) != 0)
-                result = 1;
-        }
-        return result;
+        if (fyp(pause) != -1)
+            return 0;
+        int result = gtb(enemyBase, show, globalParam, (E_WEPONS*)Pointers(paramFrame)[0]);
+        return StageMove((DELTA*)self, paramFrame, gtj(enemyBase), gtn(backImage2), result, d3d, globalParam);
     }
 
     // The player's shots: the weapon's square at each live shot's table position.
@@ -673,9 +655,9 @@ internal unsafe partial class Module
     {
         if (*((byte*)self + 12) != 0)
         {
+            SetWorldPosition((UD3D*)d3d, 0f, 0f, 0f);
             for (int i = 0; i < 2; i++)
             {
-                SetWorldPosition((UD3D*)d3d, *((float*)self + 4 + i), 0f, 0f);
                 fue((UCSQUARE1*)*((int*)self + i), (UD3D*)d3d, 0);
                 fuf((UCSQUARE1*)*((int*)self + i), (UD3D*)d3d, 5);
             }

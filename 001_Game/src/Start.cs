@@ -60,6 +60,7 @@ internal unsafe partial class Module
         (*(IDirect3DDevice9**)((byte*)ud3d + 64))->Release();
         (*(IDirect3D9**)((byte*)ud3d + 4))->Release();
         gom(ud3d, 1);
+        DestroyWindow(window);
         return (int)message.wParam;
     }
 
@@ -104,7 +105,7 @@ internal unsafe partial class Module
         d3d->FogShader = (int)fjr((FOG_SHADER*)calloc(1, (uint)sizeof(FOG_SHADER)));
         d3d->Stealth = (int)fnx((STEALTH*)calloc(1, (uint)sizeof(STEALTH)));
         d3d->WaveShader = (int)calloc(1, (uint)sizeof(WAVE_SHADER));
-        d3d->UcSquare1 = (int)ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+        d3d->UcSquare1 = Square();
         return 1;
     }
 

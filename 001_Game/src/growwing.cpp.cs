@@ -486,36 +486,12 @@ internal unsafe partial class Module
     [SuppressUnmanagedCodeSecurity]
     public static extern int __CxxExceptionFilter(void* exceptionPointers, void* type, int adjectives, void* buffer);
     /// <summary>
-    /// Tangent and binormal output go into vertex elements that must already exist in the mesh
-    /// declaration. The adjacency may be null only where the native routine accepts it.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DXComputeTangent(ID3DXMesh* mesh, uint texStage, uint tangentIndex, uint binormIndex, uint wrap, uint* adjacency);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DXComputeNormals(ID3DXBaseMesh* mesh, uint* adjacency);
-    /// <summary>
     /// Counts bytes up to the first zero byte. Without a terminator it reads past the end of the
     /// buffer. With a multibyte code page, the byte count is larger than the character count.
     /// </summary>
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint strlen(sbyte* text);
-    /// <summary>
-    /// Frees the whole hierarchy through the same allocator that built it. Passing a different
-    /// allocator from the one given to D3DXLoadMeshHierarchyFromXA leaves the memory freed with the
-    /// wrong routine.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int D3DXFrameDestroy(_D3DXFRAME* frameRoot, ID3DXAllocateHierarchy* allocator);
-    /// <summary>
-    /// Returns null when no frame has the name. The comparison is exact.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern _D3DXFRAME* D3DXFrameFind(_D3DXFRAME* frameRoot, sbyte* name);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int D3DXCreateCompressedAnimationSet(sbyte* name, double ticksPerSecond, int playback, ID3DXBuffer* compressedData, uint callbackKeyCount, _D3DXKEY_CALLBACK* callbackKeys, ID3DXCompressedAnimationSet** animationSet);
@@ -593,7 +569,7 @@ internal unsafe partial class Module
     /// Multiplies count by size and zero-fills the block. The product is checked by the runtime, so
     /// an oversized request returns null rather than a short block.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void* calloc(uint count, uint size);
     /// <summary>
@@ -810,9 +786,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint milliseconds);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern uint mmioClose(HMMIO__* mmio, uint flags);
     /// <summary>
     /// Only a pointer is returned. There is no matching unlock or free, and the data must not be
     /// written.
@@ -1074,9 +1047,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int ShowCursor(int show);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern int DestroyWindow(HWND__* window);
     /// <summary>
     /// The result is seconds as a 32-bit int, which overflows in 2038.
     /// </summary>
