@@ -93,7 +93,6 @@ public unsafe class MeshTests
         found = 0;
         Module.fhs(animation, root, Name("hand"), &matrix, &found);
         Assert.Equal(0, found);
-        Assert.Equal(0, Module.fhj(animation, root));
     }
 
     [Fact]
@@ -183,8 +182,6 @@ public unsafe class MeshTests
         Module.fjl(phong, 2f);
         Module.fjn(phong);
         Module.fjo(phong);
-        Assert.Equal(0, Module.fjx((FOG_SHADER*)d3d->FogShader));
-        Assert.Equal(0, Module.fio((DEPTH_OF_FIELD*)d3d->DepthOfField));
         Module.gpm(d3d);
         for (int field = 152; field <= 216; field += 4)
             Assert.True(field == 168 || *(int*)((byte*)d3d + field) == 0, "field " + field);

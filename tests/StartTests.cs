@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using Xunit;
 
 public unsafe class StartTests
@@ -20,21 +21,39 @@ public unsafe class StartTests
 
     static FieldInfo Field(string name) => typeof(Module).GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
 
-    // This Mono hands pointer fields over as IntPtr.
+    // This Mono's reflection reads and writes pointer fields wrongly: small methods do it.
     internal static void* Get(string name)
     {
-        object value = Field(name).GetValue(null);
-        return value is Pointer pointer ? Pointer.Unbox(pointer) : (void*)(IntPtr)value;
+        DynamicMethod method = new DynamicMethod("", typeof(IntPtr), null, typeof(Module), true);
+        ILGenerator il = method.GetILGenerator();
+        il.Emit(OpCodes.Ldsfld, Field(name));
+        il.Emit(OpCodes.Ret);
+        return (void*)(IntPtr)method.Invoke(null, null);
     }
 
-    internal static int Scene => (int)Field("scene").GetValue(null);
+    static void Clear(string name)
+    {
+        DynamicMethod method = new DynamicMethod("", null, null, typeof(Module), true);
+        ILGenerator il = method.GetILGenerator();
+        il.Emit(OpCodes.Ldc_I4_0);
+        il.Emit(OpCodes.Stsfld, Field(name));
+        il.Emit(OpCodes.Ret);
+        method.Invoke(null, null);
+    }
 
-    // Runs Main from a fresh state (the statics one run leaves) and returns the draw count of each
-    // frame it printed.
+    internal static int Scene
+    {
+        get => (int)Field("scene").GetValue(null);
+        set => Field("scene").SetValue(null, value);
+    }
+
+    // Runs Main from a fresh state (releasing what other tests left, clearing what a run leaves) and
+    // returns the draw count of each frame it printed.
     internal static int[] Run(Func<int, string> frame)
     {
+        typeof(Module).GetMethod("SceneRelease", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        Clear("sounds");
         Field("scene").SetValue(null, 0);
-        Field("sounds").SetValue(null, IntPtr.Zero);
         Field("inputEnded").SetValue(null, false);
         Field("quitPosted").SetValue(null, false);
         Field("heldKeysFrame").SetValue(null, -1);

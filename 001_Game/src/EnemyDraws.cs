@@ -407,7 +407,7 @@ internal unsafe partial class Module
     }
 
     // The explosions hold their effect pools and sounds but no mesh or square (ezk..fcc); each
-    // pass steps its pool with the explosion's own update (ezo, ezz, fai, fbs, fcb).
+    // pass steps its pool with the explosion's own update where it has one (ezo, ezz, fai).
     public static void gxv(ENEMY_EXPLOSION1* self, MYUD3D* ud3d)
     {
         ezo(self);
@@ -433,12 +433,10 @@ internal unsafe partial class Module
 
     public static void gya(ENEMY_EXPLOSION5* self, MYUD3D* ud3d)
     {
-        fbs(self);
     }
 
     public static void gyb(ENEMY_EXPLOSION7* self, MYUD3D* ud3d)
     {
-        fcb(self);
     }
 
     // POWUNIT (fcs, fct) holds its pickups, its table at 100 and a sound, but no mesh or square.

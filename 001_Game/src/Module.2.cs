@@ -754,7 +754,7 @@ internal partial class Module
     {
         // 10 sight slots of 24 bytes. The zeroed mIndex marks each slot unused.
         memset(a->param, 0, (8 + 4 + 4 + 4 + 4) * 10);
-        memset(&a->search_use, 0, 4 * 10);
+        memset(a->search_use, 0, 4 * 10);
     }
     public static unsafe void ROCKON_SITE_RESET(ROCKON_SITE* a, int index, D3DXVECTOR2* p_pos)
     {
@@ -839,7 +839,7 @@ internal partial class Module
         }
         // Clearing the seen flags here means ROCKON_SITE_RESET must be called each frame before
         // this, for every target still locked. Otherwise its sight is freed on the next call.
-        memset(&a->search_use, 0, 4 * 10);
+        memset(a->search_use, 0, 4 * 10);
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe D3DXVECTOR4* eqg(D3DXVECTOR4* a, float x, float y, float z, float w)

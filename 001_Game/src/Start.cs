@@ -57,6 +57,7 @@ internal unsafe partial class Module
         gok(sound, 1);
         gol(input, 1);
         free(sounds);
+        sounds = null;
         (*(IDirect3DDevice9**)((byte*)ud3d + 64))->Release();
         (*(IDirect3D9**)((byte*)ud3d + 4))->Release();
         gom(ud3d, 1);

@@ -1,0 +1,161 @@
+using System;
+using Xunit;
+
+public unsafe class SceneTests
+{
+    static GLOBALPARAM* Param => (GLOBALPARAM*)StartTests.Get("globalParam");
+
+    static byte* Stage(string name) => (byte*)StartTests.Get(name);
+
+    static int Playing(int handle) => Module.fsl((USOUNDBUFFER*)handle);
+
+    // The title starts a new game on Z; the weapon choice records its three rows (the first option
+    // of each, as nothing else moves the rows) and the stage builds those weapons.
+    [Fact]
+    public void TitleAndWeaponChoiceArmTheStage()
+    {
+        int chosen = 0;
+        MYWEPONS wepons = default;
+        StartTests.Run(StartTests.Play(n =>
+        {
+            if (n == 1)
+            {
+                chosen = *(ushort*)Param;
+                wepons = *(MYWEPONS*)(Stage("stage1") + 0x14a0c);
+            }
+            return n < 1 ? "" : null;
+        }));
+        Assert.Equal(1 << 2 | 1 << 7 | 1 << 10, chosen);
+        Assert.True(wepons.mLaser != null && wepons.mNeutraline != null && wepons.mMultiRocket != null && wepons.mPlasma == null);
+    }
+
+    // The other option of each row: the search, the plasma and the grenade, through their frames.
+    [Fact]
+    public void TheOtherWeaponsRunTheirFrames()
+    {
+        MYWEPONS wepons = default;
+        int[] draws = StartTests.Run(n =>
+        {
+            if (n == 4)
+                *(Stage("changeWepons") + 0x18c) = *(Stage("changeWepons") + 0x18d) = *(Stage("changeWepons") + 0x18e) = 1;
+            if (n == 8)
+                wepons = *(MYWEPONS*)(Stage("stage1") + 0x14a0c);
+            return StartTests.Play(m => m < 3 ? (m == 1 ? "" : "X") : null)(n);
+        });
+        Assert.Equal(8, draws.Length);
+        Assert.True(wepons.mHoming != null && wepons.mPlasma != null && wepons.mGrenade != null && wepons.mNeutraline == null);
+    }
+
+    // Stage frames: the ship moves, the hit table starts empty, the parameter frame and the start
+    // logo step, and Z there adds one to the remaining count (gqx). The draw counts are returned.
+    static int[] StageFrames(string name, int offset, int enemyTable, int paramFrame)
+    {
+        float x = 0;
+        byte count = 0;
+        byte phase = 0;
+        int stale = -1;
+        int lives = 0;
+        int[] draws = StartTests.Run(n =>
+        {
+            if (n == 3)
+                Module.gns(Param, (byte)(name == "stage2" ? 2 : 1));
+            if (n == 6)
+            {
+                x = *(float*)(Stage(name) + 40);
+                count = *(Stage(name) + paramFrame + 44);
+                phase = *(byte*)(*(int*)(Stage(name) + offset + 4) + 28);
+                *(int*)(Stage(name) + enemyTable + 24) = 1;
+            }
+            if (n == 8)
+            {
+                x = *(float*)(Stage(name) + 40) - x;
+                count = (byte)(*(Stage(name) + paramFrame + 44) - count);
+                phase = (byte)(*(byte*)(*(int*)(Stage(name) + offset + 4) + 28) - phase);
+                stale = *(int*)(Stage(name) + enemyTable + 24);
+                lives = Module.gng(Param);
+            }
+            return StartTests.Play(m => new[] { "RIGHT", "RIGHT Z", "RIGHT", null }[m])(n);
+        });
+        Assert.Equal(8f, x);
+        Assert.Equal(2, count);
+        Assert.Equal(2, phase);
+        Assert.Equal(0, stale);
+        Assert.Equal(1, lives);
+        return draws;
+    }
+
+    [Fact]
+    public void StageOneFramesMoveStepAndDraw() => Assert.True(StageFrames("stage1", 0x1882c, 0x708 + 75776, 0x149c8)[7] > 0);
+
+    [Fact]
+    public void StageTwoFramesMoveAndStep() => StageFrames("stage2", 133972, 1800 + 108800, 118000);
+
+    // P stops the playing sounds and freezes the stage; P again plays them on and lets it run.
+    static void Pause(string name)
+    {
+        int[] playing = new int[3];
+        float[] x = new float[3];
+        StartTests.Run(n =>
+        {
+            if (n == 3)
+                Module.gns(Param, (byte)(name == "stage2" ? 2 : 1));
+            if (n == 6)
+                Module.fsb(*(int*)(Stage(name) + 0x700), 0, 1);
+            if (n >= 7)
+            {
+                playing[n - 7] = Playing(*(int*)(Stage(name) + 0x700));
+                x[n - 7] = *(float*)(Stage(name) + 40);
+            }
+            return StartTests.Play(m => new[] { "", "P", "RIGHT", "P RIGHT", null }[m])(n);
+        });
+        Assert.Equal(new[] { 0, 0, 1 }, playing);
+        Assert.Equal(new[] { 0f, 0f, 4f }, x);
+    }
+
+    [Fact]
+    public void PauseStopsSoundsAndFreezesStageOne() => Pause("stage1");
+
+    [Fact]
+    public void PauseStopsSoundsAndFreezesStageTwo() => Pause("stage2");
+
+    // A lost ship goes to the continue screen while credits remain, where Z spends one and plays
+    // the stage again; with none left the game is over, and Z there goes back to the title.
+    [Fact]
+    public void LostShipContinuesWhileCreditsLastThenGameOver()
+    {
+        int[] scenes = new int[10];
+        int[] credits = new int[10];
+        StartTests.Run(StartTests.Play(n =>
+        {
+            scenes[n] = StartTests.Scene;
+            credits[n] = Module.gnv(Param);
+            if (n % 3 == 1)
+                *(Stage("stage1") + 36) = 2;
+            return new[] { "", "", "Z", "", "", "Z", "", "", "Z", null }[n];
+        }));
+        Assert.Equal(new[] { 3, 3, 4, 3, 3, 4, 3, 3, 5, 1 }, scenes);
+        Assert.Equal(new[] { 2, 2, 2, 1, 1, 1, 0, 0, 0, 0 }, credits);
+    }
+
+    // The clear screen (set here: nothing in this build marks the boss hit) goes on to the other
+    // stage on Z.
+    [Fact]
+    public void ClearGoesOnToTheOtherStage()
+    {
+        int stage = 0;
+        bool built = false;
+        StartTests.Run(StartTests.Play(n =>
+        {
+            if (n == 1)
+                StartTests.Scene = 6;
+            if (n == 4)
+            {
+                stage = Module.gnr(Param);
+                built = Stage("stage2") != null && Stage("stage1") == null && Stage("clear") == null;
+            }
+            return new[] { "", "", "Z", "", null }[n];
+        }));
+        Assert.Equal(2, stage);
+        Assert.True(built);
+    }
+}
