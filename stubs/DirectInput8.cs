@@ -56,13 +56,13 @@ internal unsafe partial class Module
         ["RIGHT"] = 0xCD, ["DOWN"] = 0xD0,
     };
     static string[] heldKeys = new string[0];
-    static int heldKeysFrame = -1;
+    internal static int heldKeysFrame = -1;
     static bool inputEnded;
 
     // The names on this frame's line of standard input; the next line is read after Present ends the frame.
     internal static string[] HeldKeys()
     {
-        if (heldKeysFrame != presentedFrames && !inputEnded)
+        if (heldKeysFrame != presentedFrames)
         {
             heldKeysFrame = presentedFrames;
             string line = Console.ReadLine();

@@ -61,7 +61,7 @@ public unsafe struct tagWNDCLASSEXA
 internal unsafe partial class Module
 {
     static void* windowProc;
-    static bool quitPosted;
+    internal static bool quitPosted;
     static int quitCode;
     static readonly Dictionary<long, IntPtr> dialogItems = new Dictionary<long, IntPtr>();
 

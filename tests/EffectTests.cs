@@ -1,18 +1,15 @@
 using System;
-using System.Reflection;
 using Xunit;
 
 // The effects: particles, the laser's and the screen's fade, the column of water, shimmer snow, the blur filter,
 // the curve blend and the texel animations.
 public unsafe class EffectTests
 {
-    // The device as the start makes it, with every effect object made by its constructor (D3DInit makes its
-    // square on the program's device).
+    // The device as the start makes it, with every effect object made by its constructor.
     internal static MYUD3D* Device()
     {
         MYUD3D* d3d = (MYUD3D*)Module.calloc(1, (uint)sizeof(MYUD3D));
         Module.fpl((UD3D*)d3d);
-        typeof(Module).GetField("ud3d", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, (IntPtr)d3d);
         Assert.Equal(1, Module.D3DInit(d3d, Module.CreateWindowExA(0, null, null, 0, 0, 0, 640, 480, null, null, null, null)));
         return d3d;
     }

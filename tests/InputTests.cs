@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using Xunit;
 
 // Keyboard and mouse input (Input.cs, Module.7.cs, 002_part), the graphics-settings dialog checks, the keyboard
@@ -31,8 +30,6 @@ public unsafe class InputTests
         IDirect3DDevice9* device;
         Module.Direct3DCreate9(32)->CreateDevice(0, 1, null, 0x40, null, &device);
         UDINPUT* input = Keyboard();
-        // A run of Main that read to the end of its input leaves the stand-in's end flag set.
-        typeof(Module).GetField("inputEnded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         Console.SetIn(new StringReader(string.Join("\n", lines) + "\n"));
         Console.SetOut(new StringWriter());
         try

@@ -3,9 +3,9 @@ using Xunit;
 
 public unsafe class SceneTests
 {
-    static GLOBALPARAM* Param => (GLOBALPARAM*)StartTests.Get("globalParam");
+    static GLOBALPARAM* Param => Module.globalParam;
 
-    static byte* Stage(string name) => (byte*)StartTests.Get(name);
+    static byte* Stage(string name) => name == "stage1" ? (byte*)Module.stage1 : name == "stage2" ? (byte*)Module.stage2 : name == "clear" ? (byte*)Module.clear : (byte*)Module.changeWepons;
 
     static int Playing(int handle) => Module.fsl((USOUNDBUFFER*)handle);
 
@@ -29,7 +29,8 @@ public unsafe class SceneTests
         Assert.True(wepons.mLaser != null && wepons.mNeutraline != null && wepons.mMultiRocket != null && wepons.mPlasma == null);
     }
 
-    // The other option of each row: the search, the plasma and the grenade, through their frames.
+    // The other option of each row (set here: no code moves the rows) gives the search, the plasma
+    // and the grenade, and the stage runs its frames with them, firing on X.
     [Fact]
     public void TheOtherWeaponsRunTheirFrames()
     {

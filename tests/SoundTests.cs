@@ -1,94 +1,98 @@
 using System;
-using System.Reflection;
-using System.Reflection.Emit;
 using Xunit;
 
-// What Main builds before its loop, and a stage as Stage1Run builds it on its first frame; the
-// scene statics that Stage1Run and its builders read are set the way Main sets them.
-internal static unsafe class Rig
-{
-    public static MYUD3D* D3d;
-    public static MYUDINPUT* Input;
-    public static UDSOUND* Sound;
-    public static UDSHOW* Show;
-    public static GLOBALPARAM* Param;
-
-    // The statics are pointers, which reflection sets only through a stsfld of its own.
-    static void Set(string name, void* value)
-    {
-        DynamicMethod set = new DynamicMethod("Set", null, new[] { typeof(IntPtr) }, typeof(Module), true);
-        ILGenerator il = set.GetILGenerator();
-        il.Emit(OpCodes.Ldarg_0);
-        il.Emit(OpCodes.Stsfld, typeof(Module).GetField(name, BindingFlags.NonPublic | BindingFlags.Static));
-        il.Emit(OpCodes.Ret);
-        ((Action<IntPtr>)set.CreateDelegate(typeof(Action<IntPtr>)))((IntPtr)value);
-    }
-
-    static Rig()
-    {
-        D3d = (MYUD3D*)Module.calloc(1, (uint)sizeof(MYUD3D));
-        Set("ud3d", D3d);
-        Module.fpl((UD3D*)D3d);
-        Module.D3DInit(D3d, null);
-        Module.RenderStateInitialize(D3d);
-        Input = (MYUDINPUT*)Module.calloc(1, (uint)sizeof(MYUDINPUT));
-        Module.DirectInput8Create(null, 0x800, null, (void**)((byte*)Input + 8), null);
-        (*(IDirectInput8**)((byte*)Input + 8))->CreateDevice(null, (IDirectInputDevice8**)((byte*)Input + 12), null);
-        Sound = Module.fsx((UDSOUND*)Module.calloc(1, (uint)sizeof(UDSOUND)));
-        Module.DirectSoundCreate8(null, (IDirectSound8**)Sound, null);
-        Show = Module.frh((UDSHOW*)Module.calloc(1, (uint)sizeof(UDSHOW)));
-        Param = Module.gmy((GLOBALPARAM*)Module.calloc(1, (uint)sizeof(GLOBALPARAM)));
-    }
-
-    // A new stage 1 after its first frame, the weapons of the given choice word (gnc) chosen.
-    public static STAGE1* Stage1(ushort chosen = 0)
-    {
-        typeof(Module).GetMethod("SceneRelease", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        Set("ud3d", D3d);
-        Set("input", Input);
-        Set("sound", Sound);
-        Set("sounds", null);
-        Module.gna(Param);
-        *(ushort*)Param = chosen;
-        STAGE1* stage = (STAGE1*)Module.calloc(1, (uint)sizeof(STAGE1));
-        Module.Stage1Run(stage, D3d, Input, Sound, Show, Param);
-        Draws();
-        return stage;
-    }
-
-    // The draw calls since the last look.
-    public static int Draws()
-    {
-        IDirect3DDevice9* device = *(IDirect3DDevice9**)((byte*)D3d + 64);
-        int draws = device->draws;
-        device->draws = 0;
-        return draws;
-    }
-
-    // Whether the sound buffer whose handle an object keeps at offset is playing.
-    public static bool Playing(void* self, int offset)
-    {
-        return Module.fsl(*(USOUNDBUFFER**)((byte*)self + offset)) != 0;
-    }
-}
-
+// The sound buffer wrapper (Sound.cs fsb/fsf/fsi/fsj/fsl, Module.cs egn) and the objects' pauses and
+// resumes of their sounds.
 public unsafe class SoundTests
 {
-    [Fact]
-    public void Probe()
+    static int[] Statuses()
     {
-        STAGE1* s = Rig.Stage1(1 << 7);
-        MYWEPONS* w = (MYWEPONS*)((byte*)s + 0x14a0c);
-        Assert.True(w->mNeutraline != null);
-        Assert.False(Rig.Playing(w, 8));
-        Module.fsb(*(USOUNDBUFFER**)((byte*)w + 8), 0, 0);
-        Assert.True(Rig.Playing(w, 8));
-        var f = typeof(Module).GetField("soundCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-        var g = typeof(Module).GetField("sounds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-        Console.Error.WriteLine("count " + f.GetValue(null) + " sounds " + g.GetValue(null));
-        USOUNDBUFFER* arr = (USOUNDBUFFER*)System.Reflection.Pointer.Unbox(g.GetValue(null));
-        for (int i = 0; i < (int)f.GetValue(null); i++) Console.Error.Write(" " + *(int*)(arr + i));
-        Console.Error.WriteLine();
-        s = Rig.Stage1(1 << 7);
+        int[] statuses = new int[Module.soundCount];
+        for (int i = 0; i < statuses.Length; i++)
+            statuses[i] = Module.fsl(Module.sounds + i);
+        return statuses;
+    }
+
+    // Job: every other sound the stage's objects hold plays; P pauses them all but those of
+    // explosions 4 and 5 and of the enemy explosion shot, which no pause names; P again plays on
+    // exactly those that were playing.
+    [Fact]
+    public void PauseStopsThePlayingSoundsAndResumesOnlyThose()
+    {
+        int[] before = null, after = null;
+        int strays = -1;
+        StartTests.Run(StartTests.Play(m =>
+        {
+            byte* stage = (byte*)Module.stage1;
+            if (m == 1)
+            {
+                for (int i = 0; i < Module.soundCount; i += 2)
+                    Module.fsb(Module.sounds + i, 0u, 0u);
+            }
+            if (m == 2)
+                before = Statuses();
+            if (m == 3)
+            {
+                int[] unpaused = new[] { 0x708 + 23860 + 25480, 0x708 + 23860 + 25484, 0x708 + 49348 + 4000, 0x708 + 49348 + 4004 };
+                unpaused = Array.ConvertAll(unpaused, offset => *(int*)(stage + offset));
+                Array.Resize(ref unpaused, 5);
+                unpaused[4] = *(int*)(*(int*)(*(int*)(stage + 0x1882c) + 64) + 264);
+                strays = 0;
+                for (int i = 0; i < Module.soundCount; i++)
+                    strays += Module.fsl(Module.sounds + i) != 0 && Array.IndexOf(unpaused, (int)(Module.sounds + i)) < 0 ? 1 : 0;
+            }
+            if (m == 5)
+                after = Statuses();
+            return new[] { "", "", "P", "", "P", "", null }[m];
+        }));
+        Assert.True(Array.FindAll(before, status => status != 0).Length > 20);
+        Assert.Equal(0, strays);
+        Assert.Equal(before, after);
+    }
+
+    // A buffer made as the stage makes its sounds plays (looping when asked) and rewinds; a stop
+    // keeps nothing, a pause stops it too but keeps whether it was playing, which the resumes read.
+    [Fact]
+    public void PauseStopsTheBufferAndKeepsWhetherItPlayed()
+    {
+        IDirectSound8* device;
+        Module.DirectSoundCreate8(null, &device, null);
+        USOUNDBUFFER* buffer = (USOUNDBUFFER*)Module.calloc(1, (uint)sizeof(USOUNDBUFFER));
+        device->CreateSoundBuffer(null, (IDirectSoundBuffer8**)buffer, null);
+        IDirectSoundBuffer8* host = *(IDirectSoundBuffer8**)buffer;
+        uint status;
+        Module.fsb(buffer, 0u, 1u);
+        host->position = 300u;
+        Module.fsf(buffer, 0u);
+        host->GetStatus(&status);
+        Assert.Equal(new[] { 5u, 0u, 1u }, new[] { status, host->position, (uint)Module.fsl(buffer) });
+        Module.fsi(buffer);
+        Assert.Equal(new[] { 0, 0 }, new[] { Module.fsl(buffer), Module.egn(buffer) });
+        Module.fsb(buffer, 0u, 0u);
+        Module.fsj(buffer);
+        Assert.Equal(new[] { 0, 1 }, new[] { Module.fsl(buffer), Module.egn(buffer) });
+        Module.fsj(buffer);
+        Assert.Equal(0, Module.egn(buffer));
+    }
+
+    // A looping weapon sound (laser 1's, as its shot plays it) comes back looping after the
+    // enemy weapons' stop and resume; a one-shot (normal shot 2's) comes back once.
+    [Fact]
+    public void ResumedSoundsKeepTheirLooping()
+    {
+        EnemyTests.InStage(() =>
+        {
+            int* slots = (int*)*(int*)((byte*)Module.stage1 + 0x1882c);
+            USOUNDBUFFER* laser = *(USOUNDBUFFER**)(slots[3] + 304), shot = *(USOUNDBUFFER**)(slots[1] + 348);
+            Module.fsb(laser, 0u, 1u);
+            Module.fsb(shot, 0u, 0u);
+            Module.StopWepons((E_WEPONS*)slots);
+            Assert.Equal(new[] { 0, 0 }, new[] { Module.fsl(laser), Module.fsl(shot) });
+            Module.gdy((E_WEPONS*)slots);
+            uint laserStatus, shotStatus;
+            (*(IDirectSoundBuffer8**)laser)->GetStatus(&laserStatus);
+            (*(IDirectSoundBuffer8**)shot)->GetStatus(&shotStatus);
+            Assert.Equal(new[] { 5u, 1u }, new[] { laserStatus, shotStatus });
+        });
     }
 }

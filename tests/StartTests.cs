@@ -1,8 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Reflection.Emit;
+using System.Text;
 using Xunit;
 
 public unsafe class StartTests
@@ -19,47 +18,48 @@ public unsafe class StartTests
         public override string ReadLine() => frame(done++);
     }
 
-    static FieldInfo Field(string name) => typeof(Module).GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
-
-    // This Mono's reflection reads and writes pointer fields wrongly: small methods do it.
-    internal static void* Get(string name)
+    // Standard output: takes the `frame N: D draws` lines and passes the rest on (the test runner
+    // writes its reports meanwhile).
+    class Frames : TextWriter
     {
-        DynamicMethod method = new DynamicMethod("", typeof(IntPtr), null, typeof(Module), true);
-        ILGenerator il = method.GetILGenerator();
-        il.Emit(OpCodes.Ldsfld, Field(name));
-        il.Emit(OpCodes.Ret);
-        return (void*)(IntPtr)method.Invoke(null, null);
-    }
+        readonly TextWriter rest;
+        public readonly List<int> draws = new List<int>();
 
-    static void Clear(string name)
-    {
-        DynamicMethod method = new DynamicMethod("", null, null, typeof(Module), true);
-        ILGenerator il = method.GetILGenerator();
-        il.Emit(OpCodes.Ldc_I4_0);
-        il.Emit(OpCodes.Stsfld, Field(name));
-        il.Emit(OpCodes.Ret);
-        method.Invoke(null, null);
+        public Frames(TextWriter rest) => this.rest = rest;
+
+        public override Encoding Encoding => rest.Encoding;
+
+        public override void Write(char value) => rest.Write(value);
+
+        public override void Write(string value) => rest.Write(value);
+
+        public override void WriteLine(string value)
+        {
+            if (value.StartsWith("frame "))
+                draws.Add(int.Parse(value.Split(' ')[2]));
+            else
+                rest.WriteLine(value);
+        }
     }
 
     internal static int Scene
     {
-        get => (int)Field("scene").GetValue(null);
-        set => Field("scene").SetValue(null, value);
+        get => Module.scene;
+        set => Module.scene = value;
     }
 
     // Runs Main from a fresh state (releasing what other tests left, clearing what a run leaves) and
     // returns the draw count of each frame it printed.
     internal static int[] Run(Func<int, string> frame)
     {
-        typeof(Module).GetMethod("SceneRelease", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        Clear("sounds");
-        Field("scene").SetValue(null, 0);
-        Field("inputEnded").SetValue(null, false);
-        Field("quitPosted").SetValue(null, false);
-        Field("heldKeysFrame").SetValue(null, -1);
+        Module.SceneRelease();
+        Module.sounds = null;
+        Module.scene = 0;
+        Module.quitPosted = false;
+        Module.heldKeysFrame = -1;
         TextReader oldIn = Console.In;
         TextWriter oldOut = Console.Out;
-        StringWriter output = new StringWriter();
+        Frames output = new Frames(oldOut);
         Console.SetIn(new Keys(frame));
         Console.SetOut(output);
         try
@@ -71,7 +71,7 @@ public unsafe class StartTests
             Console.SetIn(oldIn);
             Console.SetOut(oldOut);
         }
-        return output.ToString().Split('\n').Where(line => line.StartsWith("frame ")).Select(line => int.Parse(line.Split(' ')[2])).ToArray();
+        return output.draws.ToArray();
     }
 
     // The keys of the frames that take the game from the team logo through the title and the weapon
@@ -83,7 +83,7 @@ public unsafe class StartTests
     {
         int[] draws = Run(Play(n => n < 3 ? "" : null));
         Assert.Equal(8, draws.Length);
-        Assert.True(Get("teamLogo") == null && Get("stage1") == null && (int)Field("soundCount").GetValue(null) == 0);
+        Assert.True(Module.teamLogo == null && Module.stage1 == null && Module.soundCount == 0);
     }
 
     // WM_DESTROY posts the quit message: the loop ends though keys still come.

@@ -4,22 +4,22 @@
 // no room for them.
 internal unsafe partial class Module
 {
-    static int scene;
-    static UCTEAMLOGO* teamLogo;
-    static UTITLE* title;
-    static UCCHANGEWEPONS* changeWepons;
-    static STAGE1* stage1;
-    static STAGE2* stage2;
-    static BACKIMAGE1* backImage1;
-    static BACKIMAGE2* backImage2;
-    static PAUSE* pause;
-    static CONTINUE* continueScreen;
-    static GAMEOVER* gameOver;
-    static CLEAR* clear;
+    internal static int scene;
+    internal static UCTEAMLOGO* teamLogo;
+    internal static UTITLE* title;
+    internal static UCCHANGEWEPONS* changeWepons;
+    internal static STAGE1* stage1;
+    internal static STAGE2* stage2;
+    internal static BACKIMAGE1* backImage1;
+    internal static BACKIMAGE2* backImage2;
+    internal static PAUSE* pause;
+    internal static CONTINUE* continueScreen;
+    internal static GAMEOVER* gameOver;
+    internal static CLEAR* clear;
     // The sound buffers the built objects keep as handles; their wave files are not in the
     // repository, so each is a blank buffer of the sound device. They go with the scene.
-    static USOUNDBUFFER* sounds;
-    static int soundCount;
+    internal static USOUNDBUFFER* sounds;
+    internal static int soundCount;
 
     /// <summary>
     /// One frame of the current scene, then Present. A scene that reports its end is released,
@@ -123,7 +123,7 @@ internal unsafe partial class Module
     }
 
     // Releases whatever scene objects exist, each with its own destructor.
-    static void SceneRelease()
+    internal static void SceneRelease()
     {
         if (teamLogo != null)
             goe(teamLogo, 1);
@@ -190,11 +190,11 @@ internal unsafe partial class Module
 
     // A square with its vertex buffer: a strip of four vertices of 24 bytes (XYZ, diffuse, one
     // texture), as the scrolls and draws use it.
-    static int Square()
+    static int Square(MYUD3D* d3d)
     {
         UCSQUARE1* square = ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
         *(uint*)square = 322;
-        (*(IDirect3DDevice9**)((byte*)ud3d + 64))->CreateVertexBuffer(96, 0, 322, 0, (IDirect3DVertexBuffer9**)((byte*)square + 4), null);
+        (*(IDirect3DDevice9**)((byte*)d3d + 64))->CreateVertexBuffer(96, 0, 322, 0, (IDirect3DVertexBuffer9**)((byte*)square + 4), null);
         return (int)square;
     }
 
@@ -202,7 +202,7 @@ internal unsafe partial class Module
     {
         if (*(int*)((byte*)self + 0x20c) == 0)
         {
-            *(int*)((byte*)self + 0x20c) = Square();
+            *(int*)((byte*)self + 0x20c) = Square(d3d);
             fiy((FADE_EFFECT*)((byte*)self + 0xb8));
         }
         fzl(self);
@@ -288,13 +288,19 @@ internal unsafe partial class Module
         Sounds((void*)slot[15], 2944);
         Sounds((void*)slot[16], 264);
         Sounds((void*)slot[17], 212);
+        // The square each weapon's destructor releases and its draw shows: at 0 (the explosion
+        // shot's at 240), and lasers 1 and 3 draw a second one at 4.
+        for (int i = 0; i < 18; i++)
+            *(int*)(slot[i] + (i == 16 ? 240 : 0)) = Square(d3d);
+        *(int*)(slot[3] + 4) = Square(d3d);
+        *(int*)(slot[5] + 4) = Square(d3d);
         egg((D3DXVECTOR3*)((byte*)wepons + 9032), fdk((UD3D*)d3d), fdl((UD3D*)d3d), 0f);
         return wepons;
     }
 
     // The player's weapons: the embedded ones, the three chosen in the weapon choice (gnc's code n
     // is bit n - 1 of the word at 0, as GET_WEAPON_TYPE reads it) and the hit effects.
-    static void MyWepons(MYWEPONS* a, GLOBALPARAM* globalParam)
+    static void MyWepons(MYWEPONS* a, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
         ushort chosen = *(ushort*)globalParam;
         ConstructNormalShot((MYNORMSHOT*)a);
@@ -323,14 +329,14 @@ internal unsafe partial class Module
         {
             a->mNeutraline = (MYNEUTRINO*)calloc(1, (uint)sizeof(MYNEUTRINO));
             NeutrinoInit(a->mNeutraline);
-            *(int*)a->mNeutraline = Square();
+            *(int*)a->mNeutraline = Square(d3d);
             Sounds(a->mNeutraline, 4460, 4464);
         }
         if ((chosen & 1 << 8) != 0)
         {
             a->mPlasma = (MYPLASMA*)calloc(1, (uint)sizeof(MYPLASMA));
             PlasmaInit(a->mPlasma);
-            *(int*)a->mPlasma = Square();
+            *(int*)a->mPlasma = Square(d3d);
             Sounds(a->mPlasma, 2200);
         }
         if ((chosen & 1 << 10) != 0)
@@ -411,13 +417,13 @@ internal unsafe partial class Module
         gqt(paramFrame);
         gqw(paramFrame);
         Sounds(paramFrame, 40);
-        MyWepons(Wepons(paramFrame), globalParam);
+        MyWepons(Wepons(paramFrame), d3d, globalParam);
         pointers[0] = (int)EnemyWepons(d3d);
         pointers[1] = (int)gri((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
-        *(int*)(pointers[1] + 24) = Square();
+        *(int*)(pointers[1] + 24) = Square(d3d);
         pointers[2] = (int)grn((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
-        *(int*)pointers[2] = Square();
-        *(int*)(pointers[2] + 4) = Square();
+        *(int*)pointers[2] = Square(d3d);
+        *(int*)(pointers[2] + 4) = Square(d3d);
         Sounds((void*)pointers[2], 32);
     }
 
@@ -533,8 +539,8 @@ internal unsafe partial class Module
             fwr((PLANE1*)((byte*)backImage1 + 12));
             *(int*)backImage1 = (int)fum((UCTILE*)calloc(1, (uint)sizeof(UCTILE)));
             (*(IDirect3DDevice9**)((byte*)d3d + 64))->CreateVertexBuffer(0, 0, 578, 0, (IDirect3DVertexBuffer9**)(*(int*)backImage1 + 4), null);
-            *(int*)((byte*)backImage1 + 4) = Square();
-            *(int*)((byte*)backImage1 + 8) = Square();
+            *(int*)((byte*)backImage1 + 4) = Square(d3d);
+            *(int*)((byte*)backImage1 + 8) = Square(d3d);
         }
         int key = PauseKey();
         if (key > 0)

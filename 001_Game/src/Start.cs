@@ -2,12 +2,12 @@
 // shares, and the message loop that runs one frame per idle turn.
 internal unsafe partial class Module
 {
-    static HWND__* window;
-    static MYUD3D* ud3d;
-    static MYUDINPUT* input;
-    static UDSOUND* sound;
-    static UDSHOW* show;
-    static GLOBALPARAM* globalParam;
+    internal static HWND__* window;
+    internal static MYUD3D* ud3d;
+    internal static MYUDINPUT* input;
+    internal static UDSOUND* sound;
+    internal static UDSHOW* show;
+    internal static GLOBALPARAM* globalParam;
 
     public static int Main()
     {
@@ -106,7 +106,7 @@ internal unsafe partial class Module
         d3d->FogShader = (int)fjr((FOG_SHADER*)calloc(1, (uint)sizeof(FOG_SHADER)));
         d3d->Stealth = (int)fnx((STEALTH*)calloc(1, (uint)sizeof(STEALTH)));
         d3d->WaveShader = (int)calloc(1, (uint)sizeof(WAVE_SHADER));
-        d3d->UcSquare1 = Square();
+        d3d->UcSquare1 = Square(d3d);
         return 1;
     }
 
