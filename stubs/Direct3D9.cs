@@ -1,5 +1,6 @@
-// Stand-in for Direct3D 9 with D3DX (not the real host): the device keeps what is set on it, counts draw calls and
-// prints `frame N: D draws` at Present; the loaders read no file and hand back blank objects; D3DX maths is real.
+// Stand-in for Direct3D 9 with D3DX (not the real host): the device keeps the render states, transforms, textures,
+// material, stream stride and FVF set on it, counts draw calls and prints `frame N: D draws` at Present; the loaders
+// read no file and hand back blank objects; D3DX maths is real.
 using System;
 using System.Runtime.InteropServices;
 
@@ -32,7 +33,6 @@ public struct D3DXMATRIX
 public unsafe struct _D3DXFRAME
 {
     [FieldOffset(0)] public sbyte* Name;
-    [FieldOffset(4)] public D3DXMATRIX TransformationMatrix;
     [FieldOffset(68)] public _D3DXMESHCONTAINER* pMeshContainer;
     [FieldOffset(72)] public _D3DXFRAME* pFrameSibling;
     [FieldOffset(76)] public _D3DXFRAME* pFrameFirstChild;
@@ -45,15 +45,7 @@ public unsafe struct _D3DXMESHCONTAINER
 }
 
 public struct IDirect3DBaseTexture9 { }
-public unsafe struct IDirect3DTexture9
-{
-    public uint Release()
-    {
-        fixed (IDirect3DTexture9* self = &this)
-            Module.free(self);
-        return 0;
-    }
-}
+public struct IDirect3DTexture9 { }
 
 // The vertices live in `data`, which Lock hands out.
 public unsafe struct IDirect3DVertexBuffer9
@@ -100,27 +92,12 @@ public struct ID3DXLine { }
 public unsafe struct ID3DXFont
 {
     public int DrawTextA(void* sprite, sbyte* text, int count, tagRECT* rect, uint format, uint color) => 0;
-
-    public uint Release()
-    {
-        fixed (ID3DXFont* self = &this)
-            Module.free(self);
-        return 0;
-    }
 }
 public struct ID3DXInclude { }
 public struct ID3DXEffectPool { }
 public struct ID3DXAllocateHierarchy { }
 public struct ID3DXLoadUserData { }
-public unsafe struct ID3DXAnimationController
-{
-    public uint Release()
-    {
-        fixed (ID3DXAnimationController* self = &this)
-            Module.free(self);
-        return 0;
-    }
-}
+public struct ID3DXAnimationController { }
 public struct ID3DXCompressedAnimationSet { }
 public struct _D3DXFONT_DESCA { }
 public struct _D3DXIMAGE_INFO { }
@@ -150,9 +127,7 @@ public unsafe struct IDirect3DDevice9
     public fixed float transforms[512 * 16]; // 16 floats per D3DTRANSFORMSTATETYPE (world matrices from 256)
     public fixed int textures[16];
     public fixed byte material[68];          // D3DMATERIAL9
-    public fixed byte lights[8 * 104];       // D3DLIGHT9 by index
-    public int streamSource;                 // stream 0, the only one the game uses
-    public uint streamOffset, streamStride, fvf;
+    public uint streamStride, fvf;           // of stream 0, the only one the game uses
     public int draws;
 
     public int SetRenderState(int state, uint value)
@@ -176,8 +151,6 @@ public unsafe struct IDirect3DDevice9
 
     public int SetStreamSource(uint stream, void* vertexBuffer, uint offset, uint stride)
     {
-        streamSource = (int)vertexBuffer;
-        streamOffset = offset;
         streamStride = stride;
         return 0;
     }
@@ -195,13 +168,6 @@ public unsafe struct IDirect3DDevice9
         return 0;
     }
 
-    public int SetLight(uint index, void* source)
-    {
-        for (int i = 0; i < 104; i++)
-            lights[index * 104 + i] = ((byte*)source)[i];
-        return 0;
-    }
-
     public int Clear(uint count, void* rects, uint flags, uint color, float z, uint stencil) => 0;
 
     public int BeginScene() => 0;
@@ -215,18 +181,6 @@ public unsafe struct IDirect3DDevice9
     }
 
     public int DrawPrimitiveUP(int type, uint primitiveCount, void* vertexData, uint stride)
-    {
-        draws++;
-        return 0;
-    }
-
-    public int DrawIndexedPrimitive(int type, int baseVertexIndex, uint minIndex, uint numVertices, uint startIndex, uint primitiveCount)
-    {
-        draws++;
-        return 0;
-    }
-
-    public int DrawIndexedPrimitiveUP(int type, uint minIndex, uint numVertices, uint primitiveCount, void* indexData, int indexFormat, void* vertexData, uint stride)
     {
         draws++;
         return 0;
@@ -305,10 +259,6 @@ public unsafe struct ID3DXEffect
 
     public int CommitChanges() => 0;
 
-    public int SetMatrix(sbyte* name, D3DXMATRIX* matrix) => 0;
-
-    public int SetVector(sbyte* name, D3DXVECTOR4* vector) => 0;
-
     public int SetFloat(sbyte* name, float value) => 0;
 
     public int SetTexture(sbyte* name, IDirect3DBaseTexture9* texture) => 0;
@@ -316,13 +266,6 @@ public unsafe struct ID3DXEffect
     public int SetInt(sbyte* name, int value) => 0;
 
     public int SetValue(sbyte* name, void* data, uint bytes) => 0;
-
-    public uint Release()
-    {
-        fixed (ID3DXEffect* self = &this)
-            Module.free(self);
-        return 0;
-    }
 }
 
 internal unsafe partial class Module

@@ -10,13 +10,6 @@ public unsafe struct IDirectInput8
         *device = Module.HostObject<IDirectInputDevice8>();
         return 0;
     }
-
-    public uint Release()
-    {
-        fixed (IDirectInput8* self = &this)
-            Module.free(self);
-        return 0;
-    }
 }
 
 public unsafe struct IDirectInputDevice8

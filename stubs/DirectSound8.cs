@@ -1,5 +1,5 @@
-// Stand-in for DirectSound 8 (not the real host): sound buffers keep their playing, looping, position and volume
-// state and report it through GetStatus; no sound is made.
+// Stand-in for DirectSound 8 (not the real host): sound buffers keep their playing, looping and position state
+// and report it through GetStatus; no sound is made.
 using System.Runtime.InteropServices;
 
 public unsafe struct IDirectSound8
@@ -9,19 +9,12 @@ public unsafe struct IDirectSound8
         *buffer = Module.HostObject<IDirectSoundBuffer8>();
         return 0;
     }
-
-    public uint Release()
-    {
-        fixed (IDirectSound8* self = &this)
-            Module.free(self);
-        return 0;
-    }
 }
 
 [StructLayout(LayoutKind.Sequential)]
 public unsafe struct IDirectSoundBuffer8
 {
-    public int playing, looping, volume;
+    public int playing, looping;
     public uint position;
 
     // DSBPLAY_LOOPING = 1.
@@ -55,12 +48,6 @@ public unsafe struct IDirectSoundBuffer8
     public int GetStatus(uint* status)
     {
         *status = playing != 0 ? 1u | (looping != 0 ? 4u : 0u) : 0u;
-        return 0;
-    }
-
-    public int SetVolume(int newVolume)
-    {
-        volume = newVolume;
         return 0;
     }
 }

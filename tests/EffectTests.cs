@@ -163,6 +163,7 @@ public unsafe class EffectTests
         Module.fcj(wave, d3d);
         Assert.Equal(1f, *(float*)(column + 12));
         Assert.Equal(1, Draws(d3d));
+        Assert.Equal(4f, (*(IDirect3DDevice9**)((byte*)d3d + 64))->transforms[256 * 16 + 12]);
         Module.fci(wave);
         Module.fci(wave);
         Module.fcj(wave, d3d);

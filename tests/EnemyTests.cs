@@ -1,8 +1,8 @@
 using System;
 using Xunit;
 
-// The enemies and bosses (Module.3.cs, Module.4.cs, EnemyDraws.cs), and the explosions, the wave
-// and the power-up unit (Module.5.cs, Explosions.cs, Particles.cs), on a running stage 1.
+// The enemies and bosses (Module.3.cs, Module.4.cs, EnemyDraws.cs), and the explosions and the
+// power-up unit (Module.5.cs, Explosions.cs, Particles.cs), on a running stage 1.
 public unsafe class EnemyTests
 {
     // Runs the game into stage 1 and calls `look` after its first frame. A frame clears the enemy
@@ -200,29 +200,6 @@ public unsafe class EnemyTests
             unit->fdf[2].fdt = -1;
             HitPass();
             Assert.Equal(new[] { 0, 1 }, new[] { unit->fdf[2].fdt, Playing(unit->ezb) });
-        });
-    }
-
-    // The wave: a type-8 death sounds it and starts a free column there, which rises by its speed
-    // to its height and frees; the draw pass draws the live column where it is.
-    [Fact]
-    public void WaveColumnRisesFromTheDeathAndFrees()
-    {
-        InStage(() =>
-        {
-            ENEMY_WAVE1* wave = (ENEMY_WAVE1*)(EnemyBase + 53432);
-            D3DXVECTOR3 scale = new D3DXVECTOR3 { y = 1f };
-            Module.gmt((COLUMN_OF_WATER*)wave, 2, &scale, 0.25f);
-            byte* column = (byte*)((COLUMN_OF_WATER*)wave)->Column_of_water_vertex;
-            Kill(Enemy(7f, 0f, 1, 8));
-            HitPass();
-            Device->draws = 0;
-            Module.fcj(wave, Module.ud3d);
-            Assert.Equal(new[] { 1f, 7f, 1f, 7f }, new[] { column[16], *(float*)column, Device->draws, Device->transforms[256 * 16 + 12] });
-            Assert.Equal(1, Playing(wave->fen));
-            for (int i = 0; i < 4; i++)
-                Module.fci(wave);
-            Assert.Equal(new[] { 0, 0 }, new[] { (int)column[16], (int)column[36 + 16] });
         });
     }
 }

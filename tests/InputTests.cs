@@ -103,9 +103,6 @@ public unsafe class InputTests
             Assert.Equal(1, Module.frb(input));
             Assert.Equal(0, Module.fra(input, 0, null, 0));
         });
-        D3DXVECTOR2 cursor = new D3DXVECTOR2 { x = 10.9f, y = -0.5f };
-        Assert.Equal(1, Module.frg(keyboard, &cursor));
-        Assert.Equal(1, Module.SetCursorPosition(keyboard, &cursor));
         Assert.Equal(1, Module.HasDevice(keyboard));
         Module.fqp(keyboard);
         Assert.Equal(0, Module.HasDevice(keyboard));

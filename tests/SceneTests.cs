@@ -3,11 +3,7 @@ using Xunit;
 
 public unsafe class SceneTests
 {
-    static GLOBALPARAM* Param => Module.globalParam;
-
-    static byte* Stage(string name) => name == "stage1" ? (byte*)Module.stage1 : name == "stage2" ? (byte*)Module.stage2 : name == "clear" ? (byte*)Module.clear : (byte*)Module.changeWepons;
-
-    static int Playing(int handle) => Module.fsl((USOUNDBUFFER*)handle);
+    static byte* Stage(int stage) => stage == 2 ? (byte*)Module.stage2 : (byte*)Module.stage1;
 
     // The title starts a new game on Z; the weapon choice records its three rows (the first option
     // of each, as nothing else moves the rows) and the stage builds those weapons.
@@ -20,8 +16,8 @@ public unsafe class SceneTests
         {
             if (n == 1)
             {
-                chosen = *(ushort*)Param;
-                wepons = *(MYWEPONS*)(Stage("stage1") + 0x14a0c);
+                chosen = *(ushort*)Module.globalParam;
+                wepons = *(MYWEPONS*)(Stage(1) + 0x14a0c);
             }
             return n < 1 ? "" : null;
         }));
@@ -38,9 +34,9 @@ public unsafe class SceneTests
         int[] draws = StartTests.Run(n =>
         {
             if (n == 4)
-                *(Stage("changeWepons") + 0x18c) = *(Stage("changeWepons") + 0x18d) = *(Stage("changeWepons") + 0x18e) = 1;
+                *((byte*)Module.changeWepons + 0x18c) = *((byte*)Module.changeWepons + 0x18d) = *((byte*)Module.changeWepons + 0x18e) = 1;
             if (n == 8)
-                wepons = *(MYWEPONS*)(Stage("stage1") + 0x14a0c);
+                wepons = *(MYWEPONS*)(Stage(1) + 0x14a0c);
             return StartTests.Play(m => m < 3 ? (m == 1 ? "" : "X") : null)(n);
         });
         Assert.Equal(8, draws.Length);
@@ -49,7 +45,7 @@ public unsafe class SceneTests
 
     // Stage frames: the ship moves, the hit table starts empty, the parameter frame and the start
     // logo step, and Z there adds one to the remaining count (gqx). The draw counts are returned.
-    static int[] StageFrames(string name, int offset, int enemyTable, int paramFrame)
+    static int[] StageFrames(int stage, int offset, int enemyTable, int paramFrame)
     {
         float x = 0;
         byte count = 0;
@@ -59,21 +55,21 @@ public unsafe class SceneTests
         int[] draws = StartTests.Run(n =>
         {
             if (n == 3)
-                Module.gns(Param, (byte)(name == "stage2" ? 2 : 1));
+                Module.gns(Module.globalParam, (byte)stage);
             if (n == 6)
             {
-                x = *(float*)(Stage(name) + 40);
-                count = *(Stage(name) + paramFrame + 44);
-                phase = *(byte*)(*(int*)(Stage(name) + offset + 4) + 28);
-                *(int*)(Stage(name) + enemyTable + 24) = 1;
+                x = *(float*)(Stage(stage) + 40);
+                count = *(Stage(stage) + paramFrame + 44);
+                phase = *(byte*)(*(int*)(Stage(stage) + offset + 4) + 28);
+                *(int*)(Stage(stage) + enemyTable + 24) = 1;
             }
             if (n == 8)
             {
-                x = *(float*)(Stage(name) + 40) - x;
-                count = (byte)(*(Stage(name) + paramFrame + 44) - count);
-                phase = (byte)(*(byte*)(*(int*)(Stage(name) + offset + 4) + 28) - phase);
-                stale = *(int*)(Stage(name) + enemyTable + 24);
-                lives = Module.gng(Param);
+                x = *(float*)(Stage(stage) + 40) - x;
+                count = (byte)(*(Stage(stage) + paramFrame + 44) - count);
+                phase = (byte)(*(byte*)(*(int*)(Stage(stage) + offset + 4) + 28) - phase);
+                stale = *(int*)(Stage(stage) + enemyTable + 24);
+                lives = Module.gng(Module.globalParam);
             }
             return StartTests.Play(m => new[] { "RIGHT", "RIGHT Z", "RIGHT", null }[m])(n);
         });
@@ -86,26 +82,26 @@ public unsafe class SceneTests
     }
 
     [Fact]
-    public void StageOneFramesMoveStepAndDraw() => Assert.True(StageFrames("stage1", 0x1882c, 0x708 + 75776, 0x149c8)[7] > 0);
+    public void StageOneFramesMoveStepAndDraw() => Assert.True(StageFrames(1, 0x1882c, 0x708 + 75776, 0x149c8)[7] > 0);
 
     [Fact]
-    public void StageTwoFramesMoveAndStep() => StageFrames("stage2", 133972, 1800 + 108800, 118000);
+    public void StageTwoFramesMoveAndStep() => StageFrames(2, 133972, 1800 + 108800, 118000);
 
     // P stops the playing sounds and freezes the stage; P again plays them on and lets it run.
-    static void Pause(string name)
+    static void Pause(int stage)
     {
         int[] playing = new int[3];
         float[] x = new float[3];
         StartTests.Run(n =>
         {
             if (n == 3)
-                Module.gns(Param, (byte)(name == "stage2" ? 2 : 1));
+                Module.gns(Module.globalParam, (byte)stage);
             if (n == 6)
-                Module.fsb(*(int*)(Stage(name) + 0x700), 0, 1);
+                Module.fsb(*(int*)(Stage(stage) + 0x700), 0, 1);
             if (n >= 7)
             {
-                playing[n - 7] = Playing(*(int*)(Stage(name) + 0x700));
-                x[n - 7] = *(float*)(Stage(name) + 40);
+                playing[n - 7] = Module.fsl(*(USOUNDBUFFER**)(Stage(stage) + 0x700));
+                x[n - 7] = *(float*)(Stage(stage) + 40);
             }
             return StartTests.Play(m => new[] { "", "P", "RIGHT", "P RIGHT", null }[m])(n);
         });
@@ -114,10 +110,10 @@ public unsafe class SceneTests
     }
 
     [Fact]
-    public void PauseStopsSoundsAndFreezesStageOne() => Pause("stage1");
+    public void PauseStopsSoundsAndFreezesStageOne() => Pause(1);
 
     [Fact]
-    public void PauseStopsSoundsAndFreezesStageTwo() => Pause("stage2");
+    public void PauseStopsSoundsAndFreezesStageTwo() => Pause(2);
 
     // A lost ship goes to the continue screen while credits remain, where Z spends one and plays
     // the stage again; with none left the game is over, and Z there goes back to the title.
@@ -128,10 +124,10 @@ public unsafe class SceneTests
         int[] credits = new int[10];
         StartTests.Run(StartTests.Play(n =>
         {
-            scenes[n] = StartTests.Scene;
-            credits[n] = Module.gnv(Param);
+            scenes[n] = Module.scene;
+            credits[n] = Module.gnv(Module.globalParam);
             if (n % 3 == 1)
-                *(Stage("stage1") + 36) = 2;
+                *(Stage(1) + 36) = 2;
             return new[] { "", "", "Z", "", "", "Z", "", "", "Z", null }[n];
         }));
         Assert.Equal(new[] { 3, 3, 4, 3, 3, 4, 3, 3, 5, 1 }, scenes);
@@ -148,11 +144,11 @@ public unsafe class SceneTests
         StartTests.Run(StartTests.Play(n =>
         {
             if (n == 1)
-                StartTests.Scene = 6;
+                Module.scene = 6;
             if (n == 4)
             {
-                stage = Module.gnr(Param);
-                built = Stage("stage2") != null && Stage("stage1") == null && Stage("clear") == null;
+                stage = Module.gnr(Module.globalParam);
+                built = Module.stage2 != null && Module.stage1 == null && Module.clear == null;
             }
             return new[] { "", "", "Z", "", null }[n];
         }));

@@ -33,10 +33,8 @@ public unsafe class SoundTests
                 before = Statuses();
             if (m == 3)
             {
-                int[] unpaused = new[] { 0x708 + 23860 + 25480, 0x708 + 23860 + 25484, 0x708 + 49348 + 4000, 0x708 + 49348 + 4004 };
-                unpaused = Array.ConvertAll(unpaused, offset => *(int*)(stage + offset));
-                Array.Resize(ref unpaused, 5);
-                unpaused[4] = *(int*)(*(int*)(*(int*)(stage + 0x1882c) + 64) + 264);
+                int[] unpaused = { *(int*)(stage + 0x708 + 23860 + 25480), *(int*)(stage + 0x708 + 23860 + 25484), *(int*)(stage + 0x708 + 49348 + 4000),
+                    *(int*)(stage + 0x708 + 49348 + 4004), *(int*)(*(int*)(*(int*)(stage + 0x1882c) + 64) + 264) };
                 strays = 0;
                 for (int i = 0; i < Module.soundCount; i++)
                     strays += Module.fsl(Module.sounds + i) != 0 && Array.IndexOf(unpaused, (int)(Module.sounds + i)) < 0 ? 1 : 0;

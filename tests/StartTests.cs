@@ -42,18 +42,11 @@ public unsafe class StartTests
         }
     }
 
-    internal static int Scene
-    {
-        get => Module.scene;
-        set => Module.scene = value;
-    }
-
     // Runs Main from a fresh state (releasing what other tests left, clearing what a run leaves) and
     // returns the draw count of each frame it printed.
     internal static int[] Run(Func<int, string> frame)
     {
         Module.SceneRelease();
-        Module.sounds = null;
         Module.scene = 0;
         Module.quitPosted = false;
         Module.heldKeysFrame = -1;

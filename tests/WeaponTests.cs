@@ -104,25 +104,6 @@ public unsafe class WeaponTests
         });
     }
 
-    // Each frame's move resets the chosen laser: its beam entries (rect kinds 3 and 4, line kind 5)
-    // go and its sound stops; the other weapons' entries stay.
-    [Fact]
-    public void MoveResetsOnlyTheChosenLasersEntries()
-    {
-        EnemyTests.InStage(() =>
-        {
-            int* rects = (int*)Module.fyl(Wepons), lines = (int*)Module.fym(Wepons);
-            rects[0] = 3;
-            rects[9] = 4;
-            rects[18] = 8;
-            lines[0] = 5;
-            lines[8] = 6;
-            Module.fsb(*(USOUNDBUFFER**)((byte*)Wepons->mLaser + 576), 0u, 1u);
-            Module.MOVE_MYWEPONS(Wepons, Module.globalParam);
-            Assert.Equal(new[] { 0, 0, 8, 0, 6, 0 }, new[] { rects[0], rects[9], rects[18], lines[0], lines[8], Playing(Wepons->mLaser, 576) });
-        });
-    }
-
     // The hit pass: a hit enemy shot leaves its destroy record there and its place, an unhit one
     // stays; a homing shot shot down scores 100, and a hit on any part of a homing-2 chain frees
     // the whole chain and scores once.

@@ -142,11 +142,7 @@ internal unsafe partial class Module
 
     public static unsafe void ftg(UGDIFONT* self)
     {
-        if (*(int*)((nint)self + 4) != 0)
-        {
-            (*(ID3DXFont**)((nint)self + 4))->Release();
-            *(int*)((nint)self + 4) = 0;
-        }
+        SafeRelease((IUnknown**)((nint)self + 4));
     }
 
     public static unsafe void fti(int self, sbyte* p_Str, uint p_X, uint p_Y)
@@ -163,16 +159,8 @@ internal unsafe partial class Module
 
     public static unsafe void ftr(UCSQUARE1* self)
     {
-        if (*(int*)((nint)self + 4) != 0)
-        {
-            (*(IDirect3DVertexBuffer9**)((nint)self + 4))->Release();
-            *(int*)((nint)self + 4) = 0;
-        }
-        if (*(int*)((nint)self + 8) != 0)
-        {
-            (*(IDirect3DTexture9**)((nint)self + 8))->Release();
-            *(int*)((nint)self + 8) = 0;
-        }
+        SafeRelease((IDirect3DVertexBuffer9**)((nint)self + 4));
+        SafeRelease((IUnknown**)((nint)self + 8));
     }
 
     /// <summary>
@@ -211,28 +199,14 @@ internal unsafe partial class Module
 
     public static unsafe void fuh(UCFAN1* self)
     {
-        if (*(int*)((nint)self + 4) != 0)
-        {
-            (*(IDirect3DVertexBuffer9**)((nint)self + 4))->Release();
-            *(int*)((nint)self + 4) = 0;
-        }
+        SafeRelease((IDirect3DVertexBuffer9**)((nint)self + 4));
     }
 
     public static unsafe void fun(UCTILE* self)
     {
-        if (*(int*)((nint)self + 4) != 0)
-        {
-            (*(IDirect3DVertexBuffer9**)((nint)self + 4))->Release();
-            *(int*)((nint)self + 4) = 0;
-        }
-        for (int i = 0; i < 2; i++)
-        {
-            if (*(int*)((nint)self + 12 + i * 4) != 0)
-            {
-                (*(IDirect3DTexture9**)((nint)self + 12 + i * 4))->Release();
-                *(int*)((nint)self + 12 + i * 4) = 0;
-            }
-        }
+        SafeRelease((IDirect3DVertexBuffer9**)((nint)self + 4));
+        SafeRelease((IUnknown**)((nint)self + 12));
+        SafeRelease((IUnknown**)((nint)self + 16));
     }
 
     /// <summary>

@@ -502,12 +502,10 @@ internal unsafe partial class Module
     {
         for (int i = 0; i < 40; i++)
         {
-            int index = *(byte*)((nint)(self) + (nint)4 + (nint)i * 16 + 1);
-            if (index != 0 && *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) < 0)
+            D3DXVECTOR2* pos = TakeHit((byte*)((nint)(self) + (nint)4 + (nint)i * 16 + 1), rect_table);
+            if (pos != null)
             {
-                NormShot_AddDestroy((E_NORMSHOT*)self, (D3DXVECTOR2*)((nint)(rect_table) + (nint)(index - 1) * 36 + 4));
-                *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) = 0;
-                *(sbyte*)((nint)(self) + (nint)4 + (nint)i * 16 + 1) = 0;
+                NormShot_AddDestroy((E_NORMSHOT*)self, pos);
             }
         }
     }
@@ -607,12 +605,10 @@ internal unsafe partial class Module
     {
         for (int i = 0; i < 5; i++)
         {
-            int index = *(byte*)((nint)(self) + (nint)4 + (nint)i * 16);
-            if (index != 0 && *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) < 0)
+            D3DXVECTOR2* pos = TakeHit((byte*)((nint)(self) + (nint)4 + (nint)i * 16), rect_table);
+            if (pos != null)
             {
-                Wepons_AddDestroy((byte*)((nint)(self) + 804), 60, 20, 4, (void*)((nint)(rect_table) + (nint)(index - 1) * 36 + 4), 8u);
-                *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) = 0;
-                *(sbyte*)((nint)(self) + (nint)4 + (nint)i * 16) = 0;
+                Wepons_AddDestroy((byte*)((nint)(self) + 804), 60, 20, 4, pos, 8u);
             }
         }
     }
@@ -667,12 +663,10 @@ internal unsafe partial class Module
     {
         for (int i = 0; i < 12; i++)
         {
-            int index = *(byte*)((nint)(self) + (nint)4 + (nint)i * 20);
-            if (index != 0 && *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) < 0)
+            D3DXVECTOR2* pos = TakeHit((byte*)((nint)(self) + (nint)4 + (nint)i * 20), rect_table);
+            if (pos != null)
             {
-                Wepons_AddDestroy((byte*)((nint)(self) + 244), 10, 16, 8, (void*)((nint)(rect_table) + (nint)(index - 1) * 36 + 4), 8u);
-                *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) = 0;
-                *(sbyte*)((nint)(self) + (nint)4 + (nint)i * 20) = 0;
+                Wepons_AddDestroy((byte*)((nint)(self) + 244), 10, 16, 8, pos, 8u);
             }
         }
     }
@@ -736,14 +730,12 @@ internal unsafe partial class Module
     {
         for (int i = 0; i < 10; i++)
         {
-            int index = *(byte*)((nint)(self) + (nint)4 + (nint)i * 20);
-            if (index != 0 && *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) < 0)
+            D3DXVECTOR2* pos = TakeHit((byte*)((nint)(self) + (nint)4 + (nint)i * 20), rect_table);
+            if (pos != null)
             {
-                Wepons_AddDestroy((byte*)((nint)(self) + 1644), 120, 20, 4, (void*)((nint)(rect_table) + (nint)(index - 1) * 36 + 4), 8u);
+                Wepons_AddDestroy((byte*)((nint)(self) + 1644), 120, 20, 4, pos, 8u);
                 fsb(*(int*)((nint)(self) + 12056), 0u, 0u);
                 fsf(*(int*)((nint)(self) + 12056), 0u);
-                *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) = 0;
-                *(sbyte*)((nint)(self) + (nint)4 + (nint)i * 20) = 0;
             }
         }
     }

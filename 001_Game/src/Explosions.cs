@@ -128,62 +128,38 @@ internal unsafe partial class Module
 
     // Explosions 3, 4, 5 and 7 show only the constructors of their records and the sizes of their
     // pools, not where a record is nor what marks it free, so their start passes play the sounds.
-    public static void fau(ENEMY_EXPLOSION3* self, MYUD3D* ud3d, _ENEMY_RECT_TABLE* enemy_rect_table)
+    private static void ExplosionSounds(_ENEMY_RECT_TABLE* enemy_rect_table, int type, int sound1, int sound2)
     {
         for (byte b = 0; b < 50u; b++)
         {
-            if (enemy_rect_table[b].eqp == -1 && enemy_rect_table[b].erc == 3)
+            if (enemy_rect_table[b].eqp == -1 && enemy_rect_table[b].erc == type)
             {
-                fsb(self->fcw, 0u, 0u);
-                fsf(self->fcw, 0u);
-                fsb(self->fcx, 0u, 0u);
-                fsf(self->fcx, 0u);
+                fsb(sound1, 0u, 0u);
+                fsf(sound1, 0u);
+                fsb(sound2, 0u, 0u);
+                fsf(sound2, 0u);
             }
         }
+    }
+
+    public static void fau(ENEMY_EXPLOSION3* self, MYUD3D* ud3d, _ENEMY_RECT_TABLE* enemy_rect_table)
+    {
+        ExplosionSounds(enemy_rect_table, 3, self->fcw, self->fcx);
     }
 
     public static void fbg(ENEMY_EXPLOSION4* self, _ENEMY_RECT_TABLE* enemy_rect_table)
     {
-        for (byte b = 0; b < 50u; b++)
-        {
-            if (enemy_rect_table[b].eqp == -1 && enemy_rect_table[b].erc == 4)
-            {
-                fsb(self->fed, 0u, 0u);
-                fsf(self->fed, 0u);
-                fsb(self->fee, 0u, 0u);
-                fsf(self->fee, 0u);
-            }
-        }
+        ExplosionSounds(enemy_rect_table, 4, self->fed, self->fee);
     }
 
     public static void fbq(ENEMY_EXPLOSION5* self, UDSHOW* udshow, _ENEMY_RECT_TABLE* enemy_rect_table)
     {
-        for (byte b = 0; b < 50u; b++)
-        {
-            if (enemy_rect_table[b].eqp == -1 && enemy_rect_table[b].erc == 5)
-            {
-                for (int i = 0; i < 2; i++)
-                {
-                    fsb(self->fek[i], 0u, 0u);
-                    fsf(self->fek[i], 0u);
-                }
-            }
-        }
+        ExplosionSounds(enemy_rect_table, 5, self->fek[0], self->fek[1]);
     }
 
     public static void fbz(ENEMY_EXPLOSION7* self, UDSHOW* udshow, _ENEMY_RECT_TABLE* enemy_rect_table)
     {
-        for (byte b = 0; b < 50u; b++)
-        {
-            if (enemy_rect_table[b].eqp == -1 && enemy_rect_table[b].erc == 7)
-            {
-                for (int i = 0; i < 2; i++)
-                {
-                    fsb(self->fel[i], 0u, 0u);
-                    fsf(self->fel[i], 0u);
-                }
-            }
-        }
+        ExplosionSounds(enemy_rect_table, 7, self->fel[0], self->fel[1]);
     }
 
     /// <summary>

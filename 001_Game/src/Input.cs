@@ -11,11 +11,7 @@ internal unsafe partial class Module
             (*(IDirectInputDevice8**)((nint)self + 12))->Release();
             *(int*)((nint)self + 12) = 0;
         }
-        if (*(int*)((nint)self + 8) != 0)
-        {
-            (*(IDirectInput8**)((nint)self + 8))->Release();
-            *(int*)((nint)self + 8) = 0;
-        }
+        SafeRelease((IUnknown**)((nint)self + 8));
     }
 
     /// <summary>

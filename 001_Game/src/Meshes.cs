@@ -80,7 +80,7 @@ internal unsafe partial class Module
         if (*(int*)((nint)self + 8) != 0)
         {
             for (int i = 0; i < self->fgd; i++)
-                SafeRelease((IDirect3DTexture9**)(*(int*)((nint)self + 8) + i * 4));
+                SafeRelease((IUnknown**)(*(int*)((nint)self + 8) + i * 4));
             delete((void*)*(int*)((nint)self + 8));
             *(int*)((nint)self + 8) = 0;
         }
@@ -89,11 +89,7 @@ internal unsafe partial class Module
             delete((void*)self->fge);
             self->fge = 0;
         }
-        if (self->m_pLocalMesh != 0)
-        {
-            ((ID3DXMesh*)self->m_pLocalMesh)->Release();
-            self->m_pLocalMesh = 0;
-        }
+        SafeRelease((IUnknown**)&self->m_pLocalMesh);
         self->fgd = 0;
     }
 
@@ -104,17 +100,13 @@ internal unsafe partial class Module
     public static unsafe void fhg(CD3DMeshAnimation* self)
     {
         CAllocateHierarchy allocator;
-        if (self->m_pAnimController != 0)
-        {
-            ((ID3DXAnimationController*)self->m_pAnimController)->Release();
-            self->m_pAnimController = 0;
-        }
+        SafeRelease((IUnknown**)&self->m_pAnimController);
         if (self->m_pFrameRoot != 0)
         {
             D3DXFrameDestroy((_D3DXFRAME*)self->m_pFrameRoot, fgn((ID3DXAllocateHierarchy*)&allocator));
             self->m_pFrameRoot = 0;
         }
-        SafeRelease((IDirect3DTexture9**)&self->m_pShadowTexture);
+        SafeRelease((IUnknown**)&self->m_pShadowTexture);
         self->m_pD3D = 0;
     }
 

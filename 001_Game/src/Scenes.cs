@@ -32,11 +32,7 @@ internal unsafe partial class Module
     /// </summary>
     public static unsafe void fzh(UTITLE* self)
     {
-        if (*(int*)((nint)self + 0x20c) != 0)
-        {
-            egv((UCSQUARE1*)*(int*)((nint)self + 0x20c), 1u);
-            *(int*)((nint)self + 0x20c) = 0;
-        }
+        Wepons_ReleaseSquare((int*)((nint)self + 0x20c));
         if (*(int*)((nint)self + 0x214) != 0)
         {
             fzi((PARTICLE_5*)*(int*)((nint)self + 0x214), 1u);
@@ -75,11 +71,7 @@ internal unsafe partial class Module
 
     public static unsafe void fsy(UDSOUND* self)
     {
-        if (*(int*)self != 0)
-        {
-            (*(IDirectSound8**)self)->Release();
-            *(int*)self = 0;
-        }
+        SafeRelease((IUnknown**)self);
     }
 
     /// <summary>

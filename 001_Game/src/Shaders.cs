@@ -1,29 +1,21 @@
 // The shaders and screen filters keep their ID3DXEffect first (the cross filter at +4) and, after
 // it, the D3DXHANDLEs of its technique and values, looked up when the effect is made; the other
-// pointer fields their constructors clear are the COM objects they own. Where the code does not show
-// what kind of object a field holds, it is released as the IUnknown every COM object is.
+// pointer fields their constructors clear are the COM objects they own.
 internal unsafe partial class Module
 {
-    // SAFE_RELEASE: releases the object a field holds, if any, and clears the field.
-    public static unsafe void SafeRelease(ID3DXEffect** field)
-    {
-        if (*field != null)
-        {
-            (*field)->Release();
-            *field = null;
-        }
-    }
-
-    public static unsafe void SafeRelease(IDirect3DTexture9** field)
-    {
-        if (*field != null)
-        {
-            (*field)->Release();
-            *field = null;
-        }
-    }
-
+    // SAFE_RELEASE: releases the object a field holds, if any, through the IUnknown every COM object
+    // is, and clears the field.
     public static unsafe void SafeRelease(IUnknown** field)
+    {
+        if (*field != null)
+        {
+            (*field)->Release();
+            *field = null;
+        }
+    }
+
+    // A vertex buffer is released as one, since its release also frees its vertices.
+    public static unsafe void SafeRelease(IDirect3DVertexBuffer9** field)
     {
         if (*field != null)
         {
@@ -64,24 +56,24 @@ internal unsafe partial class Module
     // and the valid flag last, which feh, fen and fet read.
     public static unsafe void fed(BLURFILTER3* self)
     {
-        SafeRelease((ID3DXEffect**)self);
-        SafeRelease((IDirect3DTexture9**)((nint)self + 4));
+        SafeRelease((IUnknown**)self);
+        SafeRelease((IUnknown**)((nint)self + 4));
         SafeRelease((IUnknown**)((nint)self + 8));
         *(int*)((nint)self + 104) = 0;
     }
 
     public static unsafe void fek(BLURFILTER4* self)
     {
-        SafeRelease((ID3DXEffect**)self);
-        SafeRelease((IDirect3DTexture9**)((nint)self + 4));
+        SafeRelease((IUnknown**)self);
+        SafeRelease((IUnknown**)((nint)self + 4));
         SafeRelease((IUnknown**)((nint)self + 8));
         *(int*)((nint)self + 112) = 0;
     }
 
     public static unsafe void feq(BLURFILTER5* self)
     {
-        SafeRelease((ID3DXEffect**)self);
-        SafeRelease((IDirect3DTexture9**)((nint)self + 4));
+        SafeRelease((IUnknown**)self);
+        SafeRelease((IUnknown**)((nint)self + 4));
         SafeRelease((IUnknown**)((nint)self + 8));
         *(int*)((nint)self + 116) = 0;
     }
@@ -102,27 +94,27 @@ internal unsafe partial class Module
 
     public static unsafe void fey(BUMPMAP2* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         SafeRelease((IUnknown**)((nint)self + 32));
         SafeRelease((IUnknown**)((nint)self + 168));
     }
 
     public static unsafe void ffm(CAUSTIC* self)
     {
-        SafeRelease((ID3DXEffect**)self);
-        SafeRelease((IDirect3DTexture9**)&self->Caustic1);
+        SafeRelease((IUnknown**)self);
+        SafeRelease((IUnknown**)&self->Caustic1);
     }
 
     public static unsafe void fgc(CRTSHADER* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         SafeRelease((IUnknown**)((nint)self + 4));
         SafeRelease((IUnknown**)((nint)self + 24));
     }
 
     public static unsafe void fij(DEPTH_OF_FIELD* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         for (int i = 28; i <= 36; i += 4)
             SafeRelease((IUnknown**)((nint)self + i));
     }
@@ -131,8 +123,8 @@ internal unsafe partial class Module
     // draws at +20.
     public static unsafe void fiz(FADE_EFFECT* self)
     {
-        SafeRelease((ID3DXEffect**)self);
-        SafeRelease((IDirect3DTexture9**)((nint)self + 20));
+        SafeRelease((IUnknown**)self);
+        SafeRelease((IUnknown**)((nint)self + 20));
         SafeRelease((IUnknown**)((nint)self + 24));
         SafeRelease((IUnknown**)((nint)self + 28));
     }
@@ -158,7 +150,7 @@ internal unsafe partial class Module
 
     public static unsafe void fje(FHONG_SHADE* self)
     {
-        SafeRelease(&self->mpEffect);
+        SafeRelease((IUnknown**)&self->mpEffect);
         SafeRelease((IUnknown**)((nint)self + 168));
     }
 
@@ -231,7 +223,7 @@ internal unsafe partial class Module
 
     public static unsafe void fjs(FOG_SHADER* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         for (int i = 36; i <= 52; i += 4)
             SafeRelease((IUnknown**)((nint)self + i));
     }
@@ -239,26 +231,26 @@ internal unsafe partial class Module
     // fld reads the effect at +4; +20..+68 hold the objects fkw clears.
     public static unsafe void fkx(CROSSFILTER* self)
     {
-        SafeRelease((ID3DXEffect**)((nint)self + 4));
+        SafeRelease((IUnknown**)((nint)self + 4));
         for (int i = 20; i <= 68; i += 4)
             SafeRelease((IUnknown**)((nint)self + i));
     }
 
     public static unsafe void flh(LAMBERT* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         SafeRelease((IUnknown**)((nint)self + 160));
     }
 
     public static unsafe void flt(LAMBERT_SKIN* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         SafeRelease((IUnknown**)((nint)self + 156));
     }
 
     public static unsafe void fma(LAMBERT_SKIN_MEMBRANE* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         for (int i = 152; i <= 160; i += 4)
             SafeRelease((IUnknown**)((nint)self + i));
     }
@@ -266,12 +258,12 @@ internal unsafe partial class Module
     // The caustic texture at +160 that fmn binds is not cleared by fmg, so it is not owned here.
     public static unsafe void fmh(LAMBERT_SKIN_CAUSTIC* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
     }
 
     public static unsafe void fmw(REFRACTIVE_SHADE1* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         for (int i = 32; i <= 48; i += 4)
             SafeRelease((IUnknown**)((nint)self + i));
     }
@@ -279,16 +271,12 @@ internal unsafe partial class Module
     // The vertex buffer at +4 that fnm draws; +0 is its FVF.
     public static unsafe void fnf(SHADOW_VOLUME* self)
     {
-        if (*(int*)((nint)self + 4) != 0)
-        {
-            (*(IDirect3DVertexBuffer9**)((nint)self + 4))->Release();
-            *(int*)((nint)self + 4) = 0;
-        }
+        SafeRelease((IDirect3DVertexBuffer9**)((nint)self + 4));
     }
 
     public static unsafe void fnq(SHIMMER* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         for (int i = 12; i <= 40; i += 4)
             SafeRelease((IUnknown**)((nint)self + i));
     }
@@ -296,7 +284,7 @@ internal unsafe partial class Module
     // +192 is the enable flag (fok).
     public static unsafe void fny(STEALTH* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         SafeRelease((IUnknown**)((nint)self + 184));
         SafeRelease((IUnknown**)((nint)self + 188));
         SafeRelease((IUnknown**)((nint)self + 196));
@@ -304,27 +292,23 @@ internal unsafe partial class Module
 
     public static unsafe void fom(TEXEL_ANIMATION* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         SafeRelease((IUnknown**)((nint)self + 4));
         SafeRelease((IUnknown**)((nint)self + 8));
     }
 
     public static unsafe void foy(TEXEL_ANIMATION2* self)
     {
-        SafeRelease((ID3DXEffect**)self);
+        SafeRelease((IUnknown**)self);
         SafeRelease((IUnknown**)((nint)self + 4));
     }
 
     // The square at +208 and the texture at +100 are the ones fvx draws; fvz also tests +92.
     public static unsafe void fvl(WAVE_SHADER* self)
     {
-        if (*(int*)((nint)self + 208) != 0)
-        {
-            egv((UCSQUARE1*)*(int*)((nint)self + 208), 1u);
-            *(int*)((nint)self + 208) = 0;
-        }
-        SafeRelease((ID3DXEffect**)self);
+        Wepons_ReleaseSquare((int*)((nint)self + 208));
+        SafeRelease((IUnknown**)self);
         SafeRelease((IUnknown**)((nint)self + 92));
-        SafeRelease((IDirect3DTexture9**)((nint)self + 100));
+        SafeRelease((IUnknown**)((nint)self + 100));
     }
 }

@@ -1,5 +1,5 @@
 // The sound buffer keeps its IDirectSoundBuffer8* at +0 and, at +24, whether it was playing when fsj
-// paused it (GetSoundBufferStatus/egn read that flag, and the resume code plays it again when set).
+// paused it (egn reads that flag, and the resume code plays it again when set).
 internal unsafe partial class Module
 {
     public static unsafe void fsb(USOUNDBUFFER* self, uint dwPriority, uint dwFlags)

@@ -152,14 +152,11 @@ internal unsafe partial class Module
             gse((SEA2*)((byte*)backImage2 + 224));
             delete(backImage2);
         }
-        if (pause != null)
-            delete(pause);
-        if (continueScreen != null)
-            delete(continueScreen);
+        delete(pause);
+        delete(continueScreen);
         if (gameOver != null)
             goj(gameOver, 1);
-        if (clear != null)
-            delete(clear);
+        delete(clear);
         teamLogo = null;
         title = null;
         changeWepons = null;

@@ -145,7 +145,7 @@ public unsafe struct MYUD3D
 }
 
 // Player weapon holder. The normal shot sits at 0 (the code casts the holder to MYNORMSHOT*).
-// Where the five embedded weapons sit is not visible; each has a little room beyond its size.
+// The five embedded weapons follow it, each with a little room beyond its size.
 // The three tables hold 140 rect, 40 line and 13 circle records; their first record is named.
 [StructLayout(LayoutKind.Explicit, Size = 15904)]
 public unsafe struct MYWEPONS
