@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Xunit;
 
 public unsafe class SceneTests
@@ -6,7 +7,7 @@ public unsafe class SceneTests
     static byte* Stage(int stage) => stage == 2 ? (byte*)Module.stage2 : (byte*)Module.stage1;
 
     // The title starts a new game on Z; the weapon choice records its three rows (the first option
-    // of each, as nothing else moves the rows) and the stage builds those weapons.
+    // of each, as no arrow key moved them) and the stage builds those weapons.
     [Fact]
     public void TitleAndWeaponChoiceArmTheStage()
     {
@@ -25,7 +26,28 @@ public unsafe class SceneTests
         Assert.True(wepons.mLaser != null && wepons.mNeutraline != null && wepons.mMultiRocket != null && wepons.mPlasma == null);
     }
 
-    // The other option of each row (set here: no code moves the rows) gives the search, the plasma
+    // The arrow keys pick the other option in the first and the third row; LEFT on the fourth row,
+    // which holds no choice, changes nothing (a row kept from it would lose the third row's pick).
+    [Fact]
+    public void ArrowKeysPickTheWeapons()
+    {
+        int chosen = 0;
+        MYWEPONS wepons = default;
+        string[] keys = { "Z", "", "Z", "", "RIGHT", "", "DOWN", "", "DOWN", "", "DOWN", "LEFT", "UP", "RIGHT", "Z", "" };
+        StartTests.Run(n =>
+        {
+            if (n < keys.Length)
+                return keys[n];
+            chosen = *(ushort*)Module.globalParam;
+            wepons = *(MYWEPONS*)(Stage(1) + 0x14a0c);
+            return null;
+        });
+        Assert.Equal(1 << 5 | 1 << 7 | 1 << 12, chosen);
+        Assert.True(wepons.mHoming != null && wepons.mNeutraline != null && wepons.mGrenade != null);
+        Assert.True(wepons.mLaser == null && wepons.mPlasma == null && wepons.mMultiRocket == null);
+    }
+
+    // The other option of each row (set here) gives the search, the plasma
     // and the grenade, and the stage runs its frames with them, firing on X.
     [Fact]
     public void TheOtherWeaponsRunTheirFrames()
@@ -115,23 +137,38 @@ public unsafe class SceneTests
     [Fact]
     public void PauseStopsSoundsAndFreezesStageTwo() => Pause(2);
 
-    // A lost ship goes to the continue screen while credits remain, where Z spends one and plays
-    // the stage again; with none left the game is over, and Z there goes back to the title.
+    // A lost ship goes to the continue screen while credits remain, where Z spends one and plays the
+    // stage again at any frame of the countdown; with none left the game is over at once, and Z there
+    // goes back to the title. With no key, the countdown's ten ticks of 30 frames end in game over.
     [Fact]
     public void LostShipContinuesWhileCreditsLastThenGameOver()
     {
-        int[] scenes = new int[10];
-        int[] credits = new int[10];
-        StartTests.Run(StartTests.Play(n =>
+        List<int> scenes = new List<int>();
+        List<int> frames = new List<int>();
+        List<int> credits = new List<int>();
+        StartTests.Run(n =>
         {
-            scenes[n] = Module.scene;
-            credits[n] = Module.gnv(Module.globalParam);
-            if (n % 3 == 1)
+            if (scenes.Count == 0 || scenes[scenes.Count - 1] != Module.scene)
+            {
+                scenes.Add(Module.scene);
+                frames.Add(0);
+                credits.Add(Module.gnv(Module.globalParam));
+            }
+            int frame = frames[frames.Count - 1]++;
+            if (scenes.Count == 4 && frame == 0)
+                Module.gnu(Module.globalParam);
+            if (Module.scene == 3 && Module.stage1 != null)
                 *(Stage(1) + 36) = 2;
-            return new[] { "", "", "Z", "", "", "Z", "", "", "Z", null }[n];
-        }));
-        Assert.Equal(new[] { 3, 3, 4, 3, 3, 4, 3, 3, 5, 1 }, scenes);
-        Assert.Equal(new[] { 2, 2, 2, 1, 1, 1, 0, 0, 0, 0 }, credits);
+            if (scenes.Count == 12)
+                return null;
+            if (Module.scene == 4)
+                return scenes.Count == 5 && frame == 100 ? "Z" : "";
+            return Module.scene != 3 && frame == 1 ? "Z" : "";
+        });
+        Assert.Equal(new[] { 0, 1, 2, 3, 4, 3, 5, 1, 2, 3, 4, 5 }, scenes);
+        Assert.Equal(new[] { 2, 2, 2, 2, 1, 0, 0, 0, 2, 2, 2, 2 }, credits);
+        Assert.Equal(101, frames[4]);
+        Assert.Equal(271, frames[10]);
     }
 
     // The clear screen (set here: nothing in this build marks the boss hit) goes on to the other

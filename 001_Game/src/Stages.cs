@@ -76,8 +76,14 @@ internal unsafe partial class Module
                     continueScreen = gbg((CONTINUE*)calloc(1, (uint)sizeof(CONTINUE)));
                     fyr(continueScreen);
                     Sounds(continueScreen, 24);
+                    *((byte*)continueScreen + 0x329) = 10;
                 }
-                gbo(continueScreen);
+                // gbo is one tick of the countdown; it reloads the byte at 0x328 with the frames
+                // until the next one.
+                if (*((byte*)continueScreen + 0x328) > 0)
+                    (*((byte*)continueScreen + 0x328))--;
+                else
+                    gbo(continueScreen);
                 fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
                 fip((UD3D*)d3d);
                 ContinueDraw(continueScreen, d3d, globalParam);
@@ -218,6 +224,17 @@ internal unsafe partial class Module
         // The stars fall over the whole screen.
         *(float*)((byte*)self + 0x5a90) = fdk((UD3D*)d3d);
         *(float*)((byte*)self + 0x5a94) = fdl((UD3D*)d3d);
+        // UP and DOWN move the highlighted row, LEFT and RIGHT pick the option of the three weapon
+        // rows; the fourth row holds no choice.
+        ushort* row = (ushort*)((byte*)self + 0x5a9c);
+        if (fqy((UDINPUT*)input, 0xc8, 0) > 0 && *row > 0)
+            (*row)--;
+        if (fqy((UDINPUT*)input, 0xd0, 0) > 0 && *row < 3)
+            (*row)++;
+        if (fqy((UDINPUT*)input, 0xcb, 0) > 0 && *row < 3)
+            *((byte*)self + 0x18c + *row) = 0;
+        if (fqy((UDINPUT*)input, 0xcd, 0) > 0 && *row < 3)
+            *((byte*)self + 0x18c + *row) = 1;
         gae(self);
         gag(self);
         fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
