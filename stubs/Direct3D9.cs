@@ -291,12 +291,6 @@ internal unsafe partial class Module
         return 0;
     }
 
-    public static int D3DXCreateEffectFromFileA(IDirect3DDevice9* device, sbyte* fileName, _D3DXMACRO* defines, ID3DXInclude* include, uint flags, ID3DXEffectPool* pool, ID3DXEffect** effect, ID3DXBuffer** compilationErrors)
-    {
-        *effect = HostObject<ID3DXEffect>();
-        return 0;
-    }
-
     // The loaders make no mesh data, so there is nothing to compute.
     public static int D3DXComputeNormals(ID3DXBaseMesh* mesh, uint* adjacency) => 0;
 

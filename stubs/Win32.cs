@@ -33,7 +33,7 @@ public struct _OSVERSIONINFOA { }
 public struct tWAVEFORMATEX { }
 public struct _iobuf { }
 
-// A window or a dialog control: its window procedure, and the control state EnableWindow and SendMessageA keep.
+// A window or a dialog control: its window procedure, and the control state IsWindowEnabled and SendMessageA read.
 // Window procedures are kept as void* (this Mono fails to load a struct with a function pointer field); each is a
 // delegate*<HWND__*, uint, uint, int, int>, e.g. `wc.lpfnWndProc = (delegate*<HWND__*, uint, uint, int, int>)&WndProc;`.
 [StructLayout(LayoutKind.Sequential)]
@@ -136,13 +136,6 @@ internal unsafe partial class Module
     }
 
     public static int IsWindowEnabled(HWND__* window) => window->disabled == 0 ? 1 : 0;
-
-    public static int EnableWindow(HWND__* window, int enable)
-    {
-        int wasDisabled = window->disabled;
-        window->disabled = enable == 0 ? 1 : 0;
-        return wasDisabled;
-    }
 
     // Button check state (BM_GETCHECK 240, BM_SETCHECK 241) and combo box selection (CB_GETCURSEL 327, CB_SETCURSEL 334).
     public static int SendMessageA(HWND__* window, uint message, uint wParam, int lParam)

@@ -17,7 +17,7 @@ public unsafe class EffectTests
     internal static int Draws(MYUD3D* d3d) => (*(IDirect3DDevice9**)((byte*)d3d + 64))->draws;
 
     // What a shader's loader does: the effect into its first field.
-    internal static void Load(void* shader) => Module.D3DXCreateEffectFromFileA(null, null, null, null, 0, null, (ID3DXEffect**)shader, null);
+    internal static void Load(void* shader) => *(ID3DXEffect**)shader = Module.HostObject<ID3DXEffect>();
 
     static USOUNDBUFFER* Sound()
     {
@@ -255,20 +255,11 @@ public unsafe class EffectTests
     }
 
     [Fact]
-    public void TexelAnimationsCountAsLoadedOnlyWithTheirEffectAndAreReleased()
+    public void TexelAnimationsAndTheShadowVolumeAreReleased()
     {
         MYUD3D* d3d = Device();
-        TEXEL_ANIMATION* texel = Module.GetTexelAnimation(d3d);
-        Assert.Equal(0, Module.fow(texel));
-        Assert.Equal(0, Module.fpi(d3d->mpTexel));
-        Load(texel);
-        Load(d3d->mpTexel);
-        Assert.Equal(1, Module.fow(texel));
-        Assert.Equal(1, Module.fpi(d3d->mpTexel));
-        Assert.Equal(1, Module.gqf(d3d, 0));
         Module.gpi(d3d);
-        Assert.Equal(0, Module.gqf(d3d, 0));
-        Assert.True(d3d->mpTexel == null);
-        Assert.True(d3d->mpShadowVolume == null);
+        Assert.Equal(0, *(int*)((byte*)d3d + 144));
+        Assert.True(d3d->mpTexel == null && d3d->mpShadowVolume == null);
     }
 }

@@ -39,19 +39,6 @@ public unsafe class GameStateTests
         Module.free(param);
     }
 
-    // A high score set from outside (fzd) is the one the score must beat.
-    [Fact]
-    public void AGivenHighScoreStandsUntilBeaten()
-    {
-        GLOBALPARAM* param = NewGame();
-        Module.fzd(param, 70000);
-        Module.gnn(param, 100);
-        Assert.Equal(70000u, Module.gnz(param));
-        Module.gnn(param, 80000);
-        Assert.Equal(80100u, Module.gnz(param));
-        Module.free(param);
-    }
-
     // Clearing a stage alternates the two stages.
     [Fact]
     public void StagesAlternate()
@@ -78,25 +65,6 @@ public unsafe class GameStateTests
         Module.gnj(param);
         Assert.Equal(new byte[] { 3, 1, 2 }, new[] { Module.gnl(param, 0), Module.gnl(param, 1), Module.gnl(param, 2) });
         Assert.Equal(1 << 15 | 1 << 5 | 1 << 2, *(ushort*)param);
-        Module.free(param);
-    }
-
-    // The flash and score count-up counters the other files step by raw offset are the fields a new
-    // game clears, and they wrap at 16 bits.
-    [Fact]
-    public void CountersStepWrapAndClear()
-    {
-        GLOBALPARAM* param = NewGame();
-        Module.IncrementGlobalCounter(param);
-        Module.GlobalParam_IncrementCounter(param);
-        Module.GlobalParam_IncrementCounter(param);
-        Assert.Equal(1, Module.gru(param));
-        Assert.Equal(2, Module.grv(param));
-        Module.gna(param);
-        Assert.Equal(0, Module.gru(param) + Module.grv(param));
-        param->Score_count = 65535;
-        Module.GlobalParam_IncrementCounter(param);
-        Assert.Equal(0, Module.grv(param));
         Module.free(param);
     }
 

@@ -122,7 +122,7 @@ public unsafe class InputTests
         Assert.Equal(1, Module.CheckAllShaderKey(dialog));
         Check(dialog, 104, 0);
         Assert.Equal(0, Module.CheckAllShaderKey(dialog));
-        Module.EnableWindow(Module.GetDlgItem(dialog, 104), 0);
+        Module.GetDlgItem(dialog, 104)->disabled = 1;
         Assert.Equal(1, Module.CheckAllShaderKey(dialog));
         Module.ControlButtonAllUnCheck(dialog);
         Assert.Equal(0, Module.CheckAllShaderKey(dialog));
@@ -144,12 +144,12 @@ public unsafe class InputTests
         Assert.False(Module.CheckColorBitDepthAlphaFormat(dialog));
 
         foreach (int id in new[] { 1012, 1018, 1019, 1020, 1021, 1022, 1023, 1024, 103, 1025, 104 })
-            Module.EnableWindow(Module.GetDlgItem(dialog, id), 0);
+            Module.GetDlgItem(dialog, id)->disabled = 1;
         Module.SendMessageA(depth, 334, 5, 0);
         Assert.Equal(0, Module.CheckAllShaderKey(dialog));
         Module.SendMessageA(Module.GetDlgItem(Module.hGraphics, 1033), 334, 2, 0);
         Assert.Equal(1, Module.CheckAllShaderKey(dialog));
-        Module.EnableWindow(Module.GetDlgItem(dialog, 1033), 0);
+        Module.GetDlgItem(dialog, 1033)->disabled = 1;
         Module.SendMessageA(Module.GetDlgItem(Module.hGraphics, 1033), 334, 0, 0);
         Assert.Equal(1, Module.CheckAllShaderKey(dialog));
     }

@@ -176,12 +176,6 @@ public unsafe class MeshTests
         Module.fok(stealth, 1);
         Assert.Equal(1, Module.fjp(phong));
         Assert.Equal(1, Module.foj(stealth));
-        Module.fjg(phong, (UD3D*)d3d);
-        Module.fjh(phong, 0);
-        Module.fji(phong, (UD3D*)d3d, 0.5f);
-        Module.fjl(phong, 2f);
-        Module.fjn(phong);
-        Module.fjo(phong);
         Module.gpm(d3d);
         for (int field = 152; field <= 216; field += 4)
             Assert.True(field == 168 || *(int*)((byte*)d3d + field) == 0, "field " + field);

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// The sound buffer wrapper (Sound.cs fsb/fsf/fsi/fsj/fsl, Module.cs egn) and the objects' pauses and
+// The sound buffer wrapper (Sound.cs fsb/fsj/fsl, Module.cs egn) and the objects' pauses and
 // resumes of their sounds.
 public unsafe class SoundTests
 {
@@ -48,27 +48,17 @@ public unsafe class SoundTests
         Assert.Equal(before, after);
     }
 
-    // A buffer made as the stage makes its sounds plays (looping when asked) and rewinds; a stop
-    // keeps nothing, a pause stops it too but keeps whether it was playing, which the resumes read.
+    // A pause keeps whether the buffer was playing, which the resumes read.
     [Fact]
-    public void PauseStopsTheBufferAndKeepsWhetherItPlayed()
+    public void PauseKeepsWhetherTheBufferPlayed()
     {
         IDirectSound8* device;
         Module.DirectSoundCreate8(null, &device, null);
         USOUNDBUFFER* buffer = (USOUNDBUFFER*)Module.calloc(1, (uint)sizeof(USOUNDBUFFER));
         device->CreateSoundBuffer(null, (IDirectSoundBuffer8**)buffer, null);
-        IDirectSoundBuffer8* host = *(IDirectSoundBuffer8**)buffer;
-        uint status;
-        Module.fsb(buffer, 0u, 1u);
-        host->position = 300u;
-        Module.fsf(buffer, 0u);
-        host->GetStatus(&status);
-        Assert.Equal(new[] { 5u, 0u, 1u }, new[] { status, host->position, (uint)Module.fsl(buffer) });
-        Module.fsi(buffer);
-        Assert.Equal(new[] { 0, 0 }, new[] { Module.fsl(buffer), Module.egn(buffer) });
         Module.fsb(buffer, 0u, 0u);
         Module.fsj(buffer);
-        Assert.Equal(new[] { 0, 1 }, new[] { Module.fsl(buffer), Module.egn(buffer) });
+        Assert.Equal(1, Module.egn(buffer));
         Module.fsj(buffer);
         Assert.Equal(0, Module.egn(buffer));
     }

@@ -148,7 +148,9 @@ internal unsafe partial class Module
     public static unsafe void fti(int self, sbyte* p_Str, uint p_X, uint p_Y)
     {
         // DT_NOCLIP (0x100): the text starts at (x, y) and the rest of the rectangle is not read.
-        int* rect = stackalloc int[] { (int)p_X, (int)p_Y, (int)p_X, (int)p_Y };
+        int* rect = stackalloc int[4];
+        rect[0] = rect[2] = (int)p_X;
+        rect[1] = rect[3] = (int)p_Y;
         (*(ID3DXFont**)(self + 4))->DrawTextA(null, p_Str, -1, (tagRECT*)rect, 0x100u, *(uint*)self);
     }
 
@@ -211,8 +213,7 @@ internal unsafe partial class Module
 
     /// <summary>
     /// Scrolls the sea tile's first texture set by (du, dv) and its second by rate times that plus
-    /// (du2, dv2), so the two layers drift apart. The last two arguments are 0 at every call and
-    /// nothing shows what they would move; they are not read.
+    /// (du2, dv2), so the two layers drift apart. The last two arguments are not read.
     /// </summary>
     public static unsafe void fuq(UCTILE* self, float du, float dv, float rate, float du2, float dv2, float p6, float p7)
     {

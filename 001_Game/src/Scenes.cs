@@ -43,7 +43,7 @@ internal unsafe partial class Module
 
     /// <summary>
     /// Deletes the fan of the weapon-change screen with fzx, the deleting destructor that follows
-    /// fzw. The code does not show where the screen keeps it; it is taken to be the first field.
+    /// fzw. The screen keeps it in its first field.
     /// </summary>
     public static unsafe void fzw(UCCHANGEWEPONS* self)
     {
@@ -54,8 +54,6 @@ internal unsafe partial class Module
         }
     }
 
-    // No GAMEOVER member is reached anywhere in the code (its draw is native), so nothing is shown
-    // to be owned by it.
     public static unsafe void gao(GAMEOVER* self)
     {
     }
@@ -132,7 +130,6 @@ internal unsafe partial class Module
         uint n = count - 1u;
         for (uint i = 0; i < count; i++)
         {
-            // GetFactorial gives 0 for 0, where 0! is 1.
             double factor = (double)Factorial(n) / (Factorial(i) * Factorial(n - i)) * powfd(weight, i) * powfd(1d - weight, n - i);
             D3DXVECTOR3* source = fjz(curves[i]);
             for (int j = 0; j < points; j++)
@@ -143,7 +140,13 @@ internal unsafe partial class Module
             }
         }
         return 0;
+    }
 
-        static uint Factorial(uint value) => value == 0u ? 1u : GetFactorial(value);
+    // GetFactorial gives 0 for 0, where 0! is 1.
+    static uint Factorial(uint value)
+    {
+        if (value == 0u)
+            return 1u;
+        return GetFactorial(value);
     }
 }

@@ -156,7 +156,7 @@ internal unsafe partial class Module
 
     // The Phong shade works only while fjp reports it loaded and enabled. Its technique handle is at
     // +4 and the handles of the four values fji..fjl at +8..+20; the values change inside the pass,
-    // so each is committed. Nothing shows what fji and fjj would need the device for.
+    // so each is committed.
     public static unsafe void fjg(FHONG_SHADE* self, UD3D* ud3d)
     {
         uint passes;

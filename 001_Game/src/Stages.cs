@@ -16,8 +16,8 @@ internal unsafe partial class Module
     internal static CONTINUE* continueScreen;
     internal static GAMEOVER* gameOver;
     internal static CLEAR* clear;
-    // The sound buffers the built objects keep as handles; their wave files are not in the
-    // repository, so each is a blank buffer of the sound device. They go with the scene.
+    // The sound buffers the built objects keep as handles, each a blank buffer of the sound
+    // device. They go with the scene.
     internal static USOUNDBUFFER* sounds;
     internal static int soundCount;
 
@@ -75,7 +75,7 @@ internal unsafe partial class Module
                 {
                     continueScreen = gbg((CONTINUE*)calloc(1, (uint)sizeof(CONTINUE)));
                     fyr(continueScreen);
-                    Sounds(continueScreen, 24);
+                    Sounds(continueScreen, 24, 1);
                     *((byte*)continueScreen + 0x329) = 10;
                 }
                 // gbo is one tick of the countdown; it reloads the byte at 0x328 with the frames
@@ -178,16 +178,16 @@ internal unsafe partial class Module
             (*(IDirectSoundBuffer8**)(sounds + soundCount - 1))->Release();
     }
 
-    // Blank sound buffers at the given handle offsets of an object.
-    static void Sounds(void* self, params int[] offsets)
+    // Blank sound buffers for the count handles that follow one another from the offset of an object.
+    static void Sounds(void* self, int offset, int count)
     {
         if (sounds == null)
             sounds = (USOUNDBUFFER*)calloc(128, (uint)sizeof(USOUNDBUFFER));
-        foreach (int offset in offsets)
+        for (int i = 0; i < count; i++)
         {
             USOUNDBUFFER* buffer = sounds + soundCount++;
             (*(IDirectSound8**)sound)->CreateSoundBuffer(null, (IDirectSoundBuffer8**)buffer, null);
-            *(int*)((byte*)self + offset) = (int)buffer;
+            *(int*)((byte*)self + offset + i * 4) = (int)buffer;
         }
     }
 
@@ -288,20 +288,20 @@ internal unsafe partial class Module
         slot[16] = (int)calloc(1, (uint)sizeof(E_EXPLOSIONSHOT1));
         slot[17] = (int)calloc(1, (uint)sizeof(E_NORMSHOT7));
         // The sounds the weapons play, and StopWepons and gdy pause and resume.
-        Sounds((void*)slot[1], 348);
-        Sounds((void*)slot[2], 3016, 3020);
-        Sounds((void*)slot[3], 304, 308, 312, 316);
-        Sounds((void*)slot[4], 440);
-        Sounds((void*)slot[5], 52);
-        Sounds((void*)slot[6], 1048);
-        Sounds((void*)slot[7], 772);
-        Sounds((void*)slot[10], 3236);
-        Sounds((void*)slot[11], 2004);
-        Sounds((void*)slot[13], 500);
-        Sounds((void*)slot[14], 12048, 12052, 12056);
-        Sounds((void*)slot[15], 2944);
-        Sounds((void*)slot[16], 264);
-        Sounds((void*)slot[17], 212);
+        Sounds((void*)slot[1], 348, 1);
+        Sounds((void*)slot[2], 3016, 2);
+        Sounds((void*)slot[3], 304, 4);
+        Sounds((void*)slot[4], 440, 1);
+        Sounds((void*)slot[5], 52, 1);
+        Sounds((void*)slot[6], 1048, 1);
+        Sounds((void*)slot[7], 772, 1);
+        Sounds((void*)slot[10], 3236, 1);
+        Sounds((void*)slot[11], 2004, 1);
+        Sounds((void*)slot[13], 500, 1);
+        Sounds((void*)slot[14], 12048, 3);
+        Sounds((void*)slot[15], 2944, 1);
+        Sounds((void*)slot[16], 264, 1);
+        Sounds((void*)slot[17], 212, 1);
         // The square each weapon's destructor releases and its draw shows: at 0 (the explosion
         // shot's at 240), and lasers 1 and 3 draw a second one at 4.
         for (int i = 0; i < 18; i++)
@@ -323,47 +323,48 @@ internal unsafe partial class Module
         *(int*)((byte*)&a->mpChargeShot_Fhoter + 644) = (int)Particle2_Construct((PARTICLE_2*)calloc(1, (uint)sizeof(PARTICLE_2)));
         Mk82Init(&a->mMK82);
         INIT_ROCKEYE(&a->mPARENT_CHILD);
-        Sounds(a, 8, 14304);
-        Sounds(&a->mpChargeShot_Fhoter, 976, 980);
-        Sounds(&a->mMK82, 96, 100);
-        Sounds(&a->mPARENT_CHILD, 1364, 1368);
-        Sounds(&a->mNapalm, 4008, 4012, 4016);
-        Sounds(&a->mMaverick, 948, 952, 956);
+        Sounds(a, 8, 1);
+        Sounds(a, 14304, 1);
+        Sounds(&a->mpChargeShot_Fhoter, 976, 2);
+        Sounds(&a->mMK82, 96, 2);
+        Sounds(&a->mPARENT_CHILD, 1364, 2);
+        Sounds(&a->mNapalm, 4008, 3);
+        Sounds(&a->mMaverick, 948, 3);
         if ((chosen & 1 << 2) != 0)
         {
             a->mLaser = (MYFADE*)calloc(1, (uint)sizeof(MYFADE));
-            Sounds(a->mLaser, 576);
+            Sounds(a->mLaser, 576, 1);
         }
         if ((chosen & 1 << 5) != 0)
         {
             a->mHoming = MYSEARCH((MYSEARCH*)calloc(1, (uint)sizeof(MYSEARCH)));
-            Sounds(a->mHoming, 12);
+            Sounds(a->mHoming, 12, 1);
         }
         if ((chosen & 1 << 7) != 0)
         {
             a->mNeutraline = (MYNEUTRINO*)calloc(1, (uint)sizeof(MYNEUTRINO));
             NeutrinoInit(a->mNeutraline);
             *(int*)a->mNeutraline = Square(d3d);
-            Sounds(a->mNeutraline, 4460, 4464);
+            Sounds(a->mNeutraline, 4460, 2);
         }
         if ((chosen & 1 << 8) != 0)
         {
             a->mPlasma = (MYPLASMA*)calloc(1, (uint)sizeof(MYPLASMA));
             PlasmaInit(a->mPlasma);
             *(int*)a->mPlasma = Square(d3d);
-            Sounds(a->mPlasma, 2200);
+            Sounds(a->mPlasma, 2200, 1);
         }
         if ((chosen & 1 << 10) != 0)
         {
             a->mMultiRocket = (MYROCKET*)calloc(1, (uint)sizeof(MYROCKET));
             RocketInit(a->mMultiRocket);
-            Sounds(a->mMultiRocket, 8, 12);
+            Sounds(a->mMultiRocket, 8, 2);
         }
         if ((chosen & 1 << 12) != 0)
         {
             a->mGrenade = (MYGRENADE*)calloc(1, (uint)sizeof(MYGRENADE));
             GrenadeInit(a->mGrenade);
-            Sounds(a->mGrenade, 16, 20);
+            Sounds(a->mGrenade, 16, 2);
         }
         a->mpNormalShotDestroy = (NORMALSHOT_DESTROY*)calloc(1, (uint)sizeof(NORMALSHOT_DESTROY));
         CREATE_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
@@ -418,19 +419,25 @@ internal unsafe partial class Module
     // The parts both stages hold alike: the ship (DELTA) at 0 with its position in its table, the
     // parameter frame, the player's weapons 68 bytes after it, then the enemy weapons, the start
     // logo and the warning by pointer (fza/fzb and gts/gtt).
-    static MYWEPONS* Wepons(UCPARAMFRAME* paramFrame) => (MYWEPONS*)((byte*)paramFrame + 68);
+    static MYWEPONS* Wepons(UCPARAMFRAME* paramFrame)
+    {
+        return (MYWEPONS*)((byte*)paramFrame + 68);
+    }
 
-    static int* Pointers(UCPARAMFRAME* paramFrame) => (int*)(Wepons(paramFrame) + 1);
+    static int* Pointers(UCPARAMFRAME* paramFrame)
+    {
+        return (int*)(Wepons(paramFrame) + 1);
+    }
 
     static void StageBuild(DELTA* delta, UCPARAMFRAME* paramFrame, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
         int* pointers = Pointers(paramFrame);
         gas(fye(delta));
         gba(delta);
-        Sounds(delta, 0x700);
+        Sounds(delta, 0x700, 1);
         gqt(paramFrame);
         gqw(paramFrame);
-        Sounds(paramFrame, 40);
+        Sounds(paramFrame, 40, 1);
         MyWepons(Wepons(paramFrame), d3d, globalParam);
         pointers[0] = (int)EnemyWepons(d3d);
         pointers[1] = (int)gri((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
@@ -438,7 +445,7 @@ internal unsafe partial class Module
         pointers[2] = (int)grn((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
         *(int*)pointers[2] = Square(d3d);
         *(int*)(pointers[2] + 4) = Square(d3d);
-        Sounds((void*)pointers[2], 32);
+        Sounds((void*)pointers[2], 32, 1);
     }
 
     // P pauses a stage (gal reads it) and P again resumes it: 1 on the frame the pause starts, -1
@@ -535,17 +542,18 @@ internal unsafe partial class Module
             Enemy200_7_Construct((ENEMY200_7*)((byte*)enemyBase + 67448));
             Boss1_Clear((BOSS1*)((byte*)enemyBase + 67448));
             // The sounds their passes and fxq/fxr play, pause and resume.
-            Sounds((byte*)enemyBase + 12, 8768);
-            Sounds((byte*)enemyBase + 8784, 1400);
-            Sounds((byte*)enemyBase + 10192, 13640, 13644);
-            Sounds((byte*)enemyBase + 23860, 25480, 25484);
-            Sounds((byte*)enemyBase + 49348, 4000, 4004);
-            Sounds((byte*)enemyBase + 53432, 76);
-            Sounds((byte*)enemyBase + 53512, 0);
-            Sounds((byte*)enemyBase + 54724, 368, 372, 376, 380, 384);
-            Sounds((byte*)enemyBase + 56196, 2612, 2616);
-            Sounds((byte*)enemyBase + 61336, 6096, 6100);
-            Sounds((byte*)enemyBase + 67448, 64, 8316, 8320, 8324);
+            Sounds((byte*)enemyBase + 12, 8768, 1);
+            Sounds((byte*)enemyBase + 8784, 1400, 1);
+            Sounds((byte*)enemyBase + 10192, 13640, 2);
+            Sounds((byte*)enemyBase + 23860, 25480, 2);
+            Sounds((byte*)enemyBase + 49348, 4000, 2);
+            Sounds((byte*)enemyBase + 53432, 76, 1);
+            Sounds((byte*)enemyBase + 53512, 0, 1);
+            Sounds((byte*)enemyBase + 54724, 368, 5);
+            Sounds((byte*)enemyBase + 56196, 2612, 2);
+            Sounds((byte*)enemyBase + 61336, 6096, 2);
+            Sounds((byte*)enemyBase + 67448, 64, 1);
+            Sounds((byte*)enemyBase + 67448, 8316, 3);
             // The sea's tile and square, the sky's square and the plane.
             backImage1 = (BACKIMAGE1*)calloc(1, (uint)sizeof(BACKIMAGE1));
             fwm((SEA*)backImage1);
@@ -596,16 +604,16 @@ internal unsafe partial class Module
             ezw((ENEMY_EXPLOSION6*)((byte*)enemyBase + 46872));
             fby((ENEMY_EXPLOSION7*)((byte*)enemyBase + 53040));
             // The sounds their passes and gtg/gth play, pause and resume.
-            Sounds((byte*)enemyBase + 11204, 8768);
-            Sounds((byte*)enemyBase + 19976, 1400);
-            Sounds((byte*)enemyBase + 21384, 25480, 25484);
-            Sounds((byte*)enemyBase + 46872, 0);
-            Sounds((byte*)enemyBase + 53040, 4000, 4004);
-            Sounds((byte*)enemyBase + 57288, 19052);
-            Sounds((byte*)enemyBase + 76344, 2620);
-            Sounds((byte*)enemyBase + 83656, 2064, 2068);
-            Sounds((byte*)enemyBase + 10920, 0);
-            Sounds((byte*)enemyBase + 16, 10896);
+            Sounds((byte*)enemyBase + 11204, 8768, 1);
+            Sounds((byte*)enemyBase + 19976, 1400, 1);
+            Sounds((byte*)enemyBase + 21384, 25480, 2);
+            Sounds((byte*)enemyBase + 46872, 0, 1);
+            Sounds((byte*)enemyBase + 53040, 4000, 2);
+            Sounds((byte*)enemyBase + 57288, 19052, 1);
+            Sounds((byte*)enemyBase + 76344, 2620, 1);
+            Sounds((byte*)enemyBase + 83656, 2064, 2);
+            Sounds((byte*)enemyBase + 10920, 0, 1);
+            Sounds((byte*)enemyBase + 16, 10896, 1);
             backImage2 = (BACKIMAGE2*)calloc(1, (uint)sizeof(BACKIMAGE2));
             gsh((PLANE2*)backImage2);
             gsd((SEA2*)((byte*)backImage2 + 224));
@@ -650,8 +658,7 @@ internal unsafe partial class Module
         DrawSlots(*(int*)self, d3d, (byte*)rectTable, 36, (byte*)self + 304, 4, 44);
     }
 
-    // The logo and the warning draw their squares; the other scene objects show no square or mesh
-    // of their own in the code.
+    // The start logo and the warning draw their squares; the other scene draws draw nothing.
     public static void TeamLogoDraw(UCTEAMLOGO* self, MYUD3D* d3d)
     {
     }

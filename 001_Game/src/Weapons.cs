@@ -217,8 +217,7 @@ internal unsafe partial class Module
         }
     }
 
-    // MYNAPALM and MYMAVERICK show their record types and sounds but no slot of theirs (no init or
-    // move of theirs is in the code), so no hit of theirs can be found.
+    // The napalm and the maverick keep no shot slots, so they check no hit.
     public static unsafe void CHECK_NAPALM(MYNAPALM* napalm, BOMBEX_DESTROY* p_BombExDestroy, BOMBSPRAY_DESTROY* p_BombSprayDestroy, _WEPONS_RECT_TABLE* rect_table, _PLANE_RECT_TABLE* plane_table)
     {
     }

@@ -705,6 +705,13 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int D3DXCreateCubeTexture(IDirect3DDevice9* device, uint size, uint mipLevels, uint usage, int format, int pool, IDirect3DCubeTexture9** cubeTexture);
+    /// <summary>
+    /// When compilation fails, the error buffer holds the compiler messages and must be released
+    /// even though the effect is not created.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern int D3DXCreateEffectFromFileA(IDirect3DDevice9* device, sbyte* fileName, _D3DXMACRO* defines, ID3DXInclude* include, uint flags, ID3DXEffectPool* pool, ID3DXEffect** effect, ID3DXBuffer** compilationErrors);
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern byte* _mbsstr(byte* text, byte* search);
