@@ -57,6 +57,11 @@ public unsafe class MathTests
         Assert.Equal(1, Module.SetPlaneRectTable((_PLANE_RECT_TABLE*)planes, (_D3DRECTF*)rect, 3));
         Assert.Equal(3, *(int*)planes);
         Assert.Equal(-1f, *(float*)(planes + 16));
+        // The plane's scroll moves every entry's left and right, the first one too.
+        byte* plane = (byte*)Module.calloc(1, (uint)sizeof(PLANE2));
+        Module.SetPlaneRectTable((_PLANE_RECT_TABLE*)(plane + 12), (_D3DRECTF*)rect, 3);
+        Module.gsl((PLANE2*)plane, 2f);
+        Assert.Equal(new[] { 2f, 1f, 3f }, new[] { *(float*)(plane + 212), *(float*)(plane + 16), *(float*)(plane + 24) });
 
         // An enemy entry copies the rotation and the bounding vectors only when they are given.
         byte* enemies = (byte*)Module.calloc(50, 132);
@@ -143,6 +148,6 @@ public unsafe class MathTests
         Assert.Equal(1d, Module.powfd(7d, 0u));
         Assert.Equal(0.25d, Module.pow(2d, -2));
         Assert.Equal(120u, Module.GetFactorial(5u));
-        Assert.Equal(1u, Module.GetFactorial(1u));
+        Assert.Equal(1u, Module.GetFactorial(0u));
     }
 }

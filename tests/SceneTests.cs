@@ -103,6 +103,18 @@ public unsafe class SceneTests
         return draws;
     }
 
+    // From phase 100 the start logo shows its second part alone, once, and ends in phase 125.
+    [Fact]
+    public void StartLogoSecondPartShowsOnce()
+    {
+        byte* logo = (byte*)Module.gri((STAGESTART_LOGO*)Module.calloc(1, (uint)sizeof(STAGESTART_LOGO)));
+        logo[28] = 100;
+        int frames = 0, first = 0;
+        while (Module.grm((STAGESTART_LOGO*)logo) != 0 && frames++ < 1000)
+            first |= logo[8];
+        Assert.Equal(new[] { 0, 125 }, new[] { first, (int)logo[28] });
+    }
+
     [Fact]
     public void StageOneFramesMoveStepAndDraw() => Assert.True(StageFrames(1, 0x1882c, 0x708 + 75776, 0x149c8)[7] > 0);
 

@@ -133,7 +133,7 @@ public unsafe class WeaponTests
     }
 
     // The update frees a shot that leaves the screen; a sea shot keeps to its lane as it falls and
-    // splashes, with its sound, below the screen.
+    // splashes, with its sound, below the screen; a slow shot moves its own circle.
     [Fact]
     public void ShotsLeavingTheScreenGoAndSeaShotsSplash()
     {
@@ -149,6 +149,12 @@ public unsafe class WeaponTests
             Assert.Equal(new[] { 1f, 319f, 2f, -319.8f }, new[] { shot[5], rects[1], seaShot[4], rects[9 + 1] });
             Module.UpdateWepons(EnemyWepons, (UD3D*)Module.ud3d, null, &pos, 0f);
             Assert.Equal(new[] { 0, 0, 0, 0, 1 }, new[] { shot[5], *(int*)rects, seaShot[4], *(int*)(rects + 9), Playing(seaShot, 12052) });
+            // A slow shot moves its own circle entry, here the second one.
+            *(int*)((byte*)EnemyWepons + 7912) = 1;
+            Module.ShootNormShot7(EnemyWepons, (D3DXVECTOR2*)&pos);
+            for (int i = 0; i < 11; i++)
+                Module.UpdateWepons(EnemyWepons, (UD3D*)Module.ud3d, null, &pos, 0f);
+            Assert.Equal(new[] { 0f, 314.8f }, new[] { *(float*)((byte*)EnemyWepons + 7912 + 4), (float)Math.Round(*(float*)((byte*)EnemyWepons + 7912 + 28 + 4), 4) });
         });
     }
 }

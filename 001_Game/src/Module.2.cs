@@ -282,8 +282,8 @@ internal partial class Module
     }
     public static unsafe void enn(MYWEPONS* a)
     {
-        // Optional weapons are created only when their pointer is set. The embedded ones are
-        // always created.
+        // Optional weapons are paused only when their pointer is set. The embedded ones are
+        // always paused.
         fsj((USOUNDBUFFER*)a->mpOrderSite);
         NormalShotPauseSounds((MYNORMSHOT*)a);
         if (a->mLaser != null)
@@ -342,8 +342,7 @@ internal partial class Module
     }
     public static unsafe void eno(MYWEPONS* a)
     {
-        // The order site is released only when valid, so release can follow a failed or skipped
-        // create.
+        // The order site plays again only if it was playing when paused.
         if (egn((USOUNDBUFFER*)a->mpOrderSite) != 0)
         {
             fsb((USOUNDBUFFER*)a->mpOrderSite, 0, 1);

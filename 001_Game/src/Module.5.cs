@@ -861,18 +861,14 @@ internal unsafe partial class Module
         }
     }
 
-    /// <summary>
-    /// Passes the device's depth-stencil format where D3DX expects the device argument, so the
-    /// result depends on what the d3dpp value holds.
-    /// </summary>
     public static int fgi(UD3D* self, sbyte* pFilename, uint Options, ID3DXBuffer** ppAdjacency, ID3DXBuffer** ppMaterials, ID3DXBuffer** ppEffectInstances, uint* pNumMaterials, ID3DXMesh** ppMesh)
     {
-        return D3DXLoadMeshFromXA(pFilename, Options, self->d3dpp.AutoDepthStencilFormat, ppAdjacency, ppMaterials, ppEffectInstances, pNumMaterials, ppMesh);
+        return D3DXLoadMeshFromXA(pFilename, Options, *(IDirect3DDevice9**)((nint)self + 64), ppAdjacency, ppMaterials, ppEffectInstances, pNumMaterials, ppMesh);
     }
 
     public static int fgj(UD3D* self, sbyte* Filename, uint MeshOptions, ID3DXAllocateHierarchy* pAlloc, ID3DXLoadUserData* pUserDataLoader, _D3DXFRAME** ppFrameHierarchy, ID3DXAnimationController** ppAnimController)
     {
-        return D3DXLoadMeshHierarchyFromXA(Filename, MeshOptions, self->d3dpp.AutoDepthStencilFormat, pAlloc, pUserDataLoader, ppFrameHierarchy, ppAnimController);
+        return D3DXLoadMeshHierarchyFromXA(Filename, MeshOptions, *(IDirect3DDevice9**)((nint)self + 64), pAlloc, pUserDataLoader, ppFrameHierarchy, ppAnimController);
     }
 
     public static uint fgk(CD3DMesh* self)

@@ -433,7 +433,7 @@ internal partial class Module
         {
             return n * GetFactorial(n - 1u);
         }
-        if (n == 1u)
+        if (n <= 1u)
         {
             return 1u;
         }
@@ -486,7 +486,7 @@ internal partial class Module
         {
             halfHeight = halfHeight * -1f;
         }
-        egf(pOut, bounds[0] + halfWidth, bounds[3] + halfHeight);
+        egf(pOut, (bounds[0] < bounds[2] ? bounds[0] : bounds[2]) + halfWidth, (bounds[3] < bounds[1] ? bounds[3] : bounds[1]) + halfHeight);
         return pOut;
     }
 

@@ -130,7 +130,7 @@ internal unsafe partial class Module
         uint n = count - 1u;
         for (uint i = 0; i < count; i++)
         {
-            double factor = (double)Factorial(n) / (Factorial(i) * Factorial(n - i)) * powfd(weight, i) * powfd(1d - weight, n - i);
+            double factor = (double)GetFactorial(n) / (GetFactorial(i) * GetFactorial(n - i)) * powfd(weight, i) * powfd(1d - weight, n - i);
             D3DXVECTOR3* source = fjz(curves[i]);
             for (int j = 0; j < points; j++)
             {
@@ -140,13 +140,5 @@ internal unsafe partial class Module
             }
         }
         return 0;
-    }
-
-    // GetFactorial gives 0 for 0, where 0! is 1.
-    static uint Factorial(uint value)
-    {
-        if (value == 0u)
-            return 1u;
-        return GetFactorial(value);
     }
 }

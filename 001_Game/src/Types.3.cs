@@ -82,18 +82,13 @@ public unsafe struct GLOBALPARAM
 [StructLayout(LayoutKind.Explicit, Size = 140)]
 public unsafe struct UD3D
 {
-    // Only the part of the present parameters the code names. fgi and fgj hand its
-    // AutoDepthStencilFormat to D3DX as the device: it is the same slot at 64.
     [FieldOffset(24)] public _D3DPP d3dpp;
     [FieldOffset(68)] public uint _Width;
     [FieldOffset(76)] public uint _Height;
     [FieldOffset(80)] public _DIDMODE didMode;
 
     [StructLayout(LayoutKind.Explicit, Size = 44)]
-    public unsafe struct _D3DPP
-    {
-        [FieldOffset(40)] public IDirect3DDevice9* AutoDepthStencilFormat;
-    }
+    public unsafe struct _D3DPP { }
 
     [StructLayout(LayoutKind.Explicit, Size = 4)]
     public unsafe struct _DIDMODE

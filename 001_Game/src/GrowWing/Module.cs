@@ -181,7 +181,7 @@
         /// <summary>
         /// Advances the stage-start logo by one frame. The phase byte at +28 drives it, and the
         /// alpha bytes at +8 and +20 belong to the two parts. It returns 0 only once the second
-        /// part has faded out in phase 60 or 1250, and the phase stays there after that.
+        /// part has faded out in phase 60 or 125, and the phase stays there after that.
         /// </summary>
         public static unsafe int grm(STAGESTART_LOGO* logo)
         {
@@ -225,7 +225,7 @@
                 else *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
                 ezb((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
             }
-            else if (*((byte*)logo + 28) != 60 && *((byte*)logo + 28) != 1250)
+            else if (*((byte*)logo + 28) != 60 && *((byte*)logo + 28) != 125)
             {
                 *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
             }
@@ -358,8 +358,8 @@
             else
             {
                 *((float*)sea + 2) -= (x_speed * 0.1f);
-                if (*((float*)sea + 2) > 1)
-                    *((float*)sea + 2) -= 1.0f;
+                if (*((float*)sea + 2) < -1)
+                    *((float*)sea + 2) += 1.0f;
             }
         }
 
@@ -385,8 +385,7 @@
         {
             byte rect_index;
             *(float*)((byte*)plane + 212) += x_speed;
-            // Starts at entry 1, so entry 0 of the rect table is never shifted here.
-            rect_index = 1;
+            rect_index = 0;
             while (rect_index < 10)
             {
                 *(float*)((byte*)plane + 12 + rect_index * 20 + 12) += x_speed;
