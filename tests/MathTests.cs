@@ -39,6 +39,8 @@ public unsafe class MathTests
         Assert.Equal(1, Module.SetWeponsRectTable((_WEPONS_RECT_TABLE*)rects, 4, 9, null, null, 1, 1, 0));
         Assert.Equal(9, *(int*)rects);
         Assert.Equal(0f, *(float*)(rects + 4));
+        // A full table fills nothing and says so with 0, as the callers test.
+        Assert.Equal(0, Module.SetWeponsRectTable((_WEPONS_RECT_TABLE*)rects, 2, 2, &pos, null, 1, 1, 0));
 
         byte* lines = (byte*)Module.calloc(2, 32);
         D3DXVECTOR2 at = new D3DXVECTOR2 { x = 1f, y = 2f };
@@ -46,17 +48,22 @@ public unsafe class MathTests
         Assert.Equal(2, Module.SetWeponsLineTable((_WEPONS_LINE_TABLE*)lines, 2, 32, &at, 45f, 20, 0, 1, 3f));
         Assert.Equal(new float[] { 1f, 2f, 45f, 3f }, new[] { *(float*)(lines + 36), *(float*)(lines + 40), *(float*)(lines + 44), *(float*)(lines + 48) });
         Assert.Equal(1, *(int*)(lines + 60));
+        Assert.Equal(0, Module.SetWeponsLineTable((_WEPONS_LINE_TABLE*)lines, 2, 32, &at, 45f, 20, 0, 1, 3f));
 
         byte* circles = (byte*)Module.calloc(1, 28);
         Assert.Equal(1, Module.SetWeponsCircleTable((_WEPONS_CIRCLE_TABLE*)circles, 1, 4096, &at, 0.25f, 20, 0, 0));
         Assert.Equal(0.25f, *(float*)(circles + 12));
         Assert.Equal(20, *(ushort*)(circles + 16));
+        Assert.Equal(0, Module.SetWeponsCircleTable((_WEPONS_CIRCLE_TABLE*)circles, 1, 4096, &at, 0.25f, 20, 0, 0));
 
         byte* planes = (byte*)Module.calloc(10, 20);
         float* rect = stackalloc float[] { -1f, 1f, 1f, -1f };
         Assert.Equal(1, Module.SetPlaneRectTable((_PLANE_RECT_TABLE*)planes, (_D3DRECTF*)rect, 3));
         Assert.Equal(3, *(int*)planes);
         Assert.Equal(-1f, *(float*)(planes + 16));
+        for (int i = 1; i < 10; i++)
+            *(int*)(planes + i * 20) = 3;
+        Assert.Equal(0, Module.SetPlaneRectTable((_PLANE_RECT_TABLE*)planes, (_D3DRECTF*)rect, 3));
         // The plane's scroll moves every entry's left and right, the first one too.
         byte* plane = (byte*)Module.calloc(1, (uint)sizeof(PLANE2));
         Module.SetPlaneRectTable((_PLANE_RECT_TABLE*)(plane + 12), (_D3DRECTF*)rect, 3);
@@ -74,6 +81,9 @@ public unsafe class MathTests
         Assert.Equal(3, Module.gra((_ENEMY_RECT_TABLE*)enemies, &pos, (_D3DRECTF*)rect, 1, 1, 2, 30u, 0, (_D3DXMATRIXA16*)matrix, null));
         Assert.Equal(2f, *(float*)(enemies + 264 + 44));
         Assert.Equal(6f, *(float*)(enemies + 264 + 4));
+        for (int i = 3; i < 50; i++)
+            *(int*)(enemies + i * 132 + 24) = 1;
+        Assert.Equal(0, Module.gra((_ENEMY_RECT_TABLE*)enemies, &pos, (_D3DRECTF*)rect, 1, 1, 2, 30u, 0, null, null));
     }
 
     [Fact]

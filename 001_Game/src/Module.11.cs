@@ -1101,11 +1101,10 @@ internal partial class Module
 				{
 					memcpy((void*)(entry + 108), (void*)p_bbpos, 24u);
 				}
-				// Returns the slot number plus one for a filled entry.
-				index++;
-				break;
+				// Returns the slot number plus one for a filled entry, and 0 when all 50 are in use.
+				return (byte)(index + 1);
 			}
 		}
-		return index;
+		return 0;
 	}
 }

@@ -2,8 +2,7 @@
     {
         /// <summary>
         /// Writes into the first free 36-byte record of rect_table and returns one past the index
-        /// it filled. For example, filling slot 3 returns 4. If every slot is taken, the loop ends
-        /// and max_table_count is returned.
+        /// it filled. For example, filling slot 3 returns 4. If every slot is taken, it returns 0.
         /// </summary>
         public static unsafe byte SetWeponsRectTable(_WEPONS_RECT_TABLE* rect_table, ushort max_table_count, int p_type, D3DXVECTOR3* p_pos, _D3DRECTF* p_rect, ushort p_pow, int p_del_flg, byte p_kill_flg)
         {
@@ -26,14 +25,11 @@
                     *(ushort*)((byte*)rect_table + 36 * index + 20) = p_pow;
                     *(int*)((byte*)rect_table + 36 * index + 24) = p_del_flg;
                     *(int*)((byte*)rect_table + 36 * index + 28) = p_kill_flg;
-                    // The return value is the filled index plus one, so callers can treat 0 as
-                    // "nothing was set" only when max_table_count is 0.
-                    index++;
-                    break;
+                    return (byte)(index + 1);
                 }
                 else ++index;
             }
-            return index;
+            return 0;
         }
 
         /// <summary>
@@ -56,12 +52,11 @@
                     *(int*)((byte*)line_table + 32 * index + 24) = p_del_flg;
                     *(float*)((byte*)line_table + 32 * index + 16) = p_length;
                     *(int*)((byte*)line_table + 32 * index + 28) = p_kill_flg;
-                    index++;
-                    break;
+                    return (byte)(index + 1);
                 }
                 else ++index;
             }
-            return index;
+            return 0;
         }
 
         /// <summary>
@@ -82,12 +77,11 @@
                     *(ushort*)((byte*)circle_table + 28 * index + 16) = p_pow;
                     *(int*)((byte*)circle_table + 28 * index + 20) = p_del_flg;
                     *(int*)((byte*)circle_table + 28 * index + 24) = p_kill_flg;
-                    index++;
-                    break;
+                    return (byte)(index + 1);
                 }
                 else ++index;
             }
-            return index;
+            return 0;
         }
 
         /// <summary>
@@ -106,12 +100,11 @@
                     // once its rect is in place.
                     memcpy((void*)((byte*)plane_rect_table + 20 * index + 4), p_rect, 0x10u);
                     *(int*)((byte*)plane_rect_table + 20 * index) = p_type;
-                    index++;
-                    break;
+                    return (byte)(index + 1);
                 }
                 else ++index;
             }
-            return index;
+            return 0;
         }
         
         public static unsafe ENEMY_TABLE* grb(ENEMY_TABLE* table)
