@@ -11,21 +11,7 @@ internal partial class Module
 	/// </summary>
 	public static unsafe void gmt(COLUMN_OF_WATER* self, byte pCount, D3DXVECTOR3* pScale, float pUpSpeed)
 	{
-		if (self->Column_of_water_vertex != 0)
-		{
-			free((void*)self->Column_of_water_vertex);
-			self->Column_of_water_vertex = 0;
-		}
-		if (self->Column_of_water_end != 0)
-		{
-			free((void*)self->Column_of_water_end);
-			self->Column_of_water_end = 0;
-		}
-		if (self->Column_of_water_normal != 0)
-		{
-			free((void*)self->Column_of_water_normal);
-			self->Column_of_water_normal = 0;
-		}
+		gmr(self);
 		self->Column_of_water_vertex = (int)malloc(pCount * 36u);
 		// On any failed allocation the method returns early: Count, scale and speed keep their old
 		// values, and buffers allocated before the failure stay assigned.

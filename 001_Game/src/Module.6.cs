@@ -433,11 +433,7 @@ internal partial class Module
         {
             return n * GetFactorial(n - 1u);
         }
-        if (n <= 1u)
-        {
-            return 1u;
-        }
-        return 0u;
+        return 1u;
     }
 
     public static unsafe int SetRectf(_D3DRECTF* rc, float left, float top, float right, float bottom)
