@@ -296,14 +296,15 @@ internal unsafe partial class Module
 
     public static int D3DXComputeTangent(ID3DXMesh* mesh, uint texStage, uint tangentIndex, uint binormIndex, uint wrap, uint* adjacency) => 0;
 
-    // Frees the children and siblings first, then the frame through the allocator's DestroyFrame (fhd).
+    // Frees the children and siblings first, then the frame through the allocator's DestroyFrame
+    // (AllocateHierarchy_DestroyFrame).
     public static int D3DXFrameDestroy(_D3DXFRAME* frameRoot, ID3DXAllocateHierarchy* allocator)
     {
         if (frameRoot == null)
             return 0;
         D3DXFrameDestroy(frameRoot->pFrameFirstChild, allocator);
         D3DXFrameDestroy(frameRoot->pFrameSibling, allocator);
-        return fhd((CAllocateHierarchy*)allocator, frameRoot);
+        return AllocateHierarchy_DestroyFrame((CAllocateHierarchy*)allocator, frameRoot);
     }
 
     public static _D3DXFRAME* D3DXFrameFind(_D3DXFRAME* frameRoot, sbyte* name)

@@ -6,8 +6,9 @@ using Xunit;
 public unsafe class EnemyTests
 {
     // Runs the game into stage 1 and calls `look` after its first frame. A frame clears the enemy
-    // table (fxi) before the collision marks its hits and the hit pass (fxl) reads them, so the
-    // tests mark their hits and run the passes here, as the frame runs them.
+    // table (EnemyBase1_ClearRectTable) before the collision marks its hits and the hit pass
+    // (EnemyBase1_Update) reads them, so the tests mark their hits and run the passes here, as the
+    // frame runs them.
     internal static void InStage(Action look) => StartTests.Run(StartTests.Play(m =>
     {
         if (m == 1)
@@ -17,27 +18,27 @@ public unsafe class EnemyTests
 
     static byte* EnemyBase => (byte*)Module.stage1 + 0x708;
 
-    static _ENEMY_RECT_TABLE* Table => Module.fyh((ENEMYBASE1*)EnemyBase);
+    static _ENEMY_RECT_TABLE* Table => Module.EnemyBase1_GetRectTable((ENEMYBASE1*)EnemyBase);
 
     static IDirect3DDevice9* Device => *(IDirect3DDevice9**)((byte*)Module.ud3d + 64);
 
-    static uint Score => Module.gno(Module.globalParam);
+    static uint Score => Module.GlobalParam_GetScore(Module.globalParam);
 
     // An enemy's entry at (x, y) with its hit flag and explosion type; its 1-based index.
     static byte Enemy(float x, float y, int hit, int explosion)
     {
         D3DXVECTOR3 pos = new D3DXVECTOR3 { x = x, y = y };
-        return Module.gra(Table, &pos, null, 0, hit, explosion, 1u, 0, null, null);
+        return Module.SetEnemyRectTable(Table, &pos, null, 0, hit, explosion, 1u, 0, null, null);
     }
 
     // What the collision marks on an entry it kills.
-    static void Kill(byte index) => Table[index - 1].eqp = -1;
+    static void Kill(byte index) => Table[index - 1].mState = -1;
 
-    static int HitPass() => Module.fxl((ENEMYBASE1*)EnemyBase, Module.ud3d, Module.show, Module.globalParam, (E_WEPONS*)*(int*)((byte*)Module.stage1 + 0x1882c));
+    static int HitPass() => Module.EnemyBase1_Update((ENEMYBASE1*)EnemyBase, Module.ud3d, Module.show, Module.globalParam, (E_WEPONS*)*(int*)((byte*)Module.stage1 + 0x1882c));
 
-    static void DrawPass() => Module.fxo((ENEMYBASE1*)EnemyBase, Module.ud3d);
+    static void DrawPass() => Module.EnemyBase1_Draw3((ENEMYBASE1*)EnemyBase, Module.ud3d);
 
-    static int Playing(int handle) => Module.fsl((USOUNDBUFFER*)handle);
+    static int Playing(int handle) => Module.IsSoundBufferPlaying((USOUNDBUFFER*)handle);
 
     // Job: a live ENEMY9 link is drawn at its entry in pass 3 (its two squares); killed, it scores
     // 200 once, its link and count drop and it is drawn no more.
@@ -48,19 +49,19 @@ public unsafe class EnemyTests
         {
             ENEMY9* enemy = (ENEMY9*)(EnemyBase + 58824);
             for (int i = 2464; i < 2480; i += 4)
-                *(int*)((byte*)enemy + i) = i < 2472 ? (int)Module.fgo((CD3DMesh*)Module.calloc(1, (uint)sizeof(CD3DMesh))) : (int)Module.ftq((UCSQUARE1*)Module.calloc(1, (uint)sizeof(UCSQUARE1)));
-            enemy->eqn[0] = Enemy(5f, 6f, 1, 0);
-            enemy->eqt = 1;
+                *(int*)((byte*)enemy + i) = i < 2472 ? (int)Module.Mesh_Construct((CD3DMesh*)Module.calloc(1, (uint)sizeof(CD3DMesh))) : (int)Module.UcSquare1_Construct((UCSQUARE1*)Module.calloc(1, (uint)sizeof(UCSQUARE1)));
+            enemy->mRectSlot[0] = Enemy(5f, 6f, 1, 0);
+            enemy->mLiveCount = 1;
             uint score = Score;
             Device->draws = 0;
             DrawPass();
             Assert.Equal(new[] { 2f, 5f, 6f }, new[] { Device->draws, Device->transforms[256 * 16 + 12], Device->transforms[256 * 16 + 13] });
-            Kill(enemy->eqn[0]);
+            Kill(enemy->mRectSlot[0]);
             HitPass();
             HitPass();
             Device->draws = 0;
             DrawPass();
-            Assert.Equal(new[] { 200u, 0u, 0u, 0u }, new[] { Score - score, enemy->eqn[0], (uint)enemy->eqt, (uint)Device->draws });
+            Assert.Equal(new[] { 200u, 0u, 0u, 0u }, new[] { Score - score, enemy->mRectSlot[0], (uint)enemy->mLiveCount, (uint)Device->draws });
         });
     }
 
@@ -76,18 +77,18 @@ public unsafe class EnemyTests
             ENEMY_EXPLOSION2* ring = (ENEMY_EXPLOSION2*)(EnemyBase + 8784);
             POWUNIT* unit = (POWUNIT*)(EnemyBase + 53512);
             uint score = Score;
-            unit->vertices[0].faq = Enemy(3f, 4f, 1, 1);
-            unit->vertices[0].far = 2;
-            Kill(unit->vertices[0].faq);
+            unit->vertices[0].mRectSlot = Enemy(3f, 4f, 1, 1);
+            unit->vertices[0].mType = 2;
+            Kill(unit->vertices[0].mRectSlot);
             HitPass();
             int sparks = 0;
             for (int i = 0; i < 100; i++)
-                sparks += explosion->fae[i].fak == 255 ? 1 : 0;
-            Assert.Equal(new[] { 32, 240, 10, 1, 1, 1, 2, 100 }, new[] { explosion->ezn[0].eze, explosion->eyx[0].ezq, sparks, Playing(explosion->fba), ring->fal[0].fco, Playing(ring->fbh), unit->fdf[0].fdt, (int)(Score - score) });
-            Assert.Equal(new[] { 3f, 4f, 3f, 4f, 3f, 4f }, new[] { *(float*)&explosion->ezn[0], *((float*)&explosion->ezn[0] + 1), *(float*)&ring->fal[0], *((float*)&ring->fal[0] + 1), *(float*)&unit->fdf[0], *((float*)&unit->fdf[0] + 1) });
+                sparks += explosion->mSpark[i].mAlpha == 255 ? 1 : 0;
+            Assert.Equal(new[] { 32, 240, 10, 1, 1, 1, 2, 100 }, new[] { explosion->mMainParam[0].mCounter, explosion->mFlushParam[0].mAlpha, sparks, Playing(explosion->mSound), ring->mParam[0].mState, Playing(ring->mSound), unit->mPickup[0].mType, (int)(Score - score) });
+            Assert.Equal(new[] { 3f, 4f, 3f, 4f, 3f, 4f }, new[] { *(float*)&explosion->mMainParam[0], *((float*)&explosion->mMainParam[0] + 1), *(float*)&ring->mParam[0], *((float*)&ring->mParam[0] + 1), *(float*)&unit->mPickup[0], *((float*)&unit->mPickup[0] + 1) });
             DrawPass();
-            Assert.Equal(new byte[] { 31, 238, 15, 238 }, new[] { explosion->ezn[0].eze, explosion->ezh[0].ezl, *((byte*)&explosion->ezh[0] + 21), ring->fal[0].fcp });
-            Assert.Equal(new[] { 3f, 4f }, new[] { *(float*)&explosion->ezh[0], *((float*)&explosion->ezh[0] + 1) });
+            Assert.Equal(new byte[] { 31, 238, 15, 238 }, new[] { explosion->mMainParam[0].mCounter, explosion->mParam[0].mAlpha, *((byte*)&explosion->mParam[0] + 21), ring->mParam[0].mAlpha });
+            Assert.Equal(new[] { 3f, 4f }, new[] { *(float*)&explosion->mParam[0], *((float*)&explosion->mParam[0] + 1) });
         });
     }
 
@@ -112,9 +113,9 @@ public unsafe class EnemyTests
             {
                 results[i] = HitPass();
                 if (i < 6)
-                    sinking[i] = boss[168] != 0 ? Table[boss[168] - 1].eqp : 0;
+                    sinking[i] = boss[168] != 0 ? Table[boss[168] - 1].mState : 0;
                 if (i == 1)
-                    Assert.Equal(new[] { 0, 0 }, new[] { (int)boss[96], Table[2].eqp });
+                    Assert.Equal(new[] { 0, 0 }, new[] { (int)boss[96], Table[2].mState });
             }
             Assert.Equal(new[] { -1, -1, -2, -3, -4, 0 }, sinking);
             Assert.Equal(new[] { 0, -1, 0, 0, 10000 }, new[] { results[99], results[100], (int)boss[72], (int)boss[73], (int)(Score - score) });
@@ -157,7 +158,7 @@ public unsafe class EnemyTests
             Kill(Enemy(0f, 0f, 1, 5));
             HitPass();
             DrawPass();
-            Assert.Equal(new[] { 1, 1 }, new[] { Playing(explosion->fek[0]), Playing(explosion->fek[1]) });
+            Assert.Equal(new[] { 1, 1 }, new[] { Playing(explosion->mSounds[0]), Playing(explosion->mSounds[1]) });
         });
     }
 
@@ -173,10 +174,10 @@ public unsafe class EnemyTests
             int[] phases = new int[23];
             for (int i = 0; i < 23; i++)
             {
-                phases[i] = ring->fal[0].fco;
-                Module.gxx(ring, Module.ud3d);
+                phases[i] = ring->mParam[0].mState;
+                Module.EnemyExplosion2Update(ring, Module.ud3d);
             }
-            Assert.Equal(new[] { 1, 2, 2, 0, 0 }, new[] { phases[6], phases[7], phases[21], phases[22], (int)ring->fal[0].fcp });
+            Assert.Equal(new[] { 1, 2, 2, 0, 0 }, new[] { phases[6], phases[7], phases[21], phases[22], (int)ring->mParam[0].mAlpha });
         });
     }
 
@@ -191,15 +192,15 @@ public unsafe class EnemyTests
             uint score = Score;
             for (int i = 0; i < 7; i++)
             {
-                unit->vertices[i % 6].faq = Enemy(i, 0f, 1, 0);
-                unit->vertices[i % 6].far = 1;
-                Kill(unit->vertices[i % 6].faq);
+                unit->vertices[i % 6].mRectSlot = Enemy(i, 0f, 1, 0);
+                unit->vertices[i % 6].mType = 1;
+                Kill(unit->vertices[i % 6].mRectSlot);
                 HitPass();
             }
-            Assert.Equal(new[] { 700, 1, 5 }, new[] { (int)(Score - score), unit->fdf[5].fdt, (int)*(float*)&unit->fdf[5] });
-            unit->fdf[2].fdt = -1;
+            Assert.Equal(new[] { 700, 1, 5 }, new[] { (int)(Score - score), unit->mPickup[5].mType, (int)*(float*)&unit->mPickup[5] });
+            unit->mPickup[2].mType = -1;
             HitPass();
-            Assert.Equal(new[] { 0, 1 }, new[] { unit->fdf[2].fdt, Playing(unit->ezb) });
+            Assert.Equal(new[] { 0, 1 }, new[] { unit->mPickup[2].mType, Playing(unit->mSound) });
         });
     }
 }

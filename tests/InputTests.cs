@@ -14,13 +14,14 @@ public unsafe class InputTests
         byte* input = (byte*)Module.calloc(1, (uint)sizeof(MYUDINPUT));
         Module.DirectInput8Create(null, 0x800, null, (void**)(input + 8), null);
         (*(IDirectInput8**)(input + 8))->CreateDevice(null, (IDirectInputDevice8**)(input + 12), null);
-        Module.fqx((UDINPUT*)input);
+        Module.UDInput_ClearKeyBuffers((UDINPUT*)input);
         for (ushort i = 0; i < 270; i++)
             *(ushort*)(input + 556 + i * 2) = i;
         return (UDINPUT*)input;
     }
 
-    // Runs each frame's line of keys through fqz: Present ends the frame before it, so the next line is read.
+    // Runs each frame's line of keys through UpdateKeyBuffers: Present ends the frame before it, so
+    // the next line is read.
     delegate void Frame(UDINPUT* input);
 
     static UDINPUT* Frames(string[] lines, Frame each)
@@ -37,7 +38,7 @@ public unsafe class InputTests
             foreach (string line in lines)
             {
                 device->Present(null, null, null, null);
-                Module.fqz(input);
+                Module.UpdateKeyBuffers(input);
                 each(input);
             }
         }
@@ -57,11 +58,11 @@ public unsafe class InputTests
         Frames(new[] { "Z", "Z LBUTTON", "" }, input =>
         {
             frame++;
-            Assert.Equal(frame == 1 ? 0x80 : 0, Module.fqy(input, Z, 0));
-            Assert.Equal(frame < 3 ? 0x80 : 0, Module.fqy(input, Z, 1));
-            Assert.Equal(frame == 2, Module.fre(input));
-            Assert.False(Module.frd(input));
-            Assert.Equal(frame < 3 ? 0 : 1, Module.frb(input));
+            Assert.Equal(frame == 1 ? 0x80 : 0, Module.IsKeyDown(input, Z, 0));
+            Assert.Equal(frame < 3 ? 0x80 : 0, Module.IsKeyDown(input, Z, 1));
+            Assert.Equal(frame == 2, Module.UDInput_IsLeftButtonDown(input));
+            Assert.False(Module.UDInput_IsRightButtonDown(input));
+            Assert.Equal(frame < 3 ? 0 : 1, Module.UDInput_IsNoKeyDown(input));
         });
         Assert.Equal(3, frame);
     }
@@ -72,18 +73,18 @@ public unsafe class InputTests
         Frames(new[] { "Z RBUTTON" }, input =>
         {
             ushort* skip = stackalloc ushort[] { 3, Z };
-            Assert.Equal(1, Module.fra(input, 0, null, 0));
-            Assert.Equal(0, Module.fra(input, 0, skip, 2));
-            Assert.Equal(1, Module.fra(input, 0, skip, 1));
+            Assert.Equal(1, Module.UDInput_IsAnyKeyDown(input, 0, null, 0));
+            Assert.Equal(0, Module.UDInput_IsAnyKeyDown(input, 0, skip, 2));
+            Assert.Equal(1, Module.UDInput_IsAnyKeyDown(input, 0, skip, 1));
             Assert.Equal(1, Module.IsAnyKeyDown(input, 1, null, 0));
             Assert.Equal(0, Module.IsAnyKeyDown(input, 1, skip, 2));
             Assert.Equal(0, Module.IsNoKeyDown(input));
-            Assert.True(Module.frd(input));
+            Assert.True(Module.UDInput_IsRightButtonDown(input));
             Assert.True(Module.IsRightButtonDown(input));
             Assert.False(Module.IsLeftButtonDown(input));
-            Assert.Equal(0, Module.fqy(input, X, 1));
+            Assert.Equal(0, Module.IsKeyDown(input, X, 1));
             *(ushort*)((byte*)input + 556 + X * 2) = Z;
-            Assert.Equal(0x80, Module.fqy(input, X, 1));
+            Assert.Equal(0x80, Module.IsKeyDown(input, X, 1));
         });
     }
 
@@ -99,12 +100,12 @@ public unsafe class InputTests
         });
         UDINPUT* keyboard = Frames(new[] { "Z", "Z" }, input =>
         {
-            Module.fqx(input);
-            Assert.Equal(1, Module.frb(input));
-            Assert.Equal(0, Module.fra(input, 0, null, 0));
+            Module.UDInput_ClearKeyBuffers(input);
+            Assert.Equal(1, Module.UDInput_IsNoKeyDown(input));
+            Assert.Equal(0, Module.UDInput_IsAnyKeyDown(input, 0, null, 0));
         });
         Assert.Equal(1, Module.HasDevice(keyboard));
-        Module.fqp(keyboard);
+        Module.UDInput_Destruct(keyboard);
         Assert.Equal(0, Module.HasDevice(keyboard));
         Assert.Equal(0, *(int*)((byte*)keyboard + 8));
     }

@@ -1,6 +1,7 @@
 using Xunit;
 
-// The hit tables and the collision maths (GrowWing/Module.cs, Module.11.cs gra, Module.6.cs).
+// The hit tables and the collision maths (GrowWing/Module.cs, Module.11.cs SetEnemyRectTable,
+// Module.6.cs).
 public unsafe class MathTests
 {
     // Job: a plasma shot and an enemy enter their hit tables through their own routines, and their rects hit.
@@ -12,8 +13,8 @@ public unsafe class MathTests
         byte* plasma = (byte*)Module.calloc(1, (uint)sizeof(MYPLASMA));
         ENEMY200_7* enemy = Module.Enemy200_7_Construct((ENEMY200_7*)Module.calloc(1, (uint)sizeof(ENEMY200_7)));
         D3DXVECTOR3 pos = new D3DXVECTOR3 { x = 1f, y = 2f, z = 3f };
-        Module.eld((MYPLASMA*)plasma, (_WEPONS_RECT_TABLE*)rects, &pos, 5, 2f, 3);
-        Module.eld((MYPLASMA*)plasma, (_WEPONS_RECT_TABLE*)rects, &pos, 5, 4f, 3);
+        Module.PlasmaLaunch((MYPLASMA*)plasma, (_WEPONS_RECT_TABLE*)rects, &pos, 5, 2f, 3);
+        Module.PlasmaLaunch((MYPLASMA*)plasma, (_WEPONS_RECT_TABLE*)rects, &pos, 5, 4f, 3);
         byte* shot = plasma + 304 + 44;
         byte* record = rects + 36;
         Assert.Equal(2, *shot);
@@ -67,7 +68,7 @@ public unsafe class MathTests
         // The plane's scroll moves every entry's left and right, the first one too.
         byte* plane = (byte*)Module.calloc(1, (uint)sizeof(PLANE2));
         Module.SetPlaneRectTable((_PLANE_RECT_TABLE*)(plane + 12), (_D3DRECTF*)rect, 3);
-        Module.gsl((PLANE2*)plane, 2f);
+        Module.Plane2_Scroll((PLANE2*)plane, 2f);
         Assert.Equal(new[] { 2f, 1f, 3f }, new[] { *(float*)(plane + 212), *(float*)(plane + 16), *(float*)(plane + 24) });
 
         // An enemy entry copies the rotation and the bounding vectors only when they are given.
@@ -76,14 +77,14 @@ public unsafe class MathTests
         matrix[0] = 2f;
         *(float*)(enemies + 132 + 44) = 9f;
         *(int*)(enemies + 24) = 1;
-        Assert.Equal(2, Module.gra((_ENEMY_RECT_TABLE*)enemies, &pos, (_D3DRECTF*)rect, 1, 1, 2, 30u, 0, null, null));
+        Assert.Equal(2, Module.SetEnemyRectTable((_ENEMY_RECT_TABLE*)enemies, &pos, (_D3DRECTF*)rect, 1, 1, 2, 30u, 0, null, null));
         Assert.Equal(9f, *(float*)(enemies + 132 + 44));
-        Assert.Equal(3, Module.gra((_ENEMY_RECT_TABLE*)enemies, &pos, (_D3DRECTF*)rect, 1, 1, 2, 30u, 0, (_D3DXMATRIXA16*)matrix, null));
+        Assert.Equal(3, Module.SetEnemyRectTable((_ENEMY_RECT_TABLE*)enemies, &pos, (_D3DRECTF*)rect, 1, 1, 2, 30u, 0, (_D3DXMATRIXA16*)matrix, null));
         Assert.Equal(2f, *(float*)(enemies + 264 + 44));
         Assert.Equal(6f, *(float*)(enemies + 264 + 4));
         for (int i = 3; i < 50; i++)
             *(int*)(enemies + i * 132 + 24) = 1;
-        Assert.Equal(0, Module.gra((_ENEMY_RECT_TABLE*)enemies, &pos, (_D3DRECTF*)rect, 1, 1, 2, 30u, 0, null, null));
+        Assert.Equal(0, Module.SetEnemyRectTable((_ENEMY_RECT_TABLE*)enemies, &pos, (_D3DRECTF*)rect, 1, 1, 2, 30u, 0, null, null));
     }
 
     [Fact]

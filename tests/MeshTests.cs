@@ -18,37 +18,37 @@ public unsafe class MeshTests
     public void MeshLoadsInItsFormatDrawsItsSubsetsAndIsReleased()
     {
         MYUD3D* d3d = EffectTests.Device();
-        CD3DMesh* mesh = Module.fgo((CD3DMesh*)Module.calloc(1, (uint)sizeof(CD3DMesh)));
-        Assert.Equal(0, Module.fgt(mesh, (UD3D*)d3d, Name("ship.x"), 0x112u, 1));
+        CD3DMesh* mesh = Module.Mesh_Construct((CD3DMesh*)Module.calloc(1, (uint)sizeof(CD3DMesh)));
+        Assert.Equal(0, Module.Mesh_Create(mesh, (UD3D*)d3d, Name("ship.x"), 0x112u, 1));
         Assert.NotEqual(0, mesh->m_pLocalMesh);
-        Assert.Equal(0x112, mesh->fgh);
+        Assert.Equal(0x112, mesh->m_dwFVF);
         // A file with two materials: the loader stand-in hands back none, so they are given here.
-        mesh->fgd = 2;
-        mesh->fge = (int)Module.calloc(2, 68);
+        mesh->m_dwNumMaterials = 2;
+        mesh->m_pMaterials = (int)Module.calloc(2, 68);
         *(int*)((byte*)mesh + 8) = (int)Module.calloc(2, 4);
-        *(float*)(mesh->fge + 68) = 0.5f;
+        *(float*)(mesh->m_pMaterials + 68) = 0.5f;
         Module.DrawMesh(mesh, (UD3D*)d3d);
         Assert.Equal(2, Device(d3d)->draws);
         Assert.Equal(0x112u, Device(d3d)->fvf);
         Assert.Equal(0.5f, *(float*)Device(d3d)->material);
-        Module.egu(mesh, 0);
-        Assert.Equal(0, mesh->m_pLocalMesh + mesh->fge + *(int*)((byte*)mesh + 8) + mesh->fgd);
-        Module.fgx(mesh);
+        Module.DeleteMesh(mesh, 0);
+        Assert.Equal(0, mesh->m_pLocalMesh + mesh->m_pMaterials + *(int*)((byte*)mesh + 8) + mesh->m_dwNumMaterials);
+        Module.Mesh_Destroy(mesh);
     }
 
     [Fact]
     public void MaterialsAndTexturesOutOfRangeFail()
     {
         MYUD3D* d3d = EffectTests.Device();
-        CD3DMesh* mesh = Module.fgo((CD3DMesh*)Module.calloc(1, (uint)sizeof(CD3DMesh)));
-        Assert.Equal(-2147467259, Module.fgu(mesh, (UD3D*)d3d, 0));
-        Assert.Equal(-2147467259, Module.fgv(mesh, (UD3D*)d3d, 0, 0));
-        mesh->fgd = 1;
-        mesh->fge = (int)Module.calloc(1, 68);
+        CD3DMesh* mesh = Module.Mesh_Construct((CD3DMesh*)Module.calloc(1, (uint)sizeof(CD3DMesh)));
+        Assert.Equal(-2147467259, Module.Mesh_SetMaterial(mesh, (UD3D*)d3d, 0));
+        Assert.Equal(-2147467259, Module.Mesh_SetTexture(mesh, (UD3D*)d3d, 0, 0));
+        mesh->m_dwNumMaterials = 1;
+        mesh->m_pMaterials = (int)Module.calloc(1, 68);
         *(int*)((byte*)mesh + 8) = (int)Module.calloc(1, 4);
-        Assert.Equal(0, Module.fgu(mesh, (UD3D*)d3d, 0));
-        Assert.Equal(-2147467259, Module.fgu(mesh, (UD3D*)d3d, 1));
-        Assert.Equal(-2147467259, Module.fgv(mesh, (UD3D*)d3d, 0, 1));
+        Assert.Equal(0, Module.Mesh_SetMaterial(mesh, (UD3D*)d3d, 0));
+        Assert.Equal(-2147467259, Module.Mesh_SetMaterial(mesh, (UD3D*)d3d, 1));
+        Assert.Equal(-2147467259, Module.Mesh_SetTexture(mesh, (UD3D*)d3d, 0, 1));
     }
 
     // A frame with its name, a combined matrix whose _41 is x, and a container of the given number of materials.
@@ -72,7 +72,7 @@ public unsafe class MeshTests
     public void FrameTreeWalksDrawEveryContainerAndFindMatricesByName()
     {
         MYUD3D* d3d = EffectTests.Device();
-        CD3DMeshAnimation* animation = Module.fhf((CD3DMeshAnimation*)Module.calloc(1, (uint)sizeof(CD3DMeshAnimation)));
+        CD3DMeshAnimation* animation = Module.MeshAnimation_Construct((CD3DMeshAnimation*)Module.calloc(1, (uint)sizeof(CD3DMeshAnimation)));
         _D3DXFRAME* root = Frame(d3d, "root", 1f, 2);
         root->pMeshContainer->pNextMeshContainer = Frame(d3d, "", 0f, 1)->pMeshContainer;
         root->pFrameSibling = Frame(d3d, "leg", 3f, 0);
@@ -80,18 +80,18 @@ public unsafe class MeshTests
         root->pFrameSibling->pFrameFirstChild = Frame(d3d, "foot", 5f, 1);
         animation->m_pD3D = (int)d3d;
         animation->m_pFrameRoot = (int)root;
-        Module.fhp(animation);
+        Module.MeshAnimation_Draw(animation);
         Assert.Equal(5, Device(d3d)->draws);
         Assert.Equal(7f, Device(d3d)->transforms[256 * 16 + 12]);
-        Module.gow((CD3DMeshAnimationToShadow*)animation, (UD3D*)d3d);
+        Module.MeshAnimationToShadow_Draw((CD3DMeshAnimationToShadow*)animation, (UD3D*)d3d);
         Assert.Equal(10, Device(d3d)->draws);
         D3DXMATRIX matrix = default;
         int found = 0;
-        Module.fhs(animation, root, Name("foot"), &matrix, &found);
+        Module.MeshAnimation_FindFrameMatrix(animation, root, Name("foot"), &matrix, &found);
         Assert.Equal(1, found);
         Assert.Equal(5f, matrix._41);
         found = 0;
-        Module.fhs(animation, root, Name("hand"), &matrix, &found);
+        Module.MeshAnimation_FindFrameMatrix(animation, root, Name("hand"), &matrix, &found);
         Assert.Equal(0, found);
     }
 
@@ -99,18 +99,18 @@ public unsafe class MeshTests
     public void AnimatedMeshLoadsItsTreeAndTextureAndReleasesThem()
     {
         MYUD3D* d3d = EffectTests.Device();
-        CD3DMeshAnimation* animation = Module.fhf((CD3DMeshAnimation*)Module.calloc(1, (uint)sizeof(CD3DMeshAnimation)));
-        Assert.Equal(0, Module.fhh(animation, (UD3D*)d3d, Name("boss.x"), Name("boss.bmp"), 0x112u, 0));
+        CD3DMeshAnimation* animation = Module.MeshAnimation_Construct((CD3DMeshAnimation*)Module.calloc(1, (uint)sizeof(CD3DMeshAnimation)));
+        Assert.Equal(0, Module.MeshAnimation_Create(animation, (UD3D*)d3d, Name("boss.x"), Name("boss.bmp"), 0x112u, 0));
         Assert.NotEqual(0, animation->m_pFrameRoot);
         Assert.NotEqual(0, animation->m_pShadowTexture);
-        Assert.Equal((int)d3d, Module.gos(animation));
+        Assert.Equal((int)d3d, Module.MeshAnimation_GetD3D(animation));
         D3DXMATRIX matrix = default;
         int found = 0;
-        Module.fhs(animation, Module.goq(animation), Name(""), &matrix, &found);
+        Module.MeshAnimation_FindFrameMatrix(animation, Module.MeshAnimation_GetFrameRoot(animation), Name(""), &matrix, &found);
         Assert.Equal(1, found);
-        Module.fhl(animation, (UD3D*)d3d, 1);
+        Module.MeshAnimation_SetTexture(animation, (UD3D*)d3d, 1);
         Assert.Equal(animation->m_pShadowTexture, Device(d3d)->textures[1]);
-        Module.fhg(animation);
+        Module.MeshAnimation_Destruct(animation);
         Assert.Equal(0, animation->m_pFrameRoot + animation->m_pAnimController + animation->m_pShadowTexture + animation->m_pD3D);
     }
 
@@ -119,18 +119,18 @@ public unsafe class MeshTests
     {
         MYUD3D* d3d = EffectTests.Device();
         byte* morph = (byte*)Module.calloc(1, (uint)sizeof(CD3DMORPH));
-        Module.fgo((CD3DMesh*)morph);
-        Assert.Equal(-2147467259, Module.fih((CD3DMORPH*)morph, (UD3D*)d3d));
-        Assert.Equal(0u, Module.fic((CD3DMORPH*)morph));
+        Module.Mesh_Construct((CD3DMesh*)morph);
+        Assert.Equal(-2147467259, Module.Morph_SetFVF((CD3DMORPH*)morph, (UD3D*)d3d));
+        Assert.Equal(0u, Module.Morph_GetNumMaterials((CD3DMORPH*)morph));
         sbyte** names = stackalloc sbyte*[] { Name("a.x"), Name("b.x"), Name("c.x") };
-        Assert.Equal(0, Module.fib((CD3DMORPH*)morph, (UD3D*)d3d, names, 3, 0x152u, 0));
+        Assert.Equal(0, Module.Morph_Create((CD3DMORPH*)morph, (UD3D*)d3d, names, 3, 0x152u, 0));
         Assert.Equal(3, *(int*)(morph + 28));
         Assert.NotEqual(0, *(int*)((byte*)*(int*)(morph + 24) + 2 * 24));
-        Assert.Equal(0, Module.fih((CD3DMORPH*)morph, (UD3D*)d3d));
+        Assert.Equal(0, Module.Morph_SetFVF((CD3DMORPH*)morph, (UD3D*)d3d));
         Assert.Equal(0x152u, Device(d3d)->fvf);
-        Module.fia((CD3DMORPH*)morph);
+        Module.Morph_Destruct((CD3DMORPH*)morph);
         Assert.Equal(0, *(int*)(morph + 24) + *(int*)(morph + 28) + *(int*)morph);
-        Assert.Equal(-2147467259, Module.fid((CD3DMORPH*)morph, (UD3D*)d3d));
+        Assert.Equal(-2147467259, Module.Morph_SetMaterial((CD3DMORPH*)morph, (UD3D*)d3d));
     }
 
     [Fact]
@@ -140,21 +140,21 @@ public unsafe class MeshTests
         SHADOW_VOLUME* shadow = d3d->mpShadowVolume;
         ushort* edges = stackalloc ushort[16];
         uint count = 0;
-        Module.fni(shadow, edges, &count, 0, 1);
-        Module.fni(shadow, edges, &count, 1, 2);
-        Module.fni(shadow, edges, &count, 2, 0);
-        Module.fni(shadow, edges, &count, 1, 0);
+        Module.ShadowVolume_AddEdge(shadow, edges, &count, 0, 1);
+        Module.ShadowVolume_AddEdge(shadow, edges, &count, 1, 2);
+        Module.ShadowVolume_AddEdge(shadow, edges, &count, 2, 0);
+        Module.ShadowVolume_AddEdge(shadow, edges, &count, 1, 0);
         Assert.Equal(2u, count);
         Assert.Equal(new ushort[] { 2, 0, 1, 2 }, new[] { edges[0], edges[1], edges[2], edges[3] });
-        Module.fni(shadow, edges, &count, 0, 2);
-        Module.fni(shadow, edges, &count, 2, 1);
+        Module.ShadowVolume_AddEdge(shadow, edges, &count, 0, 2);
+        Module.ShadowVolume_AddEdge(shadow, edges, &count, 2, 1);
         Assert.Equal(0u, count);
 
         *(int*)((byte*)shadow + 384012) = 1;
-        Module.fnl(shadow, (UD3D*)d3d);
+        Module.ShadowVolume_SetStencilStates(shadow, (UD3D*)d3d);
         Assert.Equal(1u, Device(d3d)->renderStates[185]);
         Assert.Equal(7u, Device(d3d)->renderStates[55]);
-        Module.fnm(shadow, (UD3D*)d3d);
+        Module.ShadowVolume_DrawShadow(shadow, (UD3D*)d3d);
         Assert.Equal(1, Device(d3d)->draws);
         Assert.Equal(0u, Device(d3d)->renderStates[185]);
         Assert.Equal(0u, Device(d3d)->renderStates[52]);
@@ -170,17 +170,17 @@ public unsafe class MeshTests
         STEALTH* stealth = (STEALTH*)d3d->Stealth;
         EffectTests.Load(phong);
         EffectTests.Load(stealth);
-        Assert.Equal(0, Module.fjp(phong));
-        Assert.Equal(0, Module.foj(stealth));
-        Module.fjq(phong, 1);
-        Module.fok(stealth, 1);
-        Assert.Equal(1, Module.fjp(phong));
-        Assert.Equal(1, Module.foj(stealth));
-        Module.gpm(d3d);
+        Assert.Equal(0, Module.FhongShade_IsEnabled(phong));
+        Assert.Equal(0, Module.Stealth_IsEnabled(stealth));
+        Module.FhongShade_SetEnable(phong, 1);
+        Module.Stealth_SetEnable(stealth, 1);
+        Assert.Equal(1, Module.FhongShade_IsEnabled(phong));
+        Assert.Equal(1, Module.Stealth_IsEnabled(stealth));
+        Module.MyUD3D_DeleteEffects(d3d);
         for (int field = 152; field <= 216; field += 4)
             Assert.True(field == 168 || *(int*)((byte*)d3d + field) == 0, "field " + field);
         Assert.Equal(0, d3d->UcSquare1);
-        Module.gpm(d3d);
+        Module.MyUD3D_DeleteEffects(d3d);
     }
 
     [Fact]
@@ -191,16 +191,16 @@ public unsafe class MeshTests
         EffectTests.Load(shimmer);
         for (int field = 12; field <= 40; field += 28)
             Module.D3DXCreateTextureFromFileA(Device(d3d), null, (IDirect3DTexture9**)(shimmer + field));
-        Module.fnq((SHIMMER*)shimmer);
+        Module.Shimmer_Destruct((SHIMMER*)shimmer);
         for (int field = 0; field <= 40; field += 4)
             Assert.Equal(0, *(int*)(shimmer + field));
-        Module.fnq((SHIMMER*)shimmer);
+        Module.Shimmer_Destruct((SHIMMER*)shimmer);
         byte* fog = (byte*)d3d->FogShader;
         EffectTests.Load(fog);
         Module.D3DXCreateTextureFromFileA(Device(d3d), null, (IDirect3DTexture9**)(fog + 52));
-        Assert.Equal(1, Module.fjx((FOG_SHADER*)fog));
-        Module.fjs((FOG_SHADER*)fog);
+        Assert.Equal(1, Module.FogShader_IsValid((FOG_SHADER*)fog));
+        Module.FogShader_Destruct((FOG_SHADER*)fog);
         Assert.Equal(0, *(int*)fog + *(int*)(fog + 52));
-        Assert.Equal(0, Module.fjx((FOG_SHADER*)fog));
+        Assert.Equal(0, Module.FogShader_IsValid((FOG_SHADER*)fog));
     }
 }

@@ -66,7 +66,8 @@ public unsafe class SceneTests
     }
 
     // Stage frames: the ship moves, the hit table starts empty, the parameter frame and the start
-    // logo step, and Z there adds one to the remaining count (gqx). The draw counts are returned.
+    // logo step, and Z there adds one to the remaining count (ParamFrame_Update). The draw counts
+    // are returned.
     static int[] StageFrames(int stage, int offset, int enemyTable, int paramFrame)
     {
         float x = 0;
@@ -77,7 +78,7 @@ public unsafe class SceneTests
         int[] draws = StartTests.Run(n =>
         {
             if (n == 3)
-                Module.gns(Module.globalParam, (byte)stage);
+                Module.GlobalParam_SetStage(Module.globalParam, (byte)stage);
             if (n == 6)
             {
                 x = *(float*)(Stage(stage) + 40);
@@ -91,7 +92,7 @@ public unsafe class SceneTests
                 count = (byte)(*(Stage(stage) + paramFrame + 44) - count);
                 phase = (byte)(*(byte*)(*(int*)(Stage(stage) + offset + 4) + 28) - phase);
                 stale = *(int*)(Stage(stage) + enemyTable + 24);
-                lives = Module.gng(Module.globalParam);
+                lives = Module.GlobalParam_GetRemaining(Module.globalParam);
             }
             return StartTests.Play(m => new[] { "RIGHT", "RIGHT Z", "RIGHT", null }[m])(n);
         });
@@ -107,10 +108,10 @@ public unsafe class SceneTests
     [Fact]
     public void StartLogoSecondPartShowsOnce()
     {
-        byte* logo = (byte*)Module.gri((STAGESTART_LOGO*)Module.calloc(1, (uint)sizeof(STAGESTART_LOGO)));
+        byte* logo = (byte*)Module.StageStartLogo_Construct((STAGESTART_LOGO*)Module.calloc(1, (uint)sizeof(STAGESTART_LOGO)));
         logo[28] = 100;
         int frames = 0, first = 0;
-        while (Module.grm((STAGESTART_LOGO*)logo) != 0 && frames++ < 1000)
+        while (Module.StageStartLogo_Update((STAGESTART_LOGO*)logo) != 0 && frames++ < 1000)
             first |= logo[8];
         Assert.Equal(new[] { 0, 125 }, new[] { first, (int)logo[28] });
     }
@@ -129,12 +130,12 @@ public unsafe class SceneTests
         StartTests.Run(n =>
         {
             if (n == 3)
-                Module.gns(Module.globalParam, (byte)stage);
+                Module.GlobalParam_SetStage(Module.globalParam, (byte)stage);
             if (n == 6)
-                Module.fsb(*(int*)(Stage(stage) + 0x700), 0, 1);
+                Module.PlaySoundBuffer(*(int*)(Stage(stage) + 0x700), 0, 1);
             if (n >= 7)
             {
-                playing[n - 7] = Module.fsl(*(USOUNDBUFFER**)(Stage(stage) + 0x700));
+                playing[n - 7] = Module.IsSoundBufferPlaying(*(USOUNDBUFFER**)(Stage(stage) + 0x700));
                 x[n - 7] = *(float*)(Stage(stage) + 40);
             }
             return StartTests.Play(m => new[] { "", "P", "RIGHT", "P RIGHT", null }[m])(n);
@@ -164,11 +165,11 @@ public unsafe class SceneTests
             {
                 scenes.Add(Module.scene);
                 frames.Add(0);
-                credits.Add(Module.gnv(Module.globalParam));
+                credits.Add(Module.GlobalParam_GetCredit(Module.globalParam));
             }
             int frame = frames[frames.Count - 1]++;
             if (scenes.Count == 4 && frame == 0)
-                Module.gnu(Module.globalParam);
+                Module.GlobalParam_DecrementCredit(Module.globalParam);
             if (Module.scene == 3 && Module.stage1 != null)
                 *(Stage(1) + 36) = 2;
             if (scenes.Count == 12)
@@ -196,7 +197,7 @@ public unsafe class SceneTests
                 Module.scene = 6;
             if (n == 4)
             {
-                stage = Module.gnr(Module.globalParam);
+                stage = Module.GlobalParam_GetStage(Module.globalParam);
                 built = Module.stage2 != null && Module.stage1 == null && Module.clear == null;
             }
             return new[] { "", "", "Z", "", null }[n];

@@ -1,15 +1,15 @@
 using System;
 using Xunit;
 
-// The sound buffer wrapper (Sound.cs fsb/fsj/fsl, Module.cs egn) and the objects' pauses and
-// resumes of their sounds.
+// The sound buffer wrapper (Sound.cs PlaySoundBuffer/PauseSoundBuffer/IsSoundBufferPlaying,
+// Module.cs GetSoundBufferStatus) and the objects' pauses and resumes of their sounds.
 public unsafe class SoundTests
 {
     static int[] Statuses()
     {
         int[] statuses = new int[Module.soundCount];
         for (int i = 0; i < statuses.Length; i++)
-            statuses[i] = Module.fsl(Module.sounds + i);
+            statuses[i] = Module.IsSoundBufferPlaying(Module.sounds + i);
         return statuses;
     }
 
@@ -27,7 +27,7 @@ public unsafe class SoundTests
             if (m == 1)
             {
                 for (int i = 0; i < Module.soundCount; i += 2)
-                    Module.fsb(Module.sounds + i, 0u, 0u);
+                    Module.PlaySoundBuffer(Module.sounds + i, 0u, 0u);
             }
             if (m == 2)
                 before = Statuses();
@@ -37,7 +37,7 @@ public unsafe class SoundTests
                     *(int*)(stage + 0x708 + 49348 + 4004), *(int*)(*(int*)(*(int*)(stage + 0x1882c) + 64) + 264) };
                 strays = 0;
                 for (int i = 0; i < Module.soundCount; i++)
-                    strays += Module.fsl(Module.sounds + i) != 0 && Array.IndexOf(unpaused, (int)(Module.sounds + i)) < 0 ? 1 : 0;
+                    strays += Module.IsSoundBufferPlaying(Module.sounds + i) != 0 && Array.IndexOf(unpaused, (int)(Module.sounds + i)) < 0 ? 1 : 0;
             }
             if (m == 5)
                 after = Statuses();
@@ -56,11 +56,11 @@ public unsafe class SoundTests
         Module.DirectSoundCreate8(null, &device, null);
         USOUNDBUFFER* buffer = (USOUNDBUFFER*)Module.calloc(1, (uint)sizeof(USOUNDBUFFER));
         device->CreateSoundBuffer(null, (IDirectSoundBuffer8**)buffer, null);
-        Module.fsb(buffer, 0u, 0u);
-        Module.fsj(buffer);
-        Assert.Equal(1, Module.egn(buffer));
-        Module.fsj(buffer);
-        Assert.Equal(0, Module.egn(buffer));
+        Module.PlaySoundBuffer(buffer, 0u, 0u);
+        Module.PauseSoundBuffer(buffer);
+        Assert.Equal(1, Module.GetSoundBufferStatus(buffer));
+        Module.PauseSoundBuffer(buffer);
+        Assert.Equal(0, Module.GetSoundBufferStatus(buffer));
     }
 
     // A looping weapon sound (laser 1's, as its shot plays it) comes back looping after the
@@ -72,11 +72,11 @@ public unsafe class SoundTests
         {
             int* slots = (int*)*(int*)((byte*)Module.stage1 + 0x1882c);
             USOUNDBUFFER* laser = *(USOUNDBUFFER**)(slots[3] + 304), shot = *(USOUNDBUFFER**)(slots[1] + 348);
-            Module.fsb(laser, 0u, 1u);
-            Module.fsb(shot, 0u, 0u);
+            Module.PlaySoundBuffer(laser, 0u, 1u);
+            Module.PlaySoundBuffer(shot, 0u, 0u);
             Module.StopWepons((E_WEPONS*)slots);
-            Assert.Equal(new[] { 0, 0 }, new[] { Module.fsl(laser), Module.fsl(shot) });
-            Module.gdy((E_WEPONS*)slots);
+            Assert.Equal(new[] { 0, 0 }, new[] { Module.IsSoundBufferPlaying(laser), Module.IsSoundBufferPlaying(shot) });
+            Module.ResumeWepons((E_WEPONS*)slots);
             uint laserStatus, shotStatus;
             (*(IDirectSoundBuffer8**)laser)->GetStatus(&laserStatus);
             (*(IDirectSoundBuffer8**)shot)->GetStatus(&shotStatus);

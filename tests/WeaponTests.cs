@@ -2,15 +2,15 @@ using System;
 using Xunit;
 
 // The player's weapons (Module.cs, Module.2.cs, Weapons.cs, Draws.cs) and the enemy weapons' holder
-// E_WEPONS (WEPONS.c.cs, Module.9.cs, module.10.cs, EnemyWeapons.cs, Draws.cs gzw..haq), on a
-// running stage 1 (EnemyTests.InStage).
+// E_WEPONS (WEPONS.c.cs, Module.9.cs, module.10.cs, EnemyWeapons.cs, Draws.cs
+// EnemyMissile1Update1..EnemyLaser1Update2), on a running stage 1 (EnemyTests.InStage).
 public unsafe class WeaponTests
 {
     static MYWEPONS* Wepons => (MYWEPONS*)((byte*)Module.stage1 + 0x14a0c);
 
     static E_WEPONS* EnemyWepons => (E_WEPONS*)*(int*)((byte*)Module.stage1 + 0x1882c);
 
-    static int Playing(void* self, int offset) => Module.fsl(*(USOUNDBUFFER**)((byte*)self + offset));
+    static int Playing(void* self, int offset) => Module.IsSoundBufferPlaying(*(USOUNDBUFFER**)((byte*)self + offset));
 
     // Job: X fires the neutrino (a default choice) from the moved ship and the frames draw it; the
     // collision's mark frees it into its hit effect there with its sound, which P pauses and P
@@ -26,7 +26,7 @@ public unsafe class WeaponTests
             if (m == 2)
             {
                 slot = *((byte*)Wepons->mNeutraline + 292);
-                *(int*)((byte*)Module.fyl(Wepons) + (slot - 1) * 36) = -1;
+                *(int*)((byte*)Module.GetMyWeponsRectTable(Wepons) + (slot - 1) * 36) = -1;
             }
             if (m == 3)
             {
@@ -82,12 +82,12 @@ public unsafe class WeaponTests
     {
         EnemyTests.InStage(() =>
         {
-            byte* rects = (byte*)Module.fyl(Wepons);
+            byte* rects = (byte*)Module.GetMyWeponsRectTable(Wepons);
             byte* mk82 = (byte*)&Wepons->mMK82;
             byte* rocket = (byte*)Wepons->mMultiRocket;
             D3DXVECTOR3 pos = new D3DXVECTOR3 { x = 2f, y = 3f };
             foreach (byte* slot in new[] { mk82 + 20, mk82 + 44, rocket + 416 })
-                *slot = Module.SetWeponsRectTable(Module.fyl(Wepons), 140, 9, &pos, null, 1, 1, 0);
+                *slot = Module.SetWeponsRectTable(Module.GetMyWeponsRectTable(Wepons), 140, 9, &pos, null, 1, 1, 0);
             *(int*)(mk82 + 104) = 2;
             *(int*)rects = *(int*)(rects + 72) = -1;
             Module.CHECK_MYWEPONS(Wepons, null);
@@ -96,10 +96,10 @@ public unsafe class WeaponTests
             Assert.Equal(new[] { 0, 2, 0, 1, 0, 0, 1 }, new[] { mk82[20], mk82[44], rocket[416], *(int*)(mk82 + 104), *(int*)rects, *(int*)(rects + 72), blast[0].mType });
             Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new[] { spray[0].mUse, spray[1].mUse, *(int*)Wepons->mpRocketDestroy, Playing(mk82, 100), Playing(rocket, 12) });
             Assert.Equal(new[] { 2f, 3f }, new[] { blast[0].mPos.x, spray[1].mPos.y });
-            Module.Mk82Move(&Wepons->mMK82, Module.fyl(Wepons), (D3DXVECTOR3*)((byte*)EnemyWepons + 9032));
+            Module.Mk82Move(&Wepons->mMK82, Module.GetMyWeponsRectTable(Wepons), (D3DXVECTOR3*)((byte*)EnemyWepons + 9032));
             Assert.Equal(2, mk82[44]);
             *(float*)(rects + 36 + 8) = -250f;
-            Module.Mk82Move(&Wepons->mMK82, Module.fyl(Wepons), (D3DXVECTOR3*)((byte*)EnemyWepons + 9032));
+            Module.Mk82Move(&Wepons->mMK82, Module.GetMyWeponsRectTable(Wepons), (D3DXVECTOR3*)((byte*)EnemyWepons + 9032));
             Assert.Equal(new[] { 0, 0, 0 }, new[] { mk82[44], *(int*)(rects + 36), *(int*)(mk82 + 104) });
         });
     }
@@ -121,13 +121,13 @@ public unsafe class WeaponTests
             Module.ShootHorming1(EnemyWepons, &pos, 0f, 0f, 0f, 0f, 0f, 0f);
             Module.ShootHorming2(EnemyWepons, &pos, 0f);
             rects[0] = rects[2 * 9] = rects[8 * 9] = -1;
-            uint score = Module.gno(Module.globalParam);
+            uint score = Module.GlobalParam_GetScore(Module.globalParam);
             Module.ClearWepons(EnemyWepons, Module.globalParam);
             byte* shot = (byte*)slots[0];
             int left = 0;
             for (int i = 0; i < 13; i++)
                 left += rects[i * 9] != 0 ? 1 : 0;
-            Assert.Equal(new[] { 0, 2, 100, 1, 0, 0, 200 }, new[] { shot[4 + 1], shot[20 + 1], shot[1332 + 8], left, *(int*)(slots[8] + 8), *(int*)(slots[9] + 4 + 4 * 20 + 4), (int)(Module.gno(Module.globalParam) - score) });
+            Assert.Equal(new[] { 0, 2, 100, 1, 0, 0, 200 }, new[] { shot[4 + 1], shot[20 + 1], shot[1332 + 8], left, *(int*)(slots[8] + 8), *(int*)(slots[9] + 4 + 4 * 20 + 4), (int)(Module.GlobalParam_GetScore(Module.globalParam) - score) });
             Assert.Equal(new[] { 1f, 2f }, new[] { *(float*)(shot + 1332), *(float*)(shot + 1336) });
         });
     }

@@ -1,99 +1,99 @@
-// The UD3D wrappers reach the device at +64, as fzp does. The squares keep their FVF at +0, a vertex
-// buffer at +4 (four XYZ|DIFFUSE|TEX1 vertices of 24 bytes, a strip) and the texture at +8; the
-// tile keeps its FVF at +0, a vertex buffer at +4 (XYZ|DIFFUSE|TEX2 vertices of 32 bytes), their
-// count at +8 and its two textures at +12 and +16; the fan its vertex buffer at +4; the font its
-// colour at +0 and the D3DX font at +4.
+// The UD3D wrappers reach the device at +64, as CreateLine does. The squares keep their FVF at +0,
+// a vertex buffer at +4 (four XYZ|DIFFUSE|TEX1 vertices of 24 bytes, a strip) and the texture at
+// +8; the tile keeps its FVF at +0, a vertex buffer at +4 (XYZ|DIFFUSE|TEX2 vertices of 32 bytes),
+// their count at +8 and its two textures at +12 and +16; the fan its vertex buffer at +4; the font
+// its colour at +0 and the D3DX font at +4.
 internal unsafe partial class Module
 {
     // D3DRS_CULLMODE: 1 is D3DCULL_NONE, which the two-sided stencil pass of the shadow volume needs.
-    public static unsafe void ehg(UD3D* ud3d, uint value)
+    public static unsafe void SetCullMode(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(22, value);
     }
 
-    public static unsafe int ehi(UD3D* ud3d, uint stage, IDirect3DBaseTexture9* texture)
+    public static unsafe int SetTexture(UD3D* ud3d, uint stage, IDirect3DBaseTexture9* texture)
     {
         return (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetTexture(stage, texture);
     }
 
-    public static unsafe int ehi(UD3D* ud3d, uint stage, int texture)
+    public static unsafe int SetTexture(UD3D* ud3d, uint stage, int texture)
     {
-        return ehi(ud3d, stage, (IDirect3DBaseTexture9*)texture);
+        return SetTexture(ud3d, stage, (IDirect3DBaseTexture9*)texture);
     }
 
-    public static unsafe void ehj(UD3D* ud3d, uint stream, int vertexBuffer, uint offset, uint stride)
+    public static unsafe void SetStreamSource(UD3D* ud3d, uint stream, int vertexBuffer, uint offset, uint stride)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetStreamSource(stream, (void*)vertexBuffer, offset, stride);
     }
 
-    public static unsafe void ehk(UD3D* ud3d, int primitiveType, uint startVertex, uint primitiveCount)
+    public static unsafe void DrawPrimitive(UD3D* ud3d, int primitiveType, uint startVertex, uint primitiveCount)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->DrawPrimitive(primitiveType, startVertex, primitiveCount);
     }
 
-    public static unsafe int ehl(UD3D* ud3d, uint fvf)
+    public static unsafe int SetFVF(UD3D* ud3d, uint fvf)
     {
         return (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetFVF(fvf);
     }
 
     // D3DRS_ZENABLE: on for the 3-D plane and cursor, off for the flat layers.
-    public static unsafe void ehy(UD3D* ud3d, uint value)
+    public static unsafe void SetZEnable(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(7, value);
     }
 
-    public static unsafe int ehz(UD3D* ud3d, int material)
+    public static unsafe int SetMaterial(UD3D* ud3d, int material)
     {
         return (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetMaterial((void*)material);
     }
 
     // D3DRS_ALPHABLENDENABLE.
-    public static unsafe void epy(UD3D* ud3d, uint value)
+    public static unsafe void SetAlphaBlendEnable(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(27, value);
     }
 
     // D3DRS_ZWRITEENABLE, set before the background plane is drawn.
-    public static unsafe void exa(UD3D* ud3d, uint value)
+    public static unsafe void SetZWriteEnable(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(14, value);
     }
 
     // D3DRS_LIGHTING: on for the title's 3-D parts only.
-    public static unsafe void exb(UD3D* ud3d, uint value)
+    public static unsafe void SetLighting(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(137, value);
     }
 
-    public static unsafe void fde(UD3D* ud3d, int primitiveType, uint primitiveCount, int vertices, uint stride)
+    public static unsafe void DrawPrimitiveUP(UD3D* ud3d, int primitiveType, uint primitiveCount, int vertices, uint stride)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->DrawPrimitiveUP(primitiveType, primitiveCount, (void*)vertices, stride);
     }
 
-    public static unsafe void fip(UD3D* ud3d)
+    public static unsafe void BeginScene(UD3D* ud3d)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->BeginScene();
     }
 
-    public static unsafe void fiq(UD3D* ud3d)
+    public static unsafe void EndScene(UD3D* ud3d)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->EndScene();
     }
 
     // D3DRS_TWOSIDEDSTENCILMODE.
-    public static unsafe void fnb(UD3D* ud3d, uint value)
+    public static unsafe void SetTwoSidedStencilMode(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(185, value);
     }
 
     // D3DRS_STENCILPASS: 7 is D3DSTENCILOP_INCR for the front faces of the shadow volume.
-    public static unsafe void fnc(UD3D* ud3d, uint value)
+    public static unsafe void SetStencilPass(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(55, value);
     }
 
     // D3DRS_CCW_STENCILPASS: 8 is D3DSTENCILOP_DECR for its back faces.
-    public static unsafe void fnd(UD3D* ud3d, uint value)
+    public static unsafe void SetCcwStencilPass(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(188, value);
     }
@@ -102,7 +102,7 @@ internal unsafe partial class Module
     /// Render-state presets. 6 blends by the source alpha; 11 darkens the screen where the shadow
     /// volumes left a stencil count (stencil test on, depth test off); 12 ends that pass.
     /// </summary>
-    public static unsafe void fpx(UD3D* ud3d, int mode)
+    public static unsafe void SetRenderStatePreset(UD3D* ud3d, int mode)
     {
         IDirect3DDevice9* device = *(IDirect3DDevice9**)((nint)ud3d + 64);
         switch (mode)
@@ -130,22 +130,22 @@ internal unsafe partial class Module
     }
 
     // D3DRS_SHADEMODE: 1 is D3DSHADE_FLAT for the flat layers, 2 D3DSHADE_GOURAUD for the 3-D ones.
-    public static unsafe void fqe(UD3D* ud3d, uint value)
+    public static unsafe void SetShadeMode(UD3D* ud3d, uint value)
     {
         (*(IDirect3DDevice9**)((nint)ud3d + 64))->SetRenderState(9, value);
     }
 
-    public static unsafe int fqh(UD3D* ud3d, uint Count, int pRects, uint Flags, uint Color, float Z, uint Stencil)
+    public static unsafe int ClearViewport(UD3D* ud3d, uint Count, int pRects, uint Flags, uint Color, float Z, uint Stencil)
     {
         return (*(IDirect3DDevice9**)((nint)ud3d + 64))->Clear(Count, (void*)pRects, Flags, Color, Z, Stencil);
     }
 
-    public static unsafe void ftg(UGDIFONT* self)
+    public static unsafe void UGdiFont_Destruct(UGDIFONT* self)
     {
         SafeRelease((IUnknown**)((nint)self + 4));
     }
 
-    public static unsafe void fti(int self, sbyte* p_Str, uint p_X, uint p_Y)
+    public static unsafe void UGdiFont_DrawText(int self, sbyte* p_Str, uint p_X, uint p_Y)
     {
         // DT_NOCLIP (0x100): the text starts at (x, y) and the rest of the rectangle is not read.
         int* rect = stackalloc int[4];
@@ -154,12 +154,12 @@ internal unsafe partial class Module
         (*(ID3DXFont**)(self + 4))->DrawTextA(null, p_Str, -1, (tagRECT*)rect, 0x100u, *(uint*)self);
     }
 
-    public static unsafe void ftj(int self, uint col)
+    public static unsafe void UGdiFont_SetColor(int self, uint col)
     {
         *(uint*)self = col;
     }
 
-    public static unsafe void ftr(UCSQUARE1* self)
+    public static unsafe void UcSquare1_Destruct(UCSQUARE1* self)
     {
         SafeRelease((IDirect3DVertexBuffer9**)((nint)self + 4));
         SafeRelease((IUnknown**)((nint)self + 8));
@@ -169,7 +169,7 @@ internal unsafe partial class Module
     /// Shows frame +14 of the +12 frames that lie side by side in the texture: the left vertices of
     /// the strip (0 and 2) take the frame's left edge, the right ones (1 and 3) its right edge.
     /// </summary>
-    public static unsafe void fuc(UCSQUARE1* self)
+    public static unsafe void UcSquare1_SetFrameUV(UCSQUARE1* self)
     {
         float* vertex;
         float count = *(ushort*)((nint)self + 12);
@@ -180,7 +180,7 @@ internal unsafe partial class Module
         (*(IDirect3DVertexBuffer9**)((nint)self + 4))->Unlock();
     }
 
-    public static unsafe void fud(UCSQUARE1* self, float du, float dv)
+    public static unsafe void UcSquare1_ScrollUV(UCSQUARE1* self, float du, float dv)
     {
         float* vertex;
         (*(IDirect3DVertexBuffer9**)((nint)self + 4))->Lock(0u, 0u, (void**)&vertex, 0u);
@@ -192,19 +192,19 @@ internal unsafe partial class Module
         (*(IDirect3DVertexBuffer9**)((nint)self + 4))->Unlock();
     }
 
-    public static unsafe void fuf(UCSQUARE1* self, UD3D* ud3d, int primitiveType)
+    public static unsafe void UcSquare1_Draw(UCSQUARE1* self, UD3D* ud3d, int primitiveType)
     {
-        ehl(ud3d, *(uint*)self);
-        ehj(ud3d, 0u, *(int*)((nint)self + 4), 0u, 24u);
-        ehk(ud3d, primitiveType, 0u, 2u);
+        SetFVF(ud3d, *(uint*)self);
+        SetStreamSource(ud3d, 0u, *(int*)((nint)self + 4), 0u, 24u);
+        DrawPrimitive(ud3d, primitiveType, 0u, 2u);
     }
 
-    public static unsafe void fuh(UCFAN1* self)
+    public static unsafe void UcFan1_Destruct(UCFAN1* self)
     {
         SafeRelease((IDirect3DVertexBuffer9**)((nint)self + 4));
     }
 
-    public static unsafe void fun(UCTILE* self)
+    public static unsafe void UcTile_Destruct(UCTILE* self)
     {
         SafeRelease((IDirect3DVertexBuffer9**)((nint)self + 4));
         SafeRelease((IUnknown**)((nint)self + 12));
@@ -215,7 +215,7 @@ internal unsafe partial class Module
     /// Scrolls the sea tile's first texture set by (du, dv) and its second by rate times that plus
     /// (du2, dv2), so the two layers drift apart. The last two arguments are not read.
     /// </summary>
-    public static unsafe void fuq(UCTILE* self, float du, float dv, float rate, float du2, float dv2, float p6, float p7)
+    public static unsafe void UcTile_ScrollUV(UCTILE* self, float du, float dv, float rate, float du2, float dv2, float p6, float p7)
     {
         float* vertex;
         (*(IDirect3DVertexBuffer9**)((nint)self + 4))->Lock(0u, 0u, (void**)&vertex, 0u);

@@ -3,32 +3,32 @@
 // take an int; the Delete* destructors pass typed pointers.
 internal unsafe partial class Module
 {
-    public static unsafe void geb(E_EXPLOSIONSHOT1* self)
+    public static unsafe void ExplosionShot1_Release(E_EXPLOSIONSHOT1* self)
     {
         // The 20 shots of 12 bytes end at 240 and the sound is at 264, so the owned square is at
         // 240.
         Wepons_ReleaseSquare((int*)((nint)(self) + 240));
     }
 
-    public static unsafe void ged(int self, _WEPONS_CIRCLE_TABLE* circle_table, D3DXVECTOR2* p_pos, float p_radius)
+    public static unsafe void ExplosionShot1_Fire(int self, _WEPONS_CIRCLE_TABLE* circle_table, D3DXVECTOR2* p_pos, float p_radius)
     {
         for (byte i = 0; i < 20; i++)
         {
             if (*(byte*)((nint)(self) + (nint)i * 12) == 0)
             {
                 *(byte*)((nint)(self) + (nint)i * 12) = SetWeponsCircleTable(circle_table, 40, 4096, p_pos, p_radius, 20, 0, 0);
-                // gee lowers the fade by 5 a frame and frees the shot below 50.
+                // ExplosionShot1_Update lowers the fade by 5 a frame and frees the shot below 50.
                 *(sbyte*)((nint)(self) + (nint)i * 12 + 1) = 100;
                 *(float*)((nint)(self) + (nint)i * 12 + 4) = 1f;
                 *(float*)((nint)(self) + (nint)i * 12 + 8) = 1f;
-                fsb(*(int*)((nint)(self) + 264), 0u, 0u);
-                fsf(*(int*)((nint)(self) + 264), 0u);
+                PlaySoundBuffer(*(int*)((nint)(self) + 264), 0u, 0u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 264), 0u);
                 break;
             }
         }
     }
 
-    public static unsafe void gen(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos, D3DXVECTOR3* ScreenSize)
+    public static unsafe void Horming1_Update(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos, D3DXVECTOR3* ScreenSize)
     {
         for (byte i = 0; i < 30; i++)
         {
@@ -49,7 +49,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void geo(int self, GLOBALPARAM* GlobalParam, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void Horming1_ReleaseHits(int self, GLOBALPARAM* GlobalParam, _WEPONS_RECT_TABLE* rect_table)
     {
         for (byte i = 0; i < 30; i++)
         {
@@ -59,12 +59,12 @@ internal unsafe partial class Module
             {
                 *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) = 0;
                 *(int*)((nint)(self) + (nint)8 + (nint)i * 44) = 0;
-                gnn(GlobalParam, 100u);
+                GlobalParam_AddScore(GlobalParam, 100u);
             }
         }
     }
 
-    public static unsafe void gey(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos, D3DXVECTOR3* ScreenSize)
+    public static unsafe void Horming2_Update(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos, D3DXVECTOR3* ScreenSize)
     {
         for (byte i = 0; i < 20; i++)
         {
@@ -96,7 +96,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gez(int self, GLOBALPARAM* GlobalParam, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void Horming2_ReleaseHits(int self, GLOBALPARAM* GlobalParam, _WEPONS_RECT_TABLE* rect_table)
     {
         for (byte i = 0; i < 20; i++)
         {
@@ -107,7 +107,7 @@ internal unsafe partial class Module
                 if (*(int*)(group + j * 20 + 4) != 0 && *(int*)((nint)(rect_table) + (nint)(*(int*)(group + j * 20 + 4) - 1) * 36) < 0)
                 {
                     Horming2_FreeGroup(group, rect_table);
-                    gnn(GlobalParam, 100u);
+                    GlobalParam_AddScore(GlobalParam, 100u);
                     break;
                 }
             }
@@ -126,22 +126,23 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gfe(E_HORMING3* self)
+    public static unsafe void Horming3_Release(E_HORMING3* self)
     {
         // The shots start at 4, so the owned square is at 0.
         Wepons_ReleaseSquare((int*)(self));
     }
 
-    public static unsafe void gfm(E_LASER1* self)
+    public static unsafe void Laser1_Release(E_LASER1* self)
     {
-        // gfl zeroes the objects at 0, 4, 8 and 300 besides the sounds; the beams lie between.
+        // Laser1_Construct zeroes the objects at 0, 4, 8 and 300 besides the sounds; the beams lie
+        // between.
         Wepons_ReleaseSquare((int*)(self));
         Wepons_ReleaseSquare((int*)((nint)(self) + 4));
         Wepons_ReleaseSquare((int*)((nint)(self) + 8));
         Wepons_ReleaseSquare((int*)((nint)(self) + 300));
     }
 
-    public static unsafe void gfq(int self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* ScreenSize)
+    public static unsafe void Laser1_Update(int self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* ScreenSize)
     {
         for (byte i = 0; i < 4; i++)
         {
@@ -149,12 +150,13 @@ internal unsafe partial class Module
             if (*(beam + 4) != 0)
             {
                 byte* entry = (byte*)((nint)(rect_table) + (nint)(*(beam + 4) - 1) * 36);
-                // gfr detaches a beam (owner 0xFF) without reaching the table, so it ends here.
+                // Laser1_Cancel detaches a beam (owner 0xFF) without reaching the table, so it ends
+                // here.
                 if (*(beam + 6) == 0xFF)
                 {
                     *(int*)entry = 0;
                     *(sbyte*)(beam + 4) = 0;
-                    fsi(*(int*)((nint)(self) + (nint)304 + (nint)i * 4));
+                    StopSoundBuffer(*(int*)((nint)(self) + (nint)304 + (nint)i * 4));
                 }
                 else
                 {
@@ -166,11 +168,11 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gfr(int self, byte enemy_index)
+    public static unsafe void Laser1_Cancel(int self, byte enemy_index)
     {
         for (byte i = 0; i < 4; i++)
         {
-            // Detaches only the first beam of this enemy; gfq then ends it.
+            // Detaches only the first beam of this enemy; Laser1_Update then ends it.
             if (*(byte*)((nint)(self) + (nint)12 + (nint)i * 72 + 4) != 0 && *(byte*)((nint)(self) + (nint)12 + (nint)i * 72 + 6) == enemy_index)
             {
                 *(sbyte*)((nint)(self) + (nint)12 + (nint)i * 72 + 6) = -1;
@@ -179,14 +181,14 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gfx(E_LASER2* self)
+    public static unsafe void Laser2_Release(E_LASER2* self)
     {
         // The beams start at 8, so the owned objects are at 0 and 4.
         Wepons_ReleaseSquare((int*)(self));
         Wepons_ReleaseSquare((int*)((nint)(self) + 4));
     }
 
-    public static unsafe void ggb(int self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* ScreenSize)
+    public static unsafe void Laser2_Update(int self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* ScreenSize)
     {
         for (byte i = 0; i < 6; i++)
         {
@@ -194,9 +196,9 @@ internal unsafe partial class Module
             if (*beam != 0)
             {
                 byte* entry = (byte*)((nint)(rect_table) + (nint)(*beam - 1) * 36);
-                // In state 1 the beam grows out of its enemy (x moved by the offset) by its speed up
-                // to max_width, then (state 2), or once detached by ggc, it flies on to the left at
-                // that speed until it has left the screen.
+                // In state 1 the beam grows out of its enemy (x moved by the offset) by its speed
+                // up to max_width, then (state 2), or once detached by Laser2_Cancel, it flies on
+                // to the left at that speed until it has left the screen.
                 if (*(beam + 1) == 1 && *(int*)(beam + 8) >= 0)
                 {
                     memcpy((void*)(entry + 4), (void*)((nint)(enemy_rect_table) + (nint)(*(int*)(beam + 8)) * 132), 12u);
@@ -222,7 +224,7 @@ internal unsafe partial class Module
             }
         }
 
-        // The debris ggd leaves (flag at +24) lasts until its timer at +8 reaches 1.
+        // The debris Laser2_ReleaseHits leaves (flag at +24) lasts until its timer at +8 reaches 1.
         for (byte j = 0; j < 6; j++)
         {
             byte* debris = (byte*)((nint)(self) + (nint)272 + (nint)j * 28);
@@ -234,23 +236,24 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void ggh(E_LASER3* self)
+    public static unsafe void Laser3_Release(E_LASER3* self)
     {
-        // ggg zeroes the objects at 0, 4 and 48 and the sound at 52.
+        // Laser3_Construct zeroes the objects at 0, 4 and 48 and the sound at 52.
         Wepons_ReleaseSquare((int*)(self));
         Wepons_ReleaseSquare((int*)((nint)(self) + 4));
         Wepons_ReleaseSquare((int*)((nint)(self) + 48));
     }
 
-    public static unsafe void ggl(int self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table)
+    public static unsafe void Laser3_Update(int self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table)
     {
         if (*(byte*)((nint)(self) + 8) != 0)
         {
             byte* entry = (byte*)((nint)(rect_table) + (nint)(*(byte*)((nint)(self) + 8) - 1) * 36);
-            // ggm detaches the beam (owner 0xFF) without reaching the table, so it ends here.
+            // Laser3_Cancel detaches the beam (owner 0xFF) without reaching the table, so it ends
+            // here.
             if (*(byte*)((nint)(self) + 10) == 0xFF)
             {
-                fsi(*(int*)((nint)(self) + 52));
+                StopSoundBuffer(*(int*)((nint)(self) + 52));
                 *(int*)entry = 0;
                 *(sbyte*)((nint)(self) + 8) = 0;
             }
@@ -261,7 +264,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void ggm(int self, byte enemy_index)
+    public static unsafe void Laser3_Cancel(int self, byte enemy_index)
     {
         if (*(byte*)((nint)(self) + 8) != 0 && *(byte*)((nint)(self) + 10) == enemy_index)
         {
@@ -269,20 +272,20 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void ggt(E_LASER4* self)
+    public static unsafe void Laser4_Release(E_LASER4* self)
     {
-        // The beams start at 8: the square at 0 and the morph at 4, which ggu deletes.
+        // The beams start at 8: the square at 0 and the morph at 4, which DeleteMorph deletes.
         Wepons_ReleaseSquare((int*)(self));
 
         if (*(int*)((nint)(self) + 4) != 0)
         {
             CD3DMORPH* morph = (CD3DMORPH*)(*(int*)((nint)(self) + 4));
-            if (morph != null) ggu(morph, 1u);
+            if (morph != null) DeleteMorph(morph, 1u);
             *(int*)((nint)(self) + 4) = 0;
         }
     }
 
-    public static unsafe void ggy(int self, _WEPONS_LINE_TABLE* line_table, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* ScreenSize)
+    public static unsafe void Laser4_Update(int self, _WEPONS_LINE_TABLE* line_table, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* ScreenSize)
     {
         for (byte i = 0; i < 20; i++)
         {
@@ -291,12 +294,12 @@ internal unsafe partial class Module
             {
                 byte* entry = (byte*)((nint)(line_table) + (nint)(*beam - 1) * 32);
                 // In state 1 the line grows out of its enemy (plus the offset at +28) by its speed
-                // up to max_size, then (state 2), or once detached by gha, it moves along its angle
-                // at that speed until it has left the screen.
+                // up to max_size, then (state 2), or once detached by Laser4_Cancel, it moves along
+                // its angle at that speed until it has left the screen.
                 if (*(beam + 1) == 1 && *(int*)(beam + 4) >= 0)
                 {
                     memcpy((void*)(entry + 4), (void*)((nint)(enemy_rect_table) + (nint)(*(int*)(beam + 4)) * 132), 8u);
-                    eza((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(beam + 28));
+                    AddAssignVector2((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(beam + 28));
                     *(float*)(entry + 16) = *(float*)(entry + 16) + *(float*)(beam + 8);
                     if (*(float*)(entry + 16) >= *(float*)(beam + 12))
                     {
@@ -317,7 +320,8 @@ internal unsafe partial class Module
             }
         }
 
-        // The end marks ggz leaves (flag at +0) last until their timer at +4 reaches 1.
+        // The end marks Laser4_ReleaseHits leaves (flag at +0) last until their timer at +4 reaches
+        // 1.
         for (byte j = 0; j < 20; j++)
         {
             byte* mark = (byte*)((nint)(self) + (nint)728 + (nint)j * 16);
@@ -329,7 +333,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void ghf(E_LASER5* self)
+    public static unsafe void Laser5_Release(E_LASER5* self)
     {
         // The beams start at 4, so the owned square is at 0.
         Wepons_ReleaseSquare((int*)(self));
@@ -339,7 +343,7 @@ internal unsafe partial class Module
     /// A beam slot (48 bytes from 4): line index at +0, wait and maxwait (ushorts) at +4 and +6,
     /// owner at +8, offset at +12, add_rotation at +24, add_length at +28 and width at +32.
     /// </summary>
-    public static unsafe byte ghi(int self, _WEPONS_LINE_TABLE* line_table, byte enemy_index, D3DXVECTOR3* p_pos, D3DXVECTOR3* p_offset, float p_angle, float p_add_rotation, float p_add_length, ushort p_maxwait, float p_laser_width)
+    public static unsafe byte Laser5_Fire(int self, _WEPONS_LINE_TABLE* line_table, byte enemy_index, D3DXVECTOR3* p_pos, D3DXVECTOR3* p_offset, float p_angle, float p_add_rotation, float p_add_length, ushort p_maxwait, float p_laser_width)
     {
         for (byte i = 0; i < 16; i++)
         {
@@ -347,7 +351,7 @@ internal unsafe partial class Module
             if (*beam == 0)
             {
                 D3DXVECTOR3 pos = *p_pos;
-                eis(&pos, p_offset);
+                AddVector3(&pos, p_offset);
                 *beam = SetWeponsLineTable(line_table, 20, 32, (D3DXVECTOR2*)&pos, p_angle, 20, 0, 0, 0f);
                 *(ushort*)(beam + 4) = 0;
                 *(ushort*)(beam + 6) = p_maxwait;
@@ -356,8 +360,8 @@ internal unsafe partial class Module
                 *(float*)(beam + 24) = p_add_rotation;
                 *(float*)(beam + 28) = p_add_length;
                 *(float*)(beam + 32) = p_laser_width;
-                fsb(*(int*)((nint)(self) + 772), 0u, 1u);
-                fsf(*(int*)((nint)(self) + 772), 0u);
+                PlaySoundBuffer(*(int*)((nint)(self) + 772), 0u, 1u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 772), 0u);
                 return *beam;
             }
         }
@@ -365,7 +369,7 @@ internal unsafe partial class Module
         return 0;
     }
 
-    public static unsafe void ghj(int self, _WEPONS_LINE_TABLE* line_table, _ENEMY_RECT_TABLE* enemy_rect_table)
+    public static unsafe void Laser5_Update(int self, _WEPONS_LINE_TABLE* line_table, _ENEMY_RECT_TABLE* enemy_rect_table)
     {
         for (byte i = 0; i < 16; i++)
         {
@@ -373,16 +377,16 @@ internal unsafe partial class Module
             if (*beam != 0)
             {
                 // The beam follows its enemy (plus the offset), turns and lengthens, and ends
-                // after maxwait frames, stopping the shared sound as ghk does.
+                // after maxwait frames, stopping the shared sound as Laser5_End does.
                 byte* entry = (byte*)((nint)(line_table) + (nint)(*beam - 1) * 32);
                 memcpy((void*)(entry + 4), (void*)((nint)(enemy_rect_table) + (nint)(*(int*)(beam + 8)) * 132), 8u);
-                eza((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(beam + 12));
+                AddAssignVector2((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(beam + 12));
                 *(float*)(entry + 12) = *(float*)(entry + 12) + *(float*)(beam + 24);
                 *(float*)(entry + 16) = *(float*)(entry + 16) + *(float*)(beam + 28);
                 *(ushort*)(beam + 4) = (ushort)(*(ushort*)(beam + 4) + 1);
                 if (*(ushort*)(beam + 4) >= *(ushort*)(beam + 6))
                 {
-                    fsi(*(int*)((nint)(self) + 772));
+                    StopSoundBuffer(*(int*)((nint)(self) + 772));
                     *(int*)entry = 0;
                     *(sbyte*)beam = 0;
                 }
@@ -390,14 +394,14 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void ghp(E_LIGHTNING1* self)
+    public static unsafe void Lightning1_Release(E_LIGHTNING1* self)
     {
         // The slots start at 8, so the owned objects are at 0 and 4.
         Wepons_ReleaseSquare((int*)(self));
         Wepons_ReleaseSquare((int*)((nint)(self) + 4));
     }
 
-    public static unsafe void ghs(int self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index, D3DXVECTOR3* p_pos)
+    public static unsafe void Lightning1_Move(int self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index, D3DXVECTOR3* p_pos)
     {
         for (int i = 0; i < 10; i++)
         {
@@ -423,7 +427,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void ghz(E_MISSILE1* self)
+    public static unsafe void Missile1_Release(E_MISSILE1* self)
     {
         // The missiles start at 12, so the owned objects are at 0, 4 and 8; the 50 tails are an
         // array at the pointer held at 2012.
@@ -438,7 +442,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gie(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos, D3DXVECTOR3* ScreenSize)
+    public static unsafe void Missile1_Update(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos, D3DXVECTOR3* ScreenSize)
     {
         for (int i = 0; i < 50; i++)
         {
@@ -460,7 +464,7 @@ internal unsafe partial class Module
         Wepons_UpdateDestroy((byte*)((nint)(self) + 2016), 50, 20);
     }
 
-    public static unsafe void gif(int self, GLOBALPARAM* GlobalParam, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void Missile1_ReleaseHits(int self, GLOBALPARAM* GlobalParam, _WEPONS_RECT_TABLE* rect_table)
     {
         for (int i = 0; i < 50; i++)
         {
@@ -469,16 +473,16 @@ internal unsafe partial class Module
             {
                 // The explosion starts at the missile's position (vector at +8 of the record).
                 Wepons_AddDestroy((byte*)((nint)(self) + 2016), 50, 20, 8, (void*)((nint)(rect_table) + (nint)(index - 1) * 36 + 4), 12u);
-                fsb(*(int*)((nint)(self) + 3020), 0u, 0u);
-                fsf(*(int*)((nint)(self) + 3020), 0u);
-                gnn(GlobalParam, 100u);
+                PlaySoundBuffer(*(int*)((nint)(self) + 3020), 0u, 0u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 3020), 0u);
+                GlobalParam_AddScore(GlobalParam, 100u);
                 *(int*)((nint)(rect_table) + (nint)(index - 1) * 36) = 0;
                 *(int*)((nint)(self) + (nint)12 + (nint)i * 40) = 0;
             }
         }
     }
 
-    public static unsafe void giq(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize)
+    public static unsafe void NormShot_Update(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize)
     {
         for (int i = 0; i < 40; i++)
         {
@@ -486,7 +490,7 @@ internal unsafe partial class Module
             if (*(shot + 1) != 0)
             {
                 byte* entry = (byte*)((nint)(rect_table) + (nint)(*(shot + 1) - 1) * 36);
-                eza((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(shot + 4));
+                AddAssignVector2((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(shot + 4));
                 if (Wepons_OutOfScreen((float*)(entry + 4), ScreenSize) != 0)
                 {
                     *(int*)entry = 0;
@@ -498,7 +502,7 @@ internal unsafe partial class Module
         NormShot_UpdateDestroy((E_NORMSHOT*)self);
     }
 
-    public static unsafe void git(int self, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void NormShot_ReleaseHits(int self, _WEPONS_RECT_TABLE* rect_table)
     {
         for (int i = 0; i < 40; i++)
         {
@@ -510,14 +514,14 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void giy(E_NORMSHOT2* self)
+    public static unsafe void NormShot2_Release(E_NORMSHOT2* self)
     {
         // NormShot2_Initialize clears from 8, so the owned objects are at 0 and 4.
         Wepons_ReleaseSquare((int*)(self));
         Wepons_ReleaseSquare((int*)((nint)(self) + 4));
     }
 
-    public static unsafe void gjc(int self, _WEPONS_LINE_TABLE* line_table, D3DXVECTOR3* ScreenSize)
+    public static unsafe void NormShot2_Update(int self, _WEPONS_LINE_TABLE* line_table, D3DXVECTOR3* ScreenSize)
     {
         for (int i = 0; i < 20; i++)
         {
@@ -540,7 +544,7 @@ internal unsafe partial class Module
         Wepons_UpdateDestroy((byte*)((nint)(self) + 28), 20, 16);
     }
 
-    public static unsafe void gjd(int self, _WEPONS_LINE_TABLE* line_table)
+    public static unsafe void NormShot2_ReleaseHits(int self, _WEPONS_LINE_TABLE* line_table)
     {
         for (int i = 0; i < 20; i++)
         {
@@ -554,7 +558,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gjk(E_NORMSHOT3* self)
+    public static unsafe void NormShot3_Release(E_NORMSHOT3* self)
     {
         // NormShot3_Initialize clears from 4, so the owned square is at 0.
         Wepons_ReleaseSquare((int*)(self));
@@ -564,7 +568,7 @@ internal unsafe partial class Module
     /// Five shots of 16 bytes from 4: rect index at +0, angle at +4 and the move per frame at +8.
     /// The hit rect follows the sound, at 2008.
     /// </summary>
-    public static unsafe void gjn(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos, float p_angle, float p_speed)
+    public static unsafe void NormShot3_Fire(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos, float p_angle, float p_speed)
     {
         for (int i = 0; i < 5; i++)
         {
@@ -573,15 +577,15 @@ internal unsafe partial class Module
             {
                 *shot = SetWeponsRectTable(rect_table, 200, 512, p_pos, (_D3DRECTF*)((nint)(self) + 2008), 10, 1, 0);
                 *(float*)(shot + 4) = p_angle;
-                egf((D3DXVECTOR2*)(shot + 8), cosf(p_angle / 57.295776f) * p_speed, sinf(p_angle / 57.295776f) * p_speed);
-                fsb(*(int*)((nint)(self) + 2004), 0u, 0u);
-                fsf(*(int*)((nint)(self) + 2004), 0u);
+                ConstructVector2((D3DXVECTOR2*)(shot + 8), cosf(p_angle / 57.295776f) * p_speed, sinf(p_angle / 57.295776f) * p_speed);
+                PlaySoundBuffer(*(int*)((nint)(self) + 2004), 0u, 0u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 2004), 0u);
                 break;
             }
         }
     }
 
-    public static unsafe void gjo(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize)
+    public static unsafe void NormShot3_Update(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize)
     {
         for (int i = 0; i < 5; i++)
         {
@@ -589,7 +593,7 @@ internal unsafe partial class Module
             if (*shot != 0)
             {
                 byte* entry = (byte*)((nint)(rect_table) + (nint)(*shot - 1) * 36);
-                eza((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(shot + 8));
+                AddAssignVector2((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(shot + 8));
                 if (Wepons_OutOfScreen((float*)(entry + 4), ScreenSize) != 0)
                 {
                     *(int*)entry = 0;
@@ -601,7 +605,7 @@ internal unsafe partial class Module
         Wepons_UpdateDestroy((byte*)((nint)(self) + 804), 60, 20);
     }
 
-    public static unsafe void gjp(int self, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void NormShot3_ReleaseHits(int self, _WEPONS_RECT_TABLE* rect_table)
     {
         for (int i = 0; i < 5; i++)
         {
@@ -617,7 +621,7 @@ internal unsafe partial class Module
     /// Twelve shots of 20 bytes from 4: rect index at +0, aimed flag at +1 and the move per frame
     /// at +12. The hit rect follows the destroy records, at 404. There is no sound.
     /// </summary>
-    public static unsafe void gjy(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos)
+    public static unsafe void NormShot4_Fire(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos)
     {
         for (int i = 0; i < 12; i++)
         {
@@ -631,7 +635,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gjz(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize, D3DXVECTOR3* myPos)
+    public static unsafe void NormShot4_Update(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize, D3DXVECTOR3* myPos)
     {
         for (int i = 0; i < 12; i++)
         {
@@ -643,11 +647,11 @@ internal unsafe partial class Module
                 if (*(shot + 1) == 0)
                 {
                     float angle = atan2f(*(float*)((nint)(myPos) + 4) - *(float*)(entry + 8), *(float*)(myPos) - *(float*)(entry + 4));
-                    egf((D3DXVECTOR2*)(shot + 12), cosf(angle) * 0.1f, sinf(angle) * 0.1f);
+                    ConstructVector2((D3DXVECTOR2*)(shot + 12), cosf(angle) * 0.1f, sinf(angle) * 0.1f);
                     *(sbyte*)(shot + 1) = 1;
                 }
 
-                eza((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(shot + 12));
+                AddAssignVector2((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(shot + 12));
                 if (Wepons_OutOfScreen((float*)(entry + 4), ScreenSize) != 0)
                 {
                     *(int*)entry = 0;
@@ -659,7 +663,7 @@ internal unsafe partial class Module
         Wepons_UpdateDestroy((byte*)((nint)(self) + 244), 10, 16);
     }
 
-    public static unsafe void gka(int self, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void NormShot4_ReleaseHits(int self, _WEPONS_RECT_TABLE* rect_table)
     {
         for (int i = 0; i < 12; i++)
         {
@@ -671,13 +675,13 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gkf(E_NORMSHOT5* self)
+    public static unsafe void NormShot5_Release(E_NORMSHOT5* self)
     {
         // NormShot5_Initialize clears from 4, so the owned square is at 0.
         Wepons_ReleaseSquare((int*)(self));
     }
 
-    public static unsafe void gkj(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize)
+    public static unsafe void NormShot5_Update(int self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize)
     {
         for (int i = 0; i < 40; i++)
         {
@@ -685,7 +689,7 @@ internal unsafe partial class Module
             if (*shot != 0)
             {
                 byte* entry = (byte*)((nint)(rect_table) + (nint)(*shot - 1) * 36);
-                eza((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(shot + 4));
+                AddAssignVector2((D3DXVECTOR2*)(entry + 4), (D3DXVECTOR2*)(shot + 4));
                 if (Wepons_OutOfScreen((float*)(entry + 4), ScreenSize) != 0)
                 {
                     *(int*)entry = 0;
@@ -695,13 +699,13 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void gkr(E_NORMSHOT6* self)
+    public static unsafe void NormShot6_Release(E_NORMSHOT6* self)
     {
         // NormShot6_Initialize clears from 4, so the owned square is at 0.
         Wepons_ReleaseSquare((int*)(self));
     }
 
-    public static unsafe void gkv(int self, UD3D* ud3d, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize)
+    public static unsafe void NormShot6_Update(int self, UD3D* ud3d, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* ScreenSize)
     {
         for (int i = 0; i < 10; i++)
         {
@@ -715,8 +719,8 @@ internal unsafe partial class Module
                 *(float*)(entry + 8) = *(float*)(entry + 8) - 0.1f;
                 if (*(float*)(entry + 8) < -*(float*)((nint)(ScreenSize) + 4) * 0.5f)
                 {
-                    fsb(*(int*)((nint)(self) + 12052), 0u, 0u);
-                    fsf(*(int*)((nint)(self) + 12052), 0u);
+                    PlaySoundBuffer(*(int*)((nint)(self) + 12052), 0u, 0u);
+                    SetSoundBufferPosition(*(int*)((nint)(self) + 12052), 0u);
                     *(int*)entry = 0;
                     *(sbyte*)shot = 0;
                 }
@@ -726,7 +730,7 @@ internal unsafe partial class Module
         Wepons_UpdateDestroy((byte*)((nint)(self) + 1644), 120, 20);
     }
 
-    public static unsafe void gkw(int self, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void NormShot6_ReleaseHits(int self, _WEPONS_RECT_TABLE* rect_table)
     {
         for (int i = 0; i < 10; i++)
         {
@@ -734,19 +738,19 @@ internal unsafe partial class Module
             if (pos != null)
             {
                 Wepons_AddDestroy((byte*)((nint)(self) + 1644), 120, 20, 4, pos, 8u);
-                fsb(*(int*)((nint)(self) + 12056), 0u, 0u);
-                fsf(*(int*)((nint)(self) + 12056), 0u);
+                PlaySoundBuffer(*(int*)((nint)(self) + 12056), 0u, 0u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 12056), 0u);
             }
         }
     }
 
-    public static unsafe void glb(E_NORMSHOT7* self)
+    public static unsafe void NormShot7_Release(E_NORMSHOT7* self)
     {
         // The shots start at 4, so the owned square is at 0.
         Wepons_ReleaseSquare((int*)(self));
     }
 
-    public static unsafe void gld(int self, _WEPONS_CIRCLE_TABLE* circle_table, D3DXVECTOR2* p_pos)
+    public static unsafe void NormShot7_Fire(int self, _WEPONS_CIRCLE_TABLE* circle_table, D3DXVECTOR2* p_pos)
     {
         for (int i = 0; i < 10; i++)
         {
@@ -755,24 +759,25 @@ internal unsafe partial class Module
             {
                 *shot = SetWeponsCircleTable(circle_table, 40, 131072, p_pos, 0.25f, 10, 0, 0);
                 // NormShot7_Update moves the shot by the vector at +4 once +16 has grown to 1.
-                egf((D3DXVECTOR2*)(shot + 4), -0.1f, 0f);
+                ConstructVector2((D3DXVECTOR2*)(shot + 4), -0.1f, 0f);
                 *(float*)(shot + 12) = 0f;
                 *(float*)(shot + 16) = 0f;
-                fsb(*(int*)((nint)(self) + 212), 0u, 0u);
-                fsf(*(int*)((nint)(self) + 212), 0u);
+                PlaySoundBuffer(*(int*)((nint)(self) + 212), 0u, 0u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 212), 0u);
                 break;
             }
         }
     }
 
     /// <summary>
-    /// Releases the square whose pointer is kept at field and zeroes the field, as gev does.
+    /// Releases the square whose pointer is kept at field and zeroes the field, as Horming2_Release
+    /// does.
     /// </summary>
     public static unsafe void Wepons_ReleaseSquare(int* field)
     {
         if (*field != 0)
         {
-            egv((UCSQUARE1*)(*field), 1u);
+            DeleteSquare((UCSQUARE1*)(*field), 1u);
             *field = 0;
         }
     }

@@ -3,7 +3,7 @@
 // and the table at +556 maps each key code to its byte in them.
 internal unsafe partial class Module
 {
-    public static unsafe void fqp(UDINPUT* self)
+    public static unsafe void UDInput_Destruct(UDINPUT* self)
     {
         if (*(int*)((nint)self + 12) != 0)
         {
@@ -18,7 +18,7 @@ internal unsafe partial class Module
     /// Mode 0 reports a key pressed in this frame and up in the frame before, so a held key counts
     /// once; any other mode reports it while it is held.
     /// </summary>
-    public static unsafe int fqy(UDINPUT* self, ushort p_key, int p_mode)
+    public static unsafe int IsKeyDown(UDINPUT* self, ushort p_key, int p_mode)
     {
         ushort index = *(ushort*)((nint)self + 556 + p_key * 2);
         int pressed = *(byte*)((nint)self + 16 + index) & 0x80;
@@ -31,7 +31,7 @@ internal unsafe partial class Module
     /// Moves on one frame: this frame's states become the previous ones and the keyboard is read
     /// again, so a press seen before the call no longer counts as new after it.
     /// </summary>
-    public static unsafe void fqz(UDINPUT* self)
+    public static unsafe void UpdateKeyBuffers(UDINPUT* self)
     {
         memcpy((void*)((nint)self + 286), (void*)((nint)self + 16), 270u);
         (*(IDirectInputDevice8**)((nint)self + 12))->GetDeviceState(256u, (void*)((nint)self + 16));

@@ -9,9 +9,9 @@ internal partial class Module
 	/// 36 bytes of vertex data, 32 * 120 bytes of end data and 20 * 2 bytes of normal data. For
 	/// pCount 10 that is 360, 38400 and 400 bytes. pCount is a byte, so at most 255 columns.
 	/// </summary>
-	public static unsafe void gmt(COLUMN_OF_WATER* self, byte pCount, D3DXVECTOR3* pScale, float pUpSpeed)
+	public static unsafe void ColumnOfWater_Initialize(COLUMN_OF_WATER* self, byte pCount, D3DXVECTOR3* pScale, float pUpSpeed)
 	{
-		gmr(self);
+		ColumnOfWater_Release(self);
 		self->Column_of_water_vertex = (int)malloc(pCount * 36u);
 		// On any failed allocation the method returns early: Count, scale and speed keep their old
 		// values, and buffers allocated before the failure stay assigned.
@@ -38,22 +38,22 @@ internal partial class Module
 		self->Up_speed = pUpSpeed;
 	}
 
-	public static unsafe void gmw(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_ClearFlash(GLOBALPARAM* self)
 	{
 		self->Flash = 0;
 	}
 
-	public static unsafe void gmx(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_ClearScoreCount(GLOBALPARAM* self)
 	{
 		self->Score_count = 0;
 	}
 
-	public static unsafe GLOBALPARAM* gmy(GLOBALPARAM* self)
+	public static unsafe GLOBALPARAM* GlobalParam_Construct(GLOBALPARAM* self)
 	{
 		return self;
 	}
 
-	public static unsafe void gmz(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_Destruct(GLOBALPARAM* self)
 	{
 	}
 
@@ -61,39 +61,39 @@ internal partial class Module
 	/// Resets the session: the first two bytes, remaining, the three maxima, score, stage 1, 2
 	/// credits, flash and score count.
 	/// </summary>
-	public static unsafe void gna(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_Reset(GLOBALPARAM* self)
 	{
-		gnb(self);
-		gne(self);
-		gnh(self);
-		gnm(self);
-		gnp(self);
-		gnt(self, 2);
-		gmw(self);
-		gmx(self);
+		GlobalParam_ClearWeaponFlags(self);
+		GlobalParam_ClearRemaining(self);
+		GlobalParam_ResetMaxima(self);
+		GlobalParam_ClearScore(self);
+		GlobalParam_ResetStage(self);
+		GlobalParam_SetCredit(self, 2);
+		GlobalParam_ClearFlash(self);
+		GlobalParam_ClearScoreCount(self);
 	}
 
 	/// <summary>
 	/// Clears only the first two bytes of the structure.
 	/// </summary>
-	public static unsafe void gnb(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_ClearWeaponFlags(GLOBALPARAM* self)
 	{
 		*(short*)self = 0;
 	}
 
-	public static unsafe void gne(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_ClearRemaining(GLOBALPARAM* self)
 	{
 		self->Remaining = 0;
 	}
 
-	public static unsafe int gng(GLOBALPARAM* self)
+	public static unsafe int GlobalParam_GetRemaining(GLOBALPARAM* self)
 	{
 		byte remaining;
 		remaining = self->Remaining;
 		return remaining;
 	}
 
-	public static unsafe void gnh(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_ResetMaxima(GLOBALPARAM* self)
 	{
 		self->Wing_max = 1;
 		self->Life_max = 1;
@@ -101,25 +101,25 @@ internal partial class Module
 	}
 
 	/// <summary>
-	/// Raises the maxima to wing 3, life 1 and power 2, then calls gnc with 16.
+	/// Raises the maxima to wing 3, life 1 and power 2, then calls GlobalParam_AddWeapon with 16.
 	/// </summary>
-	public static unsafe void gnj(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_RaiseMaxima(GLOBALPARAM* self)
 	{
 		self->Wing_max = 3;
 		self->Life_max = 1;
 		self->Power_max = 2;
-		gnc(self, 16);
+		GlobalParam_AddWeapon(self, 16);
 	}
 
-	public static unsafe void gnm(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_ClearScore(GLOBALPARAM* self)
 	{
 		self->Score = 0;
 	}
 
 	/// <summary>
-	/// Score_max keeps the highest score reached and is not cleared by gnm.
+	/// Score_max keeps the highest score reached and is not cleared by GlobalParam_ClearScore.
 	/// </summary>
-	public static unsafe void gnn(GLOBALPARAM* self, uint pScore)
+	public static unsafe void GlobalParam_AddScore(GLOBALPARAM* self, uint pScore)
 	{
 		self->Score += pScore;
 		if (self->Score_max < self->Score)
@@ -128,12 +128,12 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe uint gno(GLOBALPARAM* self)
+	public static unsafe uint GlobalParam_GetScore(GLOBALPARAM* self)
 	{
 		return self->Score;
 	}
 
-	public static unsafe void gnp(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_ResetStage(GLOBALPARAM* self)
 	{
 		self->Stage = 1;
 	}
@@ -142,7 +142,7 @@ internal partial class Module
 	/// Alternates the stages: 1 goes to 2, and 2 wraps back to 1. Any other value is simply
 	/// incremented.
 	/// </summary>
-	public static unsafe void gnq(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_NextStage(GLOBALPARAM* self)
 	{
 		if (self->Stage == 2)
 		{
@@ -154,58 +154,58 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe byte gnr(GLOBALPARAM* self)
+	public static unsafe byte GlobalParam_GetStage(GLOBALPARAM* self)
 	{
 		byte stage;
 		stage = self->Stage;
 		return stage;
 	}
 
-	public static unsafe void gns(GLOBALPARAM* self, byte p_Stage)
+	public static unsafe void GlobalParam_SetStage(GLOBALPARAM* self, byte p_Stage)
 	{
 		self->Stage = p_Stage;
 	}
 
-	public static unsafe void gnt(GLOBALPARAM* self, byte p_credit)
+	public static unsafe void GlobalParam_SetCredit(GLOBALPARAM* self, byte p_credit)
 	{
 		self->Credit = p_credit;
 	}
 
-	public static unsafe void gnu(GLOBALPARAM* self)
+	public static unsafe void GlobalParam_DecrementCredit(GLOBALPARAM* self)
 	{
 		self->Credit = self->Credit - 1;
 	}
 
-	public static unsafe int gnv(GLOBALPARAM* self)
+	public static unsafe int GlobalParam_GetCredit(GLOBALPARAM* self)
 	{
 		int credit;
 		credit = self->Credit;
 		return credit;
 	}
 
-	public static unsafe UGDIFONT* gnw(UFPS* self)
+	public static unsafe UGDIFONT* UFps_GetFont(UFPS* self)
 	{
 		return (UGDIFONT*)self;
 	}
 
-	public static unsafe void gnx(UD3D* self, sbyte* p_Str, uint p_X, uint p_Y)
+	public static unsafe void UD3D_DrawText(UD3D* self, sbyte* p_Str, uint p_X, uint p_Y)
 	{
-		fti(*(int*)self, p_Str, p_X, p_Y);
+		UGdiFont_DrawText(*(int*)self, p_Str, p_X, p_Y);
 	}
 
-	public static unsafe void gny(UD3D* self, uint col)
+	public static unsafe void UD3D_SetTextColor(UD3D* self, uint col)
 	{
-		ftj(*(int*)self, col);
+		UGdiFont_SetColor(*(int*)self, col);
 	}
 
-	public static unsafe uint gnz(GLOBALPARAM* self)
+	public static unsafe uint GlobalParam_GetScoreMax(GLOBALPARAM* self)
 	{
 		uint score_max;
 		score_max = self->Score_max;
 		return score_max;
 	}
 
-	public static unsafe void goa(GLOBALPARAM* self, byte p_Difficulty)
+	public static unsafe void GlobalParam_SetDifficulty(GLOBALPARAM* self, byte p_Difficulty)
 	{
 		self->Difficulty = p_Difficulty;
 	}
@@ -214,9 +214,9 @@ internal partial class Module
 	/// The destructor helpers below share one rule: the type's own cleanup always runs, and bit 0
 	/// of b also releases the object's memory. The pointer is returned either way.
 	/// </summary>
-	public static unsafe void* god(UFPS* self, uint b)
+	public static unsafe void* UFps_Delete(UFPS* self, uint b)
 	{
-		ftd(self);
+		UFps_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -224,9 +224,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* goe(UCTEAMLOGO* self, uint b)
+	public static unsafe void* TeamLogo_Delete(UCTEAMLOGO* self, uint b)
 	{
-		gtw(self);
+		TeamLogo_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -234,9 +234,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gof(UTITLE* self, uint b)
+	public static unsafe void* Title_Delete(UTITLE* self, uint b)
 	{
-		fzh(self);
+		Title_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -244,9 +244,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gog(UCCHANGEWEPONS* self, uint b)
+	public static unsafe void* ChangeWeapons_Delete(UCCHANGEWEPONS* self, uint b)
 	{
-		fzw(self);
+		ChangeWeapons_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -254,9 +254,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* goh(STAGE1* self, uint b)
+	public static unsafe void* Stage1_Delete(STAGE1* self, uint b)
 	{
-		fyu(self);
+		Stage1_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -264,9 +264,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* goi(STAGE2* self, uint b)
+	public static unsafe void* Stage2_Delete(STAGE2* self, uint b)
 	{
-		gtp(self);
+		Stage2_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -274,9 +274,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* goj(GAMEOVER* self, uint b)
+	public static unsafe void* GameOver_Delete(GAMEOVER* self, uint b)
 	{
-		gao(self);
+		GameOver_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -284,9 +284,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gok(UDSOUND* self, uint b)
+	public static unsafe void* UDSound_Delete(UDSOUND* self, uint b)
 	{
-		fsy(self);
+		UDSound_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -294,9 +294,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gol(MYUDINPUT* self, uint b)
+	public static unsafe void* MyUDInput_Delete(MYUDINPUT* self, uint b)
 	{
-		goo(self);
+		MyUDInput_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -304,9 +304,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gom(MYUD3D* self, uint b)
+	public static unsafe void* MyUD3D_Delete(MYUD3D* self, uint b)
 	{
-		gpi(self);
+		MyUD3D_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -314,9 +314,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gon(UDSHOW* self, uint b)
+	public static unsafe void* UDShow_Delete(UDSHOW* self, uint b)
 	{
-		fri(self);
+		UDShow_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -324,18 +324,18 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void goo(MYUDINPUT* self)
+	public static unsafe void MyUDInput_Destruct(MYUDINPUT* self)
 	{
-		fqp((UDINPUT*)self);
+		UDInput_Destruct((UDINPUT*)self);
 	}
 
-	public static unsafe D3DXMATRIX* egh(D3DXMATRIX* self, _D3DMATRIX* source)
+	public static unsafe D3DXMATRIX* ConstructMatrix(D3DXMATRIX* self, _D3DMATRIX* source)
 	{
 		memcpy((void*)self, (void*)source, 64u);
 		return self;
 	}
 
-	public static unsafe D3DXMATRIX* egh(D3DXMATRIX* self, float _11, float _12, float _13, float _14, float _21, float _22, float _23, float _24, float _31, float _32, float _33, float _34, float _41, float _42, float _43, float _44)
+	public static unsafe D3DXMATRIX* ConstructMatrix(D3DXMATRIX* self, float _11, float _12, float _13, float _14, float _21, float _22, float _23, float _24, float _31, float _32, float _33, float _34, float _41, float _42, float _43, float _44)
 	{
 		self->_11 = _11;
 		self->_12 = _12;
@@ -356,28 +356,28 @@ internal partial class Module
 		return self;
 	}
 
-	public static unsafe _D3DXMATRIXA16* egi(_D3DXMATRIXA16* self, _D3DMATRIX* source)
+	public static unsafe _D3DXMATRIXA16* ConstructMatrixA16(_D3DXMATRIXA16* self, _D3DMATRIX* source)
 	{
-		egh((D3DXMATRIX*)self, source);
+		ConstructMatrix((D3DXMATRIX*)self, source);
 		return self;
 	}
 
-	public static unsafe ID3DXMesh* gop(CD3DMesh* self)
+	public static unsafe ID3DXMesh* Mesh_GetLocalMesh(CD3DMesh* self)
 	{
 		return (ID3DXMesh*)self->m_pLocalMesh;
 	}
 
-	public static unsafe _D3DXFRAME* goq(CD3DMeshAnimation* self)
+	public static unsafe _D3DXFRAME* MeshAnimation_GetFrameRoot(CD3DMeshAnimation* self)
 	{
 		return (_D3DXFRAME*)self->m_pFrameRoot;
 	}
 
-	public static unsafe IDirect3DTexture9* gor(CD3DMeshAnimation* self)
+	public static unsafe IDirect3DTexture9* MeshAnimation_GetShadowTexture(CD3DMeshAnimation* self)
 	{
 		return (IDirect3DTexture9*)self->m_pShadowTexture;
 	}
 
-	public static unsafe int gos(CD3DMeshAnimation* self)
+	public static unsafe int MeshAnimation_GetD3D(CD3DMeshAnimation* self)
 	{
 		return (int)self->m_pD3D;
 	}
@@ -387,90 +387,90 @@ internal partial class Module
 	/// the first child, so the whole D3DX frame tree is drawn. Recursion depth grows with both
 	/// sibling count and nesting depth.
 	/// </summary>
-	public static unsafe void gov(CD3DMeshAnimationToShadow* self, UD3D* ud3d, _D3DXFRAME* pFrame)
+	public static unsafe void MeshAnimationToShadow_DrawFrame(CD3DMeshAnimationToShadow* self, UD3D* ud3d, _D3DXFRAME* pFrame)
 	{
 		_D3DXMESHCONTAINER* meshContainer = (_D3DXMESHCONTAINER*)pFrame->pMeshContainer;
 		while (meshContainer != null)
 		{
-			hba(self, ud3d, meshContainer, pFrame);
+			MeshAnimationToShadowDrawContainer(self, ud3d, meshContainer, pFrame);
 			meshContainer = (_D3DXMESHCONTAINER*)meshContainer->pNextMeshContainer;
 		}
 		if ((_D3DXFRAME*)pFrame->pFrameSibling != null)
 		{
-			gov(self, ud3d, (_D3DXFRAME*)pFrame->pFrameSibling);
+			MeshAnimationToShadow_DrawFrame(self, ud3d, (_D3DXFRAME*)pFrame->pFrameSibling);
 		}
 		if ((_D3DXFRAME*)pFrame->pFrameFirstChild != null)
 		{
-			gov(self, ud3d, (_D3DXFRAME*)pFrame->pFrameFirstChild);
+			MeshAnimationToShadow_DrawFrame(self, ud3d, (_D3DXFRAME*)pFrame->pFrameFirstChild);
 		}
 	}
 
-	public static unsafe void gow(CD3DMeshAnimationToShadow* self, UD3D* ud3d)
+	public static unsafe void MeshAnimationToShadow_Draw(CD3DMeshAnimationToShadow* self, UD3D* ud3d)
 	{
-		gov(self, ud3d, goq((CD3DMeshAnimation*)self));
+		MeshAnimationToShadow_DrawFrame(self, ud3d, MeshAnimation_GetFrameRoot((CD3DMeshAnimation*)self));
 	}
 
-	public static unsafe void goy(CD3DMeshAnimationToShader* self, _D3DXFRAME* pFrame)
+	public static unsafe void MeshAnimationToShader_DrawFrame(CD3DMeshAnimationToShader* self, _D3DXFRAME* pFrame)
 	{
 		_D3DXMESHCONTAINER* meshContainer = (_D3DXMESHCONTAINER*)pFrame->pMeshContainer;
 		while (meshContainer != null)
 		{
-			hbb(self, meshContainer, pFrame);
+			MeshAnimationToShaderDrawContainer(self, meshContainer, pFrame);
 			meshContainer = (_D3DXMESHCONTAINER*)meshContainer->pNextMeshContainer;
 		}
 		if ((_D3DXFRAME*)pFrame->pFrameSibling != null)
 		{
-			goy(self, (_D3DXFRAME*)pFrame->pFrameSibling);
+			MeshAnimationToShader_DrawFrame(self, (_D3DXFRAME*)pFrame->pFrameSibling);
 		}
 		if ((_D3DXFRAME*)pFrame->pFrameFirstChild != null)
 		{
-			goy(self, (_D3DXFRAME*)pFrame->pFrameFirstChild);
+			MeshAnimationToShader_DrawFrame(self, (_D3DXFRAME*)pFrame->pFrameFirstChild);
 		}
 	}
 
-	public static unsafe void goz(CD3DMeshAnimationToShader* self)
+	public static unsafe void MeshAnimationToShader_Draw(CD3DMeshAnimationToShader* self)
 	{
-		goy(self, goq((CD3DMeshAnimation*)self));
+		MeshAnimationToShader_DrawFrame(self, MeshAnimation_GetFrameRoot((CD3DMeshAnimation*)self));
 	}
 
 	/// <summary>
 	/// With no animation controller the skinning method is forced to 1, whatever the caller passed.
 	/// </summary>
-	public static unsafe int gpb(CD3DMeshSkinAnimationToShader* self, UD3D* ud3d, sbyte* xFilename, sbyte* texFilename, uint dwFVF, int p_SkinningMethod)
+	public static unsafe int MeshSkinAnimationToShader_Load(CD3DMeshSkinAnimationToShader* self, UD3D* ud3d, sbyte* xFilename, sbyte* texFilename, uint dwFVF, int p_SkinningMethod)
 	{
 		int num;
 		if (self->m_pAnimController == 0)
 		{
 			p_SkinningMethod = 1;
 		}
-		num = fhh((CD3DMeshAnimation*)self, ud3d, xFilename, texFilename, dwFVF, p_SkinningMethod);
+		num = MeshAnimation_Create((CD3DMeshAnimation*)self, ud3d, xFilename, texFilename, dwFVF, p_SkinningMethod);
 		return num;
 	}
 
-	public static unsafe void gpc(CD3DMeshSkinAnimationToShader* self, _D3DXFRAME* pFrame)
+	public static unsafe void MeshSkinAnimationToShader_DrawFrame(CD3DMeshSkinAnimationToShader* self, _D3DXFRAME* pFrame)
 	{
 		_D3DXMESHCONTAINER* meshContainer = (_D3DXMESHCONTAINER*)pFrame->pMeshContainer;
 		while (meshContainer != null)
 		{
-			hbc(self, meshContainer, pFrame);
+			MeshSkinAnimationToShaderDrawContainer(self, meshContainer, pFrame);
 			meshContainer = (_D3DXMESHCONTAINER*)meshContainer->pNextMeshContainer;
 		}
 		if ((_D3DXFRAME*)pFrame->pFrameSibling != null)
 		{
-			gpc(self, (_D3DXFRAME*)pFrame->pFrameSibling);
+			MeshSkinAnimationToShader_DrawFrame(self, (_D3DXFRAME*)pFrame->pFrameSibling);
 		}
 		if ((_D3DXFRAME*)pFrame->pFrameFirstChild != null)
 		{
-			gpc(self, (_D3DXFRAME*)pFrame->pFrameFirstChild);
+			MeshSkinAnimationToShader_DrawFrame(self, (_D3DXFRAME*)pFrame->pFrameFirstChild);
 		}
 	}
 
-	public static unsafe void gpd(CD3DMeshSkinAnimationToShader* self)
+	public static unsafe void MeshSkinAnimationToShader_Draw(CD3DMeshSkinAnimationToShader* self)
 	{
-		gpc(self, goq((CD3DMeshAnimation*)self));
+		MeshSkinAnimationToShader_DrawFrame(self, MeshAnimation_GetFrameRoot((CD3DMeshAnimation*)self));
 	}
 
-	public static unsafe IDirect3DTexture9* gpe(CAUSTIC* self)
+	public static unsafe IDirect3DTexture9* Caustic_GetTexture(CAUSTIC* self)
 	{
 		return (IDirect3DTexture9*)self->Caustic1;
 	}
@@ -478,22 +478,22 @@ internal partial class Module
 	/// <summary>
 	/// Initialises two 12-byte vectors, at offsets 0 and 12.
 	/// </summary>
-	public static unsafe MYUD3D._SHIMMER_PARAM* gpg(MYUD3D._SHIMMER_PARAM* self)
+	public static unsafe MYUD3D._SHIMMER_PARAM* ShimmerParam_Construct(MYUD3D._SHIMMER_PARAM* self)
 	{
-		egg((D3DXVECTOR3*)self);
-		egg((D3DXVECTOR3*)((byte*)self + 12));
+		ConstructVector3((D3DXVECTOR3*)self);
+		ConstructVector3((D3DXVECTOR3*)((byte*)self + 12));
 		return self;
 	}
 
-	public static unsafe MYUD3D._BLURFILTER5_PtARAM* gph(MYUD3D._BLURFILTER5_PtARAM* self)
+	public static unsafe MYUD3D._BLURFILTER5_PtARAM* BlurFilter5Param_Construct(MYUD3D._BLURFILTER5_PtARAM* self)
 	{
-		egf((D3DXVECTOR2*)self);
+		ConstructVector2((D3DXVECTOR2*)self);
 		return self;
 	}
 
-	public static unsafe void* gpj(TEXEL_ANIMATION* self, uint b)
+	public static unsafe void* TexelAnimation_Delete(TEXEL_ANIMATION* self, uint b)
 	{
-		fom(self);
+		TexelAnimation_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -501,9 +501,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpk(TEXEL_ANIMATION2* self, uint b)
+	public static unsafe void* TexelAnimation2_Delete(TEXEL_ANIMATION2* self, uint b)
 	{
-		foy(self);
+		TexelAnimation2_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -511,9 +511,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpl(SHADOW_VOLUME* self, uint b)
+	public static unsafe void* ShadowVolume_Delete(SHADOW_VOLUME* self, uint b)
 	{
-		fnf(self);
+		ShadowVolume_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -525,14 +525,14 @@ internal partial class Module
 	/// Each effect is destroyed with flag 1, so its memory is freed too, and then its field is
 	/// zeroed. Calling this again therefore does nothing for effects already released.
 	/// </summary>
-	public static unsafe void gpm(MYUD3D* self)
+	public static unsafe void MyUD3D_DeleteEffects(MYUD3D* self)
 	{
 		if (self->BumpMap2 != 0)
 		{
 			BUMPMAP2* bumpMap = (BUMPMAP2*)self->BumpMap2;
 			if (bumpMap != null)
 			{
-				gpn(bumpMap, 1u);
+				BumpMap2_Delete(bumpMap, 1u);
 			}
 			self->BumpMap2 = 0;
 		}
@@ -541,7 +541,7 @@ internal partial class Module
 			FHONG_SHADE* fhongShade = (FHONG_SHADE*)self->FhongShade;
 			if (fhongShade != null)
 			{
-				gpo(fhongShade, 1u);
+				FhongShade_Delete(fhongShade, 1u);
 			}
 			self->FhongShade = 0;
 		}
@@ -550,7 +550,7 @@ internal partial class Module
 			CROSSFILTER* crossfilter = (CROSSFILTER*)self->Crossfilter;
 			if (crossfilter != null)
 			{
-				gpp(crossfilter, 1u);
+				CrossFilter_Delete(crossfilter, 1u);
 			}
 			self->Crossfilter = 0;
 		}
@@ -559,7 +559,7 @@ internal partial class Module
 			REFRACTIVE_SHADE1* refractiveShade = (REFRACTIVE_SHADE1*)self->RefractiveShade1;
 			if (refractiveShade != null)
 			{
-				gpq(refractiveShade, 1u);
+				RefractiveShade1_Delete(refractiveShade, 1u);
 			}
 			self->RefractiveShade1 = 0;
 		}
@@ -568,7 +568,7 @@ internal partial class Module
 			DEPTH_OF_FIELD* depthOfField = (DEPTH_OF_FIELD*)self->DepthOfField;
 			if (depthOfField != null)
 			{
-				gpr(depthOfField, 1u);
+				DepthOfField_Delete(depthOfField, 1u);
 			}
 			self->DepthOfField = 0;
 		}
@@ -577,7 +577,7 @@ internal partial class Module
 			BLURFILTER5* blurFilter5 = (BLURFILTER5*)self->BlurFilter;
 			if (blurFilter5 != null)
 			{
-				gps(blurFilter5, 1u);
+				BlurFilter5_Delete(blurFilter5, 1u);
 			}
 			self->BlurFilter = 0;
 		}
@@ -586,7 +586,7 @@ internal partial class Module
 			BLURFILTER4* blurFilter4 = (BLURFILTER4*)self->BlurFilter4;
 			if (blurFilter4 != null)
 			{
-				gpt(blurFilter4, 1u);
+				BlurFilter4_Delete(blurFilter4, 1u);
 			}
 			self->BlurFilter4 = 0;
 		}
@@ -595,7 +595,7 @@ internal partial class Module
 			LAMBERT* lambert = (LAMBERT*)self->Lambert;
 			if (lambert != null)
 			{
-				gpu(lambert, 1u);
+				Lambert_Delete(lambert, 1u);
 			}
 			self->Lambert = 0;
 		}
@@ -604,7 +604,7 @@ internal partial class Module
 			LAMBERT_SKIN* lambertSkin = (LAMBERT_SKIN*)self->LambertSkin;
 			if (lambertSkin != null)
 			{
-				gpv(lambertSkin, 1u);
+				LambertSkin_Delete(lambertSkin, 1u);
 			}
 			self->LambertSkin = 0;
 		}
@@ -613,7 +613,7 @@ internal partial class Module
 			LAMBERT_SKIN_MEMBRANE* lambertSkinMembrane = (LAMBERT_SKIN_MEMBRANE*)self->LambertSkinMembrane;
 			if (lambertSkinMembrane != null)
 			{
-				gpw(lambertSkinMembrane, 1u);
+				LambertSkinMembrane_Delete(lambertSkinMembrane, 1u);
 			}
 			self->LambertSkinMembrane = 0;
 		}
@@ -622,7 +622,7 @@ internal partial class Module
 			LAMBERT_SKIN_CAUSTIC* lambertSkinCaustic = (LAMBERT_SKIN_CAUSTIC*)self->LambertSkinCaustic;
 			if (lambertSkinCaustic != null)
 			{
-				gpx(lambertSkinCaustic, 1u);
+				LambertSkinCaustic_Delete(lambertSkinCaustic, 1u);
 			}
 			self->LambertSkinCaustic = 0;
 		}
@@ -631,7 +631,7 @@ internal partial class Module
 			SHIMMER* shimmer = (SHIMMER*)self->Shimmer;
 			if (shimmer != null)
 			{
-				gpy(shimmer, 1u);
+				Shimmer_Delete(shimmer, 1u);
 			}
 			self->Shimmer = 0;
 		}
@@ -640,7 +640,7 @@ internal partial class Module
 			UCSQUARE1* square = (UCSQUARE1*)self->UcSquare1;
 			if (square != null)
 			{
-				egv(square, 1u);
+				DeleteSquare(square, 1u);
 			}
 			self->UcSquare1 = 0;
 		}
@@ -649,7 +649,7 @@ internal partial class Module
 			CAUSTIC* caustic = (CAUSTIC*)self->Caustic;
 			if (caustic != null)
 			{
-				gpz(caustic, 1u);
+				Caustic_Delete(caustic, 1u);
 			}
 			self->Caustic = 0;
 		}
@@ -658,7 +658,7 @@ internal partial class Module
 			FOG_SHADER* fogShader = (FOG_SHADER*)self->FogShader;
 			if (fogShader != null)
 			{
-				gqa(fogShader, 1u);
+				FogShader_Delete(fogShader, 1u);
 			}
 			self->FogShader = 0;
 		}
@@ -667,7 +667,7 @@ internal partial class Module
 			STEALTH* stealth = (STEALTH*)self->Stealth;
 			if (stealth != null)
 			{
-				gqb(stealth, 1u);
+				Stealth_Delete(stealth, 1u);
 			}
 			self->Stealth = 0;
 		}
@@ -676,15 +676,15 @@ internal partial class Module
 			WAVE_SHADER* waveShader = (WAVE_SHADER*)self->WaveShader;
 			if (waveShader != null)
 			{
-				gqc(waveShader, 1u);
+				WaveShader_Delete(waveShader, 1u);
 			}
 			self->WaveShader = 0;
 		}
 	}
 
-	public static unsafe void* gpn(BUMPMAP2* self, uint b)
+	public static unsafe void* BumpMap2_Delete(BUMPMAP2* self, uint b)
 	{
-		fey(self);
+		BumpMap2_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -692,9 +692,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpo(FHONG_SHADE* self, uint b)
+	public static unsafe void* FhongShade_Delete(FHONG_SHADE* self, uint b)
 	{
-		fje(self);
+		FhongShade_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -702,9 +702,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpp(CROSSFILTER* self, uint b)
+	public static unsafe void* CrossFilter_Delete(CROSSFILTER* self, uint b)
 	{
-		fkx(self);
+		CrossFilter_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -712,9 +712,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpq(REFRACTIVE_SHADE1* self, uint b)
+	public static unsafe void* RefractiveShade1_Delete(REFRACTIVE_SHADE1* self, uint b)
 	{
-		fmw(self);
+		RefractiveShade1_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -722,9 +722,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpr(DEPTH_OF_FIELD* self, uint b)
+	public static unsafe void* DepthOfField_Delete(DEPTH_OF_FIELD* self, uint b)
 	{
-		fij(self);
+		DepthOfField_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -732,9 +732,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gps(BLURFILTER5* self, uint b)
+	public static unsafe void* BlurFilter5_Delete(BLURFILTER5* self, uint b)
 	{
-		feq(self);
+		BlurFilter5_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -742,9 +742,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpt(BLURFILTER4* self, uint b)
+	public static unsafe void* BlurFilter4_Delete(BLURFILTER4* self, uint b)
 	{
-		fek(self);
+		BlurFilter4_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -752,9 +752,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpu(LAMBERT* self, uint b)
+	public static unsafe void* Lambert_Delete(LAMBERT* self, uint b)
 	{
-		flh(self);
+		Lambert_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -762,9 +762,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpv(LAMBERT_SKIN* self, uint b)
+	public static unsafe void* LambertSkin_Delete(LAMBERT_SKIN* self, uint b)
 	{
-		flt(self);
+		LambertSkin_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -772,9 +772,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpw(LAMBERT_SKIN_MEMBRANE* self, uint b)
+	public static unsafe void* LambertSkinMembrane_Delete(LAMBERT_SKIN_MEMBRANE* self, uint b)
 	{
-		fma(self);
+		LambertSkinMembrane_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -782,9 +782,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpx(LAMBERT_SKIN_CAUSTIC* self, uint b)
+	public static unsafe void* LambertSkinCaustic_Delete(LAMBERT_SKIN_CAUSTIC* self, uint b)
 	{
-		fmh(self);
+		LambertSkinCaustic_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -792,9 +792,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpy(SHIMMER* self, uint b)
+	public static unsafe void* Shimmer_Delete(SHIMMER* self, uint b)
 	{
-		fnq(self);
+		Shimmer_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -802,9 +802,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gpz(CAUSTIC* self, uint b)
+	public static unsafe void* Caustic_Delete(CAUSTIC* self, uint b)
 	{
-		ffm(self);
+		Caustic_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -812,9 +812,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gqa(FOG_SHADER* self, uint b)
+	public static unsafe void* FogShader_Delete(FOG_SHADER* self, uint b)
 	{
-		fjs(self);
+		FogShader_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -822,9 +822,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gqb(STEALTH* self, uint b)
+	public static unsafe void* Stealth_Delete(STEALTH* self, uint b)
 	{
-		fny(self);
+		Stealth_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -832,9 +832,9 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	public static unsafe void* gqc(WAVE_SHADER* self, uint b)
+	public static unsafe void* WaveShader_Delete(WAVE_SHADER* self, uint b)
 	{
-		fvl(self);
+		WaveShader_Destruct(self);
 		if ((b & 1) != 0)
 		{
 			@delete((void*)self);
@@ -847,10 +847,10 @@ internal partial class Module
 	/// starting at byte 236 of the object: position at 0, direction at 12, size at 24 and life at
 	/// byte 28. When every slot is busy the flake is dropped.
 	/// </summary>
-	public static unsafe void gqn(MYUD3D* self, D3DXVECTOR3* pPos, D3DXVECTOR3* pDir, float pSize)
+	public static unsafe void MyUD3D_AddShimmer(MYUD3D* self, D3DXVECTOR3* pPos, D3DXVECTOR3* pDir, float pSize)
 	{
-		// Nothing is spawned unless UcSquare1 exists and fnv reports it active.
-		if (self->UcSquare1 == 0 || fnv(eql(self)) == 0)
+		// Nothing is spawned unless UcSquare1 exists and Shimmer_IsValid reports it active.
+		if (self->UcSquare1 == 0 || Shimmer_IsValid(GetShimmer(self)) == 0)
 		{
 			return;
 		}
@@ -859,7 +859,8 @@ internal partial class Module
 			byte* snow = (byte*)self + 236 + index * 32;
 			if (snow[28] == 0)
 			{
-				// A life of 50 lasts 10 updates, because gqo subtracts 5 each time.
+				// A life of 50 lasts 10 updates, because MyUD3D_UpdateShimmer subtracts 5 each
+				// time.
 				snow[28] = 50;
 				memcpy((void*)snow, (void*)pPos, 12u);
 				memcpy((void*)(snow + 12), (void*)pDir, 12u);
@@ -873,9 +874,9 @@ internal partial class Module
 	/// Ages and moves each live flake: life drops by 5 and the position advances by the direction
 	/// vector. A slot is reused once its life reaches 0.
 	/// </summary>
-	public static unsafe void gqo(MYUD3D* self)
+	public static unsafe void MyUD3D_UpdateShimmer(MYUD3D* self)
 	{
-		if (self->UcSquare1 == 0 || fnv(eql(self)) == 0)
+		if (self->UcSquare1 == 0 || Shimmer_IsValid(GetShimmer(self)) == 0)
 		{
 			return;
 		}
@@ -894,11 +895,11 @@ internal partial class Module
 
 	/// <summary>
 	/// Starts a blur: texel offset, per-update decrease, starting level and a number of updates to
-	/// wait before fading begins. Ignored when fet reports the filter unavailable.
+	/// wait before fading begins. Ignored when BlurFilter5_IsValid reports the filter unavailable.
 	/// </summary>
-	public static unsafe void gqp(MYUD3D* self, D3DXVECTOR2* pTexel, float pPow, float pLevel, byte pWait)
+	public static unsafe void MyUD3D_StartBlur(MYUD3D* self, D3DXVECTOR2* pTexel, float pPow, float pLevel, byte pWait)
 	{
-		if (fet(fxy(self)) != 0)
+		if (BlurFilter5_IsValid(GetBlurFilter5(self)) != 0)
 		{
 			memcpy((void*)&self->Blur_texel, (void*)pTexel, 8u);
 			self->Blur_pow = pPow;
@@ -910,9 +911,9 @@ internal partial class Module
 	/// <summary>
 	/// Counts down the wait first, then lowers the level by Blur_pow on each update.
 	/// </summary>
-	public static unsafe void gqq(MYUD3D* self)
+	public static unsafe void MyUD3D_UpdateBlur(MYUD3D* self)
 	{
-		if (fet(fxy(self)) != 0 && self->Blur_level != 0f)
+		if (BlurFilter5_IsValid(GetBlurFilter5(self)) != 0 && self->Blur_level != 0f)
 		{
 			if (self->Blur_wait == 0)
 			{
@@ -935,15 +936,15 @@ internal partial class Module
 	/// <summary>
 	/// Draws the blur only while a level is left.
 	/// </summary>
-	public static unsafe void gqr(MYUD3D* self)
+	public static unsafe void MyUD3D_DrawBlur(MYUD3D* self)
 	{
-		if (fet(fxy(self)) != 0 && self->Blur_level != 0f)
+		if (BlurFilter5_IsValid(GetBlurFilter5(self)) != 0 && self->Blur_level != 0f)
 		{
-			fes((BLURFILTER5*)self->BlurFilter, (UD3D*)self, &self->Blur_texel, self->Blur_level);
+			BlurFilter5_Draw((BLURFILTER5*)self->BlurFilter, (UD3D*)self, &self->Blur_texel, self->Blur_level);
 		}
 	}
 
-	public static unsafe UCPARAMFRAME* gqt(UCPARAMFRAME* self)
+	public static unsafe UCPARAMFRAME* ParamFrame_Construct(UCPARAMFRAME* self)
 	{
 		self->PFlame = 0;
 		self->PText = 0;
@@ -962,7 +963,7 @@ internal partial class Module
 	/// <summary>
 	/// Restarts the panel animation: full alpha, zero length and starting speed 0.1.
 	/// </summary>
-	public static unsafe void gqw(UCPARAMFRAME* self)
+	public static unsafe void ParamFrame_Reset(UCPARAMFRAME* self)
 	{
 		self->P_count = 0;
 		self->P_alpha = 255;
@@ -971,15 +972,15 @@ internal partial class Module
 	}
 
 	/// <summary>
-	/// Inputs 44 or 260 clear PScore and call gnf.
+	/// Inputs 44 or 260 clear PScore and call GlobalParam_IncrementRemaining.
 	/// </summary>
-	public static unsafe void gqx(UCPARAMFRAME* self, MYUDINPUT* udinput, GLOBALPARAM* GlobalParam)
+	public static unsafe void ParamFrame_Update(UCPARAMFRAME* self, MYUDINPUT* udinput, GLOBALPARAM* GlobalParam)
 	{
-		if (fqy((UDINPUT*)udinput, 44, 0) > 0 || fqy((UDINPUT*)udinput, 260, 0) > 0)
+		if (IsKeyDown((UDINPUT*)udinput, 44, 0) > 0 || IsKeyDown((UDINPUT*)udinput, 260, 0) > 0)
 		{
-			fsb(self->PScore, 0u, 0u);
-			fsf(self->PScore, 0u);
-			gnf(GlobalParam);
+			PlaySoundBuffer(self->PScore, 0u, 0u);
+			SetSoundBufferPosition(self->PScore, 0u);
+			GlobalParam_IncrementRemaining(GlobalParam);
 		}
 		// Holds for 30 updates, then eases out. Speed is multiplied by 0.88 and alpha falls by 17
 		// on each update.
@@ -1003,26 +1004,26 @@ internal partial class Module
 			}
 			else
 			{
-				gqw(self);
+				ParamFrame_Reset(self);
 			}
 		}
 		// Only one of the three scores is handled per update because of the else-if chain. A rise
 		// flashes the score at alpha 255 and scale 1.
-		if (self->P_score < gnl(GlobalParam, 0))
+		if (self->P_score < GlobalParam_GetWeaponLevel(GlobalParam, 0))
 		{
-			self->P_score = gnl(GlobalParam, 0);
+			self->P_score = GlobalParam_GetWeaponLevel(GlobalParam, 0);
 			self->P_s_alpha = 255;
 			self->P_s_scale = 1f;
 		}
-		else if (self->P_score2 < gnl(GlobalParam, 1))
+		else if (self->P_score2 < GlobalParam_GetWeaponLevel(GlobalParam, 1))
 		{
-			self->P_score2 = gnl(GlobalParam, 1);
+			self->P_score2 = GlobalParam_GetWeaponLevel(GlobalParam, 1);
 			self->P_s_alpha = 255;
 			self->P_s_scale = 1f;
 		}
-		else if (self->P_score3 < gnl(GlobalParam, 2))
+		else if (self->P_score3 < GlobalParam_GetWeaponLevel(GlobalParam, 2))
 		{
-			self->P_score3 = gnl(GlobalParam, 2);
+			self->P_score3 = GlobalParam_GetWeaponLevel(GlobalParam, 2);
 			self->P_s_alpha = 255;
 			self->P_s_scale = 1f;
 		}
@@ -1035,19 +1036,19 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void gqy(UCPARAMFRAME* self)
+	public static unsafe void ParamFrame_PauseSound(UCPARAMFRAME* self)
 	{
-		fsj(self->PScore);
+		PauseSoundBuffer(self->PScore);
 	}
 
 	/// <summary>
-	/// PScore is cleared only when egn reports a nonzero state.
+	/// PScore is cleared only when GetSoundBufferStatus reports a nonzero state.
 	/// </summary>
-	public static unsafe void gqz(UCPARAMFRAME* self)
+	public static unsafe void ParamFrame_ResumeSound(UCPARAMFRAME* self)
 	{
-		if (egn((USOUNDBUFFER*)self->PScore) != 0)
+		if (GetSoundBufferStatus((USOUNDBUFFER*)self->PScore) != 0)
 		{
-			fsb(self->PScore, 0u, 0u);
+			PlaySoundBuffer(self->PScore, 0u, 0u);
 		}
 	}
 
@@ -1055,7 +1056,7 @@ internal partial class Module
 	/// Registers a hit box in the first free entry of a 50-entry table. Each entry is 132 bytes, so
 	/// slot 3 starts at byte 396. A nonzero int at offset 24 marks the entry in use.
 	/// </summary>
-	public static unsafe byte gra(_ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* p_pos, _D3DRECTF* p_rect, byte p_rect_count, int p_hit_enable, int p_ex_type, uint p_shield, int p_fhoton_flg, _D3DXMATRIXA16* p_matrotation, D3DXVECTOR3* p_bbpos)
+	public static unsafe byte SetEnemyRectTable(_ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* p_pos, _D3DRECTF* p_rect, byte p_rect_count, int p_hit_enable, int p_ex_type, uint p_shield, int p_fhoton_flg, _D3DXMATRIXA16* p_matrotation, D3DXVECTOR3* p_bbpos)
 	{
 		byte index;
 		for (index = 0; index < 50; index++)

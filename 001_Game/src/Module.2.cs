@@ -1,21 +1,21 @@
 internal partial class Module
 {
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe MYROCKEYE._PARENT_PARAM* _PARENT_PARAM(MYROCKEYE._PARENT_PARAM* a)
+    public static unsafe MYROCKEYE._PARENT_PARAM* ConstructRockEyeParentParam(MYROCKEYE._PARENT_PARAM* a)
     {
-        egg(&a->pos);
-        egg(&a->tag_pos[0]);
-        egg(&a->tag_pos[1]);
-        egg(&a->tag_pos[2]);
-        egf(&a->local_size);
-        egf(&a->tag_size[0]);
-        egf(&a->tag_size[1]);
+        ConstructVector3(&a->pos);
+        ConstructVector3(&a->tag_pos[0]);
+        ConstructVector3(&a->tag_pos[1]);
+        ConstructVector3(&a->tag_pos[2]);
+        ConstructVector2(&a->local_size);
+        ConstructVector2(&a->tag_size[0]);
+        ConstructVector2(&a->tag_size[1]);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe MYROCKEYE._CHILD_PARAM* _CHILD_PARAM(MYROCKEYE._CHILD_PARAM* a)
+    public static unsafe MYROCKEYE._CHILD_PARAM* ConstructChildParam(MYROCKEYE._CHILD_PARAM* a)
     {
-        egf(&a->pos0);
+        ConstructVector2(&a->pos0);
         return a;
     }
     public static unsafe void INIT_ROCKEYE(MYROCKEYE* a)
@@ -25,26 +25,26 @@ internal partial class Module
         memset(a->closeup, 0, 40 * 6 * 5);
         a->touch = 0;
     }
-    public static unsafe void CREATE_ROCKEYE(MYROCKEYE* a)
+    public static unsafe void RockEyePauseSounds(MYROCKEYE* a)
     {
-        fsj((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[0]);
-        fsj((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[1]);
+        PauseSoundBuffer((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[0]);
+        PauseSoundBuffer((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[1]);
     }
-    public static unsafe void RELEASE_ROCKEYE(MYROCKEYE* a)
+    public static unsafe void RockEyeResumeSounds(MYROCKEYE* a)
     {
         int i = 0;
         // Both number textures are released only when valid, so this is safe to call after a
         // partial create.
         for (; i < 2; i++)
         {
-            if (egn((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[i]) != 0)
+            if (GetSoundBufferStatus((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[i]) != 0)
             {
-                fsb((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[i], 0, 0);
+                PlaySoundBuffer((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[i], 0, 0);
             }
         }
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe MYSEARCH* MYSEARCH(MYSEARCH* a)
+    public static unsafe MYSEARCH* ConstructSearch(MYSEARCH* a)
     {
         a->mWepons = 0;
         a->mWeponsKind = 0;
@@ -54,7 +54,7 @@ internal partial class Module
     }
     public static unsafe void RESET_MYSEARCH(MYSEARCH* a, _WEPONS_LINE_TABLE* line_table)
     {
-        fsi((USOUNDBUFFER*)a->mpOrderSite);
+        StopSoundBuffer((USOUNDBUFFER*)a->mpOrderSite);
         byte i = 0;
         // Entries of kind 6 or 7 in the 40-entry line table are cleared, so stale lock-on lines
         // are dropped before a new search. Other kinds are kept.
@@ -71,140 +71,140 @@ internal partial class Module
         a->mWeaponGetMax = 0;
         a->mIsDangerDisp = 0;
     }
-    public static unsafe void CREATE_MYSEARCH(MYSEARCH* a)
+    public static unsafe void SearchPauseSounds(MYSEARCH* a)
     {
-        fsj((USOUNDBUFFER*)a->mpOrderSite);
+        PauseSoundBuffer((USOUNDBUFFER*)a->mpOrderSite);
     }
-    public static unsafe void RELEASE_MYSEARCH(MYSEARCH* a)
+    public static unsafe void SearchResumeSounds(MYSEARCH* a)
     {
-        if (egn((USOUNDBUFFER*)a->mpOrderSite) != 0)
+        if (GetSoundBufferStatus((USOUNDBUFFER*)a->mpOrderSite) != 0)
         {
-            fsb((USOUNDBUFFER*)a->mpOrderSite, 0, 1);
+            PlaySoundBuffer((USOUNDBUFFER*)a->mpOrderSite, 0, 1);
         }
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe _WEPONS_RECT_TABLE* _WEPONS_RECT_TABLE(_WEPONS_RECT_TABLE* a)
+    public static unsafe _WEPONS_RECT_TABLE* ConstructWeponsRectTable(_WEPONS_RECT_TABLE* a)
     {
-        egg(&a->pos);
+        ConstructVector3(&a->pos);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe _WEPONS_LINE_TABLE* _WEPONS_LINE_TABLE(_WEPONS_LINE_TABLE* a)
+    public static unsafe _WEPONS_LINE_TABLE* ConstructWeponsLineTable(_WEPONS_LINE_TABLE* a)
     {
-        egf(&a->pos);
+        ConstructVector2(&a->pos);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe _WEPONS_CIRCLE_TABLE* _WEPONS_CIRCLE_TABLE(_WEPONS_CIRCLE_TABLE* a)
+    public static unsafe _WEPONS_CIRCLE_TABLE* ConstructWeponsCircleTable(_WEPONS_CIRCLE_TABLE* a)
     {
         // Bit 0 of flags decides whether the memory is freed as well; without it only the destroy
         // routine runs and the object is left for the caller to free. The same rule holds for
         // every deleting destructor below.
-        egf(&a->pos);
+        ConstructVector2(&a->pos);
         return a;
     }
-    public static unsafe void* MYFADE(MYFADE* a, uint flags)
+    public static unsafe void* DeleteFade(MYFADE* a, uint flags)
     {
-        MYFADE_DESTROY(a);
+        DestructFade(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* __vecDelDtor(MYSEARCH* a, uint flags)
+    public static unsafe void* DeleteSearch(MYSEARCH* a, uint flags)
     {
-        MYSEARCH_DESTROY(a);
+        DestructSearch(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* CHANGE__vecDelDtor(MYNEUTRINO* a, uint flags)
+    public static unsafe void* DeleteNeutrino(MYNEUTRINO* a, uint flags)
     {
-        CHANGE_NEUTRINO_DESTROY(a);
+        DestructNeutrino(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* PLASMA__vecDelDtor(MYPLASMA* a, uint flags)
+    public static unsafe void* DeletePlasma(MYPLASMA* a, uint flags)
     {
-        PLASMA_DESTROY(a);
+        DestructPlasma(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* ROCKET__vecDelDtor(MYROCKET* a, uint flags)
+    public static unsafe void* DeleteRocket(MYROCKET* a, uint flags)
     {
-        MYROCKET_DESTROY(a);
+        DestructRocket(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* GRENADE__vecDelDtor(MYGRENADE* a, uint flags)
+    public static unsafe void* DeleteGrenade(MYGRENADE* a, uint flags)
     {
-        GRENADE_DESTROY(a);
+        DestructGrenade(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* NORMALSHOT_DESTROY__vecDelDtor(NORMALSHOT_DESTROY* a, uint flags)
+    public static unsafe void* DeleteNormalShotDestroy(NORMALSHOT_DESTROY* a, uint flags)
     {
-        NORMALSHOT_DESTROY_(a);
+        DestructNormalShotDestroy(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* CHARGESHOT_DESTROY__vecDelDtor(CHARGESHOT_DESTROY* a, uint flags)
+    public static unsafe void* DeleteChargeShotDestroy(CHARGESHOT_DESTROY* a, uint flags)
     {
-        CHARGESHOT_DESTROY_(a);
+        DestructChargeShotDestroy(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* NEUTRINO_DESTROY__vecDelDtor(NEUTRINO_DESTROY* a, uint flags)
+    public static unsafe void* DeleteNeutrinoDestroy(NEUTRINO_DESTROY* a, uint flags)
     {
-        NEUTRINO_DESTROY_(a);
+        DestructNeutrinoDestroy(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* ROCKET_DESTROY__vecDelDtor(ROCKET_DESTROY* a, uint flags)
+    public static unsafe void* DeleteRocketDestroy(ROCKET_DESTROY* a, uint flags)
     {
-        ROCKET_DESTROY_(a);
+        DestructRocketDestroy(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* BOMBSPRAY_DESTROY__vecDelDtor(BOMBSPRAY_DESTROY* a, uint flags)
+    public static unsafe void* DeleteBombSprayDestroy(BOMBSPRAY_DESTROY* a, uint flags)
     {
-        BOMBSPRAY_DESTROY_(a);
+        DestructBombSprayDestroy(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
         }
         return a;
     }
-    public static unsafe void* BOMBEX_DESTROY__vecDelDtor(BOMBEX_DESTROY* a, uint flags)
+    public static unsafe void* DeleteBombExDestroy(BOMBEX_DESTROY* a, uint flags)
     {
-        BOMBEX_DESTROY_(a);
+        DestructBombExDestroy(a);
         if ((flags & 0x01) != 0)
         {
             delete(a);
@@ -280,11 +280,11 @@ internal partial class Module
         CHECK_NAPALM((MYNAPALM*)&a->mNapalm, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable, plane_table);
         CHECK_MAVERICK((MYMAVERICK*)&a->mMaverick, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
     }
-    public static unsafe void enn(MYWEPONS* a)
+    public static unsafe void MyWeponsPauseSounds(MYWEPONS* a)
     {
         // Optional weapons are paused only when their pointer is set. The embedded ones are
         // always paused.
-        fsj((USOUNDBUFFER*)a->mpOrderSite);
+        PauseSoundBuffer((USOUNDBUFFER*)a->mpOrderSite);
         NormalShotPauseSounds((MYNORMSHOT*)a);
         if (a->mLaser != null)
         {
@@ -292,7 +292,7 @@ internal partial class Module
         }
         if (a->mHoming != null)
         {
-            CREATE_MYSEARCH(a->mHoming);
+            SearchPauseSounds(a->mHoming);
         }
         if (a->mNeutraline != null)
         {
@@ -312,40 +312,40 @@ internal partial class Module
         }
         ChargeShotPauseSounds((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
         Mk82PauseSounds((MYMK82*)&a->mMK82);
-        CREATE_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD);
+        RockEyePauseSounds((MYROCKEYE*)&a->mPARENT_CHILD);
         NapalmPauseSounds((MYNAPALM*)&a->mNapalm);
         MaverickPauseSounds((MYMAVERICK*)&a->mMaverick);
         if (a->mpNormalShotDestroy != null)
         {
-            RELEASE_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
+            NormalShotDestroyPause(a->mpNormalShotDestroy);
         }
         if (a->mpChargeShotDestroy != null)
         {
-            RELEASE_CHARGESHOT_DESTROY(a->mpChargeShotDestroy);
+            ChargeShotDestroyPause(a->mpChargeShotDestroy);
         }
         if (a->mpNeutrinoDestroy != null)
         {
-            RELEASE_NEUTRINO_DESTROY(a->mpNeutrinoDestroy);
+            NeutrinoDestroyPause(a->mpNeutrinoDestroy);
         }
         if (a->mpRocketDestroy != null)
         {
-            RELEASE_ROCKET_DESTROY(a->mpRocketDestroy);
+            RocketDestroyPause(a->mpRocketDestroy);
         }
         if (a->mpBombExDestroy != null)
         {
-            RELEASE_BOMBEX_DESTROY(a->mpBombExDestroy);
+            BombExDestroyPause(a->mpBombExDestroy);
         }
         if (a->mpBombSprayDestroy != null)
         {
-            RELEASE_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
+            BombSprayDestroyPause(a->mpBombSprayDestroy);
         }
     }
-    public static unsafe void eno(MYWEPONS* a)
+    public static unsafe void MyWeponsResumeSounds(MYWEPONS* a)
     {
         // The order site plays again only if it was playing when paused.
-        if (egn((USOUNDBUFFER*)a->mpOrderSite) != 0)
+        if (GetSoundBufferStatus((USOUNDBUFFER*)a->mpOrderSite) != 0)
         {
-            fsb((USOUNDBUFFER*)a->mpOrderSite, 0, 1);
+            PlaySoundBuffer((USOUNDBUFFER*)a->mpOrderSite, 0, 1);
         }
         NormalShotResumeSounds((MYNORMSHOT*)a);
         if (a->mLaser != null)
@@ -354,7 +354,7 @@ internal partial class Module
         }
         if (a->mHoming != null)
         {
-            RELEASE_MYSEARCH(a->mHoming);
+            SearchResumeSounds(a->mHoming);
         }
         if (a->mNeutraline != null)
         {
@@ -374,32 +374,32 @@ internal partial class Module
         }
         ChargeShotResumeSounds((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
         Mk82ResumeSounds((MYMK82*)&a->mMK82);
-        RELEASE_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD);
+        RockEyeResumeSounds((MYROCKEYE*)&a->mPARENT_CHILD);
         NapalmResumeSounds((MYNAPALM*)&a->mNapalm);
         MaverickResumeSounds((MYMAVERICK*)&a->mMaverick);
         if (a->mpNormalShotDestroy != null)
         {
-            RELEASE_RESET_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
+            NormalShotDestroyResume(a->mpNormalShotDestroy);
         }
         if (a->mpChargeShotDestroy != null)
         {
-            RELEASE_RESET_CHARGESHOT_DESTROY(a->mpChargeShotDestroy);
+            ChargeShotDestroyResume(a->mpChargeShotDestroy);
         }
         if (a->mpNeutrinoDestroy != null)
         {
-            RELEASE_RESET_NEUTRINO_DESTROY(a->mpNeutrinoDestroy);
+            NeutrinoDestroyResume(a->mpNeutrinoDestroy);
         }
         if (a->mpRocketDestroy != null)
         {
-            RELEASE_RESET_ROCKET_DESTROY(a->mpRocketDestroy);
+            RocketDestroyResume(a->mpRocketDestroy);
         }
         if (a->mpBombExDestroy != null)
         {
-            RELEASE_RESET_BOMBEX_DESTROY(a->mpBombExDestroy);
+            BombExDestroyResume(a->mpBombExDestroy);
         }
         if (a->mpBombSprayDestroy != null)
         {
-            RELEASE_RESET_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
+            BombSprayDestroyResume(a->mpBombSprayDestroy);
         }
     }
     public static unsafe TEXEL_ANIMATION2* get_mTexel(MYUD3D* a)
@@ -408,29 +408,29 @@ internal partial class Module
         return return_result;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe NORMALSHOT_DESTROY._PARAM* _PARAM(NORMALSHOT_DESTROY._PARAM* a)
+    public static unsafe NORMALSHOT_DESTROY._PARAM* ConstructParam(NORMALSHOT_DESTROY._PARAM* a)
     {
-        egf(&a->pos);
+        ConstructVector2(&a->pos);
         return a;
     }
-    public static unsafe void NORMALSHOT_DESTROY_(NORMALSHOT_DESTROY* a)
+    public static unsafe void DestructNormalShotDestroy(NORMALSHOT_DESTROY* a)
     {
         // The pointer is set to null after deletion, so a second call skips the delete instead of
         // freeing the same object twice.
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
-    public static unsafe void CREATE_NORMALSHOT_DESTROY(NORMALSHOT_DESTROY* a)
+    public static unsafe void NormalShotDestroyInit(NORMALSHOT_DESTROY* a)
     {
         // 10 slots of 20 bytes, so 200 bytes. Zeroing clears every mUse, which marks all slots
-        // free for NORMALSHOT_DESTROY_RESET.
+        // free for NormalShotDestroyAdd.
         memset(a->param, 0, 10 * (4 + 8 + 4 + 4));
     }
-    public static unsafe void NORMALSHOT_DESTROY_RESET(NORMALSHOT_DESTROY* a, D3DXVECTOR2* p_pos)
+    public static unsafe void NormalShotDestroyAdd(NORMALSHOT_DESTROY* a, D3DXVECTOR2* p_pos)
     {
         byte i = 0;
         // Takes the first free slot among the 10. If all 10 are busy the hit effect is dropped,
@@ -448,7 +448,7 @@ internal partial class Module
             break;
         }
     }
-    public static unsafe void NORMALSHOT_DESTROY_2(NORMALSHOT_DESTROY* a)
+    public static unsafe void NormalShotDestroyMove(NORMALSHOT_DESTROY* a)
     {
         byte i = 0;
         for (; i < 10; i++)
@@ -469,45 +469,45 @@ internal partial class Module
             }
         }
     }
-    public static unsafe void RELEASE_NORMALSHOT_DESTROY(NORMALSHOT_DESTROY* a)
+    public static unsafe void NormalShotDestroyPause(NORMALSHOT_DESTROY* a)
     {
     }
-    public static unsafe void RELEASE_RESET_NORMALSHOT_DESTROY(NORMALSHOT_DESTROY* a)
+    public static unsafe void NormalShotDestroyResume(NORMALSHOT_DESTROY* a)
     {
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CHARGESHOT_DESTROY._PARAM* _PARAM(CHARGESHOT_DESTROY._PARAM* a)
+    public static unsafe CHARGESHOT_DESTROY._PARAM* ConstructParam(CHARGESHOT_DESTROY._PARAM* a)
     {
-        egf(&a->pos);
+        ConstructVector2(&a->pos);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CHARGESHOT_DESTROY._LINE* _LINE(CHARGESHOT_DESTROY._LINE* a)
+    public static unsafe CHARGESHOT_DESTROY._LINE* ConstructChargeShotDestroyLine(CHARGESHOT_DESTROY._LINE* a)
     {
-        egf(&a->corner);
+        ConstructVector2(&a->corner);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CHARGESHOT_DESTROY* CHARGESHOT_DESTROY(CHARGESHOT_DESTROY* a)
+    public static unsafe CHARGESHOT_DESTROY* ConstructChargeShotDestroy(CHARGESHOT_DESTROY* a)
     {
-        _PARAM(&a->param);
-        _LINE(&a->chip[0]);
-        _LINE(&a->chip[1]);
-        _LINE(&a->chip[2]);
-        _LINE(&a->chip[3]);
+        ConstructParam(&a->param);
+        ConstructChargeShotDestroyLine(&a->chip[0]);
+        ConstructChargeShotDestroyLine(&a->chip[1]);
+        ConstructChargeShotDestroyLine(&a->chip[2]);
+        ConstructChargeShotDestroyLine(&a->chip[3]);
         a->mUCG_SQUARE1.mpObject = null;
         return a;
     }
-    public static unsafe void CHARGESHOT_DESTROY_(CHARGESHOT_DESTROY* a)
+    public static unsafe void DestructChargeShotDestroy(CHARGESHOT_DESTROY* a)
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
-    public static unsafe void CREATE_CHARGESHOT_DESTROY(CHARGESHOT_DESTROY* a)
+    public static unsafe void ChargeShotDestroyInit(CHARGESHOT_DESTROY* a)
     {
         // The param block is 24 bytes and each chip line is 16 bytes. The chips are cleared one by
         // one before their angles are set.
@@ -522,98 +522,98 @@ internal partial class Module
         a->chip[2].angle = 240;
         a->chip[3].angle = 330;
     }
-    public static unsafe void RELEASE_CHARGESHOT_DESTROY(CHARGESHOT_DESTROY* a)
+    public static unsafe void ChargeShotDestroyPause(CHARGESHOT_DESTROY* a)
     {
     }
-    public static unsafe void RELEASE_RESET_CHARGESHOT_DESTROY(CHARGESHOT_DESTROY* a)
+    public static unsafe void ChargeShotDestroyResume(CHARGESHOT_DESTROY* a)
     {
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe NEUTRINO_DESTROY._PARAM* _PARAM(NEUTRINO_DESTROY._PARAM* a)
+    public static unsafe NEUTRINO_DESTROY._PARAM* ConstructParam(NEUTRINO_DESTROY._PARAM* a)
     {
-        egf(&a->mInPos);
-        egf(&a->mSize);
+        ConstructVector2(&a->mInPos);
+        ConstructVector2(&a->mSize);
         return a;
     }
-    public static unsafe void NEUTRINO_DESTROY_(NEUTRINO_DESTROY* a)
+    public static unsafe void DestructNeutrinoDestroy(NEUTRINO_DESTROY* a)
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
-    public static unsafe void CREATE_NEUTRINO_DESTROY(NEUTRINO_DESTROY* a)
+    public static unsafe void NeutrinoDestroyInit(NEUTRINO_DESTROY* a)
     {
         memset(a->param, 0, 40 * 80);
     }
-    public static unsafe void RELEASE_NEUTRINO_DESTROY(NEUTRINO_DESTROY* a)
+    public static unsafe void NeutrinoDestroyPause(NEUTRINO_DESTROY* a)
     {
     }
-    public static unsafe void RELEASE_RESET_NEUTRINO_DESTROY(NEUTRINO_DESTROY* a)
+    public static unsafe void NeutrinoDestroyResume(NEUTRINO_DESTROY* a)
     {
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe ROCKET_DESTROY.PARAM._EX_PARAM* _EX_PARAM(ROCKET_DESTROY.PARAM._EX_PARAM* a)
+    public static unsafe ROCKET_DESTROY.PARAM._EX_PARAM* ConstructRocketDestroyExParam(ROCKET_DESTROY.PARAM._EX_PARAM* a)
     {
-        egg((D3DXVECTOR3*)a);
+        ConstructVector3((D3DXVECTOR3*)a);
         return a;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* _CHILD_PARAM(ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* a)
+    public static unsafe ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* ConstructChildParam(ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* a)
     {
-        egf((D3DXVECTOR2*)a);
+        ConstructVector2((D3DXVECTOR2*)a);
         return a;
     }
-    public static unsafe void ROCKET_DESTROY_(ROCKET_DESTROY* a)
+    public static unsafe void DestructRocketDestroy(ROCKET_DESTROY* a)
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
-    public static unsafe void CREATE_ROCKET_DESTROY(ROCKET_DESTROY* a)
+    public static unsafe void RocketDestroyInit(ROCKET_DESTROY* a)
     {
         memset(a->param, 0, 1034 * 40);
     }
-    public static unsafe void RELEASE_ROCKET_DESTROY(ROCKET_DESTROY* a)
+    public static unsafe void RocketDestroyPause(ROCKET_DESTROY* a)
     {
     }
-    public static unsafe void RELEASE_RESET_ROCKET_DESTROY(ROCKET_DESTROY* a)
+    public static unsafe void RocketDestroyResume(ROCKET_DESTROY* a)
     {
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe BOMBSPRAY_DESTROY._PARAM* _PARAM(BOMBSPRAY_DESTROY._PARAM* a)
+    public static unsafe BOMBSPRAY_DESTROY._PARAM* ConstructParam(BOMBSPRAY_DESTROY._PARAM* a)
     {
-        egf(&a->mPos);
-        egf(&a->mMaxSize);
+        ConstructVector2(&a->mPos);
+        ConstructVector2(&a->mMaxSize);
         return a;
     }
-    public static unsafe void BOMBSPRAY_DESTROY_(BOMBSPRAY_DESTROY* a)
+    public static unsafe void DestructBombSprayDestroy(BOMBSPRAY_DESTROY* a)
     {
         // The square and the mesh are freed separately. Each is nulled so a repeated call does
         // nothing.
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
         if (a->mUCG_MESH1.mpObject != null)
         {
             CD3DMesh* _tmp2 = a->mUCG_MESH1.mpObject;
-            void* _tmp3 = (_tmp2 != null) ? egu(_tmp2, 1) : null;
+            void* _tmp3 = (_tmp2 != null) ? DeleteMesh(_tmp2, 1) : null;
             a->mUCG_MESH1.mpObject = null;
         }
     }
-    public static unsafe void CREATE_BOMBSPRAY_DESTROY(BOMBSPRAY_DESTROY* a)
+    public static unsafe void BombSprayDestroyInit(BOMBSPRAY_DESTROY* a)
     {
         memset(a->param, 0, (4 + 4 + 8 + 8 + 4 + 4 + 4 + 4 + 4 + 4) * 80);
     }
-    public static unsafe void BOMBSPRAY_DESTROY_RESET(BOMBSPRAY_DESTROY* a, D3DXVECTOR2* p_pos, D3DXVECTOR2* p_max_size)
+    public static unsafe void BombSprayDestroyAdd(BOMBSPRAY_DESTROY* a, D3DXVECTOR2* p_pos, D3DXVECTOR2* p_max_size)
     {
         byte i = 0;
         // Takes the first slot whose mUse is 0 among the 80. The request is dropped when every
@@ -637,7 +637,7 @@ internal partial class Module
             break;
         }
     }
-    public static unsafe void BOMBSPRAY_DESTROY_2(BOMBSPRAY_DESTROY* a)
+    public static unsafe void BombSprayDestroyMove(BOMBSPRAY_DESTROY* a)
     {
         byte i = 0;
         for (; i < 80; i++)
@@ -675,40 +675,40 @@ internal partial class Module
             }
         }
     }
-    public static unsafe void RELEASE_BOMBSPRAY_DESTROY(BOMBSPRAY_DESTROY* a)
+    public static unsafe void BombSprayDestroyPause(BOMBSPRAY_DESTROY* a)
     {
     }
-    public static unsafe void RELEASE_RESET_BOMBSPRAY_DESTROY(BOMBSPRAY_DESTROY* a)
+    public static unsafe void BombSprayDestroyResume(BOMBSPRAY_DESTROY* a)
     {
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe BOMBEX_DESTROY._PARAM* _PARAM(BOMBEX_DESTROY._PARAM* a)
+    public static unsafe BOMBEX_DESTROY._PARAM* ConstructParam(BOMBEX_DESTROY._PARAM* a)
     {
-        egf(&a->mPos);
+        ConstructVector2(&a->mPos);
         return a;
     }
-    public static unsafe void BOMBEX_DESTROY_(BOMBEX_DESTROY* a)
+    public static unsafe void DestructBombExDestroy(BOMBEX_DESTROY* a)
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
         if (a->mUCG_MESH1.mpObject != null)
         {
             CD3DMesh* _tmp2 = a->mUCG_MESH1.mpObject;
-            void* _tmp3 = (_tmp2 != null) ? egu(_tmp2, 1) : null;
+            void* _tmp3 = (_tmp2 != null) ? DeleteMesh(_tmp2, 1) : null;
             a->mUCG_MESH1.mpObject = null;
         }
     }
-    public static unsafe void CREATE_BOMBEX_DESTROY(BOMBEX_DESTROY* a)
+    public static unsafe void BombExDestroyInit(BOMBEX_DESTROY* a)
     {
         // Zeroes 80 entries of 24 bytes from the start of the object. Zero opacity marks every
         // slot free.
         memset(a, 0, 80 * (4 + 4 + 4 + 4 + 8));
     }
-    public static unsafe void BOMBEX_DESTROY_RESET(BOMBEX_DESTROY* a, D3DXVECTOR2* p_pos, byte p_type)
+    public static unsafe void BombExDestroyAdd(BOMBEX_DESTROY* a, D3DXVECTOR2* p_pos, byte p_type)
     {
         byte i = 0;
         // For this effect a slot counts as free when its opacity is 0, not by a use flag. Anything
@@ -737,25 +737,25 @@ internal partial class Module
             break;
         }
     }
-    public static unsafe void RELEASE_BOMBEX_DESTROY(BOMBEX_DESTROY* a)
+    public static unsafe void BombExDestroyPause(BOMBEX_DESTROY* a)
     {
     }
-    public static unsafe void RELEASE_RESET_BOMBEX_DESTROY(BOMBEX_DESTROY* a)
+    public static unsafe void BombExDestroyResume(BOMBEX_DESTROY* a)
     {
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe ROCKON_SITE._PARAM* _PARAM(ROCKON_SITE._PARAM* a)
+    public static unsafe ROCKON_SITE._PARAM* ConstructParam(ROCKON_SITE._PARAM* a)
     {
-        egf((D3DXVECTOR2*)a);
+        ConstructVector2((D3DXVECTOR2*)a);
         return a;
     }
-    public static unsafe void CREATE_ROCKON_SITE(ROCKON_SITE* a)
+    public static unsafe void RockOnSiteInit(ROCKON_SITE* a)
     {
         // 10 sight slots of 24 bytes. The zeroed mIndex marks each slot unused.
         memset(a->param, 0, (8 + 4 + 4 + 4 + 4) * 10);
         memset(a->search_use, 0, 4 * 10);
     }
-    public static unsafe void ROCKON_SITE_RESET(ROCKON_SITE* a, int index, D3DXVECTOR2* p_pos)
+    public static unsafe void RockOnSiteLock(ROCKON_SITE* a, int index, D3DXVECTOR2* p_pos)
     {
         byte i = 0;
         // mIndex stores index + 1, so 0 can mean an unused slot. A sight already locked on this
@@ -788,16 +788,16 @@ internal partial class Module
             break;
         }
     }
-    public static unsafe void RELEASE_ROCKON_SITE(ROCKON_SITE* a)
+    public static unsafe void DestructRockOnSite(ROCKON_SITE* a)
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
             UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? egv(_tmp0, 1) : null;
+            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
-    public static unsafe void ROCKON_SITE(ROCKON_SITE* a)
+    public static unsafe void RockOnSiteMove(ROCKON_SITE* a)
     {
         byte i = 0;
         for (; i < 10; i++)
@@ -836,12 +836,12 @@ internal partial class Module
                 a->param[i].mTextuer2size = 0.3f;
             }
         }
-        // Clearing the seen flags here means ROCKON_SITE_RESET must be called each frame before
+        // Clearing the seen flags here means RockOnSiteLock must be called each frame before
         // this, for every target still locked. Otherwise its sight is freed on the next call.
         memset(a->search_use, 0, 4 * 10);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe D3DXVECTOR4* eqg(D3DXVECTOR4* a, float x, float y, float z, float w)
+    public static unsafe D3DXVECTOR4* ConstructVector4(D3DXVECTOR4* a, float x, float y, float z, float w)
     {
         a->x = x;
         a->y = y;
@@ -859,7 +859,7 @@ internal partial class Module
         float return_result = a->mFhoterAddvalue;
         return return_result;
     }
-    public static unsafe FHONG_SHADE* eqj(MYUD3D* a)
+    public static unsafe FHONG_SHADE* get_mFhongShade(MYUD3D* a)
     {
         FHONG_SHADE* return_result = a->mFhongShade_1;
         return return_result;

@@ -9,7 +9,7 @@ static partial class Module
 [method: DllImportAttribute(@"msvcrt.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
 public extern unsafe static double acos(double p0);
 
-public static unsafe SHIMMER* eql(MYUD3D* a)
+public static unsafe SHIMMER* GetShimmer(MYUD3D* a)
 {
 	SHIMMER* b = *(SHIMMER**)((nint)a+(nint)200);
 	return b;
@@ -21,32 +21,32 @@ public static unsafe void IncrementGlobalCounter(GLOBALPARAM* a)
 
 public static unsafe BOSS1._SMOKE_PARAM* SmokeParam_Construct(BOSS1._SMOKE_PARAM* a)
 {
-	egg((D3DXVECTOR3*)a);
+	ConstructVector3((D3DXVECTOR3*)a);
 	return a;
 }
 public static unsafe BOSS1._FIRE_PARAM* FireParam_Construct(BOSS1._FIRE_PARAM* a)
 {
-	egg((D3DXVECTOR3*)a);
+	ConstructVector3((D3DXVECTOR3*)a);
 	return a;
 }
 public static unsafe BOSS1._BOX1_RING_EX* Box1RingEx_Construct(BOSS1._BOX1_RING_EX* a)
 {
-	egg((D3DXVECTOR3*)a);
+	ConstructVector3((D3DXVECTOR3*)a);
 	return a;
 }
 public static unsafe BOSS1._BOX1_SHOT_EX* Box1ShotEx_Construct(BOSS1._BOX1_SHOT_EX* a)
 {
-	egf((D3DXVECTOR2*)a);
-	egf((D3DXVECTOR2*)((nint)a + (nint)8));
+	ConstructVector2((D3DXVECTOR2*)a);
+	ConstructVector2((D3DXVECTOR2*)((nint)a + (nint)8));
 	return a;
 }
 public static unsafe BOSS1._PARAM._PARTICLE_PARAM* ParticleParam_Construct(BOSS1._PARAM._PARTICLE_PARAM* a)
 {
-	egg((D3DXVECTOR3*)a);
+	ConstructVector3((D3DXVECTOR3*)a);
 	return a;
 }
 
-public static unsafe void* eqv(CD3DMeshToShadow* a, uint b)
+public static unsafe void* MeshToShadow_Delete(CD3DMeshToShadow* a, uint b)
 {
 	// The destructor always runs. Memory is freed only when bit 0 of b is set, and the same
 	// pointer is returned either way, so callers must not use it after a freeing call.
@@ -70,7 +70,7 @@ public static unsafe void* MeshAnimationToShader_Delete(CD3DMeshAnimationToShade
 	return (void*)g;
 }
 
-public static unsafe void* eqx(CD3DMeshAnimationToShadow* a, uint b)
+public static unsafe void* MeshAnimationToShadow_Delete(CD3DMeshAnimationToShadow* a, uint b)
 {
 	MeshAnimationToShadow_Destruct(a);
 	if ((b&1)!=0)
@@ -83,15 +83,15 @@ public static unsafe void* eqx(CD3DMeshAnimationToShadow* a, uint b)
 
 public unsafe static void MeshToShadow_Destruct(CD3DMeshToShadow* a) 
 {
-	fgp((CD3DMesh*)a);
+	Mesh_Destruct((CD3DMesh*)a);
 }
 public unsafe static void MeshAnimationToShader_Destruct(CD3DMeshAnimationToShader* a) 
 {
-	fhg((CD3DMeshAnimation*)a);
+	MeshAnimation_Destruct((CD3DMeshAnimation*)a);
 }
 public unsafe static void MeshAnimationToShadow_Destruct(CD3DMeshAnimationToShadow* a)
 {
-	fhg((CD3DMeshAnimation*)a);
+	MeshAnimation_Destruct((CD3DMeshAnimation*)a);
 }
 
 public static unsafe void Boss1_Clear(BOSS1* a)
@@ -120,8 +120,8 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 		// slot 3 puts the state int at 2*132+24 = 288.
 		if (*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)72)-1)*132+24))==-1)
 		{
-			fsi(*(int*)((nint)a+(nint)8316));
-			fsi(*(int*)((nint)a+(nint)8320));
+			StopSoundBuffer(*(int*)((nint)a+(nint)8316));
+			StopSoundBuffer(*(int*)((nint)a+(nint)8320));
 			Enemy200_7_Remove((ENEMY200_7*)a, enemy_rect_table);
 			EndLaser3(p_EnemyWepons, (byte)(*(byte*)((nint)a+(nint)72)-1));
 			*(sbyte*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)73)-1)*132+16)) = 0;
@@ -145,7 +145,7 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 						*(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24)) = -1;
 					}
 				}
-				gnn(GlobalParam, 10000);
+				GlobalParam_AddScore(GlobalParam, 10000);
 			}
 			else if (*(int*)((nint)a+(nint)8252)==2)
 			{
@@ -221,7 +221,7 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 				if (part>0 && *(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24))==-1)
 				{
 					CancelLaser4(p_EnemyWepons, (byte)(part-1));
-					gnn(GlobalParam, 500);
+					GlobalParam_AddScore(GlobalParam, 500);
 					*(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24)) = 0;
 					*(sbyte*)((nint)a+(nint)(f*12+96)) = 0;
 				}
@@ -234,7 +234,7 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 				// on the Y position.
 				if (*state==-1)
 				{
-					gnn(GlobalParam, 1000);
+					GlobalParam_AddScore(GlobalParam, 1000);
 					*state = -2;
 				}
 				else if (*state==-2)
@@ -257,7 +257,7 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 			if (*(byte*)((nint)a + (nint)176)>0 && *(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)176)-1)*132+24))==-1)
 			{
 				Enemy200_7_Remove((ENEMY200_7*)a, enemy_rect_table);
-				gnn(GlobalParam, 1000);
+				GlobalParam_AddScore(GlobalParam, 1000);
 				*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)176)-1)*132+24)) = 0;
 				*(sbyte*)((nint)a+(nint)176) = 0;
 			}
@@ -269,32 +269,32 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 	return 0;
 }
 
-public unsafe static void Boss1_ReleaseHandles(BOSS1* a) 
+public unsafe static void Boss1_PauseSounds(BOSS1* a) 
 {
 	// Releases every handle unconditionally. The restore pass below re-creates only those for
-	// which egn returns nonzero.
-	fsj(*(int*)((nint)a+(nint)8316));
-	fsj(*(int*)((nint)a+(nint)8320));
-	fsj(*(int*)((nint)a+(nint)8324));
-	Enemy200_7_ReleaseHandles((ENEMY200_7*)a);
+	// which GetSoundBufferStatus returns nonzero.
+	PauseSoundBuffer(*(int*)((nint)a+(nint)8316));
+	PauseSoundBuffer(*(int*)((nint)a+(nint)8320));
+	PauseSoundBuffer(*(int*)((nint)a+(nint)8324));
+	Enemy200_7_PauseSounds((ENEMY200_7*)a);
 }
-public unsafe static void Boss1_RestoreHandles(BOSS1* a) 
+public unsafe static void Boss1_ResumeSounds(BOSS1* a) 
 {
-	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)8316))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)8316))!=0)
 	{
 		// Boss1 handles are restored with a third argument of 1, while the ENEMY200_7, Enemy10 and
 		// Enemy22 handles use 0.
-		fsb(*(int*)((nint)a+(nint)8316), 0u, 1u);
+		PlaySoundBuffer(*(int*)((nint)a+(nint)8316), 0u, 1u);
 	}
-	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)8320))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)8320))!=0)
 	{
-		fsb(*(int*)((nint)a+(nint)8320), 0u, 1u);
+		PlaySoundBuffer(*(int*)((nint)a+(nint)8320), 0u, 1u);
 	}
-	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)8324))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)8324))!=0)
 	{
-		fsb(*(int*)((nint)a+(nint)8324), 0u, 1u);
+		PlaySoundBuffer(*(int*)((nint)a+(nint)8324), 0u, 1u);
 	}
-	Enemy200_7_RestoreHandles((ENEMY200_7*)a);
+	Enemy200_7_ResumeSounds((ENEMY200_7*)a);
 }
 
 /// <summary>
@@ -306,43 +306,43 @@ public static float atan2f(float _X, float _Y){float a = (float)atan2(_X, _Y);re
 public static float acos(float _X){float a = acosf(_X);return a;}
 
 
-public unsafe static D3DXVECTOR3* Vec3_MultiplyAssign(D3DXVECTOR3* a, float __unnamed000)
+public unsafe static D3DXVECTOR3* Vec3_MultiplyAssign(D3DXVECTOR3* a, float scale)
 {
-	*(float*)a *= __unnamed000;
-	*(float*)((nint)a + 4)*=__unnamed000;
-	*(float*)((nint)a + 8)*=__unnamed000;
+	*(float*)a *= scale;
+	*(float*)((nint)a + 4)*=scale;
+	*(float*)((nint)a + 8)*=scale;
 	D3DXVECTOR3* b = a;
 	return b;
 }
 
-public unsafe static D3DXVECTOR3* Vec3_Add(D3DXVECTOR3* a, D3DXVECTOR3* b, D3DXVECTOR3* __unnamed000)
+public unsafe static D3DXVECTOR3* Vec3_Add(D3DXVECTOR3* a, D3DXVECTOR3* b, D3DXVECTOR3* other)
 {
 	// Writes a + third into b and returns b, so b may be the same vector as either input.
-	egg((D3DXVECTOR3*)b, *(float*)a + *(float*)__unnamed000, *(float*)((nint)a + 4) + *(float*)((nint)__unnamed000 + 4), *(float*)((nint)a + 8) + *(float*)((nint)__unnamed000 + 8));
+	ConstructVector3((D3DXVECTOR3*)b, *(float*)a + *(float*)other, *(float*)((nint)a + 4) + *(float*)((nint)other + 4), *(float*)((nint)a + 8) + *(float*)((nint)other + 8));
 	D3DXVECTOR3* g = b;
 	return g;
 }
 
-public unsafe static D3DXVECTOR3* Vec3_Subtract(D3DXVECTOR3* a, D3DXVECTOR3* b, D3DXVECTOR3* __unnamed000)
+public unsafe static D3DXVECTOR3* Vec3_Subtract(D3DXVECTOR3* a, D3DXVECTOR3* b, D3DXVECTOR3* other)
 {
 	// Writes a - third into b; for example (3,5,1) - (1,2,1) gives (2,3,0).
-	egg((D3DXVECTOR3*)b, *(float*)a - *(float*)__unnamed000, *(float*)((nint)a + 4) - *(float*)((nint)__unnamed000 + 4), *(float*)((nint)a + 8) - *(float*)((nint)__unnamed000 + 8));
+	ConstructVector3((D3DXVECTOR3*)b, *(float*)a - *(float*)other, *(float*)((nint)a + 4) - *(float*)((nint)other + 4), *(float*)((nint)a + 8) - *(float*)((nint)other + 8));
 	D3DXVECTOR3* g = b;
 	return g;
 }
 
-public unsafe static D3DXVECTOR3* Vec3_Scale(D3DXVECTOR3* a, D3DXVECTOR3* b, float __unnamed000)
+public unsafe static D3DXVECTOR3* Vec3_Scale(D3DXVECTOR3* a, D3DXVECTOR3* b, float scale)
 {
 	// Writes a scaled by the factor into b, leaving a unchanged unless b is a.
-	egg((D3DXVECTOR3*)b, *(float*)a * __unnamed000, *(float*)((nint)a + 4) * __unnamed000, *(float*)((nint)a + 8) * __unnamed000);
+	ConstructVector3((D3DXVECTOR3*)b, *(float*)a * scale, *(float*)((nint)a + 4) * scale, *(float*)((nint)a + 8) * scale);
 	D3DXVECTOR3* g = b;
 	return g;
 }
 
-public unsafe static D3DXMATRIX* Matrix_MultiplyAssign(D3DXMATRIX* a, D3DXMATRIX* __unnamed000)
+public unsafe static D3DXMATRIX* Matrix_MultiplyAssign(D3DXMATRIX* a, D3DXMATRIX* other)
 {
 	// Computes a = a * other in place. D3DXMatrixMultiply allows the output to alias an input.
-	D3DXMatrixMultiply(a, (D3DXMATRIX*)a, __unnamed000);
+	D3DXMatrixMultiply(a, (D3DXMATRIX*)a, other);
 	D3DXMATRIX* b = a;
 	return b;
 }
@@ -369,18 +369,18 @@ public static unsafe CAUSTIC* GetCaustic(MYUD3D* a)
 
 public static unsafe BOSS2._EFFECT_PARAM* EffectParam_Construct(BOSS2._EFFECT_PARAM* a)
 {
-	egg((D3DXVECTOR3*)a);
+	ConstructVector3((D3DXVECTOR3*)a);
 	return a;
 }
 public static unsafe BOSS2._EFFECT1_PARAM* Effect1Param_Construct(BOSS2._EFFECT1_PARAM* a)
 {
-	egg((D3DXVECTOR3*)a);
-	egg((D3DXVECTOR3*)((nint)a + (nint)12));
+	ConstructVector3((D3DXVECTOR3*)a);
+	ConstructVector3((D3DXVECTOR3*)((nint)a + (nint)12));
 	return a;
 }
 public static unsafe BOSS2._EFFECT2_PARAM* Effect2Param_Construct(BOSS2._EFFECT2_PARAM* a)
 {
-	egg((D3DXVECTOR3*)a);
+	ConstructVector3((D3DXVECTOR3*)a);
 	return a;
 }
 
@@ -404,13 +404,13 @@ public static unsafe int Boss2_CheckHit(BOSS2* a, GLOBALPARAM* GlobalParam, _ENE
 					// than 0, so it stays marked after this pass.
 					if (h!=0)
 					{
-						gnn(GlobalParam, 2000);
+						GlobalParam_AddScore(GlobalParam, 2000);
 						*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+h)-1)*132+24)) = 1;
 					}
 					else
 					{
 						*(int*)((nint)a+(nint)10880) = *(int*)((nint)a+(nint)10880)+1;
-						gnn(GlobalParam, 20000);
+						GlobalParam_AddScore(GlobalParam, 20000);
 						// When the core goes, every live part whose flag at +20 is 1 gets state
 						// -1. The loop over h then meets those parts in this same call, and they
 						// now take the counter branch.
@@ -442,11 +442,11 @@ public static unsafe int Boss2_CheckHit(BOSS2* a, GLOBALPARAM* GlobalParam, _ENE
 					*(int*)((nint)a+(nint)10880) = *(int*)((nint)a+(nint)10880)+1;
 				}
 				*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+h)-1)*132+20)) = 0;
-				// Only slots 1 to 6 are passed to gdq and have their int at 668+h*4 zeroed. The
-				// core (0) and slot 7 skip this.
+				// Only slots 1 to 6 are passed to EndLightning1 and have their int at 668+h*4
+				// zeroed. The core (0) and slot 7 skip this.
 				if (h>0 && h<7)
 				{
-					gdq(p_EnemyWepons, (byte)(*(byte*)((nint)a+(nint)42+h)-1));
+					EndLightning1(p_EnemyWepons, (byte)(*(byte*)((nint)a+(nint)42+h)-1));
 					*(int*)((nint)a+(nint)668+h*4) = 0;
 				}
 			}
@@ -455,15 +455,15 @@ public static unsafe int Boss2_CheckHit(BOSS2* a, GLOBALPARAM* GlobalParam, _ENE
 	return n;
 }
 
-public unsafe static void Boss2_ReleaseHandles(BOSS2* a) 
+public unsafe static void Boss2_PauseSounds(BOSS2* a) 
 {
-	fsj(*(int*)((nint)a+(nint)10896));
+	PauseSoundBuffer(*(int*)((nint)a+(nint)10896));
 }
-public unsafe static void Boss2_RestoreHandles(BOSS2* a) 
+public unsafe static void Boss2_ResumeSounds(BOSS2* a) 
 {
-	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)10896))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)10896))!=0)
 	{
-		fsb(*(int*)((nint)a+(nint)10896), 0u, 1u);
+		PlaySoundBuffer(*(int*)((nint)a+(nint)10896), 0u, 1u);
 	}
 }
 
@@ -490,7 +490,7 @@ public static unsafe void Enemy1_CheckHit(ENEMY1* a, GLOBALPARAM* GlobalParam, _
 		if (*(byte*)((nint)a+(nint)((int)((byte)b)*16+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1))*132+24))==-1)
 		{
 			CancelLaser2(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1));
-			gnn(GlobalParam, 200);
+			GlobalParam_AddScore(GlobalParam, 200);
 			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1))*132+24)) = 0;
 			*(sbyte*)((nint)a+(nint)((int)((byte)b)*16+1)) = 0;
 			*(int*)((nint)a+(nint)236) = *(int*)((nint)a+(nint)236)-1;
@@ -500,13 +500,13 @@ public static unsafe void Enemy1_CheckHit(ENEMY1* a, GLOBALPARAM* GlobalParam, _
 
 public static unsafe ENEMY10._PARAM._WATER_PARAM* WaterParam_Construct(ENEMY10._PARAM._WATER_PARAM* a)
 {
-	egg((D3DXVECTOR3*)a);
+	ConstructVector3((D3DXVECTOR3*)a);
 	return a;
 }
 
 public static unsafe void* ColumnOfWater_Delete(COLUMN_OF_WATER* a, uint b)
 {
-	gmr(a);
+	ColumnOfWater_Release(a);
 	if ((b&1)!=0)
 	{
 		delete((void*)a);
@@ -526,29 +526,29 @@ public static unsafe void Enemy10_CheckHit(ENEMY10* a, GLOBALPARAM* GlobalParam,
 		// kill.
 		if (*(byte*)((nint)a+(nint)((int)((byte)b)*1008+2))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*1008+2))))-1))*132+24))==-1)
 		{
-			gnn(GlobalParam, 500);
+			GlobalParam_AddScore(GlobalParam, 500);
 			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*1008+2))))-1))*132+24)) = 0;
 			*(sbyte*)((nint)a+(nint)((int)((byte)b)*1008+2)) = 0;
 			*(int*)((nint)a+(nint)6104) = *(int*)((nint)a+(nint)6104) - 1;
 		}
 	}
 }
-public static unsafe void Enemy10_ReleaseHandles(ENEMY10* a)
+public static unsafe void Enemy10_PauseSounds(ENEMY10* a)
 {
 	for (int b = 0; b<2; b++)
 	{
 		// Two handles, stored as ints at 6096 and 6100.
-		fsj(*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)));
+		PauseSoundBuffer(*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)));
 	}
 }
 
-public static unsafe void Enemy10_RestoreHandles(ENEMY10* a)
+public static unsafe void Enemy10_ResumeSounds(ENEMY10* a)
 {
 	for (int b = 0; b<2; b++)
 	{
-		if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)))!=0)
+		if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)))!=0)
 		{
-			fsb(*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)), 0u, 0u);
+			PlaySoundBuffer(*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)), 0u, 0u);
 		}
 	}
 }
@@ -561,7 +561,7 @@ public static unsafe void Enemy2_CheckHit(ENEMY2* a, GLOBALPARAM* GlobalParam, _
 		// per kill.
 		if (*(byte*)((nint)a+(nint)((int)((byte)b)*24+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*24+1))))-1))*132+24))==-1)
 		{
-			gnn(GlobalParam, 200);
+			GlobalParam_AddScore(GlobalParam, 200);
 			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*24+1))))-1))*132+24)) = 0;
 			*(sbyte*)((nint)a+(nint)((int)((byte)b)*24+1)) = 0;
 			*(int*)((nint)a+(nint)684) = *(int*)((nint)a+(nint)684)-1;
@@ -590,14 +590,14 @@ public static unsafe int Enemy200_7_Spawn(ENEMY200_7* a, _ENEMY_RECT_TABLE* enem
 {
 	int b;
 	// Spawns only into an empty slot: it returns 1 after filling it and 0 when the slot is already
-	// taken. The slot byte is whatever gra returns.
+	// taken. The slot byte is whatever SetEnemyRectTable returns.
 	if (*(byte*)a==0)
 	{
 		*(sbyte*)((nint)a+(nint)1) = 60;
 		*(double*)((nint)a + (nint)8) = (double)0f;
 		*(float*)((nint)a + 16) = 0f;
 		*(sbyte*)((nint)a + 20) = 0;
-		*(byte*)a = gra(enemy_rect_table, Pos, (_D3DRECTF*)((nint)a + (nint)48), 1, 0, 0, p_shield, 1, null, null);
+		*(byte*)a = SetEnemyRectTable(enemy_rect_table, Pos, (_D3DRECTF*)((nint)a + (nint)48), 1, 0, 0, p_shield, 1, null, null);
 		b = 1;
 	}
 	else
@@ -642,7 +642,7 @@ public static unsafe void Enemy200_7_CheckHit(ENEMY200_7* a, GLOBALPARAM* Global
 {
 	if (*(byte*)a!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)(((byte)(*(byte*)a))-1))))*132+24))==-1)
 	{
-		gnn(GlobalParam, 200);
+		GlobalParam_AddScore(GlobalParam, 200);
 		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)(((byte)(*(byte*)a))-1))))*132+24)) = 0;
 		*(sbyte*)a = 0;
 	}
@@ -657,17 +657,17 @@ public static unsafe void Enemy200_7_Remove(ENEMY200_7* a, _ENEMY_RECT_TABLE* en
 }
 public static unsafe void Enemy200_7_Draw(ENEMY200_7* a, MYUD3D* ud3d, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
-	gvv((COLUMN_OF_WATER*)(*(uint*)((nint)a+(nint)32)), (MYUD3D*)ud3d);
+	ColumnOfWaterUpdate((COLUMN_OF_WATER*)(*(uint*)((nint)a+(nint)32)), (MYUD3D*)ud3d);
 }
-public unsafe static void Enemy200_7_ReleaseHandles(ENEMY200_7* a) 
+public unsafe static void Enemy200_7_PauseSounds(ENEMY200_7* a) 
 {
-	fsj(*(int*)((nint)a+(nint)64));
+	PauseSoundBuffer(*(int*)((nint)a+(nint)64));
 }
-public unsafe static void Enemy200_7_RestoreHandles(ENEMY200_7* a) 
+public unsafe static void Enemy200_7_ResumeSounds(ENEMY200_7* a) 
 {
-	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)64))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)64))!=0)
 	{
-		fsb(*(int*)((nint)a+(nint)64), 0u, 0u);
+		PlaySoundBuffer(*(int*)((nint)a+(nint)64), 0u, 0u);
 	}
 }
 
@@ -680,7 +680,7 @@ public static unsafe void Enemy21_CheckHit(ENEMY21* a, GLOBALPARAM* GlobalParam,
 		if (*(byte*)((nint)a+(nint)((int)((byte)b)*12+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1))*132+24))==-1)
 		{
 			EndLaser5(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1));
-			gnn(GlobalParam, 200);
+			GlobalParam_AddScore(GlobalParam, 200);
 			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1))*132+24)) = 0;
 			*(sbyte*)((nint)a+(nint)((int)((byte)b)*12+1)) = 0;
 		}
@@ -700,17 +700,17 @@ public static unsafe ID3DXEffect* Lambert_GetEffect(LAMBERT* a)
 
 public static unsafe ENEMY22._PARAM* Enemy22Param_Construct(ENEMY22._PARAM* a)
 {
-	egg((D3DXVECTOR3*)((nint)a + (nint)4));
+	ConstructVector3((D3DXVECTOR3*)((nint)a + (nint)4));
 	return a;
 }
 public static unsafe ENEMY22._SPLASH* Enemy22Splash_Construct(ENEMY22._SPLASH* a)
 {
-	egg((D3DXVECTOR3*)((nint)a + (nint)4));
+	ConstructVector3((D3DXVECTOR3*)((nint)a + (nint)4));
 	return a;
 }
 public static unsafe ENEMY22._EFFECT_SUB* Enemy22EffectSub_Construct(ENEMY22._EFFECT_SUB* a)
 {
-	egf((D3DXVECTOR2*)((nint)a + (nint)4));
+	ConstructVector2((D3DXVECTOR2*)((nint)a + (nint)4));
 	return a;
 }
 
@@ -721,21 +721,21 @@ public static unsafe void Enemy22_CheckHit(ENEMY22* a, GLOBALPARAM* GlobalParam,
 		// Eight units, 128 bytes each, with the slot at +1.
 		if (*(byte*)((nint)a+(nint)((int)((byte)b)*128+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*128+1))))-1))*132+24))==-1)
 		{
-			gnn(GlobalParam, 600);
+			GlobalParam_AddScore(GlobalParam, 600);
 			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*128+1))))-1))*132+24)) = 0;
 			*(sbyte*)((nint)a+(nint)((int)((byte)b)*128+1)) = 0;
 		}
 	}
 }
-public unsafe static void Enemy22_ReleaseHandles(ENEMY22* a) 
+public unsafe static void Enemy22_PauseSounds(ENEMY22* a) 
 {
-	fsj(*(int*)((nint)a+(nint)19052));
+	PauseSoundBuffer(*(int*)((nint)a+(nint)19052));
 }
-public unsafe static void Enemy22_RestoreHandles(ENEMY22* a) 
+public unsafe static void Enemy22_ResumeSounds(ENEMY22* a) 
 {
-	if (egn((USOUNDBUFFER*)*(int*)((nint)a+(nint)19052))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)19052))!=0)
 	{
-		fsb(*(int*)((nint)a+(nint)19052), 0u, 0u);
+		PlaySoundBuffer(*(int*)((nint)a+(nint)19052), 0u, 0u);
 	}
 }
 

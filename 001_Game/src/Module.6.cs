@@ -16,7 +16,7 @@ internal partial class Module
     /// Frees the frame's name string, then the frame record itself, and clears the name pointer so
     /// it is not freed twice. Always returns 0.
     /// </summary>
-    public static unsafe int fhd(CAllocateHierarchy* self, _D3DXFRAME* pFrameToFree)
+    public static unsafe int AllocateHierarchy_DestroyFrame(CAllocateHierarchy* self, _D3DXFRAME* pFrameToFree)
     {
         sbyte** name = (sbyte**)pFrameToFree;
         if (*name != null)
@@ -31,7 +31,7 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe CD3DMeshAnimation* fhf(CD3DMeshAnimation* self)
+    public static unsafe CD3DMeshAnimation* MeshAnimation_Construct(CD3DMeshAnimation* self)
     {
         byte* fields = (byte*)self;
         *(int*)(fields + 16) = 0;
@@ -46,14 +46,14 @@ internal partial class Module
     /// the first child. It stops at the first negative HRESULT and returns it, so any later frames
     /// are not visited.
     /// </summary>
-    public static unsafe int fhj(CD3DMeshAnimation* self, _D3DXFRAME* pFrame)
+    public static unsafe int MeshAnimation_SetupBoneMatrixPointers(CD3DMeshAnimation* self, _D3DXFRAME* pFrame)
     {
         byte* frame = (byte*)pFrame;
         int hr;
         _D3DXMESHCONTAINER* meshContainer = *(_D3DXMESHCONTAINER**)(frame + FrameMeshContainerOffset);
         if (meshContainer != null)
         {
-            hr = fhi(self, meshContainer);
+            hr = MeshAnimation_SetupBoneMatrixPointersOnMesh(self, meshContainer);
             if (hr < 0)
             {
                 return hr;
@@ -62,7 +62,7 @@ internal partial class Module
         _D3DXFRAME* sibling = *(_D3DXFRAME**)(frame + FrameSiblingOffset);
         if (sibling != null)
         {
-            hr = fhj(self, sibling);
+            hr = MeshAnimation_SetupBoneMatrixPointers(self, sibling);
             if (hr < 0)
             {
                 return hr;
@@ -71,7 +71,7 @@ internal partial class Module
         _D3DXFRAME* firstChild = *(_D3DXFRAME**)(frame + FrameFirstChildOffset);
         if (firstChild != null)
         {
-            hr = fhj(self, firstChild);
+            hr = MeshAnimation_SetupBoneMatrixPointers(self, firstChild);
             if (hr < 0)
             {
                 return hr;
@@ -80,22 +80,22 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe int fhl(CD3DMeshAnimation* self, UD3D* ud3d, uint Stage)
+    public static unsafe int MeshAnimation_SetTexture(CD3DMeshAnimation* self, UD3D* ud3d, uint Stage)
     {
-        // Passes the int field at offset 12 to ehi for the given texture stage.
-        int result = ehi(ud3d, Stage, *(int*)((byte*)self + 12));
+        // Passes the int field at offset 12 to SetTexture for the given texture stage.
+        int result = SetTexture(ud3d, Stage, *(int*)((byte*)self + 12));
         return result;
     }
 
-    public static unsafe int fhm(CD3DMeshAnimation* self, UD3D* ud3d)
+    public static unsafe int MeshAnimation_SetFVF(CD3DMeshAnimation* self, UD3D* ud3d)
     {
-        int result = ehl(ud3d, *(uint*)((byte*)self + 8));
+        int result = SetFVF(ud3d, *(uint*)((byte*)self + 8));
         return result;
     }
 
-    public static unsafe void fhp(CD3DMeshAnimation* self)
+    public static unsafe void MeshAnimation_Draw(CD3DMeshAnimation* self)
     {
-        fhq(self, *(_D3DXFRAME**)((byte*)self + 16));
+        MeshAnimation_DrawFrame(self, *(_D3DXFRAME**)((byte*)self + 16));
     }
 
     /// <summary>
@@ -103,24 +103,24 @@ internal partial class Module
     /// not only the first one. Then it recurses into the sibling and the first child, so it reaches
     /// the whole tree.
     /// </summary>
-    public static unsafe void fhq(CD3DMeshAnimation* self, _D3DXFRAME* pFrame)
+    public static unsafe void MeshAnimation_DrawFrame(CD3DMeshAnimation* self, _D3DXFRAME* pFrame)
     {
         byte* frame = (byte*)pFrame;
         _D3DXMESHCONTAINER* meshContainer = *(_D3DXMESHCONTAINER**)(frame + FrameMeshContainerOffset);
         while (meshContainer != null)
         {
-            gyi(self, meshContainer, pFrame);
+            MeshAnimationDrawContainer(self, meshContainer, pFrame);
             meshContainer = *(_D3DXMESHCONTAINER**)((byte*)meshContainer + MeshContainerNextOffset);
         }
         _D3DXFRAME* sibling = *(_D3DXFRAME**)(frame + FrameSiblingOffset);
         if (sibling != null)
         {
-            fhq(self, sibling);
+            MeshAnimation_DrawFrame(self, sibling);
         }
         _D3DXFRAME* firstChild = *(_D3DXFRAME**)(frame + FrameFirstChildOffset);
         if (firstChild != null)
         {
-            fhq(self, firstChild);
+            MeshAnimation_DrawFrame(self, firstChild);
         }
     }
 
@@ -128,7 +128,7 @@ internal partial class Module
     /// Searches the tree for a frame whose name equals pFrameName and copies that frame's 64-byte
     /// combined matrix into mMatrixBuffer.
     /// </summary>
-    public static unsafe void fhs(CD3DMeshAnimation* self, _D3DXFRAME* pFrameBase, sbyte* pFrameName, D3DXMATRIX* mMatrixBuffer, int* pFindFlg)
+    public static unsafe void MeshAnimation_FindFrameMatrix(CD3DMeshAnimation* self, _D3DXFRAME* pFrameBase, sbyte* pFrameName, D3DXMATRIX* mMatrixBuffer, int* pFindFlg)
     {
         byte* frame = (byte*)pFrameBase;
         if (_tcscmp(*(sbyte**)frame, pFrameName) == 0)
@@ -141,12 +141,12 @@ internal partial class Module
             _D3DXFRAME* sibling = *(_D3DXFRAME**)(frame + FrameSiblingOffset);
             if (sibling != null)
             {
-                fhs(self, sibling, pFrameName, mMatrixBuffer, pFindFlg);
+                MeshAnimation_FindFrameMatrix(self, sibling, pFrameName, mMatrixBuffer, pFindFlg);
             }
             _D3DXFRAME* firstChild = *(_D3DXFRAME**)(frame + FrameFirstChildOffset);
             if (firstChild != null)
             {
-                fhs(self, firstChild, pFrameName, mMatrixBuffer, pFindFlg);
+                MeshAnimation_FindFrameMatrix(self, firstChild, pFrameName, mMatrixBuffer, pFindFlg);
             }
         }
     }
@@ -155,7 +155,7 @@ internal partial class Module
     /// Loads one 24-byte CD3DMesh per file name into a growing array. Then it loads the first file
     /// again into the base mesh itself. The pattern count is stored only if every load succeeds.
     /// </summary>
-    public static unsafe int fib(CD3DMORPH* self, UD3D* ud3d, sbyte** strFilename, uint strFilenameCount, uint dwFVF, int TangentFlg)
+    public static unsafe int Morph_Create(CD3DMORPH* self, UD3D* ud3d, sbyte** strFilename, uint strFilenameCount, uint dwFVF, int TangentFlg)
     {
         byte* morph = (byte*)self;
         void** morphMeshes = (void**)(morph + MorphMeshesOffset);
@@ -171,12 +171,12 @@ internal partial class Module
             {
                 *morphMeshes = realloc(*morphMeshes, _msize(*morphMeshes) + 24u);
             }
-            if (fgt((CD3DMesh*)((byte*)*morphMeshes + num * 24u), ud3d, strFilename[num], dwFVF, TangentFlg) < 0)
+            if (Mesh_Create((CD3DMesh*)((byte*)*morphMeshes + num * 24u), ud3d, strFilename[num], dwFVF, TangentFlg) < 0)
             {
                 return -2147467259;
             }
         }
-        if (fgt((CD3DMesh*)self, ud3d, *strFilename, dwFVF, TangentFlg) < 0)
+        if (Mesh_Create((CD3DMesh*)self, ud3d, *strFilename, dwFVF, TangentFlg) < 0)
         {
             return -2147467259;
         }
@@ -188,12 +188,12 @@ internal partial class Module
     /// The methods below act only once a morph has been loaded with a non-zero pattern count.
     /// Otherwise they return 0 or E_FAIL without touching the base mesh.
     /// </summary>
-    public static unsafe uint fic(CD3DMORPH* self)
+    public static unsafe uint Morph_GetNumMaterials(CD3DMORPH* self)
     {
         uint result;
         if (*(int*)((byte*)self + MorphPatternCountOffset) != 0)
         {
-            result = fgk((CD3DMesh*)self);
+            result = Mesh_GetMaterialCount((CD3DMesh*)self);
         }
         else
         {
@@ -202,12 +202,12 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int fid(CD3DMORPH* self, UD3D* ud3d)
+    public static unsafe int Morph_SetMaterial(CD3DMORPH* self, UD3D* ud3d)
     {
         int result;
         if (*(int*)((byte*)self + MorphPatternCountOffset) != 0)
         {
-            result = fgu((CD3DMesh*)self, ud3d, 0u);
+            result = Mesh_SetMaterial((CD3DMesh*)self, ud3d, 0u);
         }
         else
         {
@@ -216,12 +216,12 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe int fie(CD3DMORPH* self, UD3D* ud3d, uint Stage)
+    public static unsafe int Morph_SetTexture(CD3DMORPH* self, UD3D* ud3d, uint Stage)
     {
         int result;
         if (*(int*)((byte*)self + MorphPatternCountOffset) != 0)
         {
-            result = fgv((CD3DMesh*)self, ud3d, Stage, 0u);
+            result = Mesh_SetTexture((CD3DMesh*)self, ud3d, Stage, 0u);
         }
         else
         {
@@ -234,7 +234,7 @@ internal partial class Module
     /// Releases every loaded pattern mesh, then frees the array and zeroes the count. This leaves
     /// the object in the same empty state as before any load.
     /// </summary>
-    public static unsafe void fig(CD3DMORPH* self)
+    public static unsafe void Morph_Destroy(CD3DMORPH* self)
     {
         byte* morph = (byte*)self;
         void** morphMeshes = (void**)(morph + MorphMeshesOffset);
@@ -243,7 +243,7 @@ internal partial class Module
         {
             for (uint num = 0u; num < (uint)*patternOfCounts; ++num)
             {
-                fgx((CD3DMesh*)((byte*)*morphMeshes + num * 24u));
+                Mesh_Destroy((CD3DMesh*)((byte*)*morphMeshes + num * 24u));
             }
         }
         if (*morphMeshes != null)
@@ -254,12 +254,12 @@ internal partial class Module
         *patternOfCounts = 0;
     }
 
-    public static unsafe int fih(CD3DMORPH* self, UD3D* ud3d)
+    public static unsafe int Morph_SetFVF(CD3DMORPH* self, UD3D* ud3d)
     {
         int result;
         if (*(int*)((byte*)self + MorphPatternCountOffset) != 0)
         {
-            result = fgy((CD3DMesh*)self, ud3d);
+            result = Mesh_SetFVF((CD3DMesh*)self, ud3d);
         }
         else
         {
@@ -268,7 +268,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe DEPTH_OF_FIELD* fii(DEPTH_OF_FIELD* self)
+    public static unsafe DEPTH_OF_FIELD* DepthOfField_Construct(DEPTH_OF_FIELD* self)
     {
         byte* fields = (byte*)self;
         *(int*)fields = 0;
@@ -278,7 +278,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe int fio(DEPTH_OF_FIELD* self)
+    public static unsafe int DepthOfField_IsValid(DEPTH_OF_FIELD* self)
     {
         int result;
         if (*(int*)self != 0)
@@ -292,7 +292,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe DISOLVE* fir(DISOLVE* self)
+    public static unsafe DISOLVE* Disolve_Construct(DISOLVE* self)
     {
         byte* fields = (byte*)self;
         *(int*)fields = 0;
@@ -303,16 +303,16 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe ERROR_LOG* fiv(ERROR_LOG* self)
+    public static unsafe ERROR_LOG* ErrorLog_Construct(ERROR_LOG* self)
     {
         return self;
     }
 
-    public static unsafe void fiw(ERROR_LOG* self)
+    public static unsafe void ErrorLog_Destruct(ERROR_LOG* self)
     {
     }
 
-    public static unsafe FADE_EFFECT* fiy(FADE_EFFECT* self)
+    public static unsafe FADE_EFFECT* FadeEffect_Construct(FADE_EFFECT* self)
     {
         byte* fields = (byte*)self;
         *(int*)fields = 0;
@@ -322,22 +322,22 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe FHONG_SHADE* fjd(FHONG_SHADE* self)
+    public static unsafe FHONG_SHADE* FhongShade_Construct(FHONG_SHADE* self)
     {
         byte* fields = (byte*)self;
-        egh((D3DXMATRIX*)(fields + 36));
-        egh((D3DXMATRIX*)(fields + 100));
+        ConstructMatrix((D3DXMATRIX*)(fields + 36));
+        ConstructMatrix((D3DXMATRIX*)(fields + 100));
         *(int*)fields = 0;
         *(int*)(fields + 164) = 0;
         *(int*)(fields + 168) = 0;
         return self;
     }
 
-    public static unsafe int fjp(FHONG_SHADE* self)
+    public static unsafe int FhongShade_IsEnabled(FHONG_SHADE* self)
     {
         int result;
         // Reports active only when the field at offset 0 and the enable flag at 164 are both
-        // non-zero. fjq changes only the flag at 164.
+        // non-zero. FhongShade_SetEnable changes only the flag at 164.
         if (*(int*)self != 0 && *(int*)((byte*)self + 164) != 0)
         {
             result = 1;
@@ -349,12 +349,12 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void fjq(FHONG_SHADE* self, int Enable)
+    public static unsafe void FhongShade_SetEnable(FHONG_SHADE* self, int Enable)
     {
         *(int*)((byte*)self + 164) = Enable;
     }
 
-    public static unsafe FOG_SHADER* fjr(FOG_SHADER* self)
+    public static unsafe FOG_SHADER* FogShader_Construct(FOG_SHADER* self)
     {
         byte* fields = (byte*)self;
         *(int*)fields = 0;
@@ -366,7 +366,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe int fjx(FOG_SHADER* self)
+    public static unsafe int FogShader_IsValid(FOG_SHADER* self)
     {
         int result;
         if (*(int*)self != 0)
@@ -381,11 +381,11 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Integer power; a negative exponent gives the reciprocal (see fkv).
+    /// Integer power; a negative exponent gives the reciprocal (see PowInt).
     /// </summary>
     public static double pow(double _X, int _Y)
     {
-        return fkv(_X, _Y);
+        return PowInt(_X, _Y);
     }
 
     public static unsafe float D3DXVec2Dot(D3DXVECTOR2* pV1, D3DXVECTOR2* pV2)
@@ -401,12 +401,12 @@ internal partial class Module
         return sqrtf(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]);
     }
 
-    public static unsafe ushort fjy(BEZIER* self)
+    public static unsafe ushort Bezier_GetPointCount(BEZIER* self)
     {
         return *(ushort*)((byte*)self + 4);
     }
 
-    public static unsafe D3DXVECTOR3* fjz(BEZIER* self)
+    public static unsafe D3DXVECTOR3* Bezier_GetPoints(BEZIER* self)
     {
         return *(D3DXVECTOR3**)self;
     }
@@ -482,7 +482,7 @@ internal partial class Module
         {
             halfHeight = halfHeight * -1f;
         }
-        egf(pOut, (bounds[0] < bounds[2] ? bounds[0] : bounds[2]) + halfWidth, (bounds[3] < bounds[1] ? bounds[3] : bounds[1]) + halfHeight);
+        ConstructVector2(pOut, (bounds[0] < bounds[2] ? bounds[0] : bounds[2]) + halfWidth, (bounds[3] < bounds[1] ? bounds[3] : bounds[1]) + halfHeight);
         return pOut;
     }
 
@@ -698,19 +698,19 @@ internal partial class Module
         }
     }
 
-    public static unsafe BEZIER* fka(BEZIER* self)
+    public static unsafe BEZIER* Bezier_Construct(BEZIER* self)
     {
         *(short*)((byte*)self + 4) = 0;
         *(int*)self = 0;
         return self;
     }
 
-    public static unsafe void fkb(BEZIER* self)
+    public static unsafe void Bezier_Destruct(BEZIER* self)
     {
-        fkd(self);
+        Bezier_FreePoints(self);
     }
 
-    public static unsafe void fkd(BEZIER* self)
+    public static unsafe void Bezier_FreePoints(BEZIER* self)
     {
         void** points = (void**)self;
         if (*points != null)
@@ -725,21 +725,21 @@ internal partial class Module
     /// Copies count * 12 bytes (three floats per point). The point buffer must already hold at
     /// least the stored count of points.
     /// </summary>
-    public static unsafe void fke(BEZIER* self, D3DXVECTOR3* pPos)
+    public static unsafe void Bezier_SetPoints(BEZIER* self, D3DXVECTOR3* pPos)
     {
         memcpy(*(void**)self, pPos, *(ushort*)((byte*)self + 4) * 12u);
     }
 
-    public static unsafe void fki(BEZIER_BLEND* self)
+    public static unsafe void BezierBlend_Destruct(BEZIER_BLEND* self)
     {
-        fkb((BEZIER*)self);
+        Bezier_Destruct((BEZIER*)self);
     }
 
     /// <summary>
     /// Holds at most four curve pointers, in slots starting at offset 8, with the count stored at
     /// byte 24. Returns 0 when full and does not store the curve.
     /// </summary>
-    public static unsafe int fkj(BEZIER_BLEND* self, BEZIER* pBezier)
+    public static unsafe int BezierBlend_AddCurve(BEZIER_BLEND* self, BEZIER* pBezier)
     {
         byte* blend = (byte*)self;
         byte count = blend[24];
@@ -753,19 +753,19 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Resets the blend weight to 0 and then recomputes through fkm.
+    /// Resets the blend weight to 0 and then recomputes through BezierBlend_Compute.
     /// </summary>
-    public static unsafe int fkk(BEZIER_BLEND* self)
+    public static unsafe int BezierBlend_ResetWeight(BEZIER_BLEND* self)
     {
         *(double*)((byte*)self + 32) = 0d;
-        return fkm(self);
+        return BezierBlend_Compute(self);
     }
 
     /// <summary>
-    /// Adds the weight delta and clamps the total to 0..1. Returns -1 if fkm fails, 1 if clamping
-    /// happened, and 0 otherwise.
+    /// Adds the weight delta and clamps the total to 0..1. Returns -1 if BezierBlend_Compute fails,
+    /// 1 if clamping happened, and 0 otherwise.
     /// </summary>
-    public static unsafe int fkl(BEZIER_BLEND* self, double pAddWeight)
+    public static unsafe int BezierBlend_AddWeight(BEZIER_BLEND* self, double pAddWeight)
     {
         double* weight = (double*)((byte*)self + 32);
         int clamped = 0;
@@ -780,7 +780,7 @@ internal partial class Module
             *weight = 1d;
             clamped = 1;
         }
-        int result = fkm(self);
+        int result = BezierBlend_Compute(self);
         if (result == -1)
         {
             return result;
@@ -788,9 +788,9 @@ internal partial class Module
         return clamped;
     }
 
-    public static unsafe MATH_GRAPHICS* fkn(MATH_GRAPHICS* self, uint p_math, byte p_length)
+    public static unsafe MATH_GRAPHICS* MathGraphics_Construct(MATH_GRAPHICS* self, uint p_math, byte p_length)
     {
-        fko(self, p_math, p_length);
+        MathGraphics_SetValue(self, p_math, p_length);
         return self;
     }
 
@@ -799,7 +799,7 @@ internal partial class Module
     /// number of digits still to emit, padded up to p_length. Example: 42 with length 4 gives 2
     /// digits and 4 to emit.
     /// </summary>
-    public static unsafe void fko(MATH_GRAPHICS* self, uint p_math, byte p_length)
+    public static unsafe void MathGraphics_SetValue(MATH_GRAPHICS* self, uint p_math, byte p_length)
     {
         byte* graphics = (byte*)self;
         uint divisor = 1u;
@@ -829,12 +829,12 @@ internal partial class Module
         }
     }
 
-    public static unsafe byte fkp(MATH_GRAPHICS* self)
+    public static unsafe byte MathGraphics_GetDigitCount(MATH_GRAPHICS* self)
     {
         return *((byte*)self + 5);
     }
 
-    public static unsafe int fkq(MATH_GRAPHICS* self)
+    public static unsafe int MathGraphics_IsFinished(MATH_GRAPHICS* self)
     {
         int result;
         if (*((byte*)self + 4) == 0)
@@ -853,7 +853,7 @@ internal partial class Module
     /// positions beyond the real digit count come out first as zeros. Example: 42 padded to 4 gives
     /// 0, 0, 4, 2.
     /// </summary>
-    public static unsafe byte fkr(MATH_GRAPHICS* self)
+    public static unsafe byte MathGraphics_NextDigit(MATH_GRAPHICS* self)
     {
         byte* graphics = (byte*)self;
         if (graphics[4] > graphics[5])
@@ -872,7 +872,7 @@ internal partial class Module
         return (byte)digit;
     }
 
-    public static unsafe RESTORE_FILE* fks(RESTORE_FILE* self)
+    public static unsafe RESTORE_FILE* RestoreFile_Construct(RESTORE_FILE* self)
     {
         *(sbyte*)self = 0;
         *((sbyte*)self + 100) = 0;
@@ -883,7 +883,7 @@ internal partial class Module
     /// Deletes the restore file (the 100-byte name at offset 100) only when it exists and its name
     /// differs from the main file name at offset 0. This keeps the working file from being removed.
     /// </summary>
-    public static unsafe void fkt(RESTORE_FILE* self)
+    public static unsafe void RestoreFile_Destruct(RESTORE_FILE* self)
     {
         sbyte* fileName = (sbyte*)self;
         sbyte* restoreFileName = (sbyte*)self + 100;
@@ -897,7 +897,7 @@ internal partial class Module
     /// Square-and-multiply: 3^5 takes result = 3, then 3 * 81 = 243, in O(log n) steps. A negative
     /// exponent gives 1 / result.
     /// </summary>
-    public static double fkv(double _X, int _Y)
+    public static double PowInt(double _X, int _Y)
     {
         uint exponent;
         if (_Y >= 0)
@@ -929,7 +929,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe CROSSFILTER* fkw(CROSSFILTER* self)
+    public static unsafe CROSSFILTER* CrossFilter_Construct(CROSSFILTER* self)
     {
         byte* fields = (byte*)self;
         *(int*)(fields + 44) = 0;
@@ -947,14 +947,14 @@ internal partial class Module
     /// <summary>
     /// 2D Gaussian weight: 1 / sqrt(2*pi*rho^2) * exp(-(x^2 + y^2) / (2*rho^2)). rho must not be 0.
     /// </summary>
-    public static unsafe float fla(CROSSFILTER* self, float x, float y, float rho)
+    public static unsafe float CrossFilter_GaussianDistribution(CROSSFILTER* self, float x, float y, float rho)
     {
         float weight = 1f / sqrtf(6.2831855f * rho * rho);
         weight = weight * expf(-(x * x + y * y) / (2f * rho * rho));
         return weight;
     }
 
-    public static unsafe int fld(CROSSFILTER* self)
+    public static unsafe int CrossFilter_IsValid(CROSSFILTER* self)
     {
         int result;
         if (*(int*)((byte*)self + 4) != 0)
@@ -977,30 +977,30 @@ internal partial class Module
     /// Writes the negation of vector into pOut. Note the argument order: the source comes first and
     /// the output second.
     /// </summary>
-    public static unsafe D3DXVECTOR4* fle(D3DXVECTOR4* vector, D3DXVECTOR4* pOut)
+    public static unsafe D3DXVECTOR4* NegateVector4(D3DXVECTOR4* vector, D3DXVECTOR4* pOut)
     {
         float* v = (float*)vector;
-        eqg(pOut, -v[0], -v[1], -v[2], -v[3]);
+        ConstructVector4(pOut, -v[0], -v[1], -v[2], -v[3]);
         return pOut;
     }
 
-    public static unsafe float flf(UD3D* ud3d)
+    public static unsafe float UD3D_GetFloat72(UD3D* ud3d)
     {
         return *(float*)((byte*)ud3d + 72);
     }
 
-    public static unsafe LAMBERT* flg(LAMBERT* self)
+    public static unsafe LAMBERT* Lambert_Construct(LAMBERT* self)
     {
         byte* fields = (byte*)self;
-        egh((D3DXMATRIX*)(fields + 28));
-        egh((D3DXMATRIX*)(fields + 92));
+        ConstructMatrix((D3DXMATRIX*)(fields + 28));
+        ConstructMatrix((D3DXMATRIX*)(fields + 92));
         *(int*)fields = 0;
         *(int*)(fields + 156) = 0;
         *(int*)(fields + 160) = 0;
         return self;
     }
 
-    public static unsafe int flq(LAMBERT* self)
+    public static unsafe int Lambert_IsEnabled(LAMBERT* self)
     {
         int result;
         if (*(int*)self != 0 && *(int*)((byte*)self + 156) != 0)
@@ -1014,23 +1014,23 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void flr(LAMBERT* self, int Enable)
+    public static unsafe void Lambert_SetEnable(LAMBERT* self, int Enable)
     {
         *(int*)((byte*)self + 156) = Enable;
     }
 
-    public static unsafe LAMBERT_SKIN* fls(LAMBERT_SKIN* self)
+    public static unsafe LAMBERT_SKIN* LambertSkin_Construct(LAMBERT_SKIN* self)
     {
         byte* fields = (byte*)self;
-        egh((D3DXMATRIX*)(fields + 24));
-        egh((D3DXMATRIX*)(fields + 88));
+        ConstructMatrix((D3DXMATRIX*)(fields + 24));
+        ConstructMatrix((D3DXMATRIX*)(fields + 88));
         *(int*)fields = 0;
         *(int*)(fields + 152) = 0;
         *(int*)(fields + 156) = 0;
         return self;
     }
 
-    public static unsafe int flx(LAMBERT_SKIN* self)
+    public static unsafe int LambertSkin_IsValid(LAMBERT_SKIN* self)
     {
         int result;
         if (*(int*)self != 0)
@@ -1044,16 +1044,16 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void fly(LAMBERT_SKIN* self, int Enable)
+    public static unsafe void LambertSkin_SetEnable(LAMBERT_SKIN* self, int Enable)
     {
         *(int*)((byte*)self + 152) = Enable;
     }
 
-    public static unsafe LAMBERT_SKIN_MEMBRANE* flz(LAMBERT_SKIN_MEMBRANE* self)
+    public static unsafe LAMBERT_SKIN_MEMBRANE* LambertSkinMembrane_Construct(LAMBERT_SKIN_MEMBRANE* self)
     {
         byte* fields = (byte*)self;
-        egh((D3DXMATRIX*)(fields + 24));
-        egh((D3DXMATRIX*)(fields + 88));
+        ConstructMatrix((D3DXMATRIX*)(fields + 24));
+        ConstructMatrix((D3DXMATRIX*)(fields + 88));
         *(int*)fields = 0;
         *(int*)(fields + 160) = 0;
         *(int*)(fields + 152) = 0;
@@ -1062,7 +1062,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe int fme(LAMBERT_SKIN_MEMBRANE* self)
+    public static unsafe int LambertSkinMembrane_IsValid(LAMBERT_SKIN_MEMBRANE* self)
     {
         int result;
         if (*(int*)self != 0)
@@ -1076,31 +1076,31 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void fmf(LAMBERT_SKIN_MEMBRANE* self, int Enable)
+    public static unsafe void LambertSkinMembrane_SetEnable(LAMBERT_SKIN_MEMBRANE* self, int Enable)
     {
         *(int*)((byte*)self + 164) = Enable;
     }
 
-    public static unsafe LAMBERT_SKIN_CAUSTIC* fmg(LAMBERT_SKIN_CAUSTIC* self)
+    public static unsafe LAMBERT_SKIN_CAUSTIC* LambertSkinCaustic_Construct(LAMBERT_SKIN_CAUSTIC* self)
     {
         byte* fields = (byte*)self;
-        egh((D3DXMATRIX*)(fields + 32));
-        egh((D3DXMATRIX*)(fields + 96));
+        ConstructMatrix((D3DXMATRIX*)(fields + 32));
+        ConstructMatrix((D3DXMATRIX*)(fields + 96));
         *(int*)fields = 0;
         *(int*)(fields + 164) = 0;
         return self;
     }
 
-    public static unsafe void fmn(LAMBERT_SKIN_CAUSTIC* self, UD3D* ud3d)
+    public static unsafe void LambertSkinCaustic_SetTexture(LAMBERT_SKIN_CAUSTIC* self, UD3D* ud3d)
     {
         // Binds the texture at offset 160 to stage 1 only when the effect is set up and enabled.
         if (*(int*)self != 0 && *(int*)((byte*)self + 164) != 0)
         {
-            ehi(ud3d, 1u, *(int*)((byte*)self + 160));
+            SetTexture(ud3d, 1u, *(int*)((byte*)self + 160));
         }
     }
 
-    public static unsafe int fmo(LAMBERT_SKIN_CAUSTIC* self)
+    public static unsafe int LambertSkinCaustic_IsValid(LAMBERT_SKIN_CAUSTIC* self)
     {
         int result;
         if (*(int*)self != 0)
@@ -1114,12 +1114,12 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void fmp(LAMBERT_SKIN_CAUSTIC* self, int Enable)
+    public static unsafe void LambertSkinCaustic_SetEnable(LAMBERT_SKIN_CAUSTIC* self, int Enable)
     {
         *(int*)((byte*)self + 164) = Enable;
     }
 
-    public static unsafe NOISESHADER* fmq(NOISESHADER* self)
+    public static unsafe NOISESHADER* NoiseShader_Construct(NOISESHADER* self)
     {
         byte* fields = (byte*)self;
         *(int*)fields = 0;
@@ -1128,7 +1128,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe int fmu(NOISESHADER* self)
+    public static unsafe int NoiseShader_IsValid(NOISESHADER* self)
     {
         int result;
         if (*(int*)self != 0)
@@ -1142,7 +1142,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe REFRACTIVE_SHADE1* fmv(REFRACTIVE_SHADE1* self)
+    public static unsafe REFRACTIVE_SHADE1* RefractiveShade1_Construct(REFRACTIVE_SHADE1* self)
     {
         byte* fields = (byte*)self;
         *(int*)fields = 0;
@@ -1154,7 +1154,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe int fna(REFRACTIVE_SHADE1* self)
+    public static unsafe int RefractiveShade1_IsValid(REFRACTIVE_SHADE1* self)
     {
         int result;
         if (*(int*)self != 0)
@@ -1168,7 +1168,7 @@ internal partial class Module
         return result;
     }
 
-    public static unsafe void fnh(SHADOW_VOLUME* self)
+    public static unsafe void ShadowVolume_Reset(SHADOW_VOLUME* self)
     {
         *(int*)((byte*)self + 384008) = 0;
     }

@@ -3,43 +3,44 @@ using System;
 internal partial class Module
 {
     // Methods
-    public static unsafe void fxq(ENEMYBASE1* enemyBase)
+    public static unsafe void EnemyBase1_PauseSounds(ENEMYBASE1* enemyBase)
     {
         // Sets up every enemy group inside the enemy base. Each cast adds a fixed byte offset to
-        // reach its member. fxr tears down the same members.
-        ezp((ENEMY_EXPLOSION1*) (((IntPtr) enemyBase) + 12));
-        faj((ENEMY_EXPLOSION2*) (((IntPtr) enemyBase) + 0x2250));
-        faw((ENEMY_EXPLOSION3*) (((IntPtr) enemyBase) + 0x27d0));
-        fck((ENEMY_WAVE1*) (((IntPtr) enemyBase) + 0xd0b8));
-        exi((ENEMY3*) (((IntPtr) enemyBase) + 0xd5c4));
-        eyq((ENEMY7*) (((IntPtr) enemyBase) + 0xdb84));
-        Enemy10_ReleaseHandles((ENEMY10*) (((IntPtr) enemyBase) + 0xef98));
-        Boss1_ReleaseHandles((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
-        fcu((POWUNIT*) (((IntPtr) enemyBase) + 0xd108));
+        // reach its member. EnemyBase1_ResumeSounds tears down the same members.
+        EnemyExplosion1_PauseSounds((ENEMY_EXPLOSION1*) (((IntPtr) enemyBase) + 12));
+        EnemyExplosion2_PauseSounds((ENEMY_EXPLOSION2*) (((IntPtr) enemyBase) + 0x2250));
+        EnemyExplosion3_PauseSounds((ENEMY_EXPLOSION3*) (((IntPtr) enemyBase) + 0x27d0));
+        EnemyWave1_PauseSounds((ENEMY_WAVE1*) (((IntPtr) enemyBase) + 0xd0b8));
+        Enemy3_PauseSounds((ENEMY3*) (((IntPtr) enemyBase) + 0xd5c4));
+        Enemy7_PauseSounds((ENEMY7*) (((IntPtr) enemyBase) + 0xdb84));
+        Enemy10_PauseSounds((ENEMY10*) (((IntPtr) enemyBase) + 0xef98));
+        Boss1_PauseSounds((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
+        PowUnit_PauseSounds((POWUNIT*) (((IntPtr) enemyBase) + 0xd108));
         return;
     }
 
     /// <summary>
-    /// Mirrors fxq with the matching teardown calls, at the same offsets and in the same order.
+    /// Mirrors EnemyBase1_PauseSounds with the matching teardown calls, at the same offsets and in
+    /// the same order.
     /// </summary>
-    public static unsafe void fxr(ENEMYBASE1* enemyBase)
+    public static unsafe void EnemyBase1_ResumeSounds(ENEMYBASE1* enemyBase)
     {
-        ezq((ENEMY_EXPLOSION1*) (((IntPtr) enemyBase) + 12));
-        fak((ENEMY_EXPLOSION2*) (((IntPtr) enemyBase) + 0x2250));
-        fax((ENEMY_EXPLOSION3*) (((IntPtr) enemyBase) + 0x27d0));
-        fcl((ENEMY_WAVE1*) (((IntPtr) enemyBase) + 0xd0b8));
-        exj((ENEMY3*) (((IntPtr) enemyBase) + 0xd5c4));
-        eyr((ENEMY7*) (((IntPtr) enemyBase) + 0xdb84));
-        Enemy10_RestoreHandles((ENEMY10*) (((IntPtr) enemyBase) + 0xef98));
-        Boss1_RestoreHandles((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
-        fcv((POWUNIT*) (((IntPtr) enemyBase) + 0xd108));
+        EnemyExplosion1_ResumeSounds((ENEMY_EXPLOSION1*) (((IntPtr) enemyBase) + 12));
+        EnemyExplosion2_ResumeSounds((ENEMY_EXPLOSION2*) (((IntPtr) enemyBase) + 0x2250));
+        EnemyExplosion3_ResumeSounds((ENEMY_EXPLOSION3*) (((IntPtr) enemyBase) + 0x27d0));
+        EnemyWave1_ResumeSounds((ENEMY_WAVE1*) (((IntPtr) enemyBase) + 0xd0b8));
+        Enemy3_ResumeSounds((ENEMY3*) (((IntPtr) enemyBase) + 0xd5c4));
+        Enemy7_ResumeSounds((ENEMY7*) (((IntPtr) enemyBase) + 0xdb84));
+        Enemy10_ResumeSounds((ENEMY10*) (((IntPtr) enemyBase) + 0xef98));
+        Boss1_ResumeSounds((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
+        PowUnit_ResumeSounds((POWUNIT*) (((IntPtr) enemyBase) + 0xd108));
         return;
     }
 
     /// <summary>
     /// Writes r, g, b, a as four consecutive floats and returns the same pointer.
     /// </summary>
-    public static unsafe D3DXCOLOR* fxs(D3DXCOLOR* color, float r, float g, float b, float a)
+    public static unsafe D3DXCOLOR* ConstructColor(D3DXCOLOR* color, float r, float g, float b, float a)
     {
         (((float*) color)[0]) = r;
         (((float*) color)[1]) = g;
@@ -51,7 +52,7 @@ internal partial class Module
     /// <summary>
     /// Only reinterprets the same four-float layout. Nothing is copied.
     /// </summary>
-    public static unsafe _D3DCOLORVALUE* fxt(D3DXCOLOR* color)
+    public static unsafe _D3DCOLORVALUE* ColorToColorValuePointer(D3DXCOLOR* color)
     {
         return (_D3DCOLORVALUE*) color;
     }
@@ -59,7 +60,7 @@ internal partial class Module
     /// <summary>
     /// Values outside [0,1] are ignored and the stored ambient is left as it was.
     /// </summary>
-    public static unsafe void fxv(MYUD3D* ud3d, float p_Ambient)
+    public static unsafe void SetAmbient(MYUD3D* ud3d, float p_Ambient)
     {
         if ((p_Ambient >= 0f) && (p_Ambient <= 1f))
         {
@@ -68,80 +69,80 @@ internal partial class Module
         return;
     }
 
-    public static unsafe CROSSFILTER* fxw(MYUD3D* ud3d)
+    public static unsafe CROSSFILTER* GetCrossfilter(MYUD3D* ud3d)
     {
         CROSSFILTER* filterPtr;
         filterPtr = *((CROSSFILTER**) (((IntPtr) ud3d) + 160));
         return filterPtr;
     }
 
-    public static unsafe DEPTH_OF_FIELD* fxx(MYUD3D* ud3d)
+    public static unsafe DEPTH_OF_FIELD* GetDepthOfField(MYUD3D* ud3d)
     {
         DEPTH_OF_FIELD* fieldPtr;
         fieldPtr = *((DEPTH_OF_FIELD**) (((IntPtr) ud3d) + 0xac));
         return fieldPtr;
     }
 
-    public static unsafe BLURFILTER5* fxy(MYUD3D* ud3d)
+    public static unsafe BLURFILTER5* GetBlurFilter5(MYUD3D* ud3d)
     {
         BLURFILTER5* filterPtr;
         filterPtr = *((BLURFILTER5**) (((IntPtr) ud3d) + 0xb0));
         return filterPtr;
     }
 
-    public static unsafe BLURFILTER4* fxz(MYUD3D* ud3d)
+    public static unsafe BLURFILTER4* GetBlurFilter4(MYUD3D* ud3d)
     {
         BLURFILTER4* filterPtr;
         filterPtr = *((BLURFILTER4**) (((IntPtr) ud3d) + 180));
         return filterPtr;
     }
 
-    public static unsafe float fya(MYUD3D* ud3d)
+    public static unsafe float GetFloatAfterAmbient(MYUD3D* ud3d)
     {
         return *((float*) (((IntPtr) ud3d) + 0x3f70));
     }
 
-    public static unsafe _WEPONS_RECT_TABLE* fyb(E_WEPONS* wepons)
+    public static unsafe _WEPONS_RECT_TABLE* GetWeponsRectTable(E_WEPONS* wepons)
     {
         _WEPONS_RECT_TABLE* tablePtr;
         tablePtr = (_WEPONS_RECT_TABLE*) (((IntPtr) wepons) + 0x48);
         return tablePtr;
     }
 
-    public static unsafe _WEPONS_LINE_TABLE* fyc(E_WEPONS* wepons)
+    public static unsafe _WEPONS_LINE_TABLE* GetWeponsLineTable(E_WEPONS* wepons)
     {
         _WEPONS_LINE_TABLE* tablePtr;
         tablePtr = (_WEPONS_LINE_TABLE*) (((IntPtr) wepons) + 0x1c68);
         return tablePtr;
     }
 
-    public static unsafe _WEPONS_CIRCLE_TABLE* fyd(E_WEPONS* wepons)
+    public static unsafe _WEPONS_CIRCLE_TABLE* GetWeponsCircleTable(E_WEPONS* wepons)
     {
         _WEPONS_CIRCLE_TABLE* tablePtr;
         tablePtr = (_WEPONS_CIRCLE_TABLE*) (((IntPtr) wepons) + 0x1ee8);
         return tablePtr;
     }
 
-    public static unsafe _DELTA_RECT_TABLE* fye(DELTA* delta)
+    public static unsafe _DELTA_RECT_TABLE* Delta_GetRectTable(DELTA* delta)
     {
         _DELTA_RECT_TABLE* tablePtr;
         tablePtr = (_DELTA_RECT_TABLE*) (((IntPtr) delta) + 0x24);
         return tablePtr;
     }
 
-    public static unsafe _POW_RECT_TABLE* fyf(POWUNIT* powUnit)
+    public static unsafe _POW_RECT_TABLE* PowUnit_GetRectTable(POWUNIT* powUnit)
     {
         _POW_RECT_TABLE* tablePtr;
         tablePtr = (_POW_RECT_TABLE*) (((IntPtr) powUnit) + 100);
         return tablePtr;
     }
 
-    public static unsafe uint fyg(BOSS1* boss)
+    public static unsafe uint Boss1_GetValue(BOSS1* boss)
     {
         return (uint) *((int*) (((IntPtr) boss) + 0x2060));
     }
 
-    public static unsafe _ENEMY_RECT_TABLE* fyh(ENEMYBASE1* enemyBase)
+    public static unsafe _ENEMY_RECT_TABLE* EnemyBase1_GetRectTable(ENEMYBASE1* enemyBase)
     {
         _ENEMY_RECT_TABLE* tablePtr;
         tablePtr = (_ENEMY_RECT_TABLE*) (((IntPtr) enemyBase) + 0x012800);
@@ -149,84 +150,85 @@ internal partial class Module
     }
 
     /// <summary>
-    /// The power unit sits at offset 0xd108 of the enemy base, the same offset that fxq and fxr
-    /// use.
+    /// The power unit sits at offset 0xd108 of the enemy base, the same offset that
+    /// EnemyBase1_PauseSounds and EnemyBase1_ResumeSounds use.
     /// </summary>
-    public static unsafe _POW_RECT_TABLE* fyi(ENEMYBASE1* enemyBase)
+    public static unsafe _POW_RECT_TABLE* EnemyBase1_GetPowRectTable(ENEMYBASE1* enemyBase)
     {
         _POW_RECT_TABLE* tablePtr;
-        tablePtr = fyf((POWUNIT*) (((IntPtr) enemyBase) + 0xd108));
+        tablePtr = PowUnit_GetRectTable((POWUNIT*) (((IntPtr) enemyBase) + 0xd108));
         return tablePtr;
     }
 
-    public static unsafe uint fyj(ENEMYBASE1* enemyBase)
+    public static unsafe uint EnemyBase1_GetBossValue(ENEMYBASE1* enemyBase)
     {
-        return fyg((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
+        return Boss1_GetValue((BOSS1*) (((IntPtr) enemyBase) + 0x10778));
     }
 
-    public static unsafe _PLANE_RECT_TABLE* fyk(BACKIMAGE1* backImage)
+    public static unsafe _PLANE_RECT_TABLE* BackImage1_GetPlaneRectTable(BACKIMAGE1* backImage)
     {
         _PLANE_RECT_TABLE* tablePtr;
-        tablePtr = fww((PLANE1*) (((IntPtr) backImage) + 12));
+        tablePtr = Plane1_GetRectTable((PLANE1*) (((IntPtr) backImage) + 12));
         return tablePtr;
     }
 
-    public static unsafe _WEPONS_RECT_TABLE* fyl(MYWEPONS* myWepons)
+    public static unsafe _WEPONS_RECT_TABLE* GetMyWeponsRectTable(MYWEPONS* myWepons)
     {
         _WEPONS_RECT_TABLE* tablePtr;
         tablePtr = (_WEPONS_RECT_TABLE*) (((IntPtr) myWepons) + 0x1d88);
         return tablePtr;
     }
 
-    public static unsafe _WEPONS_LINE_TABLE* fym(MYWEPONS* myWepons)
+    public static unsafe _WEPONS_LINE_TABLE* GetMyWeponsLineTable(MYWEPONS* myWepons)
     {
         _WEPONS_LINE_TABLE* tablePtr;
         tablePtr = (_WEPONS_LINE_TABLE*) (((IntPtr) myWepons) + 0x3138);
         return tablePtr;
     }
 
-    public static unsafe _WEPONS_CIRCLE_TABLE* fyn(MYWEPONS* myWepons)
+    public static unsafe _WEPONS_CIRCLE_TABLE* GetMyWeponsCircleTable(MYWEPONS* myWepons)
     {
         _WEPONS_CIRCLE_TABLE* tablePtr;
         tablePtr = (_WEPONS_CIRCLE_TABLE*) (((IntPtr) myWepons) + 0x3638);
         return tablePtr;
     }
 
-    public static unsafe float fyo(MYWEPONS* myWepons)
+    public static unsafe float GetMyWeponsValue(MYWEPONS* myWepons)
     {
         return *((float*) (((IntPtr) myWepons) + 0x37ac));
     }
 
-    public static unsafe int fyp(PAUSE* pause)
+    public static unsafe int Pause_GetState(PAUSE* pause)
     {
         return *((int*) (((IntPtr) pause) + 0x94));
     }
 
-    public static unsafe int fyq(CLEAR* clear)
+    public static unsafe int Clear_GetState(CLEAR* clear)
     {
         return *((int*) (((IntPtr) clear) + 0x20));
     }
 
     /// <summary>
-    /// Writes state -1. fys reads the same field, which gbo sets to 100 when the countdown ends.
+    /// Writes state -1. Continue_GetState reads the same field, which Continue_CountDown sets to
+    /// 100 when the countdown ends.
     /// </summary>
-    public static unsafe void fyr(CONTINUE* continueScreen)
+    public static unsafe void Continue_ResetState(CONTINUE* continueScreen)
     {
         *((int*) (((IntPtr) continueScreen) + 0x43c)) = -1;
         return;
     }
 
-    public static unsafe int fys(CONTINUE* continueScreen)
+    public static unsafe int Continue_GetState(CONTINUE* continueScreen)
     {
         return *((int*) (((IntPtr) continueScreen) + 0x43c));
     }
 
     /// <summary>
     /// Runs cleanup, then frees the memory only when bit 1 of flags is set. In that case the
-    /// returned pointer no longer refers to live memory. fyw, fyx, fzi, fzx and gbk follow the same
-    /// rule.
+    /// returned pointer no longer refers to live memory. StageStartLogo_Delete, Warning_Delete,
+    /// DeleteParticle5, UcFan1_Delete and CrtShader_Delete follow the same rule.
     /// </summary>
-    public static unsafe void* fyv(E_WEPONS* wepons, uint flags)
+    public static unsafe void* DeleteWepons(E_WEPONS* wepons, uint flags)
     {
         DestroyWepons(wepons);
         if ((flags & 1) != 0)
@@ -236,9 +238,9 @@ internal partial class Module
         return wepons;
     }
 
-    public static unsafe void* fyw(STAGESTART_LOGO* logo, uint flags)
+    public static unsafe void* StageStartLogo_Delete(STAGESTART_LOGO* logo, uint flags)
     {
-        grk(logo);
+        StageStartLogo_Destruct(logo);
         if ((flags & 1) != 0)
         {
             delete(logo);
@@ -246,9 +248,9 @@ internal partial class Module
         return logo;
     }
 
-    public static unsafe void* fyx(UCWARNING* warning, uint flags)
+    public static unsafe void* Warning_Delete(UCWARNING* warning, uint flags)
     {
-        gro(warning);
+        Warning_Destruct(warning);
         if ((flags & 1) != 0)
         {
             delete(warning);
@@ -260,40 +262,40 @@ internal partial class Module
     /// Stage setup. The two handle fields are passed on only when they are nonzero, so zero means
     /// there is no object.
     /// </summary>
-    public static unsafe void fza(STAGE1* stage)
+    public static unsafe void Stage1_PauseSounds(STAGE1* stage)
     {
-        fxq((ENEMYBASE1*) (((IntPtr) stage) + 0x708));
-        enn((MYWEPONS*) (((IntPtr) stage) + 0x14a0c));
+        EnemyBase1_PauseSounds((ENEMYBASE1*) (((IntPtr) stage) + 0x708));
+        MyWeponsPauseSounds((MYWEPONS*) (((IntPtr) stage) + 0x14a0c));
         if (((int*) (((IntPtr) stage) + 0x18834))[0] != 0)
         {
-            grs((UCWARNING*) (((int*) (((IntPtr) stage) + 0x18834))[0]));
+            Warning_PauseSound((UCWARNING*) (((int*) (((IntPtr) stage) + 0x18834))[0]));
         }
         if (((int*) (((IntPtr) stage) + 0x1882c))[0] != 0)
         {
             StopWepons((E_WEPONS*) (((int*) (((IntPtr) stage) + 0x1882c))[0]));
         }
-        gbd((DELTA*) stage);
-        gqy((UCPARAMFRAME*) (((IntPtr) stage) + 0x149c8));
+        Delta_PauseSound((DELTA*) stage);
+        ParamFrame_PauseSound((UCPARAMFRAME*) (((IntPtr) stage) + 0x149c8));
         return;
     }
 
     /// <summary>
-    /// Stage teardown, matching fza call for call.
+    /// Stage teardown, matching Stage1_PauseSounds call for call.
     /// </summary>
-    public static unsafe void fzb(STAGE1* stage)
+    public static unsafe void Stage1_ResumeSounds(STAGE1* stage)
     {
-        fxr((ENEMYBASE1*) (((IntPtr) stage) + 0x708));
-        eno((MYWEPONS*) (((IntPtr) stage) + 0x14a0c));
+        EnemyBase1_ResumeSounds((ENEMYBASE1*) (((IntPtr) stage) + 0x708));
+        MyWeponsResumeSounds((MYWEPONS*) (((IntPtr) stage) + 0x14a0c));
         if (((int*) (((IntPtr) stage) + 0x18834))[0] != 0)
         {
-            grt((UCWARNING*) (((int*) (((IntPtr) stage) + 0x18834))[0]));
+            Warning_ResumeSound((UCWARNING*) (((int*) (((IntPtr) stage) + 0x18834))[0]));
         }
         if (((int*) (((IntPtr) stage) + 0x1882c))[0] != 0)
         {
-            gdy((E_WEPONS*) (((int*) (((IntPtr) stage) + 0x1882c))[0]));
+            ResumeWepons((E_WEPONS*) (((int*) (((IntPtr) stage) + 0x1882c))[0]));
         }
-        gbe((DELTA*) stage);
-        gqz((UCPARAMFRAME*) (((IntPtr) stage) + 0x149c8));
+        Delta_ResumeSound((DELTA*) stage);
+        ParamFrame_ResumeSound((UCPARAMFRAME*) (((IntPtr) stage) + 0x149c8));
         return;
     }
 
@@ -301,27 +303,27 @@ internal partial class Module
     /// The unsigned score is stored bit for bit in an int field. Values above int.MaxValue read
     /// back negative through that field.
     /// </summary>
-    public static unsafe void fzd(GLOBALPARAM* globalParam, uint p_HighScore)
+    public static unsafe void GlobalParam_SetHighScore(GLOBALPARAM* globalParam, uint p_HighScore)
     {
         *((int*) (((IntPtr) globalParam) + 12)) = (int) p_HighScore;
         return;
     }
 
-    public static unsafe UTITLE._STARSPARAM* fzf(UTITLE._STARSPARAM* star)
+    public static unsafe UTITLE._STARSPARAM* TitleStarsParam_Construct(UTITLE._STARSPARAM* star)
     {
-        egf((D3DXVECTOR2*) star);
+        ConstructVector2((D3DXVECTOR2*) star);
         return star;
     }
 
-    public static unsafe UTITLE._STARS1PARAM* fzg(UTITLE._STARS1PARAM* star)
+    public static unsafe UTITLE._STARS1PARAM* TitleStars1Param_Construct(UTITLE._STARS1PARAM* star)
     {
-        egf((D3DXVECTOR2*) star);
+        ConstructVector2((D3DXVECTOR2*) star);
         return star;
     }
 
-    public static unsafe void* fzi(PARTICLE_5* particle, uint flags)
+    public static unsafe void* DeleteParticle5(PARTICLE_5* particle, uint flags)
     {
-        gmh(particle);
+        Particle5_Release(particle);
         if ((flags & 1) != 0)
         {
             delete(particle);
@@ -333,7 +335,7 @@ internal partial class Module
     /// Advances four scroll phases at different rates and keeps each in [0,1]. At 0.0001 per call,
     /// the slowest one takes 10000 calls per cycle.
     /// </summary>
-    public static unsafe void fzl(UTITLE* title)
+    public static unsafe void Title_Scroll(UTITLE* title)
     {
         *((float*) (((IntPtr) title) + 0x234)) = *((float*) (((IntPtr) title) + 0x234)) + 0.0002f;
         if (*((float*) (((IntPtr) title) + 0x234)) > 1f)
@@ -358,7 +360,7 @@ internal partial class Module
         return;
     }
 
-    public static unsafe void fzm(UTITLE* title)
+    public static unsafe void Title_UpdateParticles(UTITLE* title)
     {
         if (((int*) (((IntPtr) title) + 0x214))[0] != 0)
         {
@@ -370,78 +372,78 @@ internal partial class Module
     /// <summary>
     /// Draws the title screen. State -1 draws nothing.
     /// </summary>
-    public static unsafe void fzn(UTITLE* title, MYUD3D* ud3d)
+    public static unsafe void Title_Draw(UTITLE* title, MYUD3D* ud3d)
     {
         uint num;
         if (*((int*) (((IntPtr) title) + 0x248)) == -1)
         {
             return;
         }
-        // Flags 3 are always set, and 4 is added when gqf reports 6.
+        // Flags 3 are always set, and 4 is added when HasShader reports 6.
         num = 3;
-        if (gqf(ud3d, 6) != 0)
+        if (HasShader(ud3d, 6) != 0)
         {
             num |= 4;
         }
-        fqh((UD3D*) ud3d, 0, 0, num, 0, 1f, 0);
-        fip((UD3D*) ud3d);
-        fpx((UD3D*) ud3d, 6);
-        fqe((UD3D*) ud3d, 1);
-        ehy((UD3D*) ud3d, 0);
-        exb((UD3D*) ud3d, 0);
-        epy((UD3D*) ud3d, 0);
-        fzo(title, ud3d);
-        epy((UD3D*) ud3d, 1);
-        exb((UD3D*) ud3d, 1);
-        gzm(title, ud3d);
-        gzl(title, ud3d);
-        fpx((UD3D*) ud3d, 6);
-        epy((UD3D*) ud3d, 0);
-        gzn(title, ud3d);
-        gzo(title, ud3d);
-        fqh((UD3D*) ud3d, 0, 0, 2, 0, 1f, 0);
-        exb((UD3D*) ud3d, 0);
-        ehy((UD3D*) ud3d, 1);
-        epy((UD3D*) ud3d, 1);
-        fqe((UD3D*) ud3d, 2);
-        gzk((CURSOR*) title, ud3d);
+        ClearViewport((UD3D*) ud3d, 0, 0, num, 0, 1f, 0);
+        BeginScene((UD3D*) ud3d);
+        SetRenderStatePreset((UD3D*) ud3d, 6);
+        SetShadeMode((UD3D*) ud3d, 1);
+        SetZEnable((UD3D*) ud3d, 0);
+        SetLighting((UD3D*) ud3d, 0);
+        SetAlphaBlendEnable((UD3D*) ud3d, 0);
+        Title_DrawSquare(title, ud3d);
+        SetAlphaBlendEnable((UD3D*) ud3d, 1);
+        SetLighting((UD3D*) ud3d, 1);
+        TitleUpdate3(title, ud3d);
+        TitleUpdate2(title, ud3d);
+        SetRenderStatePreset((UD3D*) ud3d, 6);
+        SetAlphaBlendEnable((UD3D*) ud3d, 0);
+        TitleUpdate4(title, ud3d);
+        TitleUpdate5(title, ud3d);
+        ClearViewport((UD3D*) ud3d, 0, 0, 2, 0, 1f, 0);
+        SetLighting((UD3D*) ud3d, 0);
+        SetZEnable((UD3D*) ud3d, 1);
+        SetAlphaBlendEnable((UD3D*) ud3d, 1);
+        SetShadeMode((UD3D*) ud3d, 2);
+        CursorDraw((CURSOR*) title, ud3d);
         // The fade overlay is drawn only in state 4, using the fade level stored at 0x244.
         if (*((int*) (((IntPtr) title) + 0x248)) == 4)
         {
-            fjb((FADE_EFFECT*) (((IntPtr) title) + 0xb8), (UD3D*) ud3d);
-            fjc((FADE_EFFECT*) (((IntPtr) title) + 0xb8), (UD3D*) ud3d, 1, *((float*) (((IntPtr) title) + 0x244)));
+            FadeEffect_Begin((FADE_EFFECT*) (((IntPtr) title) + 0xb8), (UD3D*) ud3d);
+            FadeEffect_Draw((FADE_EFFECT*) (((IntPtr) title) + 0xb8), (UD3D*) ud3d, 1, *((float*) (((IntPtr) title) + 0x244)));
         }
-        fiq((UD3D*) ud3d);
+        EndScene((UD3D*) ud3d);
         return;
     }
 
-    public static unsafe void fzo(UTITLE* title, MYUD3D* ud3d)
+    public static unsafe void Title_DrawSquare(UTITLE* title, MYUD3D* ud3d)
     {
-        fue((UCSQUARE1*)(((int*) (((IntPtr) title) + 0x20c))[0]), (UD3D*) ud3d, 0);
-        fuf((UCSQUARE1*)(((int*) (((IntPtr) title) + 0x20c))[0]), (UD3D*) ud3d, 5);
+        UcSquare1_SetTexture((UCSQUARE1*)(((int*) (((IntPtr) title) + 0x20c))[0]), (UD3D*) ud3d, 0);
+        UcSquare1_Draw((UCSQUARE1*)(((int*) (((IntPtr) title) + 0x20c))[0]), (UD3D*) ud3d, 5);
         return;
     }
 
-    public static unsafe int fzp(UD3D* ud3d, ID3DXLine** ppLine)
+    public static unsafe int CreateLine(UD3D* ud3d, ID3DXLine** ppLine)
     {
         return D3DXCreateLine(*((IDirect3DDevice9**) (((IntPtr) ud3d) + 0x40)), ppLine);
     }
 
-    public static unsafe UCCHANGEWEPONS._SELECTLINE_PARAM* fzt(UCCHANGEWEPONS._SELECTLINE_PARAM* selectLine)
+    public static unsafe UCCHANGEWEPONS._SELECTLINE_PARAM* ChangeWeaponsSelectLineParam_Construct(UCCHANGEWEPONS._SELECTLINE_PARAM* selectLine)
     {
-        egf((D3DXVECTOR2*) (((IntPtr) selectLine) + 4));
+        ConstructVector2((D3DXVECTOR2*) (((IntPtr) selectLine) + 4));
         return selectLine;
     }
 
-    public static unsafe UCCHANGEWEPONS._MATH_EX_PARAM._CHILD_PARAM* fzv(UCCHANGEWEPONS._MATH_EX_PARAM._CHILD_PARAM* child)
+    public static unsafe UCCHANGEWEPONS._MATH_EX_PARAM._CHILD_PARAM* ChangeWeaponsMathExChildParam_Construct(UCCHANGEWEPONS._MATH_EX_PARAM._CHILD_PARAM* child)
     {
-        egf((D3DXVECTOR2*) child);
+        ConstructVector2((D3DXVECTOR2*) child);
         return child;
     }
 
-    public static unsafe void* fzx(UCFAN1* fan, uint flags)
+    public static unsafe void* UcFan1_Delete(UCFAN1* fan, uint flags)
     {
-        fuh(fan);
+        UcFan1_Destruct(fan);
         if ((flags & 1) != 0)
         {
             delete(fan);
@@ -450,33 +452,33 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Passes one gnc code per weapon choice, depending on whether that choice's byte is zero or
-    /// nonzero: 3 or 6, then 8 or 9, then 11 or 13.
+    /// Passes one GlobalParam_AddWeapon code per weapon choice, depending on whether that choice's
+    /// byte is zero or nonzero: 3 or 6, then 8 or 9, then 11 or 13.
     /// </summary>
-    public static unsafe void gaa(UCCHANGEWEPONS* changeWepons, GLOBALPARAM* GlobalParam)
+    public static unsafe void ChangeWeapons_StoreChoices(UCCHANGEWEPONS* changeWepons, GLOBALPARAM* GlobalParam)
     {
         if (((byte*) (((IntPtr) changeWepons) + 0x18c))[0] == 0)
         {
-            gnc(GlobalParam, 3);
+            GlobalParam_AddWeapon(GlobalParam, 3);
         }
         else
         {
-            gnc(GlobalParam, 6);
+            GlobalParam_AddWeapon(GlobalParam, 6);
         }
         if (((byte*) (((IntPtr) changeWepons) + 0x18d))[0] == 0)
         {
-            gnc(GlobalParam, 8);
+            GlobalParam_AddWeapon(GlobalParam, 8);
         }
         else
         {
-            gnc(GlobalParam, 9);
+            GlobalParam_AddWeapon(GlobalParam, 9);
         }
         if (((byte*) (((IntPtr) changeWepons) + 0x18e))[0] == 0)
         {
-            gnc(GlobalParam, 11);
+            GlobalParam_AddWeapon(GlobalParam, 11);
             return;
         }
-        gnc(GlobalParam, 13);
+        GlobalParam_AddWeapon(GlobalParam, 13);
         return;
     }
 
@@ -485,7 +487,7 @@ internal partial class Module
     /// of 376 bytes each, starting at offset 624. In each slot, bytes 0..359 are 30 trail points of
     /// 12 bytes, floats 360/364 are the head position, and byte 372 is the active flag.
     /// </summary>
-    public static unsafe void gae(UCCHANGEWEPONS* changeWepons)
+    public static unsafe void ChangeWeapons_UpdateStars(UCCHANGEWEPONS* changeWepons)
     {
         int num;
         int trail;
@@ -541,7 +543,7 @@ internal partial class Module
                         {
                             spawned = 1;
                             star[(trail * 12) + 8] = 50;
-                            memcpy(star + (trail * 12), (void*) fnw((D3DXVECTOR2*) (star + 360)), 8);
+                            memcpy(star + (trail * 12), (void*) Vector2ToFloatPointer((D3DXVECTOR2*) (star + 360)), 8);
                         }
                     }
                 }
@@ -564,7 +566,7 @@ internal partial class Module
     /// Fades the weapon-change menu. The ushort at 0x5a9c is the highlighted row, 0..3. When the
     /// int at 0x5aa4 equals 2, all four select fades just decay and the rows are not touched.
     /// </summary>
-    public static unsafe void gag(UCCHANGEWEPONS* changeWepons)
+    public static unsafe void ChangeWeapons_UpdateFades(UCCHANGEWEPONS* changeWepons)
     {
         byte index;
         byte* selectFade;
@@ -714,14 +716,15 @@ internal partial class Module
     /// pause fields and returns 1. In every other case the function returns 0 and leaves the state
     /// unchanged.
     /// </summary>
-    public static unsafe int gal(PAUSE* pause, MYUDINPUT* udinput)
+    public static unsafe int Pause_CheckStart(PAUSE* pause, MYUDINPUT* udinput)
     {
         if (((int*) (((IntPtr) pause) + 0x94))[0] == -1)
         {
-            if ((fqy((UDINPUT*) udinput, 0x19, 0) > 0) || (fqy((UDINPUT*) udinput, 0x10b, 0) > 0))
+            if ((IsKeyDown((UDINPUT*) udinput, 0x19, 0) > 0) || (IsKeyDown((UDINPUT*) udinput, 0x10b, 0) > 0))
             {
-                // fqz is called before the state changes, on the same press that opened the pause.
-                fqz((UDINPUT*) udinput);
+                // UpdateKeyBuffers is called before the state changes, on the same press that
+                // opened the pause.
+                UpdateKeyBuffers((UDINPUT*) udinput);
                 (((int*) (((IntPtr) pause) + 0x94))[0]) = 0;
                 (((sbyte*) (((IntPtr) pause) + 0x98))[0]) = -1;
                 (((float*) (((IntPtr) pause) + 0x9c))[0]) = 0f;
@@ -732,23 +735,23 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe _DELTA_RECT_TABLE* gas(_DELTA_RECT_TABLE* table)
+    public static unsafe _DELTA_RECT_TABLE* DeltaRectTable_Construct(_DELTA_RECT_TABLE* table)
     {
-        egg((D3DXVECTOR3*) (((IntPtr) table) + 4));
-        egg((D3DXVECTOR3*) (((IntPtr) table) + 0x10));
+        ConstructVector3((D3DXVECTOR3*) (((IntPtr) table) + 4));
+        ConstructVector3((D3DXVECTOR3*) (((IntPtr) table) + 0x10));
         return table;
     }
 
-    public static unsafe DELTA._POWUPEX* gat(DELTA._POWUPEX* powUp)
+    public static unsafe DELTA._POWUPEX* DeltaPowUpEx_Construct(DELTA._POWUPEX* powUp)
     {
-        egg((D3DXVECTOR3*) powUp);
+        ConstructVector3((D3DXVECTOR3*) powUp);
         return powUp;
     }
 
     /// <summary>
     /// Returns 1 only when the byte at offset 36 equals 2.
     /// </summary>
-    public static unsafe int gax(DELTA* delta)
+    public static unsafe int Delta_IsLost(DELTA* delta)
     {
         if (((byte*) (((IntPtr) delta) + 36))[0] == 2)
         {
@@ -757,40 +760,40 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe void gba(DELTA* delta)
+    public static unsafe void Delta_ClearXSpeed(DELTA* delta)
     {
         *((float*) (((IntPtr) delta) + 88)) = 0f;
         return;
     }
 
-    public static unsafe float gbc(DELTA* delta)
+    public static unsafe float Delta_GetXSpeed(DELTA* delta)
     {
         return *((float*) (((IntPtr) delta) + 88));
     }
 
-    public static unsafe void gbd(DELTA* delta)
+    public static unsafe void Delta_PauseSound(DELTA* delta)
     {
-        fsj(*((int*) (((IntPtr) delta) + 0x700)));
+        PauseSoundBuffer(*((int*) (((IntPtr) delta) + 0x700)));
         return;
     }
 
     /// <summary>
-    /// The handle is passed to fsb only when egn returns nonzero.
+    /// The handle is passed to PlaySoundBuffer only when GetSoundBufferStatus returns nonzero.
     /// </summary>
-    public static unsafe void gbe(DELTA* delta)
+    public static unsafe void Delta_ResumeSound(DELTA* delta)
     {
-        if (egn((USOUNDBUFFER*)*((int*) (((IntPtr) delta) + 0x700))) == 0)
+        if (GetSoundBufferStatus((USOUNDBUFFER*)*((int*) (((IntPtr) delta) + 0x700))) == 0)
         {
             return;
         }
-        fsb(*((int*) (((IntPtr) delta) + 0x700)), 0, 0);
+        PlaySoundBuffer(*((int*) (((IntPtr) delta) + 0x700)), 0, 0);
         return;
     }
 
     /// <summary>
     /// Copies exactly 260 bytes, so the destination must hold at least that many.
     /// </summary>
-    public static unsafe void gbf(UDSHOW* show, sbyte* p_tstrNowPath)
+    public static unsafe void UDShow_GetNowPath(UDSHOW* show, sbyte* p_tstrNowPath)
     {
         memcpy(p_tstrNowPath, (void*) (((IntPtr) show) + 36), 260);
         return;
@@ -799,11 +802,11 @@ internal partial class Module
     /// <summary>
     /// Zeroes the continue screen's counters and handles after building its sub-objects.
     /// </summary>
-    public static unsafe CONTINUE* gbg(CONTINUE* continueScreen)
+    public static unsafe CONTINUE* Continue_Construct(CONTINUE* continueScreen)
     {
         int num;
-        gbh((CONTINUE._EXPLOSION*) (((IntPtr) continueScreen) + 28));
-        eqg((D3DXVECTOR4*) (((IntPtr) continueScreen) + 0x448));
+        ContinueExplosion_Construct((CONTINUE._EXPLOSION*) (((IntPtr) continueScreen) + 28));
+        ConstructVector4((D3DXVECTOR4*) (((IntPtr) continueScreen) + 0x448));
         ((int*) (((IntPtr) continueScreen) + 0x31c))[0] = 0;
         ((int*) (((IntPtr) continueScreen) + 800))[0] = 0;
         ((int*) (((IntPtr) continueScreen) + 0x324))[0] = 0;
@@ -823,16 +826,16 @@ internal partial class Module
         return continueScreen;
     }
 
-    public static unsafe CONTINUE._EX_PARTICLE* gbi(CONTINUE._EX_PARTICLE* particle)
+    public static unsafe CONTINUE._EX_PARTICLE* ContinueExParticle_Construct(CONTINUE._EX_PARTICLE* particle)
     {
-        egf((D3DXVECTOR2*) particle);
-        egf((D3DXVECTOR2*) (((IntPtr) particle) + 8));
+        ConstructVector2((D3DXVECTOR2*) particle);
+        ConstructVector2((D3DXVECTOR2*) (((IntPtr) particle) + 8));
         return particle;
     }
 
-    public static unsafe void* gbk(CRTSHADER* shader, uint flags)
+    public static unsafe void* CrtShader_Delete(CRTSHADER* shader, uint flags)
     {
-        fgc(shader);
+        CrtShader_Destruct(shader);
         if ((flags & 1) != 0)
         {
             delete(shader);
@@ -844,7 +847,7 @@ internal partial class Module
     /// One continue tick. The byte at 0x329 counts down and never goes below 0. When it reaches 0,
     /// the state becomes 100 and no effect is restarted.
     /// </summary>
-    public static unsafe void gbo(CONTINUE* continueScreen)
+    public static unsafe void Continue_CountDown(CONTINUE* continueScreen)
     {
         if (((byte*) (((IntPtr) continueScreen) + 0x329))[0] != 0)
         {
@@ -857,8 +860,8 @@ internal partial class Module
         }
         // While time remains, a fresh effect starts each tick, and the byte at 0x334 drops by 40,
         // wrapping as a byte.
-        fsb((((int*) (((IntPtr) continueScreen) + 24))[0]), 0, 0);
-        fsf((((int*) (((IntPtr) continueScreen) + 24))[0]), 0);
+        PlaySoundBuffer((((int*) (((IntPtr) continueScreen) + 24))[0]), 0, 0);
+        SetSoundBufferPosition((((int*) (((IntPtr) continueScreen) + 24))[0]), 0);
         (((sbyte*) (((IntPtr) continueScreen) + 0x328))[0]) = 0x1d;
         (((byte*) (((IntPtr) continueScreen) + 0x334))[0]) = (byte) ((((byte*) (((IntPtr) continueScreen) + 0x334))[0]) - 40);
         (((float*) (((IntPtr) continueScreen) + 0x330))[0]) = 1f;
@@ -872,7 +875,7 @@ internal partial class Module
     /// rectangle is read as left, top, right, bottom, with top &gt;= y &gt;= bottom. A rectangle
     /// whose top is less than its bottom never matches.
     /// </summary>
-    public static unsafe int gbt(CURSOR* cursor, _D3DRECTF* p_rect, int p_moveFlg)
+    public static unsafe int Cursor_IsInRect(CURSOR* cursor, _D3DRECTF* p_rect, int p_moveFlg)
     {
         // With p_moveFlg set to 1, a hit also requires that the position differs from the one
         // stored at 0x84/0x88, so a cursor that has not moved reports 0.

@@ -1,6 +1,6 @@
 internal partial class Module
 {
-    public static unsafe void gdy(E_WEPONS* self)
+    public static unsafe void ResumeWepons(E_WEPONS* self)
     {
         // Restores the sound of every weapon object this holder owns. A zero pointer means that
         // weapon was never made and is skipped. The order only fixes which sound is restarted
@@ -10,26 +10,26 @@ internal partial class Module
         if (*(int*)((nint)(self) + 52) != 0) NormShot5_ResumeSound((E_NORMSHOT5*)(*(int*)((nint)(self) + 52)));
         if (*(int*)((nint)(self) + 56) != 0) NormShot6_ResumeSound((E_NORMSHOT6*)(*(int*)((nint)(self) + 56)));
         if (*(int*)((nint)(self) + 68) != 0) NormShot7_ResumeSound((E_NORMSHOT7*)(*(int*)((nint)(self) + 68)));
-        if (*(int*)((nint)(self) + 12) != 0) gfu((E_LASER1*)(*(int*)((nint)(self) + 12)));
-        if (*(int*)((nint)(self) + 16) != 0) ggf((E_LASER2*)(*(int*)((nint)(self) + 16)));
-        if (*(int*)((nint)(self) + 20) != 0) ggp((E_LASER3*)(*(int*)((nint)(self) + 20)));
-        if (*(int*)((nint)(self) + 24) != 0) ghc((E_LASER4*)(*(int*)((nint)(self) + 24)));
-        if (*(int*)((nint)(self) + 28) != 0) ghm((E_LASER5*)(*(int*)((nint)(self) + 28)));
+        if (*(int*)((nint)(self) + 12) != 0) Laser1_ResumeSound((E_LASER1*)(*(int*)((nint)(self) + 12)));
+        if (*(int*)((nint)(self) + 16) != 0) Laser2_ResumeSound((E_LASER2*)(*(int*)((nint)(self) + 16)));
+        if (*(int*)((nint)(self) + 20) != 0) Laser3_ResumeSound((E_LASER3*)(*(int*)((nint)(self) + 20)));
+        if (*(int*)((nint)(self) + 24) != 0) Laser4_ResumeSound((E_LASER4*)(*(int*)((nint)(self) + 24)));
+        if (*(int*)((nint)(self) + 28) != 0) Laser5_ResumeSound((E_LASER5*)(*(int*)((nint)(self) + 28)));
         if (*(int*)((nint)(self) + 8) != 0) Missile1_ResumeSound((E_MISSILE1*)(*(int*)((nint)(self) + 8)));
         if (*(int*)((nint)(self) + 60) != 0) Lightning1_ResumeSound((E_LIGHTNING1*)(*(int*)((nint)(self) + 60)));
-        if (*(int*)((nint)(self) + 40) != 0) gfk((E_HORMING3*)(*(int*)((nint)(self) + 40)));
+        if (*(int*)((nint)(self) + 40) != 0) Horming3_ResumeSound((E_HORMING3*)(*(int*)((nint)(self) + 40)));
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_EXPLOSIONSHOT1._PARAM* gea(E_EXPLOSIONSHOT1._PARAM* self)
+    public static unsafe E_EXPLOSIONSHOT1._PARAM* ExplosionShot1Param_Construct(E_EXPLOSIONSHOT1._PARAM* self)
     {
         // Only the vector member at offset 4 is constructed. The first 4 bytes are left as they
         // are.
-        egf((D3DXVECTOR2*)((nint)(self) + 4));
+        ConstructVector2((D3DXVECTOR2*)((nint)(self) + 4));
         return self;
     }
 
-    public static unsafe void gee(E_EXPLOSIONSHOT1* self, _WEPONS_CIRCLE_TABLE* circle_table, float p_xspeed)
+    public static unsafe void ExplosionShot1_Update(E_EXPLOSIONSHOT1* self, _WEPONS_CIRCLE_TABLE* circle_table, float p_xspeed)
     {
         for (byte i = 0; i < 20; i++)
         {
@@ -52,47 +52,48 @@ internal partial class Module
         }
     }
 
-    public static unsafe void gef(E_EXPLOSIONSHOT1* self)
+    public static unsafe void ExplosionShot1_PauseSound(E_EXPLOSIONSHOT1* self)
     {
-        // Stops this weapon's sound. geg restarts it only if egn reports it.
-        fsj(*(int*)((nint)(self) + 264));
+        // Stops this weapon's sound. ExplosionShot1_ResumeSound restarts it only if
+        // GetSoundBufferStatus reports it.
+        PauseSoundBuffer(*(int*)((nint)(self) + 264));
     }
 
-    public static unsafe void geg(E_EXPLOSIONSHOT1* self)
+    public static unsafe void ExplosionShot1_ResumeSound(E_EXPLOSIONSHOT1* self)
     {
-        // The sound is restarted only when egn reports it, so a sound that was never stopped is
-        // left alone.
-        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 264)) != 0) fsb(*(int*)((nint)(self) + 264), 0u, 0u);
+        // The sound is restarted only when GetSoundBufferStatus reports it, so a sound that was
+        // never stopped is left alone.
+        if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 264)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 264), 0u, 0u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_HORMING1* geh(E_HORMING1* self)
+    public static unsafe E_HORMING1* Horming1_Construct(E_HORMING1* self)
     {
         *(int*)(self) = 0;
         *(int*)((nint)(self) + 4) = 0;
         return self;
     }
 
-    public static unsafe void gei(E_HORMING1* self)
+    public static unsafe void Horming1_Release(E_HORMING1* self)
     {
         // Frees the owned square and particle and zeroes both pointers, so a second call does
         // nothing.
         if (*(int*)(self) != 0)
         {
             UCSQUARE1* square = (UCSQUARE1*)(*(int*)(self));
-            if (square != null) egv(square, 1u);
+            if (square != null) DeleteSquare(square, 1u);
             *(int*)(self) = 0;
         }
 
         if (*(int*)((nint)(self) + 4) != 0)
         {
             PARTICLE_4* particle = (PARTICLE_4*)(*(int*)((nint)(self) + 4));
-            if (particle != null) gej(particle, 1u);
+            if (particle != null) DeleteParticle4(particle, 1u);
             *(int*)((nint)(self) + 4) = 0;
         }
     }
 
-    public static unsafe void* gej(PARTICLE_4* self, uint flags)
+    public static unsafe void* DeleteParticle4(PARTICLE_4* self, uint flags)
     {
         // This is a deleting destructor. It always tears the object down, frees the memory only
         // when bit 0 of flags is set, and returns the same pointer either way.
@@ -105,14 +106,14 @@ internal partial class Module
         return (void*)(self);
     }
 
-    public static unsafe void gel(E_HORMING1* self)
+    public static unsafe void Horming1_Initialize(E_HORMING1* self)
     {
         // Clears all 30 shot slots of 44 bytes each (30 * 44 = 1320), starting after the two owned
         // pointers.
         memset((void*)((nint)(self) + 8), 0, 1320u);
     }
 
-    public static unsafe void gem(E_HORMING1* self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos, float p_angle, float p_max_speed, float p_add_speed, float p_turn_max_speed, float p_turn_add_speed, float add_falldown)
+    public static unsafe void Horming1_Fire(E_HORMING1* self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos, float p_angle, float p_max_speed, float p_add_speed, float p_turn_max_speed, float p_turn_add_speed, float add_falldown)
     {
         // Fires at most one shot per call, into the first free slot. A slot is free when its
         // handle is 0.
@@ -144,42 +145,42 @@ internal partial class Module
         }
     }
 
-    public static unsafe void gep(E_HORMING1* self)
+    public static unsafe void Horming1_PauseSound(E_HORMING1* self)
     {
     }
 
-    public static unsafe void geq(E_HORMING1* self)
+    public static unsafe void Horming1_ResumeSound(E_HORMING1* self)
     {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_HORMING2._DESTROY_PARAM* ges(E_HORMING2._DESTROY_PARAM* self)
+    public static unsafe E_HORMING2._DESTROY_PARAM* Horming2DestroyParam_Construct(E_HORMING2._DESTROY_PARAM* self)
     {
         // Constructs the two vector members at offsets 0 and 12.
-        egf((D3DXVECTOR2*)(self));
-        egf((D3DXVECTOR2*)((nint)(self) + 12));
+        ConstructVector2((D3DXVECTOR2*)(self));
+        ConstructVector2((D3DXVECTOR2*)((nint)(self) + 12));
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_HORMING2._DESTROY_BASE_PARAM* geu(E_HORMING2._DESTROY_BASE_PARAM* self)
+    public static unsafe E_HORMING2._DESTROY_BASE_PARAM* Horming2DestroyBaseParam_Construct(E_HORMING2._DESTROY_BASE_PARAM* self)
     {
-        egf((D3DXVECTOR2*)(self));
+        ConstructVector2((D3DXVECTOR2*)(self));
         return self;
     }
 
-    public static unsafe void gev(E_HORMING2* self)
+    public static unsafe void Horming2_Release(E_HORMING2* self)
     {
         // Frees the owned square and zeroes the pointer, so repeated calls are harmless.
         if (*(int*)(self) != 0)
         {
             UCSQUARE1* square = (UCSQUARE1*)(*(int*)(self));
-            if (square != null) egv(square, 1u);
+            if (square != null) DeleteSquare(square, 1u);
             *(int*)(self) = 0;
         }
     }
 
-    public static unsafe void gex(E_HORMING2* self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos, float p_angle)
+    public static unsafe void Horming2_Fire(E_HORMING2* self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos, float p_angle)
     {
         byte j;
         // There are 20 groups of 200 bytes. Each group holds 10 parts of 20 bytes, and a group is
@@ -244,22 +245,22 @@ internal partial class Module
         }
     }
 
-    public static unsafe void gfa(E_HORMING2* self)
+    public static unsafe void Horming2_PauseSound(E_HORMING2* self)
     {
     }
 
-    public static unsafe void gfb(E_HORMING2* self)
+    public static unsafe void Horming2_ResumeSound(E_HORMING2* self)
     {
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_HORMING3._PARAM* gfd(E_HORMING3._PARAM* self)
+    public static unsafe E_HORMING3._PARAM* Horming3Param_Construct(E_HORMING3._PARAM* self)
     {
-        egg((D3DXVECTOR3*)((nint)(self) + 4));
+        ConstructVector3((D3DXVECTOR3*)((nint)(self) + 4));
         return self;
     }
 
-    public static unsafe void gfg(E_HORMING3* self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos, D3DXVECTOR3* p_dir)
+    public static unsafe void Horming3_Fire(E_HORMING3* self, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* p_pos, D3DXVECTOR3* p_dir)
     {
         // There are 200 slots of 16 bytes each: a 4-byte rect handle followed by a 12-byte
         // direction vector.
@@ -271,14 +272,14 @@ internal partial class Module
                 memcpy((void*)((nint)(self) + (nint)4 + (nint)i * 16 + 4), (void*)(p_dir), 12u);
                 // The shared sound is restarted on every spawn, even when the table had no room
                 // and the handle is 0.
-                fsb(*(int*)((nint)(self) + 3236), 0u, 0u);
-                fsf(*(int*)((nint)(self) + 3236), 0u);
+                PlaySoundBuffer(*(int*)((nint)(self) + 3236), 0u, 0u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 3236), 0u);
                 break;
             }
         }
     }
 
-    public static unsafe void gfh(E_HORMING3* self, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void Horming3_Update(E_HORMING3* self, _WEPONS_RECT_TABLE* rect_table)
     {
         for (int i = 0; i < 200; i++)
         {
@@ -286,7 +287,7 @@ internal partial class Module
             {
                 // Rect handles are 1-based: handle h is the 36-byte entry at (h-1)*36. This
                 // advances the entry's position along the stored direction.
-                eis((D3DXVECTOR3*)((nint)(rect_table) + (nint)(*(int*)((nint)(self) + (nint)4 + (nint)i * 16) - 1) * 36 + 4), (D3DXVECTOR3*)((nint)(self) + (nint)4 + (nint)i * 16 + 4));
+                AddVector3((D3DXVECTOR3*)((nint)(rect_table) + (nint)(*(int*)((nint)(self) + (nint)4 + (nint)i * 16) - 1) * 36 + 4), (D3DXVECTOR3*)((nint)(self) + (nint)4 + (nint)i * 16 + 4));
                 // A shot whose value at offset 12 of its entry is below 5 is freed on the spot and
                 // skips the rect choice below.
                 if (*(float*)((nint)(rect_table) + (nint)(*(int*)((nint)(self) + (nint)4 + (nint)i * 16) - 1) * 36 + 12) < 5f)
@@ -311,7 +312,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void gfi(E_HORMING3* self, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void Horming3_ReleaseHits(E_HORMING3* self, _WEPONS_RECT_TABLE* rect_table)
     {
         for (int i = 0; i < 200; i++)
         {
@@ -328,25 +329,25 @@ internal partial class Module
         }
     }
 
-    public static unsafe void gfj(E_HORMING3* self)
+    public static unsafe void Horming3_PauseSound(E_HORMING3* self)
     {
-        fsj(*(int*)((nint)(self) + 3236));
+        PauseSoundBuffer(*(int*)((nint)(self) + 3236));
     }
 
-    public static unsafe void gfk(E_HORMING3* self)
+    public static unsafe void Horming3_ResumeSound(E_HORMING3* self)
     {
-        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 3236)) != 0) fsb(*(int*)((nint)(self) + 3236), 0u, 0u);
+        if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 3236)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 3236), 0u, 0u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_LASER1* gfl(E_LASER1* self)
+    public static unsafe E_LASER1* Laser1_Construct(E_LASER1* self)
     {
         *(int*)((nint)(self) + 8) = 0;
         *(int*)(self) = 0;
         *(int*)((nint)(self) + 4) = 0;
         *(int*)((nint)(self) + 300) = 0;
         // Only the four per-beam sound handles are zeroed here. The beam slots themselves are
-        // cleared by gfo.
+        // cleared by Laser1_Initialize.
         for (int i = 0; i < 4; i++)
         {
             *(int*)((nint)(self) + 304 + (nint)i * 4) = 0;
@@ -355,13 +356,13 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void gfo(E_LASER1* self)
+    public static unsafe void Laser1_Initialize(E_LASER1* self)
     {
         // Clears the 4 beam slots of 72 bytes each (4 * 72 = 288).
         memset((void*)((nint)(self) + 12), 0, 288u);
     }
 
-    public static unsafe byte gfp(E_LASER1* self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* ScreenSize, float p_angle, byte enemy_index, float p_offset)
+    public static unsafe byte Laser1_Fire(E_LASER1* self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* ScreenSize, float p_angle, byte enemy_index, float p_offset)
     {
         // At most 4 beams can exist at once, each with its own sound handle at 304 + i*4.
         for (byte i = 0; i < 4; i++)
@@ -396,7 +397,7 @@ internal partial class Module
 
                 *(byte*)((nint)(self) + (nint)12 + (nint)i * 72 + 4) = SetWeponsRectTable(rect_table, 200, 2, (D3DXVECTOR3*)((nint)(enemy_rect_table) + (nint)enemy_index * 132), (_D3DRECTF*)((nint)(self) + (nint)12 + (nint)i * 72 + 8), 40, 0, 0);
                 *(float*)((nint)(self) + (nint)12 + (nint)i * 72 + 44) = 1f;
-                fsb(*(int*)((nint)(self) + (nint)304 + (nint)i * 4), 0u, 1u);
+                PlaySoundBuffer(*(int*)((nint)(self) + (nint)304 + (nint)i * 4), 0u, 1u);
                 // Returns the new table handle. It returns 0 when all 4 beams are busy.
                 return *(byte*)((nint)(self) + (nint)12 + (nint)i * 72 + 4);
             }
@@ -405,7 +406,7 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe void gfs(E_LASER1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
+    public static unsafe void Laser1_End(E_LASER1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
     {
         for (byte i = 0; i < 4; i++)
         {
@@ -415,36 +416,36 @@ internal partial class Module
             {
                 *(int*)((nint)(rect_table) + (nint)(*(byte*)((nint)(self) + (nint)12 + (nint)i * 72 + 4) - 1) * 36) = 0;
                 *(sbyte*)((nint)(self) + (nint)12 + (nint)i * 72 + 4) = 0;
-                fsi(*(int*)((nint)(self) + (nint)304 + (nint)i * 4));
+                StopSoundBuffer(*(int*)((nint)(self) + (nint)304 + (nint)i * 4));
                 break;
             }
         }
     }
 
-    public static unsafe void gft(E_LASER1* self)
+    public static unsafe void Laser1_PauseSound(E_LASER1* self)
     {
         for (int i = 0; i < 4; i++)
         {
-            fsj(*(int*)((nint)(self) + (nint)304 + (nint)i * 4));
+            PauseSoundBuffer(*(int*)((nint)(self) + (nint)304 + (nint)i * 4));
         }
     }
 
-    public static unsafe void gfu(E_LASER1* self)
+    public static unsafe void Laser1_ResumeSound(E_LASER1* self)
     {
         for (int i = 0; i < 4; i++)
         {
-            if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + (nint)304 + (nint)i * 4)) != 0) fsb(*(int*)((nint)(self) + (nint)304 + (nint)i * 4), 0u, 1u);
+            if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + (nint)304 + (nint)i * 4)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + (nint)304 + (nint)i * 4), 0u, 1u);
         }
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_LASER2._DESTROY_PARAM* gfw(E_LASER2._DESTROY_PARAM* self)
+    public static unsafe E_LASER2._DESTROY_PARAM* Laser2DestroyParam_Construct(E_LASER2._DESTROY_PARAM* self)
     {
-        egf((D3DXVECTOR2*)(self));
+        ConstructVector2((D3DXVECTOR2*)(self));
         return self;
     }
 
-    public static unsafe void gfz(E_LASER2* self)
+    public static unsafe void Laser2_Initialize(E_LASER2* self)
     {
         // Clears the 6 beam slots of 44 bytes and the 6 debris slots of 28 bytes (6 * 44 = 264, 6
         // * 28 = 168).
@@ -452,7 +453,7 @@ internal partial class Module
         memset((void*)((nint)(self) + 272), 0, 168u);
     }
 
-    public static unsafe byte gga(E_LASER2* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index, float p_offset, float p_max_width, float p_speed)
+    public static unsafe byte Laser2_Fire(E_LASER2* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index, float p_offset, float p_max_width, float p_speed)
     {
         for (byte i = 0; i < 6; i++)
         {
@@ -467,8 +468,8 @@ internal partial class Module
                 *(float*)((nint)(self) + (nint)8 + (nint)i * 44 + 24) = 0f;
                 SetRectf((_D3DRECTF*)((nint)(self) + (nint)8 + (nint)i * 44 + 28), 0f, 0.1f, 0f, -0.1f);
                 *(byte*)((nint)(self) + (nint)8 + (nint)i * 44) = SetWeponsRectTable(rect_table, 200, 4, null, (_D3DRECTF*)((nint)(self) + (nint)8 + (nint)i * 44 + 28), 20, 1, 0);
-                fsb(*(int*)((nint)(self) + 440), 0u, 0u);
-                fsf(*(int*)((nint)(self) + 440), 0u);
+                PlaySoundBuffer(*(int*)((nint)(self) + 440), 0u, 0u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 440), 0u);
                 return *(byte*)((nint)(self) + (nint)8 + (nint)i * 44);
             }
         }
@@ -477,7 +478,7 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe void ggc(E_LASER2* self, byte enemy_index)
+    public static unsafe void Laser2_Cancel(E_LASER2* self, byte enemy_index)
     {
         for (byte i = 0; i < 6; i++)
         {
@@ -491,7 +492,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void ggd(E_LASER2* self, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void Laser2_ReleaseHits(E_LASER2* self, _WEPONS_RECT_TABLE* rect_table)
     {
         byte j;
         for (byte i = 0; i < 6; i++)
@@ -525,18 +526,18 @@ internal partial class Module
         }
     }
 
-    public static unsafe void gge(E_LASER2* self)
+    public static unsafe void Laser2_PauseSound(E_LASER2* self)
     {
-        fsj(*(int*)((nint)(self) + 440));
+        PauseSoundBuffer(*(int*)((nint)(self) + 440));
     }
 
-    public static unsafe void ggf(E_LASER2* self)
+    public static unsafe void Laser2_ResumeSound(E_LASER2* self)
     {
-        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 440)) != 0) fsb(*(int*)((nint)(self) + 440), 0u, 0u);
+        if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 440)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 440), 0u, 0u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_LASER3* ggg(E_LASER3* self)
+    public static unsafe E_LASER3* Laser3_Construct(E_LASER3* self)
     {
         *(int*)(self) = 0;
         *(int*)((nint)(self) + 4) = 0;
@@ -545,13 +546,13 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe void ggj(E_LASER3* self)
+    public static unsafe void Laser3_Initialize(E_LASER3* self)
     {
         // Clears the single beam's 40 bytes, from offset 8 to 48.
         memset((void*)((nint)(self) + 8), 0, 40u);
     }
 
-    public static unsafe byte ggk(E_LASER3* self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table, byte enemy_index)
+    public static unsafe byte Laser3_Fire(E_LASER3* self, _WEPONS_RECT_TABLE* rect_table, _ENEMY_RECT_TABLE* enemy_rect_table, byte enemy_index)
     {
         // Only one beam of this kind can exist, so 0 is returned while it is busy.
         if (*(byte*)((nint)(self) + 8) == 0)
@@ -566,50 +567,50 @@ internal partial class Module
             *(sbyte*)((nint)(self) + 45) = 100;
             SetRectf((_D3DRECTF*)((nint)(self) + 12), -7.5f, 0.65f, -0.95f, -0.6f);
             *(byte*)((nint)(self) + 8) = SetWeponsRectTable(rect_table, 200, 64, (D3DXVECTOR3*)((nint)(enemy_rect_table) + (nint)enemy_index * 132), (_D3DRECTF*)((nint)(self) + 12), 100, 0, 0);
-            fsb(*(int*)((nint)(self) + 52), 0u, 1u);
-            fsf(*(int*)((nint)(self) + 52), 0u);
+            PlaySoundBuffer(*(int*)((nint)(self) + 52), 0u, 1u);
+            SetSoundBufferPosition(*(int*)((nint)(self) + 52), 0u);
             return *(byte*)((nint)(self) + 8);
         }
 
         return 0;
     }
 
-    public static unsafe void ggn(E_LASER3* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
+    public static unsafe void Laser3_End(E_LASER3* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
     {
         // The beam is freed only when its stored owner matches enemy_index.
         if (*(byte*)((nint)(self) + 8) != 0)
         {
             if (*(byte*)((nint)(self) + 10) == enemy_index)
             {
-                fsi(*(int*)((nint)(self) + 52));
+                StopSoundBuffer(*(int*)((nint)(self) + 52));
                 *(int*)((nint)(rect_table) + (nint)(*(byte*)((nint)(self) + 8) - 1) * 36) = 0;
                 *(sbyte*)((nint)(self) + 8) = 0;
             }
         }
     }
 
-    public static unsafe void ggo(E_LASER3* self)
+    public static unsafe void Laser3_PauseSound(E_LASER3* self)
     {
-        fsj(*(int*)((nint)(self) + 52));
+        PauseSoundBuffer(*(int*)((nint)(self) + 52));
     }
 
-    public static unsafe void ggp(E_LASER3* self)
+    public static unsafe void Laser3_ResumeSound(E_LASER3* self)
     {
-        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 52)) != 0) fsb(*(int*)((nint)(self) + 52), 0u, 1u);
+        if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 52)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 52), 0u, 1u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_LASER4._PARAM* ggr(E_LASER4._PARAM* self)
+    public static unsafe E_LASER4._PARAM* Laser4Param_Construct(E_LASER4._PARAM* self)
     {
-        egf((D3DXVECTOR2*)((nint)(self) + 20));
-        egf((D3DXVECTOR2*)((nint)(self) + 28));
+        ConstructVector2((D3DXVECTOR2*)((nint)(self) + 20));
+        ConstructVector2((D3DXVECTOR2*)((nint)(self) + 28));
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_LASER4._DESTROY_PARAM* ggs(E_LASER4._DESTROY_PARAM* self)
+    public static unsafe E_LASER4._DESTROY_PARAM* Laser4DestroyParam_Construct(E_LASER4._DESTROY_PARAM* self)
     {
-        egf((D3DXVECTOR2*)((nint)(self) + 8));
+        ConstructVector2((D3DXVECTOR2*)((nint)(self) + 8));
         return self;
     }
 
@@ -617,9 +618,9 @@ internal partial class Module
     /// This is a deleting destructor. It always tears the object down, frees the memory only when
     /// bit 0 of flags is set, and returns the pointer.
     /// </summary>
-    public static unsafe void* ggu(CD3DMORPH* self, uint flags)
+    public static unsafe void* DeleteMorph(CD3DMORPH* self, uint flags)
     {
-        fia(self);
+        Morph_Destruct(self);
         if ((flags & 1u) != 0)
         {
             delete((void*)(self));
@@ -628,7 +629,7 @@ internal partial class Module
         return (void*)(self);
     }
 
-    public static unsafe void ggw(E_LASER4* self)
+    public static unsafe void Laser4_Initialize(E_LASER4* self)
     {
         // Clears the 20 beam slots of 36 bytes and the 20 end marks of 16 bytes (20 * 36 = 720, 20
         // * 16 = 320).
@@ -636,7 +637,7 @@ internal partial class Module
         memset((void*)((nint)(self) + 728), 0, 320u);
     }
 
-    public static unsafe byte ggx(E_LASER4* self, _WEPONS_LINE_TABLE* line_table, byte enemy_index, D3DXVECTOR2* pos, D3DXVECTOR2* offset, float speed, float angle, float max_size)
+    public static unsafe byte Laser4_Fire(E_LASER4* self, _WEPONS_LINE_TABLE* line_table, byte enemy_index, D3DXVECTOR2* pos, D3DXVECTOR2* offset, float speed, float angle, float max_size)
     {
         for (byte i = 0; i < 20; i++)
         {
@@ -649,8 +650,8 @@ internal partial class Module
                 *(sbyte*)((nint)(self) + (nint)8 + (nint)i * 36 + 16) = -1;
                 memcpy((void*)((nint)(self) + (nint)8 + (nint)i * 36 + 28), (void*)(offset), 8u);
                 *(byte*)((nint)(self) + (nint)8 + (nint)i * 36) = SetWeponsLineTable(line_table, 20, 128, (D3DXVECTOR2*)pos, angle, 20, 1, 0, 0f);
-                fsb(*(int*)((nint)(self) + 1048), 0u, 0u);
-                fsf(*(int*)((nint)(self) + 1048), 0u);
+                PlaySoundBuffer(*(int*)((nint)(self) + 1048), 0u, 0u);
+                SetSoundBufferPosition(*(int*)((nint)(self) + 1048), 0u);
                 return *(byte*)((nint)(self) + (nint)8 + (nint)i * 36);
             }
         }
@@ -659,7 +660,7 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe void ggz(E_LASER4* self, _WEPONS_LINE_TABLE* line_table)
+    public static unsafe void Laser4_ReleaseHits(E_LASER4* self, _WEPONS_LINE_TABLE* line_table)
     {
         // j is not reset for each beam, so debris slots are searched forward only. Once j reaches
         // 20, later hits in the same call are still freed but leave no mark.
@@ -687,7 +688,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void gha(E_LASER4* self, byte enemy_index)
+    public static unsafe void Laser4_Cancel(E_LASER4* self, byte enemy_index)
     {
         for (byte i = 0; i < 20; i++)
         {
@@ -701,23 +702,23 @@ internal partial class Module
         }
     }
 
-    public static unsafe void ghb(E_LASER4* self)
+    public static unsafe void Laser4_PauseSound(E_LASER4* self)
     {
-        fsj(*(int*)((nint)(self) + 1048));
+        PauseSoundBuffer(*(int*)((nint)(self) + 1048));
     }
 
-    public static unsafe void ghc(E_LASER4* self)
+    public static unsafe void Laser4_ResumeSound(E_LASER4* self)
     {
-        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 1048)) != 0) fsb(*(int*)((nint)(self) + 1048), 0u, 0u);
+        if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 1048)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 1048), 0u, 0u);
     }
 
-    public static unsafe void ghh(E_LASER5* self)
+    public static unsafe void Laser5_Initialize(E_LASER5* self)
     {
         // Clears the 16 beam slots of 48 bytes each (16 * 48 = 768).
         memset((void*)((nint)(self) + 4), 0, 768u);
     }
 
-    public static unsafe void ghk(E_LASER5* self, _WEPONS_LINE_TABLE* wepons_line_table, byte enemy_index)
+    public static unsafe void Laser5_End(E_LASER5* self, _WEPONS_LINE_TABLE* wepons_line_table, byte enemy_index)
     {
         // Unlike the other cut-off calls, this frees every beam the enemy owns. The shared sound
         // is stopped once for each beam freed.
@@ -727,7 +728,7 @@ internal partial class Module
             {
                 if (*(int*)((nint)(self) + (nint)4 + (nint)i * 48 + 8) == enemy_index)
                 {
-                    fsi(*(int*)((nint)(self) + (nint)772));
+                    StopSoundBuffer(*(int*)((nint)(self) + (nint)772));
                     *(int*)((nint)(wepons_line_table) + (nint)(*(byte*)((nint)(self) + (nint)4 + (nint)i * 48) - 1) * 32) = 0;
                     *(sbyte*)((nint)(self) + (nint)4 + (nint)i * 48) = 0;
                 }
@@ -735,25 +736,25 @@ internal partial class Module
         }
     }
 
-    public static unsafe void ghl(E_LASER5* self)
+    public static unsafe void Laser5_PauseSound(E_LASER5* self)
     {
-        fsj(*(int*)((nint)(self) + 772));
+        PauseSoundBuffer(*(int*)((nint)(self) + 772));
     }
 
-    public static unsafe void ghm(E_LASER5* self)
+    public static unsafe void Laser5_ResumeSound(E_LASER5* self)
     {
-        if (egn((USOUNDBUFFER*)*(int*)((nint)(self) + 772)) != 0) fsb(*(int*)((nint)(self) + 772), 0u, 1u);
+        if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 772)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 772), 0u, 1u);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe E_LIGHTNING1._SMOKE_PARAM* gho(E_LIGHTNING1._SMOKE_PARAM* self)
+    public static unsafe E_LIGHTNING1._SMOKE_PARAM* Lightning1SmokeParam_Construct(E_LIGHTNING1._SMOKE_PARAM* self)
     {
-        egg((D3DXVECTOR3*)((nint)(self) + 4));
-        egg((D3DXVECTOR3*)((nint)(self) + 16));
+        ConstructVector3((D3DXVECTOR3*)((nint)(self) + 4));
+        ConstructVector3((D3DXVECTOR3*)((nint)(self) + 16));
         return self;
     }
 
-    public static unsafe void ghr(E_LIGHTNING1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index, D3DXVECTOR3* p_pos)
+    public static unsafe void Lightning1_Start(E_LIGHTNING1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index, D3DXVECTOR3* p_pos)
     {
         int i = (int)(0);
         // Each enemy has at most one lightning. If a slot already belongs to enemy_index, nothing
@@ -784,8 +785,8 @@ internal partial class Module
 
                     *(int*)((nint)(self) + (nint)8 + (nint)i * 12 + 4) = enemy_index;
                     *(float*)((nint)(self) + (nint)8 + (nint)i * 12 + 8) = (float)(rand() % 100) * 0.01f;
-                    fsb(*(int*)((nint)(self) + 2944), 0u, 0u);
-                    fsf(*(int*)((nint)(self) + 2944), 0u);
+                    PlaySoundBuffer(*(int*)((nint)(self) + 2944), 0u, 0u);
+                    SetSoundBufferPosition(*(int*)((nint)(self) + 2944), 0u);
                     return;
                 }
             }

@@ -19,19 +19,19 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static D3DXVECTOR2* egf(D3DXVECTOR2* vector)
+	public unsafe static D3DXVECTOR2* ConstructVector2(D3DXVECTOR2* vector)
 	{
 		return vector;
 	}
 
 	[SpecialName]
-	public unsafe static D3DXVECTOR3* egg(D3DXVECTOR3* vector)
+	public unsafe static D3DXVECTOR3* ConstructVector3(D3DXVECTOR3* vector)
 	{
 		return vector;
 	}
 
 	[SpecialName]
-	public unsafe static D3DXMATRIX* egh(D3DXMATRIX* matrix)
+	public unsafe static D3DXMATRIX* ConstructMatrix(D3DXMATRIX* matrix)
 	{
 		return matrix;
 	}
@@ -39,7 +39,7 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static _D3DXMATRIXA16* ConstructMatrixA16(_D3DXMATRIXA16* matrix)
 	{
-		egh((D3DXMATRIX*)matrix);
+		ConstructMatrix((D3DXMATRIX*)matrix);
 		return matrix;
 	}
 
@@ -51,7 +51,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static D3DXVECTOR2* egf(D3DXVECTOR2* vector, float x, float y)
+	public unsafe static D3DXVECTOR2* ConstructVector2(D3DXVECTOR2* vector, float x, float y)
 	{
 		*(float*)vector = x;
 		*(float*)((nint)vector + (nint)4) = y;
@@ -59,7 +59,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static D3DXVECTOR3* egg(D3DXVECTOR3* vector, float x, float y, float z)
+	public unsafe static D3DXVECTOR3* ConstructVector3(D3DXVECTOR3* vector, float x, float y, float z)
 	{
 		*(float*)vector = x;
 		*(float*)((nint)vector + (nint)4) = y;
@@ -78,7 +78,7 @@ internal partial class Module
 	/// <summary>
 	/// The status is read as the int at byte 24 of the buffer.
 	/// </summary>
-	public unsafe static int egn(USOUNDBUFFER* buffer)
+	public unsafe static int GetSoundBufferStatus(USOUNDBUFFER* buffer)
 	{
 		int result = *(int*)((nint)buffer + (nint)24);
 		return result;
@@ -87,22 +87,22 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT4_PARAM* ConstructChargeShotEffect4Param(MYCHARGESHOT_FHOTON._EFFECT4_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT5_PARAM* ConstructChargeShotEffect5Param(MYCHARGESHOT_FHOTON._EFFECT5_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT3_PARAM._PARTICLE_PARAM* ConstructChargeShotParticleParam(MYCHARGESHOT_FHOTON._EFFECT3_PARAM._PARTICLE_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)param);
-		egf((D3DXVECTOR2*)((nint)param + (nint)8));
+		ConstructVector2((D3DXVECTOR2*)param);
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)8));
 		return param;
 	}
 
@@ -110,9 +110,9 @@ internal partial class Module
 	/// Bit 0 of the flags also frees the memory after cleanup. Without that bit, only the cleanup
 	/// runs.
 	/// </summary>
-	public unsafe static void* egu(CD3DMesh* mesh, uint flags)
+	public unsafe static void* DeleteMesh(CD3DMesh* mesh, uint flags)
 	{
-		fgp(mesh);
+		Mesh_Destruct(mesh);
 		if ((flags & 1) != 0)
 		{
 			delete((void*)mesh);
@@ -121,9 +121,9 @@ internal partial class Module
 		return result;
 	}
 
-	public unsafe static void* egv(UCSQUARE1* square, uint flags)
+	public unsafe static void* DeleteSquare(UCSQUARE1* square, uint flags)
 	{
-		ftr(square);
+		UcSquare1_Destruct(square);
 		if ((flags & 1) != 0)
 		{
 			delete((void*)square);
@@ -186,7 +186,7 @@ internal partial class Module
 			*(float*)((nint)shot + (nint)28) = p_charge * 0.05f;
 			*(sbyte*)((nint)shot + (nint)32) = -1;
 		}
-		glv(*(int*)((nint)shot + (nint)644), 0.3f, 0.7f, 0);
+		Particle2_Emit(*(int*)((nint)shot + (nint)644), 0.3f, 0.7f, 0);
 		// At full charge the +636 value grows by 8 per call. The +640 value is set to 10 when it
 		// is zero and then decays by 5% each call. Because 10*0.95^n never reaches zero, the sound
 		// starts only once per charge cycle, until a reset zeroes it.
@@ -197,10 +197,10 @@ internal partial class Module
 			{
 				// The sound is restarted from the beginning only when its status is zero, so a
 				// sound that is already playing is not cut off.
-				if (fsl(*(USOUNDBUFFER**)((nint)shot + (nint)980)) == 0)
+				if (IsSoundBufferPlaying(*(USOUNDBUFFER**)((nint)shot + (nint)980)) == 0)
 				{
-					fsb(*(USOUNDBUFFER**)((nint)shot + (nint)980), 0u, 0u);
-					fsf(*(USOUNDBUFFER**)((nint)shot + (nint)980), 0u);
+					PlaySoundBuffer(*(USOUNDBUFFER**)((nint)shot + (nint)980), 0u, 0u);
+					SetSoundBufferPosition(*(USOUNDBUFFER**)((nint)shot + (nint)980), 0u);
 				}
 				*(float*)((nint)shot + (nint)640) = 10f;
 			}
@@ -217,7 +217,7 @@ internal partial class Module
 			// effect at the entry's position and frees both the table entry and the slot.
 			if (*(int*)((nint)rect_table + (*(byte*)((nint)shot + (nint)12) - 1) * 36) < 0)
 			{
-				eoh(p_ChargeShotDestroy, (D3DXVECTOR2*)((nint)rect_table + (*(byte*)((nint)shot + (nint)12) - 1) * 36 + (nint)4), *(float*)((nint)shot + (nint)16));
+				ChargeShotDestroyAdd(p_ChargeShotDestroy, (D3DXVECTOR2*)((nint)rect_table + (*(byte*)((nint)shot + (nint)12) - 1) * 36 + (nint)4), *(float*)((nint)shot + (nint)16));
 				*(int*)((nint)rect_table + (*(byte*)((nint)shot + (nint)12) - 1) * 36) = 0;
 				*(sbyte*)((nint)shot + (nint)12) = 0;
 			}
@@ -226,21 +226,21 @@ internal partial class Module
 
 	public unsafe static void ChargeShotPauseSounds(MYCHARGESHOT_FHOTON* shot)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)shot + (nint)976));
-		fsj(*(USOUNDBUFFER**)((nint)shot + (nint)980));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)shot + (nint)976));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)shot + (nint)980));
 	}
 
 	public unsafe static void ChargeShotResumeSounds(MYCHARGESHOT_FHOTON* shot)
 	{
 		// A nonzero status is taken as the flag to resume playback. Buffers with zero status stay
 		// silent after an unpause.
-		if (egn(*(USOUNDBUFFER**)((nint)shot + (nint)976)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)shot + (nint)976)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)shot + (nint)976), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)shot + (nint)976), 0u, 0u);
 		}
-		if (egn(*(USOUNDBUFFER**)((nint)shot + (nint)980)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)shot + (nint)980)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)shot + (nint)980), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)shot + (nint)980), 0u, 0u);
 		}
 	}
 
@@ -279,7 +279,7 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYFADE._PARTICLE_PARAM* ConstructFadeParticleParam(MYFADE._PARTICLE_PARAM* param)
 	{
-		egg((D3DXVECTOR3*)((nint)param + (nint)4));
+		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -305,22 +305,22 @@ internal partial class Module
 		}
 		memset((void*)((nint)fade + (nint)40), 0, 12u);
 		memset((void*)((nint)fade + (nint)372), 0, 200u);
-		*(byte*)((nint)fade + (nint)572) = gnl(GlobalParam, 0);
-		fsi(*(USOUNDBUFFER**)((nint)fade + (nint)576));
+		*(byte*)((nint)fade + (nint)572) = GlobalParam_GetWeaponLevel(GlobalParam, 0);
+		StopSoundBuffer(*(USOUNDBUFFER**)((nint)fade + (nint)576));
 	}
 
 	public unsafe static void FadePauseSounds(MYFADE* fade)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)fade + (nint)576));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)fade + (nint)576));
 	}
 
 	public unsafe static void FadeResumeSounds(MYFADE* fade)
 	{
-		if (egn(*(USOUNDBUFFER**)((nint)fade + (nint)576)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)fade + (nint)576)) != 0)
 		{
 			// The last argument is 1 here, as it is for plasma and the first napalm buffer, while
 			// the other buffers pass 0. Keep each buffer's value when editing.
-			fsb(*(USOUNDBUFFER**)((nint)fade + (nint)576), 0u, 1u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)fade + (nint)576), 0u, 1u);
 		}
 	}
 
@@ -333,37 +333,37 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYGRENADE._MOTION_BLUR* ConstructGrenadeMotionBlur(MYGRENADE._MOTION_BLUR* param)
 	{
-		egf((D3DXVECTOR2*)param);
+		ConstructVector2((D3DXVECTOR2*)param);
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT2_PARAM* ConstructGrenadeEffect2Param(MYGRENADE._EFFECT2_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)20));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)20));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT3_PARAM* ConstructGrenadeEffect3Param(MYGRENADE._EFFECT3_PARAM* param)
 	{
-		egg((D3DXVECTOR3*)((nint)param + (nint)4));
-		egf((D3DXVECTOR2*)((nint)param + (nint)20));
+		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)20));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT4_PARAM* ConstructGrenadeEffect4Param(MYGRENADE._EFFECT4_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYGRENADE._LEVEL3_PARAM* ConstructGrenadeLevel3Param(MYGRENADE._LEVEL3_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)param);
-		egf((D3DXVECTOR2*)((nint)param + (nint)8));
+		ConstructVector2((D3DXVECTOR2*)param);
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)8));
 		return param;
 	}
 
@@ -389,9 +389,9 @@ internal partial class Module
 				{
 					// The impact sound is restarted for every grenade that hits, so several hits
 					// in one frame replay it several times.
-					fsb(*(USOUNDBUFFER**)((nint)grenade + (nint)20), 0u, 0u);
-					fsf(*(USOUNDBUFFER**)((nint)grenade + (nint)20), 0u);
-					eim(grenade, circle_table, (byte)(*(byte*)((nint)grenade + (nint)384 + i * 128) - 1));
+					PlaySoundBuffer(*(USOUNDBUFFER**)((nint)grenade + (nint)20), 0u, 0u);
+					SetSoundBufferPosition(*(USOUNDBUFFER**)((nint)grenade + (nint)20), 0u);
+					GrenadeFreeHit(grenade, circle_table, (byte)(*(byte*)((nint)grenade + (nint)384 + i * 128) - 1));
 				}
 			}
 		}
@@ -399,23 +399,23 @@ internal partial class Module
 
 	public unsafe static void GrenadePauseSounds(MYGRENADE* grenade)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)grenade + (nint)16));
-		fsj(*(USOUNDBUFFER**)((nint)grenade + (nint)20));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)grenade + (nint)16));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)grenade + (nint)20));
 	}
 
 	public unsafe static void GrenadeResumeSounds(MYGRENADE* grenade)
 	{
-		if (egn(*(USOUNDBUFFER**)((nint)grenade + (nint)16)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)grenade + (nint)16)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)grenade + (nint)16), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)grenade + (nint)16), 0u, 0u);
 		}
-		if (egn(*(USOUNDBUFFER**)((nint)grenade + (nint)20)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)grenade + (nint)20)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)grenade + (nint)20), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)grenade + (nint)20), 0u, 0u);
 		}
 	}
 
-	public unsafe static D3DXVECTOR3* eis(D3DXVECTOR3* target, D3DXVECTOR3* other)
+	public unsafe static D3DXVECTOR3* AddVector3(D3DXVECTOR3* target, D3DXVECTOR3* other)
 	{
 		*(float*)target += *(float*)other;
 		*(float*)((nint)target + (nint)4) += *(float*)((nint)other + (nint)4);
@@ -427,44 +427,44 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYMAVERICK._SMOKEPARAM* ConstructMaverickSmokeParam(MYMAVERICK._SMOKEPARAM* param)
 	{
-		egf((D3DXVECTOR2*)param);
+		ConstructVector2((D3DXVECTOR2*)param);
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYMAVERICK.PARAM* ConstructMaverickParam(MYMAVERICK.PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	public unsafe static void MaverickPauseSounds(MYMAVERICK* maverick)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)maverick + (nint)956));
-		fsj(*(USOUNDBUFFER**)((nint)maverick + (nint)948));
-		fsj(*(USOUNDBUFFER**)((nint)maverick + (nint)952));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)maverick + (nint)956));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)maverick + (nint)948));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)maverick + (nint)952));
 	}
 
 	public unsafe static void MaverickResumeSounds(MYMAVERICK* maverick)
 	{
-		if (egn(*(USOUNDBUFFER**)((nint)maverick + (nint)956)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)maverick + (nint)956)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)maverick + (nint)956), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)maverick + (nint)956), 0u, 0u);
 		}
-		if (egn(*(USOUNDBUFFER**)((nint)maverick + (nint)948)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)maverick + (nint)948)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)maverick + (nint)948), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)maverick + (nint)948), 0u, 0u);
 		}
-		if (egn(*(USOUNDBUFFER**)((nint)maverick + (nint)952)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)maverick + (nint)952)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)maverick + (nint)952), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)maverick + (nint)952), 0u, 0u);
 		}
 	}
 
 	[SpecialName]
 	public unsafe static MYMK82.PARAM* ConstructMk82Param(MYMK82.PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -519,17 +519,17 @@ internal partial class Module
 
 	public unsafe static void Mk82PauseSounds(MYMK82* mk82)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)mk82 + (nint)96));
-		fsj(*(USOUNDBUFFER**)((nint)mk82 + (nint)100));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)mk82 + (nint)96));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)mk82 + (nint)100));
 	}
 
 	public unsafe static void Mk82ResumeSounds(MYMK82* mk82)
 	{
 		for (int i = 0; i < 2; i++)
 		{
-			if (egn(*(USOUNDBUFFER**)((nint)mk82 + (nint)96 + i * 4)) != 0)
+			if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)mk82 + (nint)96 + i * 4)) != 0)
 			{
-				fsb(*(USOUNDBUFFER**)((nint)mk82 + (nint)96 + i * 4), 0u, 0u);
+				PlaySoundBuffer(*(USOUNDBUFFER**)((nint)mk82 + (nint)96 + i * 4), 0u, 0u);
 			}
 		}
 	}
@@ -539,7 +539,7 @@ internal partial class Module
 	/// </summary>
 	public unsafe static D3DXVECTOR2* AddVector2(D3DXVECTOR2* left, D3DXVECTOR2* output, D3DXVECTOR2* right)
 	{
-		egf(output, *(float*)left + *(float*)right, *(float*)((nint)left + (nint)4) + *(float*)((nint)right + (nint)4));
+		ConstructVector2(output, *(float*)left + *(float*)right, *(float*)((nint)left + (nint)4) + *(float*)((nint)right + (nint)4));
 		D3DXVECTOR2* result = output;
 		return result;
 	}
@@ -547,58 +547,58 @@ internal partial class Module
 	[SpecialName]
 	public unsafe static MYNAPALM._PARENT_PARAM* ConstructNapalmParentParam(MYNAPALM._PARENT_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYNAPALM._CHILD_PARAM* ConstructNapalmChildParam(MYNAPALM._CHILD_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYNAPALM._PARTICLE1_PARAM* ConstructNapalmParticle1Param(MYNAPALM._PARTICLE1_PARAM* param)
 	{
-		egg((D3DXVECTOR3*)param);
+		ConstructVector3((D3DXVECTOR3*)param);
 		return param;
 	}
 
 	public unsafe static void NapalmPauseSounds(MYNAPALM* napalm)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)napalm + (nint)4008));
-		fsj(*(USOUNDBUFFER**)((nint)napalm + (nint)4012));
-		fsj(*(USOUNDBUFFER**)((nint)napalm + (nint)4016));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)napalm + (nint)4008));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)napalm + (nint)4012));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)napalm + (nint)4016));
 	}
 
 	public unsafe static void NapalmResumeSounds(MYNAPALM* napalm)
 	{
-		if (egn(*(USOUNDBUFFER**)((nint)napalm + (nint)4008)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)napalm + (nint)4008)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)napalm + (nint)4008), 0u, 1u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)napalm + (nint)4008), 0u, 1u);
 		}
-		if (egn(*(USOUNDBUFFER**)((nint)napalm + (nint)4012)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)napalm + (nint)4012)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)napalm + (nint)4012), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)napalm + (nint)4012), 0u, 0u);
 		}
-		if (egn(*(USOUNDBUFFER**)((nint)napalm + (nint)4016)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)napalm + (nint)4016)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)napalm + (nint)4016), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)napalm + (nint)4016), 0u, 0u);
 		}
 	}
 
 	[SpecialName]
 	public unsafe static MYNEUTRINO._TALE_PARAM* ConstructNeutrinoTaleParam(MYNEUTRINO._TALE_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYNEUTRINO.EFFECT1_PARAM* ConstructNeutrinoEffect1Param(MYNEUTRINO.EFFECT1_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -626,8 +626,8 @@ internal partial class Module
 					*(float*)((nint)neutrino + (nint)292 + i * 12 + (nint)4) = p_angle;
 					*(sbyte*)((nint)neutrino + (nint)292 + i * 12 + (nint)1) = 30;
 					*(float*)((nint)neutrino + (nint)292 + i * 12 + (nint)8) = 0f;
-					fsb(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460), 0u, 0u);
-					fsf(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460), 0u);
+					PlaySoundBuffer(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460), 0u, 0u);
+					SetSoundBufferPosition(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460), 0u);
 					return 1;
 				}
 				return 0;
@@ -660,30 +660,30 @@ internal partial class Module
 		{
 			if (*(byte*)((nint)neutrino + (nint)292 + i * 12) != 0 && *(int*)((nint)rect_table + (*(byte*)((nint)neutrino + (nint)292 + i * 12) - 1) * 36) < 0)
 			{
-				eoq(p_NeutrinoDestroy, (D3DXVECTOR2*)((nint)rect_table + (*(byte*)((nint)neutrino + (nint)292 + i * 12) - 1) * 36 + (nint)4));
+				NeutrinoDestroyAdd(p_NeutrinoDestroy, (D3DXVECTOR2*)((nint)rect_table + (*(byte*)((nint)neutrino + (nint)292 + i * 12) - 1) * 36 + (nint)4));
 				*(int*)((nint)rect_table + (*(byte*)((nint)neutrino + (nint)292 + i * 12) - 1) * 36) = 0;
 				*(sbyte*)((nint)neutrino + (nint)292 + i * 12) = 0;
-				fsb(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464), 0u, 0u);
-				fsf(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464), 0u);
+				PlaySoundBuffer(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464), 0u, 0u);
+				SetSoundBufferPosition(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464), 0u);
 			}
 		}
 	}
 
 	public unsafe static void NeutrinoPauseSounds(MYNEUTRINO* neutrino)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460));
-		fsj(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464));
 	}
 
 	public unsafe static void NeutrinoResumeSounds(MYNEUTRINO* neutrino)
 	{
-		if (egn(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)neutrino + (nint)4460), 0u, 0u);
 		}
-		if (egn(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)neutrino + (nint)4464), 0u, 0u);
 		}
 	}
 
@@ -732,33 +732,33 @@ internal partial class Module
 		{
 			if (*(byte*)((nint)shot + (nint)28 + i) != 0 && *(int*)((nint)rect_table + (*(byte*)((nint)shot + (nint)28 + i) - 1) * 36) < 0)
 			{
-				NORMALSHOT_DESTROY_RESET(p_NormalShotDestroy, (D3DXVECTOR2*)((nint)rect_table + (*(byte*)((nint)shot + (nint)28 + i) - 1) * 36 + (nint)4));
+				NormalShotDestroyAdd(p_NormalShotDestroy, (D3DXVECTOR2*)((nint)rect_table + (*(byte*)((nint)shot + (nint)28 + i) - 1) * 36 + (nint)4));
 				*(int*)((nint)rect_table + (*(byte*)((nint)shot + (nint)28 + i) - 1) * 36) = 0;
 				*(sbyte*)((nint)shot + (nint)28 + i) = 0;
-				fsb(*(USOUNDBUFFER**)((nint)shot + (nint)8), 0u, 0u);
-				fsf(*(USOUNDBUFFER**)((nint)shot + (nint)8), 0u);
+				PlaySoundBuffer(*(USOUNDBUFFER**)((nint)shot + (nint)8), 0u, 0u);
+				SetSoundBufferPosition(*(USOUNDBUFFER**)((nint)shot + (nint)8), 0u);
 			}
 		}
 	}
 
 	public unsafe static void NormalShotPauseSounds(MYNORMSHOT* shot)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)shot + (nint)8));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)shot + (nint)8));
 	}
 
 	public unsafe static void NormalShotResumeSounds(MYNORMSHOT* shot)
 	{
-		if (egn(*(USOUNDBUFFER**)((nint)shot + (nint)8)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)shot + (nint)8)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)shot + (nint)8), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)shot + (nint)8), 0u, 0u);
 		}
 	}
 
 	[SpecialName]
 	public unsafe static MYPLASMA._EFFECT1_PARAM* ConstructPlasmaEffect1Param(MYPLASMA._EFFECT1_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
-		egf((D3DXVECTOR2*)((nint)param + (nint)16));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)16));
 		return param;
 	}
 
@@ -773,21 +773,21 @@ internal partial class Module
 
 	public unsafe static void PlasmaFire(MYPLASMA* plasma, GLOBALPARAM* GlobalParam, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos)
 	{
-		// The firing sound and eld only run while the byte at +2204 is zero. The int at +2208 is
-		// set on every call, whatever that byte holds.
+		// The firing sound and PlasmaLaunch only run while the byte at +2204 is zero. The int at
+		// +2208 is set on every call, whatever that byte holds.
 		if (*(byte*)((nint)plasma + (nint)2204) == 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)plasma + (nint)2200), 0u, 1u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)plasma + (nint)2200), 0u, 1u);
 			// Level 1 uses 40 and 0.8, levels 2 and 3 use 30 and 1.3, and any other level adds
 			// nothing here.
-			switch (gnl(GlobalParam, 1))
+			switch (GlobalParam_GetWeaponLevel(GlobalParam, 1))
 			{
 			case 1:
-				eld(plasma, rect_table, myPos, 40, 0.8f, gnl(GlobalParam, 1));
+				PlasmaLaunch(plasma, rect_table, myPos, 40, 0.8f, GlobalParam_GetWeaponLevel(GlobalParam, 1));
 				break;
 			case 2:
 			case 3:
-				eld(plasma, rect_table, myPos, 30, 1.3f, gnl(GlobalParam, 1));
+				PlasmaLaunch(plasma, rect_table, myPos, 30, 1.3f, GlobalParam_GetWeaponLevel(GlobalParam, 1));
 				break;
 			default:
 				break;
@@ -796,7 +796,7 @@ internal partial class Module
 		*(int*)((nint)plasma + (nint)2208) = 1;
 		// The extra rect is created only from level 3 upward and only while none is held at +2188.
 		// That stops a repeat call from taking a second table entry.
-		if (gnl(GlobalParam, 1) >= 3 && *(byte*)((nint)plasma + (nint)2188) == 0)
+		if (GlobalParam_GetWeaponLevel(GlobalParam, 1) >= 3 && *(byte*)((nint)plasma + (nint)2188) == 0)
 		{
 			*(byte*)((nint)plasma + (nint)2188) = SetWeponsRectTable(rect_table, 140, 21, myPos, (_D3DRECTF*)((nint)plasma + (nint)2172), 0, 0, 1);
 			*(sbyte*)((nint)plasma + (nint)2160) = 1;
@@ -809,28 +809,28 @@ internal partial class Module
 
 	public unsafe static void PlasmaPauseSounds(MYPLASMA* plasma)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)plasma + (nint)2200));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)plasma + (nint)2200));
 	}
 
 	public unsafe static void PlasmaResumeSounds(MYPLASMA* plasma)
 	{
-		if (egn(*(USOUNDBUFFER**)((nint)plasma + (nint)2200)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)plasma + (nint)2200)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)plasma + (nint)2200), 0u, 1u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)plasma + (nint)2200), 0u, 1u);
 		}
 	}
 
 	[SpecialName]
 	public unsafe static MYROCKET._CHILD_PARAM* ConstructRocketChildParam(MYROCKET._CHILD_PARAM* param)
 	{
-		egf((D3DXVECTOR2*)((nint)param + (nint)4));
+		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
 	[SpecialName]
 	public unsafe static MYROCKET._SMOKEPARAM* ConstructRocketSmokeParam(MYROCKET._SMOKEPARAM* param)
 	{
-		egg((D3DXVECTOR3*)((nint)param + (nint)4));
+		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
 		return param;
 	}
 
@@ -844,19 +844,19 @@ internal partial class Module
 
 	public unsafe static void RocketPauseSounds(MYROCKET* rocket)
 	{
-		fsj(*(USOUNDBUFFER**)((nint)rocket + (nint)8));
-		fsj(*(USOUNDBUFFER**)((nint)rocket + (nint)12));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)rocket + (nint)8));
+		PauseSoundBuffer(*(USOUNDBUFFER**)((nint)rocket + (nint)12));
 	}
 
 	public unsafe static void RocketResumeSounds(MYROCKET* rocket)
 	{
-		if (egn(*(USOUNDBUFFER**)((nint)rocket + (nint)8)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)rocket + (nint)8)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)rocket + (nint)8), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)rocket + (nint)8), 0u, 0u);
 		}
-		if (egn(*(USOUNDBUFFER**)((nint)rocket + (nint)12)) != 0)
+		if (GetSoundBufferStatus(*(USOUNDBUFFER**)((nint)rocket + (nint)12)) != 0)
 		{
-			fsb(*(USOUNDBUFFER**)((nint)rocket + (nint)12), 0u, 0u);
+			PlaySoundBuffer(*(USOUNDBUFFER**)((nint)rocket + (nint)12), 0u, 0u);
 		}
 	}
 }

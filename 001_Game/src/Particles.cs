@@ -7,7 +7,7 @@ internal unsafe partial class Module
     /// the wait at +12; each time it gets there one particle starts in the first free record of
     /// the buffer at +8 and lives for the maxWait at +16 steps. Every live record ages by one step.
     /// </summary>
-    public static unsafe void glv(int particle, float p_min, float p_max, int p_mode)
+    public static unsafe void Particle2_Emit(int particle, float p_min, float p_max, int p_mode)
     {
         byte* self = (byte*)particle;
         byte* buffer = (byte*)*((int*)(self + 8));
@@ -40,12 +40,12 @@ internal unsafe partial class Module
     /// PARTICLE_5 keeps its records inline, so only the square at 0 is released, as in
     /// Particle1_Release and Particle2_Release. The pointer is cleared, so a repeated call skips it.
     /// </summary>
-    public static unsafe void gmh(PARTICLE_5* self)
+    public static unsafe void Particle5_Release(PARTICLE_5* self)
     {
         if ((((uint)(*((int*)self))) != 0)) {
             UCSQUARE1* square = ((UCSQUARE1*)(*((int*)self)));
             if ((square != null)) {
-                egv(square, 1);
+                DeleteSquare(square, 1);
             }
             *((int*)self) = 0;
         }
@@ -54,7 +54,7 @@ internal unsafe partial class Module
     /// <summary>
     /// Puts the emitter at 32 to the height at 15252, which Particle5_Rotate raises and lowers.
     /// </summary>
-    public static unsafe void gmk(PARTICLE_5* self)
+    public static unsafe void Particle5_SetEmitterHeight(PARTICLE_5* self)
     {
         *((float*)(((byte*)self) + 36)) = *((float*)(((byte*)self) + 15252));
     }
@@ -63,7 +63,7 @@ internal unsafe partial class Module
     /// Emits at most one particle per call at the emitter position at 32, moving along the angle at
     /// 15248 (degrees) with the speed at 15256, with life 80 as in Particle5_EmitMain.
     /// </summary>
-    public static unsafe void gmo(PARTICLE_5* self)
+    public static unsafe void Particle5_EmitParticle(PARTICLE_5* self)
     {
         float angle = ((*((float*)(((byte*)self) + 15248))) * 3.1415927f / 180f);
         float speed = *((float*)(((byte*)self) + 15256));
@@ -80,10 +80,10 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// Frees the three buffers that gmt allocates and clears each pointer, so a repeated call does
-    /// nothing.
+    /// Frees the three buffers that ColumnOfWater_Initialize allocates and clears each pointer, so
+    /// a repeated call does nothing.
     /// </summary>
-    public static unsafe void gmr(COLUMN_OF_WATER* self)
+    public static unsafe void ColumnOfWater_Release(COLUMN_OF_WATER* self)
     {
         if (self->Column_of_water_vertex != 0)
         {
@@ -107,7 +107,7 @@ internal unsafe partial class Module
     /// A column keeps, in its 36 bytes of vertex data, its position at 0, its height at 12 and a
     /// live byte at 16.
     /// </summary>
-    public static unsafe void gmv(COLUMN_OF_WATER* self)
+    public static unsafe void ColumnOfWater_Raise(COLUMN_OF_WATER* self)
     {
         for (byte i = 0; i < self->Count; i++)
         {

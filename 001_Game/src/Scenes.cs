@@ -3,80 +3,81 @@
 internal unsafe partial class Module
 {
     /// <summary>
-    /// Deletes what the stage holds by pointer, as gtp does for STAGE2, with the deleting
-    /// destructors that follow fyu: the enemy weapons at 0x1882c (fyv), the stage-start logo at
-    /// 0x18830 (fyw) and the warning at 0x18834 (fyx).
+    /// Deletes what the stage holds by pointer, as Stage2_Destruct does for STAGE2, with the
+    /// deleting destructors that follow Stage1_Destruct: the enemy weapons at 0x1882c
+    /// (DeleteWepons), the stage-start logo at 0x18830 (StageStartLogo_Delete) and the warning at
+    /// 0x18834 (Warning_Delete).
     /// </summary>
-    public static unsafe void fyu(STAGE1* self)
+    public static unsafe void Stage1_Destruct(STAGE1* self)
     {
         if (*(int*)((nint)self + 0x1882c) != 0)
         {
-            fyv((E_WEPONS*)*(int*)((nint)self + 0x1882c), 1u);
+            DeleteWepons((E_WEPONS*)*(int*)((nint)self + 0x1882c), 1u);
             *(int*)((nint)self + 0x1882c) = 0;
         }
         if (*(int*)((nint)self + 0x18830) != 0)
         {
-            fyw((STAGESTART_LOGO*)*(int*)((nint)self + 0x18830), 1u);
+            StageStartLogo_Delete((STAGESTART_LOGO*)*(int*)((nint)self + 0x18830), 1u);
             *(int*)((nint)self + 0x18830) = 0;
         }
         if (*(int*)((nint)self + 0x18834) != 0)
         {
-            fyx((UCWARNING*)*(int*)((nint)self + 0x18834), 1u);
+            Warning_Delete((UCWARNING*)*(int*)((nint)self + 0x18834), 1u);
             *(int*)((nint)self + 0x18834) = 0;
         }
     }
 
     /// <summary>
-    /// Deletes the square fzo draws (0x20c) and the particles fzm updates (0x214, with fzi), then
-    /// releases the fade at 0xb8.
+    /// Deletes the square Title_DrawSquare draws (0x20c) and the particles Title_UpdateParticles
+    /// updates (0x214, with DeleteParticle5), then releases the fade at 0xb8.
     /// </summary>
-    public static unsafe void fzh(UTITLE* self)
+    public static unsafe void Title_Destruct(UTITLE* self)
     {
         Wepons_ReleaseSquare((int*)((nint)self + 0x20c));
         if (*(int*)((nint)self + 0x214) != 0)
         {
-            fzi((PARTICLE_5*)*(int*)((nint)self + 0x214), 1u);
+            DeleteParticle5((PARTICLE_5*)*(int*)((nint)self + 0x214), 1u);
             *(int*)((nint)self + 0x214) = 0;
         }
-        fiz((FADE_EFFECT*)((nint)self + 0xb8));
+        FadeEffect_Destruct((FADE_EFFECT*)((nint)self + 0xb8));
     }
 
     /// <summary>
-    /// Deletes the fan of the weapon-change screen with fzx, the deleting destructor that follows
-    /// fzw. The screen keeps it in its first field.
+    /// Deletes the fan of the weapon-change screen with UcFan1_Delete, the deleting destructor that
+    /// follows ChangeWeapons_Destruct. The screen keeps it in its first field.
     /// </summary>
-    public static unsafe void fzw(UCCHANGEWEPONS* self)
+    public static unsafe void ChangeWeapons_Destruct(UCCHANGEWEPONS* self)
     {
         if (*(int*)self != 0)
         {
-            fzx((UCFAN1*)*(int*)self, 1u);
+            UcFan1_Delete((UCFAN1*)*(int*)self, 1u);
             *(int*)self = 0;
         }
     }
 
-    public static unsafe void gao(GAMEOVER* self)
+    public static unsafe void GameOver_Destruct(GAMEOVER* self)
     {
     }
 
     /// <summary>
-    /// Releases the DirectShow objects in the eight fields frh clears, the last first.
+    /// Releases the DirectShow objects in the eight fields UDShow_Construct clears, the last first.
     /// </summary>
-    public static unsafe void fri(UDSHOW* self)
+    public static unsafe void UDShow_Destruct(UDSHOW* self)
     {
         for (int i = 28; i >= 0; i -= 4)
             SafeRelease((IUnknown**)((nint)self + i));
     }
 
-    public static unsafe void fsy(UDSOUND* self)
+    public static unsafe void UDSound_Destruct(UDSOUND* self)
     {
         SafeRelease((IUnknown**)self);
     }
 
     /// <summary>
     /// Closes the wave file: the mmio handle at 4 and the resource buffer at 144. Only reading is
-    /// shown (fsp opens a wave in memory for reading; nothing writes one).
+    /// shown (CWaveFile_OpenFromMemory opens a wave in memory for reading; nothing writes one).
     /// </summary>
-    public static unsafe int fsu(CWaveFile* self)
+    public static unsafe int CWaveFile_Close(CWaveFile* self)
     {
         if (*(int*)((nint)self + 4) != 0)
         {
@@ -91,8 +92,9 @@ internal unsafe partial class Module
         return 0;
     }
 
-    // Its particles (gbi) hold only D3DXVECTOR2s, whose constructor sets nothing.
-    public static unsafe CONTINUE._EXPLOSION* gbh(CONTINUE._EXPLOSION* self)
+    // Its particles (ContinueExParticle_Construct) hold only D3DXVECTOR2s, whose constructor sets
+    // nothing.
+    public static unsafe CONTINUE._EXPLOSION* ContinueExplosion_Construct(CONTINUE._EXPLOSION* self)
     {
         return self;
     }
@@ -104,34 +106,34 @@ internal unsafe partial class Module
     /// have the same count. Returns -1 when there is no curve, the counts differ or memory runs
     /// out, else 0.
     /// </summary>
-    public static unsafe int fkm(BEZIER_BLEND* self)
+    public static unsafe int BezierBlend_Compute(BEZIER_BLEND* self)
     {
         byte count = *((byte*)self + 24);
         BEZIER** curves = (BEZIER**)((nint)self + 8);
         double weight = *(double*)((nint)self + 32);
         if (count == 0)
             return -1;
-        ushort points = fjy(curves[0]);
+        ushort points = Bezier_GetPointCount(curves[0]);
         for (int i = 1; i < count; i++)
         {
-            if (fjy(curves[i]) != points)
+            if (Bezier_GetPointCount(curves[i]) != points)
                 return -1;
         }
-        if (fjy((BEZIER*)self) != points || fjz((BEZIER*)self) == null)
+        if (Bezier_GetPointCount((BEZIER*)self) != points || Bezier_GetPoints((BEZIER*)self) == null)
         {
-            fkd((BEZIER*)self);
+            Bezier_FreePoints((BEZIER*)self);
             *(int*)self = (int)malloc(points * 12u);
             if (*(int*)self == 0)
                 return -1;
             *(ushort*)((nint)self + 4) = points;
         }
-        D3DXVECTOR3* result = fjz((BEZIER*)self);
+        D3DXVECTOR3* result = Bezier_GetPoints((BEZIER*)self);
         memset(result, 0, points * 12u);
         uint n = count - 1u;
         for (uint i = 0; i < count; i++)
         {
             double factor = (double)GetFactorial(n) / (GetFactorial(i) * GetFactorial(n - i)) * powfd(weight, i) * powfd(1d - weight, n - i);
-            D3DXVECTOR3* source = fjz(curves[i]);
+            D3DXVECTOR3* source = Bezier_GetPoints(curves[i]);
             for (int j = 0; j < points; j++)
             {
                 result[j].x += (float)(factor * source[j].x);

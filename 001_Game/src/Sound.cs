@@ -1,49 +1,50 @@
-// The sound buffer keeps its IDirectSoundBuffer8* at +0 and, at +24, whether it was playing when fsj
-// paused it (egn reads that flag, and the resume code plays it again when set).
+// The sound buffer keeps its IDirectSoundBuffer8* at +0 and, at +24, whether it was playing when
+// PauseSoundBuffer paused it (GetSoundBufferStatus reads that flag, and the resume code plays it
+// again when set).
 internal unsafe partial class Module
 {
-    public static unsafe void fsb(USOUNDBUFFER* self, uint dwPriority, uint dwFlags)
+    public static unsafe void PlaySoundBuffer(USOUNDBUFFER* self, uint dwPriority, uint dwFlags)
     {
         (*(IDirectSoundBuffer8**)self)->Play(0, dwPriority, dwFlags);
     }
 
-    public static unsafe void fsb(int self, uint dwPriority, uint dwFlags)
+    public static unsafe void PlaySoundBuffer(int self, uint dwPriority, uint dwFlags)
     {
-        fsb((USOUNDBUFFER*)self, dwPriority, dwFlags);
+        PlaySoundBuffer((USOUNDBUFFER*)self, dwPriority, dwFlags);
     }
 
-    public static unsafe void fsf(USOUNDBUFFER* self, uint dwNewPosition)
+    public static unsafe void SetSoundBufferPosition(USOUNDBUFFER* self, uint dwNewPosition)
     {
         (*(IDirectSoundBuffer8**)self)->SetCurrentPosition(dwNewPosition);
     }
 
-    public static unsafe void fsf(int self, uint dwNewPosition)
+    public static unsafe void SetSoundBufferPosition(int self, uint dwNewPosition)
     {
-        fsf((USOUNDBUFFER*)self, dwNewPosition);
+        SetSoundBufferPosition((USOUNDBUFFER*)self, dwNewPosition);
     }
 
-    public static unsafe void fsi(USOUNDBUFFER* self)
+    public static unsafe void StopSoundBuffer(USOUNDBUFFER* self)
     {
         (*(IDirectSoundBuffer8**)self)->Stop();
     }
 
-    public static unsafe void fsi(int self)
+    public static unsafe void StopSoundBuffer(int self)
     {
-        fsi((USOUNDBUFFER*)self);
+        StopSoundBuffer((USOUNDBUFFER*)self);
     }
 
-    public static unsafe void fsj(USOUNDBUFFER* self)
+    public static unsafe void PauseSoundBuffer(USOUNDBUFFER* self)
     {
-        *(int*)((nint)self + 24) = fsl(self);
+        *(int*)((nint)self + 24) = IsSoundBufferPlaying(self);
         (*(IDirectSoundBuffer8**)self)->Stop();
     }
 
-    public static unsafe void fsj(int self)
+    public static unsafe void PauseSoundBuffer(int self)
     {
-        fsj((USOUNDBUFFER*)self);
+        PauseSoundBuffer((USOUNDBUFFER*)self);
     }
 
-    public static unsafe int fsl(USOUNDBUFFER* self)
+    public static unsafe int IsSoundBufferPlaying(USOUNDBUFFER* self)
     {
         uint status;
         (*(IDirectSoundBuffer8**)self)->GetStatus(&status);

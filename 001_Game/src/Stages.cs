@@ -34,11 +34,11 @@ internal unsafe partial class Module
             case 0:
                 if (teamLogo == null)
                     teamLogo = (UCTEAMLOGO*)calloc(1, (uint)sizeof(UCTEAMLOGO));
-                fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
-                fip((UD3D*)d3d);
+                ClearViewport((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+                BeginScene((UD3D*)d3d);
                 TeamLogoDraw(teamLogo, d3d);
-                fiq((UD3D*)d3d);
-                if (fqy((UDINPUT*)input, 44, 0) > 0)
+                EndScene((UD3D*)d3d);
+                if (IsKeyDown((UDINPUT*)input, 44, 0) > 0)
                     next = 1;
                 break;
             case 1:
@@ -54,7 +54,7 @@ internal unsafe partial class Module
                     next = 3;
                 break;
             case 3:
-                if (gnr(globalParam) == 2)
+                if (GlobalParam_GetStage(globalParam) == 2)
                 {
                     if (stage2 == null)
                         stage2 = (STAGE2*)calloc(1, (uint)sizeof(STAGE2));
@@ -68,54 +68,54 @@ internal unsafe partial class Module
                 }
                 // -1 is the boss result (cleared); a lost stage continues while credits remain.
                 if (end != 0)
-                    next = end < 0 ? 6 : gnv(globalParam) > 0 ? 4 : 5;
+                    next = end < 0 ? 6 : GlobalParam_GetCredit(globalParam) > 0 ? 4 : 5;
                 break;
             case 4:
                 if (continueScreen == null)
                 {
-                    continueScreen = gbg((CONTINUE*)calloc(1, (uint)sizeof(CONTINUE)));
-                    fyr(continueScreen);
-                    Sounds(continueScreen, 24, 1);
+                    continueScreen = Continue_Construct((CONTINUE*)calloc(1, (uint)sizeof(CONTINUE)));
+                    Continue_ResetState(continueScreen);
+                    CreateSounds(continueScreen, 24, 1);
                     *((byte*)continueScreen + 0x329) = 10;
                 }
-                // gbo is one tick of the countdown; it reloads the byte at 0x328 with the frames
-                // until the next one.
+                // Continue_CountDown is one tick of the countdown; it reloads the byte at 0x328
+                // with the frames until the next one.
                 if (*((byte*)continueScreen + 0x328) > 0)
                     (*((byte*)continueScreen + 0x328))--;
                 else
-                    gbo(continueScreen);
-                fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
-                fip((UD3D*)d3d);
+                    Continue_CountDown(continueScreen);
+                ClearViewport((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+                BeginScene((UD3D*)d3d);
                 ContinueDraw(continueScreen, d3d, globalParam);
-                fiq((UD3D*)d3d);
-                if (fqy((UDINPUT*)input, 44, 0) > 0)
+                EndScene((UD3D*)d3d);
+                if (IsKeyDown((UDINPUT*)input, 44, 0) > 0)
                 {
-                    gnu(globalParam);
+                    GlobalParam_DecrementCredit(globalParam);
                     next = 3;
                 }
-                else if (fys(continueScreen) == 100)
+                else if (Continue_GetState(continueScreen) == 100)
                     next = 5;
                 break;
             case 5:
                 if (gameOver == null)
                     gameOver = (GAMEOVER*)calloc(1, (uint)sizeof(GAMEOVER));
-                fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
-                fip((UD3D*)d3d);
+                ClearViewport((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+                BeginScene((UD3D*)d3d);
                 GameOverDraw(gameOver, d3d);
-                fiq((UD3D*)d3d);
-                if (fqy((UDINPUT*)input, 44, 0) > 0)
+                EndScene((UD3D*)d3d);
+                if (IsKeyDown((UDINPUT*)input, 44, 0) > 0)
                     next = 1;
                 break;
             case 6:
                 if (clear == null)
-                    clear = grw((CLEAR*)calloc(1, (uint)sizeof(CLEAR)));
-                fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
-                fip((UD3D*)d3d);
+                    clear = Clear_Construct((CLEAR*)calloc(1, (uint)sizeof(CLEAR)));
+                ClearViewport((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+                BeginScene((UD3D*)d3d);
                 ClearDraw(clear, d3d, globalParam);
-                fiq((UD3D*)d3d);
-                if (fqy((UDINPUT*)input, 44, 0) > 0)
+                EndScene((UD3D*)d3d);
+                if (IsKeyDown((UDINPUT*)input, 44, 0) > 0)
                 {
-                    gnq(globalParam);
+                    GlobalParam_NextStage(globalParam);
                     next = 3;
                 }
                 break;
@@ -132,36 +132,36 @@ internal unsafe partial class Module
     internal static void SceneRelease()
     {
         if (teamLogo != null)
-            goe(teamLogo, 1);
+            TeamLogo_Delete(teamLogo, 1);
         if (title != null)
-            gof(title, 1);
+            Title_Delete(title, 1);
         if (changeWepons != null)
-            gog(changeWepons, 1);
+            ChangeWeapons_Delete(changeWepons, 1);
         if (stage1 != null)
         {
             MyWeponsRelease((MYWEPONS*)((byte*)stage1 + 0x14a0c));
-            goh(stage1, 1);
+            Stage1_Delete(stage1, 1);
         }
         if (stage2 != null)
         {
             MyWeponsRelease((MYWEPONS*)((byte*)stage2 + 118068));
-            goi(stage2, 1);
+            Stage2_Delete(stage2, 1);
         }
         if (backImage1 != null)
         {
-            fwn((SEA*)backImage1);
-            fwi((SKY1*)((byte*)backImage1 + 8));
+            Sea_Destruct((SEA*)backImage1);
+            Sky1_Destruct((SKY1*)((byte*)backImage1 + 8));
             delete(backImage1);
         }
         if (backImage2 != null)
         {
-            gse((SEA2*)((byte*)backImage2 + 224));
+            Sea2_Destruct((SEA2*)((byte*)backImage2 + 224));
             delete(backImage2);
         }
         delete(pause);
         delete(continueScreen);
         if (gameOver != null)
-            goj(gameOver, 1);
+            GameOver_Delete(gameOver, 1);
         delete(clear);
         teamLogo = null;
         title = null;
@@ -179,7 +179,7 @@ internal unsafe partial class Module
     }
 
     // Blank sound buffers for the count handles that follow one another from the offset of an object.
-    static void Sounds(void* self, int offset, int count)
+    static void CreateSounds(void* self, int offset, int count)
     {
         if (sounds == null)
             sounds = (USOUNDBUFFER*)calloc(128, (uint)sizeof(USOUNDBUFFER));
@@ -193,9 +193,9 @@ internal unsafe partial class Module
 
     // A square with its vertex buffer: a strip of four vertices of 24 bytes (XYZ, diffuse, one
     // texture), as the scrolls and draws use it.
-    static int Square(MYUD3D* d3d)
+    static int CreateSquare(MYUD3D* d3d)
     {
-        UCSQUARE1* square = ftq((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
+        UCSQUARE1* square = UcSquare1_Construct((UCSQUARE1*)calloc(1, (uint)sizeof(UCSQUARE1)));
         *(uint*)square = 322;
         (*(IDirect3DDevice9**)((byte*)d3d + 64))->CreateVertexBuffer(96, 0, 322, 0, (IDirect3DVertexBuffer9**)((byte*)square + 4), null);
         return (int)square;
@@ -205,15 +205,15 @@ internal unsafe partial class Module
     {
         if (*(int*)((byte*)self + 0x20c) == 0)
         {
-            *(int*)((byte*)self + 0x20c) = Square(d3d);
-            fiy((FADE_EFFECT*)((byte*)self + 0xb8));
+            *(int*)((byte*)self + 0x20c) = CreateSquare(d3d);
+            FadeEffect_Construct((FADE_EFFECT*)((byte*)self + 0xb8));
         }
-        fzl(self);
-        fzm(self);
-        fzn(self, d3d);
-        if (fqy((UDINPUT*)input, 44, 0) > 0)
+        Title_Scroll(self);
+        Title_UpdateParticles(self);
+        Title_Draw(self, d3d);
+        if (IsKeyDown((UDINPUT*)input, 44, 0) > 0)
         {
-            gna(globalParam);
+            GlobalParam_Reset(globalParam);
             return 1;
         }
         return 0;
@@ -222,27 +222,27 @@ internal unsafe partial class Module
     public static int ChangeWeaponsRun(UCCHANGEWEPONS* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
     {
         // The stars fall over the whole screen.
-        *(float*)((byte*)self + 0x5a90) = fdk((UD3D*)d3d);
-        *(float*)((byte*)self + 0x5a94) = fdl((UD3D*)d3d);
+        *(float*)((byte*)self + 0x5a90) = GetScreenWidth((UD3D*)d3d);
+        *(float*)((byte*)self + 0x5a94) = GetScreenHeight((UD3D*)d3d);
         // UP and DOWN move the highlighted row, LEFT and RIGHT pick the option of the three weapon
         // rows; the fourth row holds no choice.
         ushort* row = (ushort*)((byte*)self + 0x5a9c);
-        if (fqy((UDINPUT*)input, 0xc8, 0) > 0 && *row > 0)
+        if (IsKeyDown((UDINPUT*)input, 0xc8, 0) > 0 && *row > 0)
             (*row)--;
-        if (fqy((UDINPUT*)input, 0xd0, 0) > 0 && *row < 3)
+        if (IsKeyDown((UDINPUT*)input, 0xd0, 0) > 0 && *row < 3)
             (*row)++;
-        if (fqy((UDINPUT*)input, 0xcb, 0) > 0 && *row < 3)
+        if (IsKeyDown((UDINPUT*)input, 0xcb, 0) > 0 && *row < 3)
             *((byte*)self + 0x18c + *row) = 0;
-        if (fqy((UDINPUT*)input, 0xcd, 0) > 0 && *row < 3)
+        if (IsKeyDown((UDINPUT*)input, 0xcd, 0) > 0 && *row < 3)
             *((byte*)self + 0x18c + *row) = 1;
-        gae(self);
-        gag(self);
-        fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
-        fip((UD3D*)d3d);
-        fiq((UD3D*)d3d);
-        if (fqy((UDINPUT*)input, 44, 0) > 0)
+        ChangeWeapons_UpdateStars(self);
+        ChangeWeapons_UpdateFades(self);
+        ClearViewport((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+        BeginScene((UD3D*)d3d);
+        EndScene((UD3D*)d3d);
+        if (IsKeyDown((UDINPUT*)input, 44, 0) > 0)
         {
-            gaa(self, globalParam);
+            ChangeWeapons_StoreChoices(self, globalParam);
             return 1;
         }
         return 0;
@@ -260,20 +260,20 @@ internal unsafe partial class Module
         slot[2] = (int)calloc(1, (uint)sizeof(E_MISSILE1));
         *(int*)(slot[2] + 2012) = (int)calloc(50, 32);
         for (int i = 0; i < 50; i++)
-            fvd((POLY_LINE*)(*(int*)(slot[2] + 2012) + i * 32));
+            PolyLine_Construct((POLY_LINE*)(*(int*)(slot[2] + 2012) + i * 32));
         Missile1_Initialize((E_MISSILE1*)slot[2]);
-        slot[3] = (int)gfl((E_LASER1*)calloc(1, (uint)sizeof(E_LASER1)));
-        gfo((E_LASER1*)slot[3]);
+        slot[3] = (int)Laser1_Construct((E_LASER1*)calloc(1, (uint)sizeof(E_LASER1)));
+        Laser1_Initialize((E_LASER1*)slot[3]);
         slot[4] = (int)calloc(1, (uint)sizeof(E_LASER2));
-        gfz((E_LASER2*)slot[4]);
-        slot[5] = (int)ggg((E_LASER3*)calloc(1, (uint)sizeof(E_LASER3)));
-        ggj((E_LASER3*)slot[5]);
+        Laser2_Initialize((E_LASER2*)slot[4]);
+        slot[5] = (int)Laser3_Construct((E_LASER3*)calloc(1, (uint)sizeof(E_LASER3)));
+        Laser3_Initialize((E_LASER3*)slot[5]);
         slot[6] = (int)calloc(1, (uint)sizeof(E_LASER4));
-        ggw((E_LASER4*)slot[6]);
+        Laser4_Initialize((E_LASER4*)slot[6]);
         slot[7] = (int)calloc(1, (uint)sizeof(E_LASER5));
-        ghh((E_LASER5*)slot[7]);
-        slot[8] = (int)geh((E_HORMING1*)calloc(1, (uint)sizeof(E_HORMING1)));
-        gel((E_HORMING1*)slot[8]);
+        Laser5_Initialize((E_LASER5*)slot[7]);
+        slot[8] = (int)Horming1_Construct((E_HORMING1*)calloc(1, (uint)sizeof(E_HORMING1)));
+        Horming1_Initialize((E_HORMING1*)slot[8]);
         slot[9] = (int)calloc(1, (uint)sizeof(E_HORMING2));
         slot[10] = (int)calloc(1, (uint)sizeof(E_HORMING3));
         slot[11] = (int)calloc(1, (uint)sizeof(E_NORMSHOT3));
@@ -287,33 +287,34 @@ internal unsafe partial class Module
         slot[15] = (int)calloc(1, (uint)sizeof(E_LIGHTNING1));
         slot[16] = (int)calloc(1, (uint)sizeof(E_EXPLOSIONSHOT1));
         slot[17] = (int)calloc(1, (uint)sizeof(E_NORMSHOT7));
-        // The sounds the weapons play, and StopWepons and gdy pause and resume.
-        Sounds((void*)slot[1], 348, 1);
-        Sounds((void*)slot[2], 3016, 2);
-        Sounds((void*)slot[3], 304, 4);
-        Sounds((void*)slot[4], 440, 1);
-        Sounds((void*)slot[5], 52, 1);
-        Sounds((void*)slot[6], 1048, 1);
-        Sounds((void*)slot[7], 772, 1);
-        Sounds((void*)slot[10], 3236, 1);
-        Sounds((void*)slot[11], 2004, 1);
-        Sounds((void*)slot[13], 500, 1);
-        Sounds((void*)slot[14], 12048, 3);
-        Sounds((void*)slot[15], 2944, 1);
-        Sounds((void*)slot[16], 264, 1);
-        Sounds((void*)slot[17], 212, 1);
+        // The sounds the weapons play, and StopWepons and ResumeWepons pause and resume.
+        CreateSounds((void*)slot[1], 348, 1);
+        CreateSounds((void*)slot[2], 3016, 2);
+        CreateSounds((void*)slot[3], 304, 4);
+        CreateSounds((void*)slot[4], 440, 1);
+        CreateSounds((void*)slot[5], 52, 1);
+        CreateSounds((void*)slot[6], 1048, 1);
+        CreateSounds((void*)slot[7], 772, 1);
+        CreateSounds((void*)slot[10], 3236, 1);
+        CreateSounds((void*)slot[11], 2004, 1);
+        CreateSounds((void*)slot[13], 500, 1);
+        CreateSounds((void*)slot[14], 12048, 3);
+        CreateSounds((void*)slot[15], 2944, 1);
+        CreateSounds((void*)slot[16], 264, 1);
+        CreateSounds((void*)slot[17], 212, 1);
         // The square each weapon's destructor releases and its draw shows: at 0 (the explosion
         // shot's at 240), and lasers 1 and 3 draw a second one at 4.
         for (int i = 0; i < 18; i++)
-            *(int*)(slot[i] + (i == 16 ? 240 : 0)) = Square(d3d);
-        *(int*)(slot[3] + 4) = Square(d3d);
-        *(int*)(slot[5] + 4) = Square(d3d);
-        egg((D3DXVECTOR3*)((byte*)wepons + 9032), fdk((UD3D*)d3d), fdl((UD3D*)d3d), 0f);
+            *(int*)(slot[i] + (i == 16 ? 240 : 0)) = CreateSquare(d3d);
+        *(int*)(slot[3] + 4) = CreateSquare(d3d);
+        *(int*)(slot[5] + 4) = CreateSquare(d3d);
+        ConstructVector3((D3DXVECTOR3*)((byte*)wepons + 9032), GetScreenWidth((UD3D*)d3d), GetScreenHeight((UD3D*)d3d), 0f);
         return wepons;
     }
 
-    // The player's weapons: the embedded ones, the three chosen in the weapon choice (gnc's code n
-    // is bit n - 1 of the word at 0, as GET_WEAPON_TYPE reads it) and the hit effects.
+    // The player's weapons: the embedded ones, the three chosen in the weapon choice
+    // (GlobalParam_AddWeapon's code n is bit n - 1 of the word at 0, as GET_WEAPON_TYPE reads it)
+    // and the hit effects.
     static void MyWepons(MYWEPONS* a, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
         ushort chosen = *(ushort*)globalParam;
@@ -323,61 +324,61 @@ internal unsafe partial class Module
         *(int*)((byte*)&a->mpChargeShot_Fhoter + 644) = (int)Particle2_Construct((PARTICLE_2*)calloc(1, (uint)sizeof(PARTICLE_2)));
         Mk82Init(&a->mMK82);
         INIT_ROCKEYE(&a->mPARENT_CHILD);
-        Sounds(a, 8, 1);
-        Sounds(a, 14304, 1);
-        Sounds(&a->mpChargeShot_Fhoter, 976, 2);
-        Sounds(&a->mMK82, 96, 2);
-        Sounds(&a->mPARENT_CHILD, 1364, 2);
-        Sounds(&a->mNapalm, 4008, 3);
-        Sounds(&a->mMaverick, 948, 3);
+        CreateSounds(a, 8, 1);
+        CreateSounds(a, 14304, 1);
+        CreateSounds(&a->mpChargeShot_Fhoter, 976, 2);
+        CreateSounds(&a->mMK82, 96, 2);
+        CreateSounds(&a->mPARENT_CHILD, 1364, 2);
+        CreateSounds(&a->mNapalm, 4008, 3);
+        CreateSounds(&a->mMaverick, 948, 3);
         if ((chosen & 1 << 2) != 0)
         {
             a->mLaser = (MYFADE*)calloc(1, (uint)sizeof(MYFADE));
-            Sounds(a->mLaser, 576, 1);
+            CreateSounds(a->mLaser, 576, 1);
         }
         if ((chosen & 1 << 5) != 0)
         {
-            a->mHoming = MYSEARCH((MYSEARCH*)calloc(1, (uint)sizeof(MYSEARCH)));
-            Sounds(a->mHoming, 12, 1);
+            a->mHoming = ConstructSearch((MYSEARCH*)calloc(1, (uint)sizeof(MYSEARCH)));
+            CreateSounds(a->mHoming, 12, 1);
         }
         if ((chosen & 1 << 7) != 0)
         {
             a->mNeutraline = (MYNEUTRINO*)calloc(1, (uint)sizeof(MYNEUTRINO));
             NeutrinoInit(a->mNeutraline);
-            *(int*)a->mNeutraline = Square(d3d);
-            Sounds(a->mNeutraline, 4460, 2);
+            *(int*)a->mNeutraline = CreateSquare(d3d);
+            CreateSounds(a->mNeutraline, 4460, 2);
         }
         if ((chosen & 1 << 8) != 0)
         {
             a->mPlasma = (MYPLASMA*)calloc(1, (uint)sizeof(MYPLASMA));
             PlasmaInit(a->mPlasma);
-            *(int*)a->mPlasma = Square(d3d);
-            Sounds(a->mPlasma, 2200, 1);
+            *(int*)a->mPlasma = CreateSquare(d3d);
+            CreateSounds(a->mPlasma, 2200, 1);
         }
         if ((chosen & 1 << 10) != 0)
         {
             a->mMultiRocket = (MYROCKET*)calloc(1, (uint)sizeof(MYROCKET));
             RocketInit(a->mMultiRocket);
-            Sounds(a->mMultiRocket, 8, 2);
+            CreateSounds(a->mMultiRocket, 8, 2);
         }
         if ((chosen & 1 << 12) != 0)
         {
             a->mGrenade = (MYGRENADE*)calloc(1, (uint)sizeof(MYGRENADE));
             GrenadeInit(a->mGrenade);
-            Sounds(a->mGrenade, 16, 2);
+            CreateSounds(a->mGrenade, 16, 2);
         }
         a->mpNormalShotDestroy = (NORMALSHOT_DESTROY*)calloc(1, (uint)sizeof(NORMALSHOT_DESTROY));
-        CREATE_NORMALSHOT_DESTROY(a->mpNormalShotDestroy);
-        a->mpChargeShotDestroy = CHARGESHOT_DESTROY((CHARGESHOT_DESTROY*)calloc(1, (uint)sizeof(CHARGESHOT_DESTROY)));
-        CREATE_CHARGESHOT_DESTROY(a->mpChargeShotDestroy);
+        NormalShotDestroyInit(a->mpNormalShotDestroy);
+        a->mpChargeShotDestroy = ConstructChargeShotDestroy((CHARGESHOT_DESTROY*)calloc(1, (uint)sizeof(CHARGESHOT_DESTROY)));
+        ChargeShotDestroyInit(a->mpChargeShotDestroy);
         a->mpNeutrinoDestroy = (NEUTRINO_DESTROY*)calloc(1, (uint)sizeof(NEUTRINO_DESTROY));
-        CREATE_NEUTRINO_DESTROY(a->mpNeutrinoDestroy);
+        NeutrinoDestroyInit(a->mpNeutrinoDestroy);
         a->mpRocketDestroy = (ROCKET_DESTROY*)calloc(1, (uint)sizeof(ROCKET_DESTROY));
-        CREATE_ROCKET_DESTROY(a->mpRocketDestroy);
+        RocketDestroyInit(a->mpRocketDestroy);
         a->mpBombExDestroy = (BOMBEX_DESTROY*)calloc(1, (uint)sizeof(BOMBEX_DESTROY));
-        CREATE_BOMBEX_DESTROY(a->mpBombExDestroy);
+        BombExDestroyInit(a->mpBombExDestroy);
         a->mpBombSprayDestroy = (BOMBSPRAY_DESTROY*)calloc(1, (uint)sizeof(BOMBSPRAY_DESTROY));
-        CREATE_BOMBSPRAY_DESTROY(a->mpBombSprayDestroy);
+        BombSprayDestroyInit(a->mpBombSprayDestroy);
     }
 
     static void MyWeponsRelease(MYWEPONS* a)
@@ -385,71 +386,72 @@ internal unsafe partial class Module
         if (*(int*)((byte*)&a->mpChargeShot_Fhoter + 644) != 0)
             DeleteParticle2((PARTICLE_2*)*(int*)((byte*)&a->mpChargeShot_Fhoter + 644), 1);
         if (a->mLaser != null)
-            MYFADE(a->mLaser, 1);
+            DeleteFade(a->mLaser, 1);
         if (a->mHoming != null)
-            __vecDelDtor(a->mHoming, 1);
+            DeleteSearch(a->mHoming, 1);
         if (a->mNeutraline != null)
         {
-            egv((UCSQUARE1*)*(int*)a->mNeutraline, 1);
-            CHANGE__vecDelDtor(a->mNeutraline, 1);
+            DeleteSquare((UCSQUARE1*)*(int*)a->mNeutraline, 1);
+            DeleteNeutrino(a->mNeutraline, 1);
         }
         if (a->mPlasma != null)
         {
-            egv((UCSQUARE1*)*(int*)a->mPlasma, 1);
-            PLASMA__vecDelDtor(a->mPlasma, 1);
+            DeleteSquare((UCSQUARE1*)*(int*)a->mPlasma, 1);
+            DeletePlasma(a->mPlasma, 1);
         }
         if (a->mMultiRocket != null)
-            ROCKET__vecDelDtor(a->mMultiRocket, 1);
+            DeleteRocket(a->mMultiRocket, 1);
         if (a->mGrenade != null)
-            GRENADE__vecDelDtor(a->mGrenade, 1);
+            DeleteGrenade(a->mGrenade, 1);
         if (a->mpNormalShotDestroy != null)
-            NORMALSHOT_DESTROY__vecDelDtor(a->mpNormalShotDestroy, 1);
+            DeleteNormalShotDestroy(a->mpNormalShotDestroy, 1);
         if (a->mpChargeShotDestroy != null)
-            CHARGESHOT_DESTROY__vecDelDtor(a->mpChargeShotDestroy, 1);
+            DeleteChargeShotDestroy(a->mpChargeShotDestroy, 1);
         if (a->mpNeutrinoDestroy != null)
-            NEUTRINO_DESTROY__vecDelDtor(a->mpNeutrinoDestroy, 1);
+            DeleteNeutrinoDestroy(a->mpNeutrinoDestroy, 1);
         if (a->mpRocketDestroy != null)
-            ROCKET_DESTROY__vecDelDtor(a->mpRocketDestroy, 1);
+            DeleteRocketDestroy(a->mpRocketDestroy, 1);
         if (a->mpBombExDestroy != null)
-            BOMBEX_DESTROY__vecDelDtor(a->mpBombExDestroy, 1);
+            DeleteBombExDestroy(a->mpBombExDestroy, 1);
         if (a->mpBombSprayDestroy != null)
-            BOMBSPRAY_DESTROY__vecDelDtor(a->mpBombSprayDestroy, 1);
+            DeleteBombSprayDestroy(a->mpBombSprayDestroy, 1);
     }
 
     // The parts both stages hold alike: the ship (DELTA) at 0 with its position in its table, the
     // parameter frame, the player's weapons 68 bytes after it, then the enemy weapons, the start
-    // logo and the warning by pointer (fza/fzb and gts/gtt).
-    static MYWEPONS* Wepons(UCPARAMFRAME* paramFrame)
+    // logo and the warning by pointer (Stage1_PauseSounds/Stage1_ResumeSounds and
+    // Stage2_PauseSounds/Stage2_ResumeSounds).
+    static MYWEPONS* ParamFrame_GetMyWepons(UCPARAMFRAME* paramFrame)
     {
         return (MYWEPONS*)((byte*)paramFrame + 68);
     }
 
-    static int* Pointers(UCPARAMFRAME* paramFrame)
+    static int* ParamFrame_GetPointers(UCPARAMFRAME* paramFrame)
     {
-        return (int*)(Wepons(paramFrame) + 1);
+        return (int*)(ParamFrame_GetMyWepons(paramFrame) + 1);
     }
 
     static void StageBuild(DELTA* delta, UCPARAMFRAME* paramFrame, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
-        int* pointers = Pointers(paramFrame);
-        gas(fye(delta));
-        gba(delta);
-        Sounds(delta, 0x700, 1);
-        gqt(paramFrame);
-        gqw(paramFrame);
-        Sounds(paramFrame, 40, 1);
-        MyWepons(Wepons(paramFrame), d3d, globalParam);
+        int* pointers = ParamFrame_GetPointers(paramFrame);
+        DeltaRectTable_Construct(Delta_GetRectTable(delta));
+        Delta_ClearXSpeed(delta);
+        CreateSounds(delta, 0x700, 1);
+        ParamFrame_Construct(paramFrame);
+        ParamFrame_Reset(paramFrame);
+        CreateSounds(paramFrame, 40, 1);
+        MyWepons(ParamFrame_GetMyWepons(paramFrame), d3d, globalParam);
         pointers[0] = (int)EnemyWepons(d3d);
-        pointers[1] = (int)gri((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
-        *(int*)(pointers[1] + 24) = Square(d3d);
-        pointers[2] = (int)grn((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
-        *(int*)pointers[2] = Square(d3d);
-        *(int*)(pointers[2] + 4) = Square(d3d);
-        Sounds((void*)pointers[2], 32, 1);
+        pointers[1] = (int)StageStartLogo_Construct((STAGESTART_LOGO*)calloc(1, (uint)sizeof(STAGESTART_LOGO)));
+        *(int*)(pointers[1] + 24) = CreateSquare(d3d);
+        pointers[2] = (int)Warning_Construct((UCWARNING*)calloc(1, (uint)sizeof(UCWARNING)));
+        *(int*)pointers[2] = CreateSquare(d3d);
+        *(int*)(pointers[2] + 4) = CreateSquare(d3d);
+        CreateSounds((void*)pointers[2], 32, 1);
     }
 
-    // P pauses a stage (gal reads it) and P again resumes it: 1 on the frame the pause starts, -1
-    // on the frame it ends, else 0.
+    // P pauses a stage (Pause_CheckStart reads it) and P again resumes it: 1 on the frame the pause
+    // starts, -1 on the frame it ends, else 0.
     static int PauseKey()
     {
         if (pause == null)
@@ -457,9 +459,9 @@ internal unsafe partial class Module
             pause = (PAUSE*)calloc(1, (uint)sizeof(PAUSE));
             *(int*)((byte*)pause + 0x94) = -1;
         }
-        if (fyp(pause) == -1)
-            return gal(pause, input);
-        if (fqy((UDINPUT*)input, 0x19, 0) <= 0)
+        if (Pause_GetState(pause) == -1)
+            return Pause_CheckStart(pause, input);
+        if (IsKeyDown((UDINPUT*)input, 0x19, 0) <= 0)
             return 0;
         *(int*)((byte*)pause + 0x94) = -1;
         return -1;
@@ -468,60 +470,61 @@ internal unsafe partial class Module
     // The ship moves with the arrow keys within the screen and fires the chosen weapons on X.
     static void MoveAndFire(DELTA* delta, UCPARAMFRAME* paramFrame, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
-        MYWEPONS* wepons = Wepons(paramFrame);
-        float* pos = (float*)((byte*)fye(delta) + 4);
-        if (fqy((UDINPUT*)input, 0xcb, 1) > 0 && pos[0] > -(float)fdk((UD3D*)d3d) * 0.5f)
+        MYWEPONS* wepons = ParamFrame_GetMyWepons(paramFrame);
+        float* pos = (float*)((byte*)Delta_GetRectTable(delta) + 4);
+        if (IsKeyDown((UDINPUT*)input, 0xcb, 1) > 0 && pos[0] > -(float)GetScreenWidth((UD3D*)d3d) * 0.5f)
             pos[0] -= 4f;
-        if (fqy((UDINPUT*)input, 0xcd, 1) > 0 && pos[0] < fdk((UD3D*)d3d) * 0.5f)
+        if (IsKeyDown((UDINPUT*)input, 0xcd, 1) > 0 && pos[0] < GetScreenWidth((UD3D*)d3d) * 0.5f)
             pos[0] += 4f;
-        if (fqy((UDINPUT*)input, 0xd0, 1) > 0 && pos[1] > -(float)fdl((UD3D*)d3d) * 0.5f)
+        if (IsKeyDown((UDINPUT*)input, 0xd0, 1) > 0 && pos[1] > -(float)GetScreenHeight((UD3D*)d3d) * 0.5f)
             pos[1] -= 4f;
-        if (fqy((UDINPUT*)input, 0xc8, 1) > 0 && pos[1] < fdl((UD3D*)d3d) * 0.5f)
+        if (IsKeyDown((UDINPUT*)input, 0xc8, 1) > 0 && pos[1] < GetScreenHeight((UD3D*)d3d) * 0.5f)
             pos[1] += 4f;
-        if (fqy((UDINPUT*)input, 0x2d, 0) > 0)
+        if (IsKeyDown((UDINPUT*)input, 0x2d, 0) > 0)
         {
             if (wepons->mNeutraline != null)
-                NeutrinoFire(wepons->mNeutraline, fyl(wepons), (D3DXVECTOR3*)pos, 0f);
+                NeutrinoFire(wepons->mNeutraline, GetMyWeponsRectTable(wepons), (D3DXVECTOR3*)pos, 0f);
             if (wepons->mPlasma != null)
-                PlasmaFire(wepons->mPlasma, globalParam, fyl(wepons), (D3DXVECTOR3*)pos);
+                PlasmaFire(wepons->mPlasma, globalParam, GetMyWeponsRectTable(wepons), (D3DXVECTOR3*)pos);
         }
     }
 
     // The weapons, the logo, the warning, the parameter frame and the pause, over the enemies.
     static void StageDraw(DELTA* delta, UCPARAMFRAME* paramFrame, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
-        MYWEPONS* wepons = Wepons(paramFrame);
-        E_WEPONS* enemyWepons = (E_WEPONS*)Pointers(paramFrame)[0];
+        MYWEPONS* wepons = ParamFrame_GetMyWepons(paramFrame);
+        E_WEPONS* enemyWepons = (E_WEPONS*)ParamFrame_GetPointers(paramFrame)[0];
         DrawWepons(enemyWepons, d3d);
         DrawMissile1(enemyWepons, d3d);
         DRAW_MYWEPONS(wepons, d3d);
         if (wepons->mNeutraline != null)
-            NeutrinoUpdate(wepons->mNeutraline, d3d, fyl(wepons));
+            NeutrinoUpdate(wepons->mNeutraline, d3d, GetMyWeponsRectTable(wepons));
         if (wepons->mPlasma != null)
-            PlasmaUpdate(wepons->mPlasma, d3d, fyl(wepons));
+            PlasmaUpdate(wepons->mPlasma, d3d, GetMyWeponsRectTable(wepons));
         DRAW_MYWEPONS_LASER(wepons, d3d);
         DrawLaserEffects(enemyWepons, d3d);
-        StageStartLogoDraw((STAGESTART_LOGO*)Pointers(paramFrame)[1], d3d);
-        WarningDraw((UCWARNING*)Pointers(paramFrame)[2], d3d);
-        ParamFrameDraw(paramFrame, d3d, fye(delta), globalParam, gbc(delta));
-        if (fyp(pause) != -1)
+        StageStartLogoDraw((STAGESTART_LOGO*)ParamFrame_GetPointers(paramFrame)[1], d3d);
+        WarningDraw((UCWARNING*)ParamFrame_GetPointers(paramFrame)[2], d3d);
+        ParamFrameDraw(paramFrame, d3d, Delta_GetRectTable(delta), globalParam, Delta_GetXSpeed(delta));
+        if (Pause_GetState(pause) != -1)
             PauseDraw(pause, d3d);
     }
 
-    // The weapons' and the frame's logic after the enemies'. The ship's table state 2 (gax) is
-    // the lost ship: 1 then ends the stage unless the enemies' result already did.
+    // The weapons' and the frame's logic after the enemies'. The ship's table state 2
+    // (Delta_IsLost) is the lost ship: 1 then ends the stage unless the enemies' result already
+    // did.
     static int StageMove(DELTA* delta, UCPARAMFRAME* paramFrame, _ENEMY_RECT_TABLE* enemyTable, _PLANE_RECT_TABLE* planeTable, int result, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
-        MYWEPONS* wepons = Wepons(paramFrame);
-        E_WEPONS* enemyWepons = (E_WEPONS*)Pointers(paramFrame)[0];
-        UpdateWepons(enemyWepons, (UD3D*)d3d, enemyTable, (D3DXVECTOR3*)((byte*)fye(delta) + 4), gbc(delta));
-        NormalShotMove((MYNORMSHOT*)wepons, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
-        Mk82Move(&wepons->mMK82, fyl(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
+        MYWEPONS* wepons = ParamFrame_GetMyWepons(paramFrame);
+        E_WEPONS* enemyWepons = (E_WEPONS*)ParamFrame_GetPointers(paramFrame)[0];
+        UpdateWepons(enemyWepons, (UD3D*)d3d, enemyTable, (D3DXVECTOR3*)((byte*)Delta_GetRectTable(delta) + 4), Delta_GetXSpeed(delta));
+        NormalShotMove((MYNORMSHOT*)wepons, GetMyWeponsRectTable(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
+        Mk82Move(&wepons->mMK82, GetMyWeponsRectTable(wepons), (D3DXVECTOR3*)((byte*)enemyWepons + 9032));
         MOVE_MYWEPONS(wepons, globalParam);
         CHECK_MYWEPONS(wepons, planeTable);
-        gqx(paramFrame, input, globalParam);
-        grm((STAGESTART_LOGO*)Pointers(paramFrame)[1]);
-        if (result == 0 && gax(delta) != 0)
+        ParamFrame_Update(paramFrame, input, globalParam);
+        StageStartLogo_Update((STAGESTART_LOGO*)ParamFrame_GetPointers(paramFrame)[1]);
+        if (result == 0 && Delta_IsLost(delta) != 0)
             return 1;
         return result;
     }
@@ -530,121 +533,123 @@ internal unsafe partial class Module
     {
         ENEMYBASE1* enemyBase = (ENEMYBASE1*)((byte*)self + 0x708);
         UCPARAMFRAME* paramFrame = (UCPARAMFRAME*)((byte*)self + 0x149c8);
-        if (Pointers(paramFrame)[0] == 0)
+        if (ParamFrame_GetPointers(paramFrame)[0] == 0)
         {
             StageBuild((DELTA*)self, paramFrame, d3d, globalParam);
-            ezk((ENEMY_EXPLOSION1*)((byte*)enemyBase + 12));
-            fag((ENEMY_EXPLOSION2*)((byte*)enemyBase + 8784));
-            fas((ENEMY_EXPLOSION3*)((byte*)enemyBase + 10192));
-            fbf((ENEMY_EXPLOSION4*)((byte*)enemyBase + 23860));
-            fbp((ENEMY_EXPLOSION5*)((byte*)enemyBase + 49348));
+            EnemyExplosion1_Clear((ENEMY_EXPLOSION1*)((byte*)enemyBase + 12));
+            EnemyExplosion2_Clear((ENEMY_EXPLOSION2*)((byte*)enemyBase + 8784));
+            EnemyExplosion3_Clear((ENEMY_EXPLOSION3*)((byte*)enemyBase + 10192));
+            EnemyExplosion4_Clear((ENEMY_EXPLOSION4*)((byte*)enemyBase + 23860));
+            EnemyExplosion5_Clear((ENEMY_EXPLOSION5*)((byte*)enemyBase + 49348));
             Enemy10_Clear((ENEMY10*)((byte*)enemyBase + 61336));
             Enemy200_7_Construct((ENEMY200_7*)((byte*)enemyBase + 67448));
             Boss1_Clear((BOSS1*)((byte*)enemyBase + 67448));
-            // The sounds their passes and fxq/fxr play, pause and resume.
-            Sounds((byte*)enemyBase + 12, 8768, 1);
-            Sounds((byte*)enemyBase + 8784, 1400, 1);
-            Sounds((byte*)enemyBase + 10192, 13640, 2);
-            Sounds((byte*)enemyBase + 23860, 25480, 2);
-            Sounds((byte*)enemyBase + 49348, 4000, 2);
-            Sounds((byte*)enemyBase + 53432, 76, 1);
-            Sounds((byte*)enemyBase + 53512, 0, 1);
-            Sounds((byte*)enemyBase + 54724, 368, 5);
-            Sounds((byte*)enemyBase + 56196, 2612, 2);
-            Sounds((byte*)enemyBase + 61336, 6096, 2);
-            Sounds((byte*)enemyBase + 67448, 64, 1);
-            Sounds((byte*)enemyBase + 67448, 8316, 3);
+            // The sounds their passes and EnemyBase1_PauseSounds/EnemyBase1_ResumeSounds play,
+            // pause and resume.
+            CreateSounds((byte*)enemyBase + 12, 8768, 1);
+            CreateSounds((byte*)enemyBase + 8784, 1400, 1);
+            CreateSounds((byte*)enemyBase + 10192, 13640, 2);
+            CreateSounds((byte*)enemyBase + 23860, 25480, 2);
+            CreateSounds((byte*)enemyBase + 49348, 4000, 2);
+            CreateSounds((byte*)enemyBase + 53432, 76, 1);
+            CreateSounds((byte*)enemyBase + 53512, 0, 1);
+            CreateSounds((byte*)enemyBase + 54724, 368, 5);
+            CreateSounds((byte*)enemyBase + 56196, 2612, 2);
+            CreateSounds((byte*)enemyBase + 61336, 6096, 2);
+            CreateSounds((byte*)enemyBase + 67448, 64, 1);
+            CreateSounds((byte*)enemyBase + 67448, 8316, 3);
             // The sea's tile and square, the sky's square and the plane.
             backImage1 = (BACKIMAGE1*)calloc(1, (uint)sizeof(BACKIMAGE1));
-            fwm((SEA*)backImage1);
-            fwh((SKY1*)((byte*)backImage1 + 8));
-            fwr((PLANE1*)((byte*)backImage1 + 12));
-            *(int*)backImage1 = (int)fum((UCTILE*)calloc(1, (uint)sizeof(UCTILE)));
+            Sea_Construct((SEA*)backImage1);
+            Sky1_Construct((SKY1*)((byte*)backImage1 + 8));
+            Plane1_Construct((PLANE1*)((byte*)backImage1 + 12));
+            *(int*)backImage1 = (int)UcTile_Construct((UCTILE*)calloc(1, (uint)sizeof(UCTILE)));
             (*(IDirect3DDevice9**)((byte*)d3d + 64))->CreateVertexBuffer(0, 0, 578, 0, (IDirect3DVertexBuffer9**)(*(int*)backImage1 + 4), null);
-            *(int*)((byte*)backImage1 + 4) = Square(d3d);
-            *(int*)((byte*)backImage1 + 8) = Square(d3d);
+            *(int*)((byte*)backImage1 + 4) = CreateSquare(d3d);
+            *(int*)((byte*)backImage1 + 8) = CreateSquare(d3d);
         }
         int key = PauseKey();
         if (key > 0)
-            fza(self);
+            Stage1_PauseSounds(self);
         else if (key < 0)
-            fzb(self);
-        if (fyp(pause) == -1)
+            Stage1_ResumeSounds(self);
+        if (Pause_GetState(pause) == -1)
         {
             MoveAndFire((DELTA*)self, paramFrame, d3d, globalParam);
-            fxa(backImage1, gbc((DELTA*)self));
-            fxi(enemyBase);
+            BackImage1_Scroll(backImage1, Delta_GetXSpeed((DELTA*)self));
+            EnemyBase1_ClearRectTable(enemyBase);
         }
-        fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
-        fip((UD3D*)d3d);
-        fxb(backImage1, d3d);
-        fxm(enemyBase, d3d);
-        fxn(enemyBase, d3d);
-        fxo(enemyBase, d3d);
-        fxp(enemyBase, d3d);
-        fxc(backImage1, d3d);
+        ClearViewport((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+        BeginScene((UD3D*)d3d);
+        BackImage1_Draw1(backImage1, d3d);
+        EnemyBase1_Draw1(enemyBase, d3d);
+        EnemyBase1_Draw2(enemyBase, d3d);
+        EnemyBase1_Draw3(enemyBase, d3d);
+        EnemyBase1_Draw4(enemyBase, d3d);
+        BackImage1_Draw2(backImage1, d3d);
         StageDraw((DELTA*)self, paramFrame, d3d, globalParam);
-        fiq((UD3D*)d3d);
-        if (fyp(pause) != -1)
+        EndScene((UD3D*)d3d);
+        if (Pause_GetState(pause) != -1)
             return 0;
-        int result = fxl(enemyBase, d3d, show, globalParam, (E_WEPONS*)Pointers(paramFrame)[0]);
-        return StageMove((DELTA*)self, paramFrame, fyh(enemyBase), fyk(backImage1), result, d3d, globalParam);
+        int result = EnemyBase1_Update(enemyBase, d3d, show, globalParam, (E_WEPONS*)ParamFrame_GetPointers(paramFrame)[0]);
+        return StageMove((DELTA*)self, paramFrame, EnemyBase1_GetRectTable(enemyBase), BackImage1_GetPlaneRectTable(backImage1), result, d3d, globalParam);
     }
 
     public static int Stage2Run(STAGE2* self, MYUD3D* d3d, MYUDINPUT* input, UDSOUND* sound, UDSHOW* show, GLOBALPARAM* globalParam)
     {
         ENEMYBASE2* enemyBase = (ENEMYBASE2*)((byte*)self + 1800);
         UCPARAMFRAME* paramFrame = (UCPARAMFRAME*)((byte*)self + 118000);
-        if (Pointers(paramFrame)[0] == 0)
+        if (ParamFrame_GetPointers(paramFrame)[0] == 0)
         {
             StageBuild((DELTA*)self, paramFrame, d3d, globalParam);
-            ezk((ENEMY_EXPLOSION1*)((byte*)enemyBase + 11204));
-            fag((ENEMY_EXPLOSION2*)((byte*)enemyBase + 19976));
-            fbf((ENEMY_EXPLOSION4*)((byte*)enemyBase + 21384));
-            ezw((ENEMY_EXPLOSION6*)((byte*)enemyBase + 46872));
-            fby((ENEMY_EXPLOSION7*)((byte*)enemyBase + 53040));
-            // The sounds their passes and gtg/gth play, pause and resume.
-            Sounds((byte*)enemyBase + 11204, 8768, 1);
-            Sounds((byte*)enemyBase + 19976, 1400, 1);
-            Sounds((byte*)enemyBase + 21384, 25480, 2);
-            Sounds((byte*)enemyBase + 46872, 0, 1);
-            Sounds((byte*)enemyBase + 53040, 4000, 2);
-            Sounds((byte*)enemyBase + 57288, 19052, 1);
-            Sounds((byte*)enemyBase + 76344, 2620, 1);
-            Sounds((byte*)enemyBase + 83656, 2064, 2);
-            Sounds((byte*)enemyBase + 10920, 0, 1);
-            Sounds((byte*)enemyBase + 16, 10896, 1);
+            EnemyExplosion1_Clear((ENEMY_EXPLOSION1*)((byte*)enemyBase + 11204));
+            EnemyExplosion2_Clear((ENEMY_EXPLOSION2*)((byte*)enemyBase + 19976));
+            EnemyExplosion4_Clear((ENEMY_EXPLOSION4*)((byte*)enemyBase + 21384));
+            EnemyExplosion6_Clear((ENEMY_EXPLOSION6*)((byte*)enemyBase + 46872));
+            EnemyExplosion7_Clear((ENEMY_EXPLOSION7*)((byte*)enemyBase + 53040));
+            // The sounds their passes and EnemyBase2_PauseSounds/EnemyBase2_ResumeSounds play,
+            // pause and resume.
+            CreateSounds((byte*)enemyBase + 11204, 8768, 1);
+            CreateSounds((byte*)enemyBase + 19976, 1400, 1);
+            CreateSounds((byte*)enemyBase + 21384, 25480, 2);
+            CreateSounds((byte*)enemyBase + 46872, 0, 1);
+            CreateSounds((byte*)enemyBase + 53040, 4000, 2);
+            CreateSounds((byte*)enemyBase + 57288, 19052, 1);
+            CreateSounds((byte*)enemyBase + 76344, 2620, 1);
+            CreateSounds((byte*)enemyBase + 83656, 2064, 2);
+            CreateSounds((byte*)enemyBase + 10920, 0, 1);
+            CreateSounds((byte*)enemyBase + 16, 10896, 1);
             backImage2 = (BACKIMAGE2*)calloc(1, (uint)sizeof(BACKIMAGE2));
-            gsh((PLANE2*)backImage2);
-            gsd((SEA2*)((byte*)backImage2 + 224));
+            Plane2_Construct((PLANE2*)backImage2);
+            Sea2_Construct((SEA2*)((byte*)backImage2 + 224));
         }
         int key = PauseKey();
         if (key > 0)
-            gts(self);
+            Stage2_PauseSounds(self);
         else if (key < 0)
-            gtt(self);
-        if (fyp(pause) == -1)
+            Stage2_ResumeSounds(self);
+        if (Pause_GetState(pause) == -1)
         {
             MoveAndFire((DELTA*)self, paramFrame, d3d, globalParam);
-            gsg((SEA2*)((byte*)backImage2 + 224), gbc((DELTA*)self));
-            gsl((PLANE2*)backImage2, gbc((DELTA*)self));
-            gsy(enemyBase);
+            Sea2_Scroll((SEA2*)((byte*)backImage2 + 224), Delta_GetXSpeed((DELTA*)self));
+            Plane2_Scroll((PLANE2*)backImage2, Delta_GetXSpeed((DELTA*)self));
+            EnemyBase2_ClearRectTable(enemyBase);
         }
-        fqh((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
-        fip((UD3D*)d3d);
-        gst(backImage2, d3d);
-        gss(backImage2, d3d);
-        gtc(enemyBase, d3d);
-        gtd(enemyBase, d3d);
-        gte(enemyBase, d3d);
-        gtf(enemyBase, d3d);
-        gsu(backImage2, d3d);
+        ClearViewport((UD3D*)d3d, 0, 0, 3, 0, 1f, 0);
+        BeginScene((UD3D*)d3d);
+        BackImage2_DrawSea(backImage2, d3d);
+        BackImage2_DrawPlane(backImage2, d3d);
+        EnemyBase2_Draw1(enemyBase, d3d);
+        EnemyBase2_Draw2(enemyBase, d3d);
+        EnemyBase2_Draw3(enemyBase, d3d);
+        EnemyBase2_Draw4(enemyBase, d3d);
+        BackImage2_DrawFront(backImage2, d3d);
         StageDraw((DELTA*)self, paramFrame, d3d, globalParam);
-        fiq((UD3D*)d3d);
-        if (fyp(pause) != -1)
+        EndScene((UD3D*)d3d);
+        if (Pause_GetState(pause) != -1)
             return 0;
-        int result = gtb(enemyBase, show, globalParam, (E_WEPONS*)Pointers(paramFrame)[0]);
-        return StageMove((DELTA*)self, paramFrame, gtj(enemyBase), gtn(backImage2), result, d3d, globalParam);
+        int result = EnemyBase2_Update(enemyBase, show, globalParam, (E_WEPONS*)ParamFrame_GetPointers(paramFrame)[0]);
+        return StageMove((DELTA*)self, paramFrame, EnemyBase2_GetRectTable(enemyBase), BackImage2_GetPlaneRectTable(backImage2), result, d3d, globalParam);
     }
 
     // The player's shots: the weapon's square at each live shot's table position.
@@ -671,13 +676,13 @@ internal unsafe partial class Module
             if (*((byte*)self + i * 12 + 8) != 0)
             {
                 SetWorldPosition((UD3D*)d3d, *(float*)((byte*)self + i * 12), *(float*)((byte*)self + i * 12 + 4), 0f);
-                fue((UCSQUARE1*)*(int*)((byte*)self + 24), (UD3D*)d3d, 0);
-                fuf((UCSQUARE1*)*(int*)((byte*)self + 24), (UD3D*)d3d, 5);
+                UcSquare1_SetTexture((UCSQUARE1*)*(int*)((byte*)self + 24), (UD3D*)d3d, 0);
+                UcSquare1_Draw((UCSQUARE1*)*(int*)((byte*)self + 24), (UD3D*)d3d, 5);
             }
         }
     }
 
-    // Both squares while grq has set the warning showing.
+    // Both squares while Warning_Start has set the warning showing.
     public static void WarningDraw(UCWARNING* self, MYUD3D* d3d)
     {
         if (*((byte*)self + 12) != 0)
@@ -685,8 +690,8 @@ internal unsafe partial class Module
             SetWorldPosition((UD3D*)d3d, 0f, 0f, 0f);
             for (int i = 0; i < 2; i++)
             {
-                fue((UCSQUARE1*)*((int*)self + i), (UD3D*)d3d, 0);
-                fuf((UCSQUARE1*)*((int*)self + i), (UD3D*)d3d, 5);
+                UcSquare1_SetTexture((UCSQUARE1*)*((int*)self + i), (UD3D*)d3d, 0);
+                UcSquare1_Draw((UCSQUARE1*)*((int*)self + i), (UD3D*)d3d, 5);
             }
         }
     }

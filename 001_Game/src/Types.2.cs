@@ -9,43 +9,43 @@ public unsafe struct ENEMY_EXPLOSION1
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     public struct _PARAM
     {
-        [FieldOffset(12)] public float ezm;
-        [FieldOffset(16)] public float ezo;
-        [FieldOffset(20)] public byte ezl;
+        [FieldOffset(12)] public float mScale;
+        [FieldOffset(16)] public float mScaleSpeed;
+        [FieldOffset(20)] public byte mAlpha;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     public struct _FLUSH_PARAM
     {
-        [FieldOffset(8)] public float ezp;
-        [FieldOffset(12)] public float ezr;
-        [FieldOffset(16)] public byte ezq;
-        [FieldOffset(17)] public byte ezt;
+        [FieldOffset(8)] public float mScale;
+        [FieldOffset(12)] public float mScaleSpeed;
+        [FieldOffset(16)] public byte mAlpha;
+        [FieldOffset(17)] public byte mAlpha2;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     public struct _SPARK
     {
-        [FieldOffset(8)] public D3DXVECTOR2 fal;
-        [FieldOffset(16)] public byte fak;
+        [FieldOffset(8)] public D3DXVECTOR2 mVelocity;
+        [FieldOffset(16)] public byte mAlpha;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 12)]
     public struct _MAIN_PARAM
     {
-        [FieldOffset(8)] public byte eze;
+        [FieldOffset(8)] public byte mCounter;
     }
 
-    [FieldOffset(8)] public fixed byte _ezh[250 * 24];
-    [FieldOffset(6008)] public fixed byte _eyx[10 * 24];
-    [FieldOffset(6248)] public fixed byte _fae[100 * 24];
-    [FieldOffset(8648)] public fixed byte _ezn[10 * 12];
-    [FieldOffset(8768)] public int fba;
+    [FieldOffset(8)] public fixed byte _mParam[250 * 24];
+    [FieldOffset(6008)] public fixed byte _mFlushParam[10 * 24];
+    [FieldOffset(6248)] public fixed byte _mSpark[100 * 24];
+    [FieldOffset(8648)] public fixed byte _mMainParam[10 * 12];
+    [FieldOffset(8768)] public int mSound;
 
-    public _PARAM* ezh { get { fixed (byte* p = _ezh) return (_PARAM*)p; } }
-    public _FLUSH_PARAM* eyx { get { fixed (byte* p = _eyx) return (_FLUSH_PARAM*)p; } }
-    public _SPARK* fae { get { fixed (byte* p = _fae) return (_SPARK*)p; } }
-    public _MAIN_PARAM* ezn { get { fixed (byte* p = _ezn) return (_MAIN_PARAM*)p; } }
+    public _PARAM* mParam { get { fixed (byte* p = _mParam) return (_PARAM*)p; } }
+    public _FLUSH_PARAM* mFlushParam { get { fixed (byte* p = _mFlushParam) return (_FLUSH_PARAM*)p; } }
+    public _SPARK* mSpark { get { fixed (byte* p = _mSpark) return (_SPARK*)p; } }
+    public _MAIN_PARAM* mMainParam { get { fixed (byte* p = _mMainParam) return (_MAIN_PARAM*)p; } }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 1408)]
@@ -54,18 +54,18 @@ public unsafe struct ENEMY_EXPLOSION2
     [StructLayout(LayoutKind.Explicit, Size = 28)]
     public struct _PARAM
     {
-        [FieldOffset(12)] public float fan;
-        [FieldOffset(16)] public float fao;
-        [FieldOffset(20)] public float far;
-        [FieldOffset(24)] public byte fco;
-        [FieldOffset(25)] public byte fcp;
-        [FieldOffset(26)] public byte fcq;
+        [FieldOffset(12)] public float mFade;
+        [FieldOffset(16)] public float mScale;
+        [FieldOffset(20)] public float mScale2;
+        [FieldOffset(24)] public byte mState;
+        [FieldOffset(25)] public byte mAlpha;
+        [FieldOffset(26)] public byte mAlpha2;
     }
 
-    [FieldOffset(0)] public fixed byte _fal[50 * 28];
-    [FieldOffset(1400)] public int fbh;
+    [FieldOffset(0)] public fixed byte _mParam[50 * 28];
+    [FieldOffset(1400)] public int mSound;
 
-    public _PARAM* fal { get { fixed (byte* p = _fal) return (_PARAM*)p; } }
+    public _PARAM* mParam { get { fixed (byte* p = _mParam) return (_PARAM*)p; } }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 13668)]
@@ -80,13 +80,13 @@ public unsafe struct ENEMY_EXPLOSION3
     [StructLayout(LayoutKind.Explicit, Size = 20)]
     public struct _EX_PARAM { }
 
-    // The effect pools, which fas clears as one block.
+    // The effect pools, which EnemyExplosion3_Clear clears as one block.
     [StructLayout(LayoutKind.Explicit, Size = 13640)]
     public struct _POOLS { }
 
-    [FieldOffset(0)] public _POOLS fav;
-    [FieldOffset(13640)] public int fcw;
-    [FieldOffset(13644)] public int fcx;
+    [FieldOffset(0)] public _POOLS mPools;
+    [FieldOffset(13640)] public int mSound1;
+    [FieldOffset(13644)] public int mSound2;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 25488)]
@@ -98,9 +98,9 @@ public unsafe struct ENEMY_EXPLOSION4
     [StructLayout(LayoutKind.Explicit, Size = 12)]
     public struct _SMOKE_SUB { }
 
-    [FieldOffset(24)] public fixed byte fbd[4896];
-    [FieldOffset(25480)] public int fed;
-    [FieldOffset(25484)] public int fee;
+    [FieldOffset(24)] public fixed byte mPool[4896];
+    [FieldOffset(25480)] public int mSound1;
+    [FieldOffset(25484)] public int mSound2;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 4084)]
@@ -109,7 +109,7 @@ public unsafe struct ENEMY_EXPLOSION5
     [StructLayout(LayoutKind.Explicit, Size = 12)]
     public struct _EX_PARAM { }
 
-    [FieldOffset(4000)] public fixed int fek[2];
+    [FieldOffset(4000)] public fixed int mSounds[2];
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 6168)]
@@ -118,24 +118,24 @@ public unsafe struct ENEMY_EXPLOSION6
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     public struct _PARAM
     {
-        [FieldOffset(12)] public float fai;
-        [FieldOffset(16)] public float faj;
-        [FieldOffset(20)] public byte fah;
+        [FieldOffset(12)] public float mScale;
+        [FieldOffset(16)] public float mScaleSpeed;
+        [FieldOffset(20)] public byte mAlpha;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 16)]
     public struct _MAIN_PARAM
     {
-        [FieldOffset(8)] public byte fbb;
-        [FieldOffset(12)] public EXTA_EXPLOSIONKIND fbc;
+        [FieldOffset(8)] public byte mCounter;
+        [FieldOffset(12)] public EXTA_EXPLOSIONKIND mKind;
     }
 
-    [FieldOffset(0)] public int fbg;
-    [FieldOffset(4)] public fixed byte _fab[250 * 24];
-    [FieldOffset(6004)] public fixed byte _ezv[10 * 16];
+    [FieldOffset(0)] public int mSound;
+    [FieldOffset(4)] public fixed byte _mParam[250 * 24];
+    [FieldOffset(6004)] public fixed byte _mMainParam[10 * 16];
 
-    public _PARAM* fab { get { fixed (byte* p = _fab) return (_PARAM*)p; } }
-    public _MAIN_PARAM* ezv { get { fixed (byte* p = _ezv) return (_MAIN_PARAM*)p; } }
+    public _PARAM* mParam { get { fixed (byte* p = _mParam) return (_PARAM*)p; } }
+    public _MAIN_PARAM* mMainParam { get { fixed (byte* p = _mMainParam) return (_MAIN_PARAM*)p; } }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 4072)]
@@ -144,7 +144,7 @@ public unsafe struct ENEMY_EXPLOSION7
     [StructLayout(LayoutKind.Explicit, Size = 12)]
     public struct _EX_PARAM { }
 
-    [FieldOffset(4000)] public fixed int fel[2];
+    [FieldOffset(4000)] public fixed int mSounds[2];
 }
 
 public enum EXTA_EXPLOSIONKIND
@@ -265,8 +265,8 @@ public unsafe struct ENEMY9
     [StructLayout(LayoutKind.Explicit, Size = 12)]
     public struct _SMOKE_PARAM { }
 
-    [FieldOffset(2480)] public fixed byte eqn[4];
-    [FieldOffset(2484)] public int eqt;
+    [FieldOffset(2480)] public fixed byte mRectSlot[4];
+    [FieldOffset(2484)] public int mLiveCount;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 6112)]
@@ -305,7 +305,7 @@ public unsafe struct ENEMY23
     [FieldOffset(2620)] public int PIRU1;
 }
 
-// The first part of ENEMY23 (eup casts ENEMY23* to it).
+// The first part of ENEMY23 (Enemy23_CheckHit casts ENEMY23* to it).
 [StructLayout(LayoutKind.Explicit, Size = 2232)]
 public unsafe struct ENEMY23_1
 {

@@ -33,15 +33,16 @@ public unsafe struct _WEPONS_CIRCLE_TABLE
     [FieldOffset(4)] public D3DXVECTOR2 pos;
 }
 
-// One record of an enemy rect table, filled by gra: position at 0, rect pointer at 12, rect count
-// at 16, hit flag at 20, state at 24 (1 in use, -1 hit), explosion type at 28, shield at 32,
-// photon flag at 36, counter at 40, rotation at 44 and the two bounding vectors at 108.
+// One record of an enemy rect table, filled by SetEnemyRectTable: position at 0, rect pointer at
+// 12, rect count at 16, hit flag at 20, state at 24 (1 in use, -1 hit), explosion type at 28,
+// shield at 32, photon flag at 36, counter at 40, rotation at 44 and the two bounding vectors at
+// 108.
 [StructLayout(LayoutKind.Explicit, Size = 132)]
 public unsafe struct _ENEMY_RECT_TABLE
 {
-    [FieldOffset(20)] public int eqs;
-    [FieldOffset(24)] public int eqp;
-    [FieldOffset(28)] public int erc;
+    [FieldOffset(20)] public int mHitEnable;
+    [FieldOffset(24)] public int mState;
+    [FieldOffset(28)] public int mExType;
 }
 
 // One record of a plane rect table: type at 0 and a rect at 4.
@@ -50,13 +51,13 @@ public unsafe struct _PLANE_RECT_TABLE
 {
 }
 
-// Vectors at 0 and 16 (fcn).
+// Vectors at 0 and 16 (PowRectTable_Construct).
 [StructLayout(LayoutKind.Explicit, Size = 24)]
 public unsafe struct _POW_RECT_TABLE
 {
 }
 
-// Vectors at 4 and 16 (gas).
+// Vectors at 4 and 16 (DeltaRectTable_Construct).
 [StructLayout(LayoutKind.Explicit, Size = 28)]
 public unsafe struct _DELTA_RECT_TABLE
 {
@@ -78,7 +79,7 @@ public unsafe struct GLOBALPARAM
     [FieldOffset(28)] public byte Difficulty;
 }
 
-// Font at 0, the device at 64 (fzp) and the pointers at 84..136 that fpl clears.
+// Font at 0, the device at 64 (CreateLine) and the pointers at 84..136 that UD3D_Construct clears.
 [StructLayout(LayoutKind.Explicit, Size = 140)]
 public unsafe struct UD3D
 {

@@ -279,7 +279,7 @@ public unsafe struct BOMBEX_DESTROY
         [FieldOffset(20)] public float mInsert;
     }
 
-    // CREATE_BOMBEX_DESTROY clears the records from the start of the object.
+    // BombExDestroyInit clears the records from the start of the object.
     [FieldOffset(0)] public fixed byte _param[80 * 24];
     [FieldOffset(1920)] public UCG_SQUARE1 mUCG_SQUARE1;
     [FieldOffset(1924)] public UCG_MESH1 mUCG_MESH1;
@@ -594,31 +594,31 @@ public unsafe struct UCPARAMFRAME
     [FieldOffset(60)] public float P_s_scale;
 }
 
-// The rect table is at 100 (fyf); the code reaches the other members only by name.
+// The rect table is at 100 (PowUnit_GetRectTable); the code reaches the other members only by name.
 [StructLayout(LayoutKind.Explicit, Size = 284)]
 public unsafe struct POWUNIT
 {
     [StructLayout(LayoutKind.Explicit, Size = 2)]
     public struct _VERTEX
     {
-        [FieldOffset(0)] public byte faq;
-        [FieldOffset(1)] public byte far;
+        [FieldOffset(0)] public byte mRectSlot;
+        [FieldOffset(1)] public byte mType;
     }
 
     [StructLayout(LayoutKind.Explicit, Size = 20)]
     public struct _PARAM
     {
-        [FieldOffset(8)] public int fdt;
-        [FieldOffset(12)] public float fdu;
-        [FieldOffset(16)] public float fdv;
+        [FieldOffset(8)] public int mType;
+        [FieldOffset(12)] public float mSpeed;
+        [FieldOffset(16)] public float mOffset;
     }
 
-    [FieldOffset(0)] public int ezb;
+    [FieldOffset(0)] public int mSound;
     [FieldOffset(4)] public fixed byte _vertices[6 * 2];
-    [FieldOffset(124)] public fixed byte _fdf[6 * 20];
+    [FieldOffset(124)] public fixed byte _mPickup[6 * 20];
 
     public _VERTEX* vertices { get { fixed (byte* p = _vertices) return (_VERTEX*)p; } }
-    public _PARAM* fdf { get { fixed (byte* p = _fdf) return (_PARAM*)p; } }
+    public _PARAM* mPickup { get { fixed (byte* p = _mPickup) return (_PARAM*)p; } }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 32)]
@@ -681,7 +681,7 @@ public unsafe struct MYUDINPUT { }
 [StructLayout(LayoutKind.Explicit, Size = 296)]
 public unsafe struct UDSHOW
 {
-    [FieldOffset(32)] public int __unnamed000;
+    [FieldOffset(32)] public int mValue;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 4)]

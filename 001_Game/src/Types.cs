@@ -117,9 +117,9 @@ public unsafe struct ERROR_LOG { }
 public unsafe struct CD3DMesh
 {
     [FieldOffset(0)] public int m_pLocalMesh;   // ID3DXMesh*
-    [FieldOffset(4)] public int fge;            // D3DMATERIAL9 array, 68 bytes each
-    [FieldOffset(12)] public int fgd;           // material count
-    [FieldOffset(16)] public int fgh;           // FVF
+    [FieldOffset(4)] public int m_pMaterials;            // D3DMATERIAL9 array, 68 bytes each
+    [FieldOffset(12)] public int m_dwNumMaterials;           // material count
+    [FieldOffset(16)] public int m_dwFVF;           // FVF
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 32)]
@@ -167,5 +167,5 @@ public unsafe struct COLUMN_OF_WATER
 [StructLayout(LayoutKind.Explicit, Size = 80)]
 public unsafe struct ENEMY_WAVE1
 {
-    [FieldOffset(76)] public int fen;
+    [FieldOffset(76)] public int mSound;
 }

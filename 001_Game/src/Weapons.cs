@@ -8,7 +8,7 @@ internal unsafe partial class Module
     /// Frees the hit circle entry and the grenade slot that holds it: GrenadeCheckDestroy plays the
     /// impact sound but, unlike the other checks, leaves both set.
     /// </summary>
-    public static unsafe void eim(MYGRENADE* grenade, _WEPONS_CIRCLE_TABLE* circle_table, byte circle_index)
+    public static unsafe void GrenadeFreeHit(MYGRENADE* grenade, _WEPONS_CIRCLE_TABLE* circle_table, byte circle_index)
     {
         *(int*)((nint)circle_table + circle_index * 28) = 0;
         for (byte i = 0; i < 8; i = (byte)(i + 1))
@@ -26,7 +26,7 @@ internal unsafe partial class Module
     /// frames (the byte at 2204) before the next one. Plasma has no hit check, so its entries are
     /// not deleted on a hit; the level is the power.
     /// </summary>
-    public static unsafe void eld(MYPLASMA* plasma, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos, byte p_wait, float p_size, byte p_level)
+    public static unsafe void PlasmaLaunch(MYPLASMA* plasma, _WEPONS_RECT_TABLE* rect_table, D3DXVECTOR3* myPos, byte p_wait, float p_size, byte p_level)
     {
         for (byte i = 0; i < 4; i = (byte)(i + 1))
         {
@@ -49,10 +49,10 @@ internal unsafe partial class Module
 
     /// <summary>
     /// Starts the charge shot's hit effect at p_pos. The param block holds the position, then use,
-    /// opacity, size and a size rate (CREATE_CHARGESHOT_DESTROY clears it as 4-byte fields); the
+    /// opacity, size and a size rate (ChargeShotDestroyInit clears it as 4-byte fields); the
     /// four chips start from the hit point and fly off at their fixed angles.
     /// </summary>
-    public static unsafe void eoh(CHARGESHOT_DESTROY* a, D3DXVECTOR2* p_pos, float p_size)
+    public static unsafe void ChargeShotDestroyAdd(CHARGESHOT_DESTROY* a, D3DXVECTOR2* p_pos, float p_size)
     {
         memcpy(&a->param.pos, p_pos, 8);
         *(int*)((byte*)&a->param + 8) = 1;
@@ -67,10 +67,10 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// As NORMALSHOT_DESTROY_RESET, over the 40 records of 80 bytes: use and opacity follow mInPos
+    /// As NormalShotDestroyAdd, over the 40 records of 80 bytes: use and opacity follow mInPos
     /// and mSize. The request is dropped when every record is in use.
     /// </summary>
-    public static unsafe void eoq(NEUTRINO_DESTROY* a, D3DXVECTOR2* p_pos)
+    public static unsafe void NeutrinoDestroyAdd(NEUTRINO_DESTROY* a, D3DXVECTOR2* p_pos)
     {
         byte i = 0;
         for (; i < 40; i++)
@@ -81,7 +81,7 @@ internal unsafe partial class Module
                 continue;
             }
             memcpy(&param->mInPos, p_pos, 8);
-            egf(&param->mSize, 0.5f, 0.5f);
+            ConstructVector2(&param->mSize, 0.5f, 0.5f);
             *(int*)((byte*)param + 16) = 1;
             *(int*)((byte*)param + 20) = 255;
             break;
@@ -89,10 +89,10 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// As NORMALSHOT_DESTROY_RESET, over the 40 records of 1034 bytes: a use flag, then the
+    /// As NormalShotDestroyAdd, over the 40 records of 1034 bytes: a use flag, then the
     /// explosion's position (_EX_PARAM) and its opacity.
     /// </summary>
-    public static unsafe void ROCKET_DESTROY_RESET(ROCKET_DESTROY* a, D3DXVECTOR2* p_pos)
+    public static unsafe void RocketDestroyAdd(ROCKET_DESTROY* a, D3DXVECTOR2* p_pos)
     {
         byte i = 0;
         for (; i < 40; i++)
@@ -103,15 +103,15 @@ internal unsafe partial class Module
                 continue;
             }
             *(int*)param = 1;
-            egg((D3DXVECTOR3*)(param + 4), p_pos->x, p_pos->y, 0);
+            ConstructVector3((D3DXVECTOR3*)(param + 4), p_pos->x, p_pos->y, 0);
             *(int*)(param + 16) = 255;
             break;
         }
     }
 
     /// <summary>
-    /// The slot-0 weapon that gnc recorded in the 16-bit word at 0 (code n is bit n - 1): 6
-    /// (search) or 3 (laser), else 0.
+    /// The slot-0 weapon that GlobalParam_AddWeapon recorded in the 16-bit word at 0 (code n is bit
+    /// n - 1): 6 (search) or 3 (laser), else 0.
     /// </summary>
     public static unsafe int GET_WEAPON_TYPE(GLOBALPARAM* GlobalParam)
     {
@@ -148,11 +148,11 @@ internal unsafe partial class Module
     private static unsafe void BombHit(BOMBEX_DESTROY* p_BombExDestroy, BOMBSPRAY_DESTROY* p_BombSprayDestroy, D3DXVECTOR2* p_pos, byte p_type, int sound)
     {
         D3DXVECTOR2 size;
-        egf(&size, 1f, 1f);
-        BOMBEX_DESTROY_RESET(p_BombExDestroy, p_pos, p_type);
-        BOMBSPRAY_DESTROY_RESET(p_BombSprayDestroy, p_pos, &size);
-        fsb(sound, 0u, 0u);
-        fsf(sound, 0u);
+        ConstructVector2(&size, 1f, 1f);
+        BombExDestroyAdd(p_BombExDestroy, p_pos, p_type);
+        BombSprayDestroyAdd(p_BombSprayDestroy, p_pos, &size);
+        PlaySoundBuffer(sound, 0u, 0u);
+        SetSoundBufferPosition(sound, 0u);
     }
 
     /// <summary>
@@ -162,16 +162,16 @@ internal unsafe partial class Module
     public static unsafe void CHECK_ROCKET(MYROCKET* rocket, ROCKET_DESTROY* p_RocketDestroy, BOMBSPRAY_DESTROY* p_BombSprayDestroy, _WEPONS_RECT_TABLE* rect_table)
     {
         D3DXVECTOR2 size;
-        egf(&size, 1f, 1f);
+        ConstructVector2(&size, 1f, 1f);
         for (byte i = 0; i < 80; i = (byte)(i + 1))
         {
             D3DXVECTOR2* pos = TakeHit((byte*)((nint)rocket + (nint)416 + i * 12), rect_table);
             if (pos != null)
             {
-                ROCKET_DESTROY_RESET(p_RocketDestroy, pos);
-                BOMBSPRAY_DESTROY_RESET(p_BombSprayDestroy, pos, &size);
-                fsb(*(USOUNDBUFFER**)((nint)rocket + (nint)12), 0u, 0u);
-                fsf(*(USOUNDBUFFER**)((nint)rocket + (nint)12), 0u);
+                RocketDestroyAdd(p_RocketDestroy, pos);
+                BombSprayDestroyAdd(p_BombSprayDestroy, pos, &size);
+                PlaySoundBuffer(*(USOUNDBUFFER**)((nint)rocket + (nint)12), 0u, 0u);
+                SetSoundBufferPosition(*(USOUNDBUFFER**)((nint)rocket + (nint)12), 0u);
             }
         }
     }
@@ -229,7 +229,7 @@ internal unsafe partial class Module
     // The destructors release the squares the weapon holds ahead of its first state block (its
     // sounds are not released, as in every destructor). MYSEARCH's are the fields its constructor
     // clears besides the sound.
-    public static unsafe void MYFADE_DESTROY(MYFADE* a)
+    public static unsafe void DestructFade(MYFADE* a)
     {
         for (int i = 0; i < 36; i += 4)
         {
@@ -237,20 +237,20 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void MYSEARCH_DESTROY(MYSEARCH* a)
+    public static unsafe void DestructSearch(MYSEARCH* a)
     {
         Wepons_ReleaseSquare(&a->mWepons);
         Wepons_ReleaseSquare(&a->mWeponsKind);
         Wepons_ReleaseSquare(&a->mWeponsIndex);
     }
 
-    public static unsafe void MYROCKET_DESTROY(MYROCKET* a)
+    public static unsafe void DestructRocket(MYROCKET* a)
     {
         Wepons_ReleaseSquare((int*)a);
         Wepons_ReleaseSquare((int*)((nint)a + 4));
     }
 
-    public static unsafe void GRENADE_DESTROY(MYGRENADE* a)
+    public static unsafe void DestructGrenade(MYGRENADE* a)
     {
         for (int i = 0; i < 16; i += 4)
         {
@@ -260,11 +260,11 @@ internal unsafe partial class Module
 
     // MYNEUTRINO and MYPLASMA keep about 300 bytes ahead of their state whose objects are not
     // shown, so they release nothing.
-    public static unsafe void CHANGE_NEUTRINO_DESTROY(MYNEUTRINO* a)
+    public static unsafe void DestructNeutrino(MYNEUTRINO* a)
     {
     }
 
-    public static unsafe void PLASMA_DESTROY(MYPLASMA* a)
+    public static unsafe void DestructPlasma(MYPLASMA* a)
     {
     }
 }

@@ -151,15 +151,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy200_7Shoot(ENEMY200_7* self, E_WEPONS* weapons, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Boss1Update1(BOSS1* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Boss1Update2(BOSS1* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Boss1Update3(BOSS1* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
     /// <summary>
     /// Rotation angles for the D3DX matrix builders are in radians and are single-precision floats.
     /// Degrees must be converted first: 90 degrees is about 1.5708.
@@ -206,76 +197,10 @@ internal unsafe partial class Module
     public static extern double atan2(double y, double x);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void Boss2Update1(BOSS2* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Boss2Update2(BOSS2* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Boss2Draw(BOSS2* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy1Update1(ENEMY1* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy1Update2(ENEMY1* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy1Update3(ENEMY1* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy10Update1(ENEMY10* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy10Update2(ENEMY10* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy10Update3(ENEMY10* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy2Update1(ENEMY2* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy2Update2(ENEMY2* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy2Update3(ENEMY2* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void ColumnOfWaterUpdate(COLUMN_OF_WATER* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy200_7Update(ENEMY200_7* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy21Update1(ENEMY21* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy21Update2(ENEMY21* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy21Update3(ENEMY21* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy22SetParam(ENEMY22* self, ENEMY22._PARAM* param);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy22Update1(ENEMY22* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy22Update2(ENEMY22* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy22Draw(ENEMY22* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy23Update1(ENEMY23* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy23Update2(ENEMY23* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy23Update3(ENEMY23* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy23_1Update1(ENEMY23_1* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
@@ -285,15 +210,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy23_1Update3(ENEMY23_1* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy24Update1(ENEMY24* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy24Update2(ENEMY24* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy24Update3(ENEMY24* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
     /// <summary>
     /// The angle is a float here, but Enemy27Shoot1 takes a double. Passing the same value to both
     /// gives results that can differ in the last bits.
@@ -303,49 +219,13 @@ internal unsafe partial class Module
     public static extern void Enemy25Shoot(ENEMY25* self, MYUD3D* d3d, E_WEPONS* weapons, _ENEMY_RECT_TABLE* enemyTable, D3DXVECTOR3* position, float angle);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy25Update1(ENEMY25* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy25Update2(ENEMY25* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy25Draw(ENEMY25* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy26Update1(ENEMY26* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy26Update2(ENEMY26* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy27Shoot1(ENEMY27* self, E_WEPONS* weapons, D3DXVECTOR3* position, double angle);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy27Shoot2(ENEMY27* self, E_WEPONS* weapons, _ENEMY_RECT_TABLE* enemyTable, D3DXVECTOR3* position, float angle);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy27Update1(ENEMY27* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy27Update2(ENEMY27* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy27Update3(ENEMY27* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy28Shoot(ENEMY28* self, E_WEPONS* weapons, _ENEMY_RECT_TABLE* enemyTable, D3DXVECTOR3* position, float angle);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy28Update(ENEMY28* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy28Draw(ENEMY28* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy29Update(ENEMY29* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy29Draw(ENEMY29* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy3SetRect(ENEMY3* self, _ENEMY_RECT_TABLE* enemyTable, byte index, uint width, uint height);
@@ -354,64 +234,7 @@ internal unsafe partial class Module
     public static extern void Enemy3Shoot(ENEMY3* self, E_WEPONS* weapons, _ENEMY_RECT_TABLE* enemyTable, D3DXVECTOR3* position);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy3Update1(ENEMY3* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy3Update2(ENEMY3* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy3Update3(ENEMY3* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy3Update4(ENEMY3* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy4Update1(ENEMY4* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy4Update2(ENEMY4* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy4Update3(ENEMY4* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy5Update1(ENEMY5* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy5Update2(ENEMY5* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy6Update1(ENEMY6* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy6Update2(ENEMY6* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy6Update3(ENEMY6* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void Enemy7Shoot(ENEMY7* self, E_WEPONS* weapons, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy7Update(ENEMY7* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy9Update1(ENEMY9* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Enemy9Update2(ENEMY9* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyExplosion1Update(ENEMY_EXPLOSION1* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyExplosion6Update(ENEMY_EXPLOSION6* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyExplosion2Update(ENEMY_EXPLOSION2* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyExplosion3Update(ENEMY_EXPLOSION3* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
     /// <summary>
     /// A negative argument gives NaN, not an exception. Comparing squared distances avoids the call
     /// entirely when only ordering matters.
@@ -419,24 +242,6 @@ internal unsafe partial class Module
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double sqrt(double x);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyExplosion4Update(ENEMY_EXPLOSION4* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyExplosion5Update(ENEMY_EXPLOSION5* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyExplosion7Update(ENEMY_EXPLOSION7* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void PowUnitUpdate1(POWUNIT* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void PowUnitUpdate2(POWUNIT* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void PowUnitUpdate3(POWUNIT* self, MYUD3D* d3d, _ENEMY_RECT_TABLE* enemyTable);
     /// <summary>
     /// exp overflows to positive infinity once x exceeds about 709.78. Anything past that can no
     /// longer be compared meaningfully.
@@ -495,9 +300,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int D3DXCreateCompressedAnimationSet(sbyte* name, double ticksPerSecond, int playback, ID3DXBuffer* compressedData, uint callbackKeyCount, _D3DXKEY_CALLBACK* callbackKeys, ID3DXCompressedAnimationSet** animationSet);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void MeshAnimationDrawContainer(CD3DMeshAnimation* self, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame);
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int _mbscmp(byte* first, byte* second);
@@ -874,15 +676,6 @@ internal unsafe partial class Module
     public static extern void WaveShaderSetParams(WAVE_SHADER* self, UD3D* d3d, _D3DXMATRIXA16* world, D3DXVECTOR4* light, D3DXVECTOR4* wave);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void SeaUpdate(SEA* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Plane1Update1(PLANE1* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Plane1Update2(PLANE1* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern void DeltaUpdate1(DELTA* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -893,21 +686,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void TitleUpdate1(UTITLE* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void CursorDraw(CURSOR* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void TitleUpdate2(UTITLE* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void TitleUpdate3(UTITLE* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void TitleUpdate4(UTITLE* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void TitleUpdate5(UTITLE* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ChangeWeaponsUpdate1(UCCHANGEWEPONS* self, MYUD3D* d3d);
@@ -923,69 +701,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ChangeWeaponsUpdate5(UCCHANGEWEPONS* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyMissile1Update1(E_MISSILE1* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyLightning1Update(E_LIGHTNING1* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyExplosionShot1Update(E_EXPLOSIONSHOT1* self, MYUD3D* d3d, _WEPONS_CIRCLE_TABLE* circleTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyHoming3Update(E_HORMING3* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyHoming2Update(E_HORMING2* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyHoming1Update(E_HORMING1* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyMissile1Update2(E_MISSILE1* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyNormalShot7Update(E_NORMSHOT7* self, MYUD3D* d3d, _WEPONS_CIRCLE_TABLE* circleTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyNormalShot6Update(E_NORMSHOT6* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyNormalShot5Update(E_NORMSHOT5* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyNormalShot4Update(E_NORMSHOT4* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyNormalShot3Update(E_NORMSHOT3* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyNormalShot2Update(E_NORMSHOT2* self, MYUD3D* d3d, _WEPONS_LINE_TABLE* lineTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyNormalShotUpdate(E_NORMSHOT* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyLaser5Update(E_LASER5* self, MYUD3D* d3d, _WEPONS_LINE_TABLE* lineTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyLaser4Update(E_LASER4* self, MYUD3D* d3d, _WEPONS_LINE_TABLE* lineTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyLaser3Update1(E_LASER3* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyLaser2Update(E_LASER2* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyLaser1Update1(E_LASER1* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable, D3DXVECTOR3* position);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyLaser3Update2(E_LASER3* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void EnemyLaser1Update2(E_LASER1* self, MYUD3D* d3d, _WEPONS_RECT_TABLE* rectTable);
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double fabs(double x);
@@ -1118,24 +833,6 @@ internal unsafe partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void MeshToShadowDraw(CD3DMeshToShadow* self, UD3D* d3d, _D3DXMATRIXA16* world);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void MeshAnimationToShadowDrawContainer(CD3DMeshAnimationToShadow* self, UD3D* d3d, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void MeshAnimationToShaderDrawContainer(CD3DMeshAnimationToShader* self, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void MeshSkinAnimationToShaderDrawContainer(CD3DMeshSkinAnimationToShader* self, _D3DXMESHCONTAINER* meshContainer, _D3DXFRAME* frame);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Sea2Update(SEA2* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Plane2Update1(PLANE2* self, MYUD3D* d3d);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void Plane2Update2(PLANE2* self, MYUD3D* d3d);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void BackImage2Draw(BACKIMAGE2* self, MYUD3D* d3d);

@@ -18,7 +18,7 @@ partial class Module
             if ((((uint)life) != 0)) {
                 D3DXVECTOR3* pos = ((D3DXVECTOR3*)((((byte*)self) + (128 + ((i * 28) + 4)))));
                 D3DXVECTOR3* move = ((D3DXVECTOR3*)((((byte*)self) + (128 + ((i * 28) + 16)))));
-                eis(pos, move);
+                AddVector3(pos, move);
                 // Each update lowers life by 10 and writes it back as one byte. For example, 200
                 // becomes 190.
                 int next = (life - 10);
@@ -29,9 +29,9 @@ partial class Module
     
     /// <summary>
     /// Frees every hit rectangle that is tied to the enemy numbered enemy_index. When no slot is
-    /// left in use afterwards, it passes the sound handle to fsi.
+    /// left in use afterwards, it passes the sound handle to StopSoundBuffer.
     /// </summary>
-    public static unsafe void ghu(E_LIGHTNING1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
+    public static unsafe void Lightning1_ReleaseEnemy(E_LIGHTNING1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
     {
         int i = new int();
         for (i = 0; i < 10; i++) {
@@ -57,7 +57,7 @@ partial class Module
             }
         }
         if ((j >= 10)) {
-            fsi(*((int*)(((byte*)self) + 2944)));
+            StopSoundBuffer(*((int*)(((byte*)self) + 2944)));
         }
     }
     
@@ -66,17 +66,17 @@ partial class Module
     /// </summary>
     public static unsafe void Lightning1_PauseSound(E_LIGHTNING1* self)
     {
-        fsj(*((int*)(((byte*)self) + 2944)));
+        PauseSoundBuffer(*((int*)(((byte*)self) + 2944)));
     }
     
     public static unsafe void Lightning1_ResumeSound(E_LIGHTNING1* self)
     {
-        // fsb is called again only when egn reports nonzero for the handle, so a sound that egn
-        // reports as zero is left alone.
-        int paused = egn((USOUNDBUFFER*)*((int*)(((byte*)self) + 2944)));
+        // PlaySoundBuffer is called again only when GetSoundBufferStatus reports nonzero for the
+        // handle, so a sound that GetSoundBufferStatus reports as zero is left alone.
+        int paused = GetSoundBufferStatus((USOUNDBUFFER*)*((int*)(((byte*)self) + 2944)));
         if ((((uint)paused) != 0)) {
             int sound = *((int*)(((byte*)self) + 2944));
-            fsb(sound, 0, 0);
+            PlaySoundBuffer(sound, 0, 0);
         }
     }
 #endregion
@@ -84,7 +84,7 @@ partial class Module
 #region ミサイル
     public static unsafe E_MISSILE1._DESTROY_PARAM* Missile1DestroyParam_Construct(E_MISSILE1._DESTROY_PARAM* self)
     {
-        egg(((D3DXVECTOR3*)(((byte*)self) + 8)));
+        ConstructVector3(((D3DXVECTOR3*)(((byte*)self) + 8)));
         return self;
     }
     
@@ -101,7 +101,7 @@ partial class Module
         // apart, so entry 2 is at base plus 64.
         for (int i = 0; (i < 50); i += 1) {
             int tale = *((int*)(((byte*)self) + 2012));
-            fvg((POLY_LINE*)(tale + (i * 32)));
+            PolyLine_Reset((POLY_LINE*)(tale + (i * 32)));
         }
     }
     
@@ -130,11 +130,11 @@ partial class Module
                 *((float*)(((byte*)self) + (12 + ((i * 40) + 28)))) = p_turn_add_speed;
                 *((float*)(((byte*)self) + (12 + ((i * 40) + 32)))) = p_max_speed;
                 *((float*)(((byte*)self) + (12 + ((i * 40) + 36)))) = p_add_speed;
-                // The fire sound at 3016 is passed to fsb and then fsf only after a missile has
-                // taken a slot.
+                // The fire sound at 3016 is passed to PlaySoundBuffer and then
+                // SetSoundBufferPosition only after a missile has taken a slot.
                 int sound = *((int*)(((byte*)self) + 3016));
-                fsb(sound, 0, 0);
-                fsf(*((int*)(((byte*)self) + 3016)), 0);
+                PlaySoundBuffer(sound, 0, 0);
+                SetSoundBufferPosition(*((int*)(((byte*)self) + 3016)), 0);
                 break;
             }
         }
@@ -147,24 +147,24 @@ partial class Module
     public static unsafe void Missile1_PauseSound(E_MISSILE1* self)
     {
         int fireSound = *((int*)(((byte*)self) + 3016));
-        fsj(fireSound);
+        PauseSoundBuffer(fireSound);
         int hitSound = *((int*)(((byte*)self) + 3020));
-        fsj(hitSound);
+        PauseSoundBuffer(hitSound);
     }
     
     public static unsafe void Missile1_ResumeSound(E_MISSILE1* self)
     {
         int fireSound = *((int*)(((byte*)self) + 3016));
-        int firePaused = egn((USOUNDBUFFER*)fireSound);
+        int firePaused = GetSoundBufferStatus((USOUNDBUFFER*)fireSound);
         if ((((uint)firePaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 3016));
-            fsb(sound, 0, 0);
+            PlaySoundBuffer(sound, 0, 0);
         }
         int hitSound = *((int*)(((byte*)self) + 3020));
-        int hitPaused = egn((USOUNDBUFFER*)hitSound);
+        int hitPaused = GetSoundBufferStatus((USOUNDBUFFER*)hitSound);
         if ((((uint)hitPaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 3020));
-            fsb(sound, 0, 0);
+            PlaySoundBuffer(sound, 0, 0);
         }
     }
 #endregion
@@ -172,31 +172,31 @@ partial class Module
 #region 通常弾
     public static unsafe E_NORMSHOT._PARAM* NormShotParam_Construct(E_NORMSHOT._PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 4)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 4)));
         return self;
     }
     
     public static unsafe E_NORMSHOT._DESTROY_PARAM* NormShotDestroyParam_Construct(E_NORMSHOT._DESTROY_PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 8)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 8)));
         return self;
     }
     
     public static unsafe E_NORMSHOT._TALE_PARAM* NormShotTaleParam_Construct(E_NORMSHOT._TALE_PARAM* self)
     {
-        egf(((D3DXVECTOR2*)self));
+        ConstructVector2(((D3DXVECTOR2*)self));
         return self;
     }
     
     /// <summary>
-    /// The pointer at offset 0 is cleared after egv, so a second call does nothing.
+    /// The pointer at offset 0 is cleared after DeleteSquare, so a second call does nothing.
     /// </summary>
-    public static unsafe void gim(E_NORMSHOT* self)
+    public static unsafe void NormShot_Release(E_NORMSHOT* self)
     {
         if ((((uint)(*((int*)self))) != 0)) {
             UCSQUARE1* square = ((UCSQUARE1*)(*((int*)self)));
             if ((square != null)) {
-                egv(square, 1);
+                DeleteSquare(square, 1);
             }
             *((int*)self) = 0;
         }
@@ -282,7 +282,7 @@ partial class Module
 
     public static unsafe E_NORMSHOT2._DESTROY_PARAM* NormShot2DestroyParam_Construct(E_NORMSHOT2._DESTROY_PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 8)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 8)));
         return self;
     }
     
@@ -300,10 +300,10 @@ partial class Module
         for (int i = 0; (i < 20); i = (i + 1)) {
             if ((*(((byte*)self) + (8 + (i)))) == 0) {
                 *(((byte*)self) + (8 + (i))) = ((byte)SetWeponsLineTable(line_table, 20, 8, p_pos, p_angle, 10, 1, 0, 0f));
-                // The sound at 348 is passed to fsb and fsf whenever a free slot was found,
-                // whatever SetWeponsLineTable returned.
-                fsb(*((int*)(((byte*)self) + 348)), 0, 0);
-                fsf(*((int*)(((byte*)self) + 348)), 0);
+                // The sound at 348 is passed to PlaySoundBuffer and SetSoundBufferPosition whenever
+                // a free slot was found, whatever SetWeponsLineTable returned.
+                PlaySoundBuffer(*((int*)(((byte*)self) + 348)), 0, 0);
+                SetSoundBufferPosition(*((int*)(((byte*)self) + 348)), 0);
                 break;
             }
         }
@@ -312,36 +312,36 @@ partial class Module
     public static unsafe void NormShot2_PauseSound(E_NORMSHOT2* self)
     {
         int sound = *((int*)(((byte*)self) + 348));
-        fsj(sound);
+        PauseSoundBuffer(sound);
     }
     
     public static unsafe void NormShot2_ResumeSound(E_NORMSHOT2* self)
     {
         int sound = *((int*)(((byte*)self) + 348));
-        int paused = egn((USOUNDBUFFER*)sound);
+        int paused = GetSoundBufferStatus((USOUNDBUFFER*)sound);
         if ((((uint)paused) != 0)) {
             int resumed = *((int*)(((byte*)self) + 348));
-            fsb(resumed, 0, 0);
+            PlaySoundBuffer(resumed, 0, 0);
         }
     }
 
     public static unsafe E_NORMSHOT3._PARAM* NormShot3Param_Construct(E_NORMSHOT3._PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 8)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 8)));
         return self;
     }
     
     public static unsafe E_NORMSHOT3._TALE_PARAM* NormShot3TaleParam_Construct(E_NORMSHOT3._TALE_PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 4)));
-        egf(((D3DXVECTOR2*)(((byte*)self) + 12)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 4)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 12)));
         return self;
     }
     
     public static unsafe E_NORMSHOT3._DESTROY_PARAM* NormShot3DestroyParam_Construct(E_NORMSHOT3._DESTROY_PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 4)));
-        egf(((D3DXVECTOR2*)(((byte*)self) + 12)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 4)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 12)));
         return self;
     }
     
@@ -358,28 +358,28 @@ partial class Module
     public static unsafe void NormShot3_PauseSound(E_NORMSHOT3* self)
     {
         int sound = *((int*)(((byte*)self) + 2004));
-        fsj(sound);
+        PauseSoundBuffer(sound);
     }
     
     public static unsafe void NormShot3_ResumeSound(E_NORMSHOT3* self)
     {
         int sound = *((int*)(((byte*)self) + 2004));
-        int paused = egn((USOUNDBUFFER*)sound);
+        int paused = GetSoundBufferStatus((USOUNDBUFFER*)sound);
         if ((((uint)paused) != 0)) {
             int resumed = *((int*)(((byte*)self) + 2004));
-            fsb(resumed, 0, 0);
+            PlaySoundBuffer(resumed, 0, 0);
         }
     }
 
     public static unsafe E_NORMSHOT4._PARAM* NormShot4Param_Construct(E_NORMSHOT4._PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 12)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 12)));
         return self;
     }
     
     public static unsafe E_NORMSHOT4._DESTROY_PARAM* NormShot4DestroyParam_Construct(E_NORMSHOT4._DESTROY_PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 8)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 8)));
         return self;
     }
     
@@ -391,7 +391,7 @@ partial class Module
         if ((((uint)(*((int*)self))) != 0)) {
             UCSQUARE1* square = ((UCSQUARE1*)(*((int*)self)));
             if ((square != null)) {
-                egv(square, 1);
+                DeleteSquare(square, 1);
             }
             *((int*)self) = 0;
         }
@@ -413,7 +413,7 @@ partial class Module
 
     public static unsafe E_NORMSHOT5._PARAM* NormShot5Param_Construct(E_NORMSHOT5._PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 4)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 4)));
         return self;
     }
     
@@ -437,8 +437,8 @@ partial class Module
                 }
                 memcpy((((byte*)self) + (4 + ((i * 12) + 4))), ((byte*)p_dir), 8);
                 int sound = *((int*)(((byte*)self) + 500));
-                fsb(sound, 0, 0);
-                fsf(*((int*)(((byte*)self) + 500)), 0);
+                PlaySoundBuffer(sound, 0, 0);
+                SetSoundBufferPosition(*((int*)(((byte*)self) + 500)), 0);
                 break;
             }
         }
@@ -463,36 +463,36 @@ partial class Module
     public static unsafe void NormShot5_PauseSound(E_NORMSHOT5* self)
     {
         int sound = *((int*)(((byte*)self) + 500));
-        fsj(sound);
+        PauseSoundBuffer(sound);
     }
     
     public static unsafe void NormShot5_ResumeSound(E_NORMSHOT5* self)
     {
         int sound = *((int*)(((byte*)self) + 500));
-        int paused = egn((USOUNDBUFFER*)sound);
+        int paused = GetSoundBufferStatus((USOUNDBUFFER*)sound);
         if ((((uint)paused) != 0)) {
             int resumed = *((int*)(((byte*)self) + 500));
-            fsb(resumed, 0, 0);
+            PlaySoundBuffer(resumed, 0, 0);
         }
     }
 
     public static unsafe E_NORMSHOT6._TALE_PARAM* NormShot6TaleParam_Construct(E_NORMSHOT6._TALE_PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 4)));
-        egf(((D3DXVECTOR2*)(((byte*)self) + 12)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 4)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 12)));
         return self;
     }
     
     public static unsafe E_NORMSHOT6._DESTROY_PARAM* NormShot6DestroyParam_Construct(E_NORMSHOT6._DESTROY_PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 4)));
-        egf(((D3DXVECTOR2*)(((byte*)self) + 12)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 4)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 12)));
         return self;
     }
     
     public static unsafe E_NORMSHOT6._SPLASH* NormShot6Splash_Construct(E_NORMSHOT6._SPLASH* self)
     {
-        egg(((D3DXVECTOR3*)(((byte*)self) + 4)));
+        ConstructVector3(((D3DXVECTOR3*)(((byte*)self) + 4)));
         return self;
     }
     
@@ -527,8 +527,8 @@ partial class Module
                 *((int*)(((byte*)self) + (4 + ((i * 20) + 12)))) = 0;
                 *((float*)(((byte*)self) + (4 + ((i * 20) + 16)))) = 20;
                 int sound = *((int*)(((byte*)self) + 12048));
-                fsb(sound, 0, 0);
-                fsf(*((int*)(((byte*)self) + 12048)), 0);
+                PlaySoundBuffer(sound, 0, 0);
+                SetSoundBufferPosition(*((int*)(((byte*)self) + 12048)), 0);
                 break;
             }
         }
@@ -541,32 +541,32 @@ partial class Module
     public static unsafe void NormShot6_PauseSound(E_NORMSHOT6* self)
     {
         int fireSound = *((int*)(((byte*)self) + 12048));
-        fsj(fireSound);
+        PauseSoundBuffer(fireSound);
         int secondSound = *((int*)(((byte*)self) + 12056));
-        fsj(secondSound);
+        PauseSoundBuffer(secondSound);
         int thirdSound = *((int*)(((byte*)self) + 12052));
-        fsj(thirdSound);
+        PauseSoundBuffer(thirdSound);
     }
     
     public static unsafe void NormShot6_ResumeSound(E_NORMSHOT6* self)
     {
         int fireSound = *((int*)(((byte*)self) + 12048));
-        int firePaused = egn((USOUNDBUFFER*)fireSound);
+        int firePaused = GetSoundBufferStatus((USOUNDBUFFER*)fireSound);
         if ((((uint)firePaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 12048));
-            fsb(sound, 0, 0);
+            PlaySoundBuffer(sound, 0, 0);
         }
         int secondSound = *((int*)(((byte*)self) + 12056));
-        int secondPaused = egn((USOUNDBUFFER*)secondSound);
+        int secondPaused = GetSoundBufferStatus((USOUNDBUFFER*)secondSound);
         if ((((uint)secondPaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 12056));
-            fsb(sound, 0, 0);
+            PlaySoundBuffer(sound, 0, 0);
         }
         int thirdSound = *((int*)(((byte*)self) + 12052));
-        int thirdPaused = egn((USOUNDBUFFER*)thirdSound);
+        int thirdPaused = GetSoundBufferStatus((USOUNDBUFFER*)thirdSound);
         if ((((uint)thirdPaused) != 0)) {
             int sound = *((int*)(((byte*)self) + 12052));
-            fsb(sound, 0, 0);
+            PlaySoundBuffer(sound, 0, 0);
         }
     }
 
@@ -585,7 +585,7 @@ partial class Module
     
     public static unsafe E_NORMSHOT7._PARAM* NormShot7Param_Construct(E_NORMSHOT7._PARAM* self)
     {
-        egf(((D3DXVECTOR2*)(((byte*)self) + 4)));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 4)));
         return self;
     }
     
@@ -605,9 +605,9 @@ partial class Module
                 if (*((float*)(shot + 16)) >= 1f) {
                     *((float*)(shot + 16)) = (1f + ((rand() % 100) * 0.001f));
                     // The circle entry is the shot's own (1-based index in its first byte), and its
-                    // centre at +4 comes from eza.
+                    // centre at +4 comes from AddAssignVector2.
                     byte* circle = (((byte*)circle_table) + (((*shot) - 1) * 28));
-                    eza(((D3DXVECTOR2*)(circle + 4)), ((D3DXVECTOR2*)(shot + 4)));
+                    AddAssignVector2(((D3DXVECTOR2*)(circle + 4)), ((D3DXVECTOR2*)(shot + 4)));
                     float x = *((float*)(circle + 4));
                     float y = *((float*)(circle + 8));
                     float radius = *((float*)(circle + 12));
@@ -639,16 +639,16 @@ partial class Module
     public static unsafe void NormShot7_PauseSound(E_NORMSHOT7* self)
     {
         int sound = *((int*)(((byte*)self) + 212));
-        fsj(sound);
+        PauseSoundBuffer(sound);
     }
     
     public static unsafe void NormShot7_ResumeSound(E_NORMSHOT7* self)
     {
         int sound = *((int*)(((byte*)self) + 212));
-        int paused = egn((USOUNDBUFFER*)sound);
+        int paused = GetSoundBufferStatus((USOUNDBUFFER*)sound);
         if ((((uint)paused) != 0)) {
             int resumed = *((int*)(((byte*)self) + 212));
-            fsb(resumed, 0, 0);
+            PlaySoundBuffer(resumed, 0, 0);
         }
     }
 
@@ -689,7 +689,7 @@ partial class Module
         if ((((uint)(*((int*)self))) != 0)) {
             UCSQUARE1* square = ((UCSQUARE1*)(*((int*)self)));
             if ((square != null)) {
-                egv(square, 1);
+                DeleteSquare(square, 1);
             }
             *((int*)self) = 0;
         }
@@ -723,7 +723,7 @@ partial class Module
         if ((((uint)(*((int*)self))) != 0)) {
             UCSQUARE1* square = ((UCSQUARE1*)(*((int*)self)));
             if ((square != null)) {
-                egv(square, 1);
+                DeleteSquare(square, 1);
             }
             *((int*)self) = 0;
         }
@@ -764,7 +764,7 @@ partial class Module
         if ((((uint)squareHandle) != 0)) {
             UCSQUARE1* square = ((UCSQUARE1*)(*((int*)(((byte*)self) + 8))));
             if ((square != null)) {
-                egv(square, 1);
+                DeleteSquare(square, 1);
             }
             *((int*)(((byte*)self) + 8)) = 0;
         }
@@ -800,20 +800,20 @@ partial class Module
 
     public static unsafe PARTICLE_5._MAINPARAM* Particle5MainParam_Construct(PARTICLE_5._MAINPARAM* self)
     {
-        egg(((D3DXVECTOR3*)self));
+        ConstructVector3(((D3DXVECTOR3*)self));
         return self;
     }
     
     public static unsafe PARTICLE_5._TALEPARAM* Particle5TaleParam_Construct(PARTICLE_5._TALEPARAM* self)
     {
-        egg(((D3DXVECTOR3*)self));
+        ConstructVector3(((D3DXVECTOR3*)self));
         return self;
     }
     
     public static unsafe PARTICLE_5._PARTICLEPARAM* Particle5ParticleParam_Construct(PARTICLE_5._PARTICLEPARAM* self)
     {
-        egg(((D3DXVECTOR3*)self));
-        egf(((D3DXVECTOR2*)(((byte*)self) + 12)));
+        ConstructVector3(((D3DXVECTOR3*)self));
+        ConstructVector2(((D3DXVECTOR2*)(((byte*)self) + 12)));
         return self;
     }
 
@@ -832,7 +832,7 @@ partial class Module
                 if ((*counter) < 200) {
                     break;
                 }
-                gmk(self);
+                Particle5_SetEmitterHeight(self);
                 *counter = 0;
                 *state = 1;
                 break;
@@ -841,7 +841,7 @@ partial class Module
                 if ((*fade) < 1f) {
                     *fade = ((*fade) + 0.01f);
                 }
-                gmk(self);
+                Particle5_SetEmitterHeight(self);
                 // The counter runs up to 830 and then moves on to state 2 with the counter at 0.
                 if ((*counter) < 830) {
                     *counter = ((ushort)((*counter) + 1));
@@ -857,7 +857,7 @@ partial class Module
                 if ((*counter) > 20) {
                     *((float*)(((byte*)self) + 15256)) = 0.9f;
                     *((float*)(((byte*)self) + 15252)) = 0f;
-                    gmo(self);
+                    Particle5_EmitParticle(self);
                     Particle5_UpdateParticles(self);
                 }
                 break;
@@ -875,10 +875,10 @@ partial class Module
                 if ((*counter) > 50) {
                     Particle5_Rotate(self);
                 }
-                gmk(self);
+                Particle5_SetEmitterHeight(self);
                 Particle5_EmitMain(self);
                 Particle5_UpdateMain(self);
-                gmo(self);
+                Particle5_EmitParticle(self);
                 Particle5_UpdateParticles(self);
                 break;
             case 3:

@@ -113,9 +113,9 @@ internal unsafe partial class Module
     /// Copies the raw 16-bit pattern, with no float conversion.
     /// </summary>
     [SpecialName]
-    public static D3DXFLOAT16* Float16Assign(D3DXFLOAT16* @this, D3DXFLOAT16* __unnamed000)
+    public static D3DXFLOAT16* Float16Assign(D3DXFLOAT16* @this, D3DXFLOAT16* source)
     {
-        *(ushort*)@this = *(ushort*)__unnamed000;
+        *(ushort*)@this = *(ushort*)source;
         return @this;
     }
 
@@ -362,7 +362,7 @@ internal unsafe partial class Module
                     }
                 }
             }
-            if (!skip && fqy(@this, local0, pKeyMode) > 0) {
+            if (!skip && IsKeyDown(@this, local0, pKeyMode) > 0) {
                 return 1;
             }
         }

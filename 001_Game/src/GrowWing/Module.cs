@@ -86,7 +86,7 @@
 
         /// <summary>
         /// The table has a fixed 10 entries of 20 bytes each, with the type followed by a 16-byte
-        /// rect. gsk clears exactly 10 × 20 = 200 bytes of this table.
+        /// rect. Plane2_ClearRectTable clears exactly 10 × 20 = 200 bytes of this table.
         /// </summary>
         public static unsafe byte SetPlaneRectTable(_PLANE_RECT_TABLE* plane_rect_table, _D3DRECTF* p_rect, byte p_type)
         {
@@ -107,7 +107,7 @@
             return 0;
         }
         
-        public static unsafe ENEMY_TABLE* grb(ENEMY_TABLE* table)
+        public static unsafe ENEMY_TABLE* EnemyTable_Construct(ENEMY_TABLE* table)
         {
             *(int*)table = 0;
             return table;
@@ -117,7 +117,7 @@
         /// Frees the buffer pointer held in the first field and zeroes it, so a second call does
         /// nothing.
         /// </summary>
-        public static unsafe void grc(ENEMY_TABLE* table)
+        public static unsafe void EnemyTable_Destruct(ENEMY_TABLE* table)
         {
             if (*(int*)table != 0)
             {
@@ -127,10 +127,10 @@
         }
 
         /// <summary>
-        /// Releases the buffer like grc and also resets the three short fields that follow. It
-        /// always returns 1.
+        /// Releases the buffer like EnemyTable_Destruct and also resets the three short fields that
+        /// follow. It always returns 1.
         /// </summary>
-        public static unsafe int grd(ENEMY_TABLE* table)
+        public static unsafe int EnemyTable_Release(ENEMY_TABLE* table)
         {
             if (*(int*)table != 0)
             {
@@ -143,30 +143,30 @@
             return 1;
         }
 
-        public static unsafe STAGESTART_LOGO* gri(STAGESTART_LOGO* logo)
+        public static unsafe STAGESTART_LOGO* StageStartLogo_Construct(STAGESTART_LOGO* logo)
         {
-            grj((STAGESTART_LOGO._PARAM*)logo);
-            grj((STAGESTART_LOGO._PARAM*)((byte*)logo + 12));
+            StageStartLogoParam_Construct((STAGESTART_LOGO._PARAM*)logo);
+            StageStartLogoParam_Construct((STAGESTART_LOGO._PARAM*)((byte*)logo + 12));
             *(int*)((byte*)logo + 24) = 0;
             return logo;
         }
         
-        public static unsafe STAGESTART_LOGO._PARAM* grj(STAGESTART_LOGO._PARAM* param)
+        public static unsafe STAGESTART_LOGO._PARAM* StageStartLogoParam_Construct(STAGESTART_LOGO._PARAM* param)
         {
-            egf((D3DXVECTOR2*)param);
+            ConstructVector2((D3DXVECTOR2*)param);
             return param;
         }
 
         /// <summary>
         /// Deletes the owned square at +24 and clears the field, so calling it twice is harmless.
         /// </summary>
-        public static unsafe void grk(STAGESTART_LOGO* logo)
+        public static unsafe void StageStartLogo_Destruct(STAGESTART_LOGO* logo)
         {
             UCSQUARE1* square;
             if (*(int*)((byte*)logo + 24) != 0)
             {
                 square = (UCSQUARE1*)*(int*)((byte*)logo + 24);
-                if (square != null) egv(square, 1u);
+                if (square != null) DeleteSquare(square, 1u);
                 *(int*)((byte*)logo + 24) = 0;
             }
         }
@@ -176,7 +176,7 @@
         /// alpha bytes at +8 and +20 belong to the two parts. It returns 0 only once the second
         /// part has faded out in phase 60 or 125, and the phase stays there after that.
         /// </summary>
-        public static unsafe int grm(STAGESTART_LOGO* logo)
+        public static unsafe int StageStartLogo_Update(STAGESTART_LOGO* logo)
         {
             int result;
 
@@ -186,7 +186,7 @@
                 // is a multiple of 5, the "< 0xFF" test ends exactly at 255 and never wraps.
                 if (*((byte*)logo + 8) < 0xFFu) *((byte*)logo + 8) = (byte)(*((byte*)logo + 8) + 5);
                 else *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
-                ezb((D3DXVECTOR2*)logo, 0.89999998f);
+                MultiplyAssignVector2((D3DXVECTOR2*)logo, 0.89999998f);
             }
             else if (*((byte*)logo + 28) == 40)
             {
@@ -209,14 +209,14 @@
                 if (*((byte*)logo + 8) < 100u)
                 {
                     if (*((byte*)logo + 20) < 0xFFu) *((byte*)logo + 20) = (byte)(*((byte*)logo + 20) + 5);
-                    ezb((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
+                    MultiplyAssignVector2((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
                 }
             }
             else if (*((byte*)logo + 28) == 41 || *((byte*)logo + 28) == 100)
             {
                 if (*((byte*)logo + 20) < 0xFFu) *((byte*)logo + 20) = (byte)(*((byte*)logo + 20) + 5);
                 else *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
-                ezb((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
+                MultiplyAssignVector2((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
             }
             else if (*((byte*)logo + 28) != 60 && *((byte*)logo + 28) != 125)
             {
@@ -239,7 +239,7 @@
             return result;
         }
 
-        public static unsafe UCWARNING* grn(UCWARNING* warning)
+        public static unsafe UCWARNING* Warning_Construct(UCWARNING* warning)
         {
             *((int*)warning + 0) = 0;
             *((int*)warning + 1) = 0;
@@ -251,7 +251,7 @@
         /// Shows the warning. The fields at +16, +20 and +28 are derived from the float at +24:
         /// with 24 stored there they become -24, -48 and 24.
         /// </summary>
-        public static unsafe void grq(UCWARNING* warning)
+        public static unsafe void Warning_Start(UCWARNING* warning)
         {
             *((sbyte*)warning + 12) = 1;
             *((sbyte*)warning + 13) = -1;
@@ -259,35 +259,35 @@
             *((float*)warning + 4) = -*((float*)warning + 6);
             *((float*)warning + 5) = -2.0f * *((float*)warning + 6);
             *((float*)warning + 7) = *((float*)warning + 6);
-            fsb((USOUNDBUFFER*)*((int*)warning + 8), 0, 0);
-            fsf((USOUNDBUFFER*)*((int*)warning + 8), 0);
+            PlaySoundBuffer((USOUNDBUFFER*)*((int*)warning + 8), 0, 0);
+            SetSoundBufferPosition((USOUNDBUFFER*)*((int*)warning + 8), 0);
         }
 
-        public static unsafe void grs(UCWARNING* warning)
+        public static unsafe void Warning_PauseSound(UCWARNING* warning)
         {
-            fsj((USOUNDBUFFER*)*((int*)warning + 8));
+            PauseSoundBuffer((USOUNDBUFFER*)*((int*)warning + 8));
         }
 
-        public static unsafe void grt(UCWARNING* warning)
+        public static unsafe void Warning_ResumeSound(UCWARNING* warning)
         {
-            // The logo at +32 is only restarted when egn reports nonzero for it.
-            if (egn((USOUNDBUFFER*)*((int*)warning + 8)) != 0)
-                fsb((USOUNDBUFFER*)*((int*)warning + 8), 0, 0);
+            // The logo at +32 is only restarted when GetSoundBufferStatus reports nonzero for it.
+            if (GetSoundBufferStatus((USOUNDBUFFER*)*((int*)warning + 8)) != 0)
+                PlaySoundBuffer((USOUNDBUFFER*)*((int*)warning + 8), 0, 0);
         }
 
-        public static unsafe ushort gru(GLOBALPARAM* global_param)
+        public static unsafe ushort GlobalParam_GetFlash(GLOBALPARAM* global_param)
         {
             ushort value = *(ushort*)((byte*)global_param + 24);
             return value;
         }
 
-        public static unsafe ushort grv(GLOBALPARAM* global_param)
+        public static unsafe ushort GlobalParam_GetScoreCount(GLOBALPARAM* global_param)
         {
             ushort value = *(ushort*)((byte*)global_param + 26);
             return value;
         }
 
-        public static unsafe CLEAR* grw(CLEAR* clear)
+        public static unsafe CLEAR* Clear_Construct(CLEAR* clear)
         {
             *((int*)clear + 2) = 0;
             *((int*)clear + 0) = 0;
@@ -298,19 +298,19 @@
             return clear;
         }
 
-        public static unsafe int gsb(WAVE_SHADER* shader)
+        public static unsafe int WaveShader_GetValue(WAVE_SHADER* shader)
         {
             int value = *((int*)shader + 86);
             return value;
         }
 
-        public static unsafe WAVE_SHADER* gsc(MYUD3D* ud3d)
+        public static unsafe WAVE_SHADER* GetWaveShader(MYUD3D* ud3d)
         {
             WAVE_SHADER* shader = (WAVE_SHADER*)*((int*)ud3d + 54);
             return shader;
         }
 
-        public static unsafe SEA2* gsd(SEA2* sea)
+        public static unsafe SEA2* Sea2_Construct(SEA2* sea)
         {
             *((int*)sea + 0) = 0;
             *((int*)sea + 1) = 0;
@@ -321,31 +321,31 @@
         /// Deletes the owned mesh and tile with flag 1 and zeroes both pointers, so a repeated
         /// release is a no-op.
         /// </summary>
-        public static unsafe void gse(SEA2* sea)
+        public static unsafe void Sea2_Destruct(SEA2* sea)
         {
             CD3DMesh* mesh;
             UCTILE* tile;
             if (*((int*)sea + 0) != 0)
             {
                 mesh = (CD3DMesh*)*((int*)sea + 0);
-                if (mesh != null) egu(mesh, 1u);
+                if (mesh != null) DeleteMesh(mesh, 1u);
                 *((int*)sea + 0) = 0;
             }
             if (*((int*)sea + 1) != 0)
             {
                 tile = (UCTILE*)*((int*)sea + 1);
-                if (tile != null) fwo(tile, 1u);
+                if (tile != null) UcTile_Delete(tile, 1u);
                 *((int*)sea + 1) = 0;
             }
         }
 
         //SEA
-        public static unsafe void gsg(SEA2* sea, float x_speed)
+        public static unsafe void Sea2_Scroll(SEA2* sea, float x_speed)
         {
             // With a tile, the scroll is handed to the tile at a rate of 0.2 × speed. Without one,
             // a float offset at +8 is moved by 0.1 × speed instead.
             if (*((int*)sea + 1) != 0)
-                fuq((UCTILE*)*((int*)sea + 1),
+                UcTile_ScrollUV((UCTILE*)*((int*)sea + 1),
                     -(x_speed * 0.2f), 0.0f, 1.3f,
                     0.002f, 0.0f, 0.0f, 0.0f);
             else
@@ -356,16 +356,16 @@
             }
         }
 
-        public static unsafe PLANE2* gsh(PLANE2* plane)
+        public static unsafe PLANE2* Plane2_Construct(PLANE2* plane)
         {
-            egg((D3DXVECTOR3*)((byte*)plane + 212));
+            ConstructVector3((D3DXVECTOR3*)((byte*)plane + 212));
             *((int*)plane + 0) = 0;
             *((int*)plane + 1) = 0;
             *((int*)plane + 2) = 0;
             return plane;
         }
 
-        public static unsafe void gsk(PLANE2* plane)
+        public static unsafe void Plane2_ClearRectTable(PLANE2* plane)
         {
             memset((void*)((byte*)plane + 12), 0, 0xC8u);
         }
@@ -374,7 +374,7 @@
         /// Scrolls the plane horizontally. The position at +212 and two float fields of each rect
         /// table entry are shifted by the same x_speed.
         /// </summary>
-        public static unsafe void gsl(PLANE2* plane, float x_speed)
+        public static unsafe void Plane2_Scroll(PLANE2* plane, float x_speed)
         {
             byte rect_index;
             *(float*)((byte*)plane + 212) += x_speed;
@@ -387,15 +387,15 @@
             }
         }
 
-        public static unsafe _PLANE_RECT_TABLE* gsm(PLANE2* plane)
+        public static unsafe _PLANE_RECT_TABLE* Plane2_GetRectTable(PLANE2* plane)
         {
             return (_PLANE_RECT_TABLE*)((byte*)plane + 12);
         }
 
-        public static unsafe BACKIMAGE2._SOFTPARTICLE_PARAM* gso(BACKIMAGE2._SOFTPARTICLE_PARAM* param)
+        public static unsafe BACKIMAGE2._SOFTPARTICLE_PARAM* BackImage2SoftParticleParam_Construct(BACKIMAGE2._SOFTPARTICLE_PARAM* param)
         {
-            egg((D3DXVECTOR3*)param);
-            egg((D3DXVECTOR3*)((byte*)param + 12));
+            ConstructVector3((D3DXVECTOR3*)param);
+            ConstructVector3((D3DXVECTOR3*)((byte*)param + 12));
             return param;
         }
 
@@ -403,32 +403,32 @@
         /// The render states are set in this order right before the plane is drawn, and the draw
         /// relies on them.
         /// </summary>
-        public static unsafe void gss(BACKIMAGE2* back_image, MYUD3D* ud3d)
+        public static unsafe void BackImage2_DrawPlane(BACKIMAGE2* back_image, MYUD3D* ud3d)
         {
-            gqm(ud3d, 1);
-            exa((UD3D*)ud3d, 1);
-            epy((UD3D*)ud3d, 1);
-            ehy((UD3D*)ud3d, 1);
-            fqe((UD3D*)ud3d, 2);
-            exb((UD3D*)ud3d, 0);
-            hbf((PLANE2*)back_image, ud3d);
+            SetFogEnable(ud3d, 1);
+            SetZWriteEnable((UD3D*)ud3d, 1);
+            SetAlphaBlendEnable((UD3D*)ud3d, 1);
+            SetZEnable((UD3D*)ud3d, 1);
+            SetShadeMode((UD3D*)ud3d, 2);
+            SetLighting((UD3D*)ud3d, 0);
+            Plane2Update2((PLANE2*)back_image, ud3d);
         }
 
-        public static unsafe void gst(BACKIMAGE2* back_image, MYUD3D* ud3d)
+        public static unsafe void BackImage2_DrawSea(BACKIMAGE2* back_image, MYUD3D* ud3d)
         {
-            hbd((SEA2*)((byte*)back_image + 224), ud3d);
+            Sea2Update((SEA2*)((byte*)back_image + 224), ud3d);
         }
 
-        public static unsafe void gsu(BACKIMAGE2* back_image, MYUD3D* ud3d)
+        public static unsafe void BackImage2_DrawFront(BACKIMAGE2* back_image, MYUD3D* ud3d)
         {
-            hbe((PLANE2*)back_image, ud3d);
+            Plane2Update1((PLANE2*)back_image, ud3d);
         }
 
         /// <summary>
         /// Clears 6600 bytes of the shared enemy rect table at +108800 so that a new frame starts
         /// with no stale hit areas.
         /// </summary>
-        public static unsafe void gsy(ENEMYBASE2* enemy_base)
+        public static unsafe void EnemyBase2_ClearRectTable(ENEMYBASE2* enemy_base)
         {
             memset((void*)((byte*)enemy_base + 108800), 0, 6600u);
         }
@@ -438,25 +438,25 @@
         /// units, and all of them share the rect table at +108800. The boss runs last, and its
         /// result becomes the return value.
         /// </summary>
-        public static unsafe int gtb(ENEMYBASE2* enemy_base, UDSHOW* udshow, GLOBALPARAM* GlobalParam, E_WEPONS* p_EnemyWepons)
+        public static unsafe int EnemyBase2_Update(ENEMYBASE2* enemy_base, UDSHOW* udshow, GLOBALPARAM* GlobalParam, E_WEPONS* p_EnemyWepons)
         {
-            ezn((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204),
+            EnemyExplosion1_Start((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204),
                 (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800)); // 敵の爆発
-            fah((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800)); // 敵のExp
-            fbg((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            fbz((ENEMY_EXPLOSION7*)((byte*)enemy_base + 53040), udshow, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            ezy((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            EnemyExplosion2_Start((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800)); // 敵のExp
+            EnemyExplosion4_Start((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            EnemyExplosion7_Start((ENEMY_EXPLOSION7*)((byte*)enemy_base + 53040), udshow, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            EnemyExplosion6_Start((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872), (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             Enemy21_CheckHit((ENEMY21*)((byte*)enemy_base + 57112), GlobalParam, p_EnemyWepons,
                 (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             Enemy22_CheckHit((ENEMY22*)((byte*)enemy_base + 57288), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            eup((ENEMY23*)((byte*)enemy_base + 76344), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            evg((ENEMY24*)((byte*)enemy_base + 78968), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            evn((ENEMY25*)((byte*)enemy_base + 79232), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            evz((ENEMY26*)((byte*)enemy_base + 83440), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            ewg((ENEMY27*)((byte*)enemy_base + 83656), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            ewq((ENEMY28*)((byte*)enemy_base + 85728), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            ewz((ENEMY29*)((byte*)enemy_base + 97256), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            fcs((POWUNIT*)((byte*)enemy_base + 10920), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy23_CheckHit((ENEMY23*)((byte*)enemy_base + 76344), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy24_CheckHit((ENEMY24*)((byte*)enemy_base + 78968), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy25_CheckHit((ENEMY25*)((byte*)enemy_base + 79232), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy26_CheckHit((ENEMY26*)((byte*)enemy_base + 83440), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy27_CheckHit((ENEMY27*)((byte*)enemy_base + 83656), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy28_CheckHit((ENEMY28*)((byte*)enemy_base + 85728), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy29_CheckHit((ENEMY29*)((byte*)enemy_base + 97256), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            PowUnit_CheckHit((POWUNIT*)((byte*)enemy_base + 10920), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             int boss_result =
                 Boss2_CheckHit((BOSS2*)((byte*)enemy_base + 16), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800),
                     p_EnemyWepons);
@@ -465,154 +465,155 @@
 
         /// <summary>
         /// These draw passes use the same enemy order as the update. ENEMY29 is drawn separately in
-        /// gtd, so it can be placed in a different layer.
+        /// EnemyBase2_Draw2, so it can be placed in a different layer.
         /// </summary>
-        public static unsafe void gtc(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
+        public static unsafe void EnemyBase2_Draw1(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
         {
-            gvx((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwb((ENEMY22*)((byte*)enemy_base + 57288), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwe((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwk((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwo((ENEMY25*)((byte*)enemy_base + 79232), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwr((ENEMY26*)((byte*)enemy_base + 83440), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwv((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwz((ENEMY28*)((byte*)enemy_base + 85728), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gvj((BOSS2*)((byte*)enemy_base + 16), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gyc((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy21Update1((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy22Update1((ENEMY22*)((byte*)enemy_base + 57288), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy23Update1((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy24Update1((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy25Update1((ENEMY25*)((byte*)enemy_base + 79232), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy26Update1((ENEMY26*)((byte*)enemy_base + 83440), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy27Update1((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy28Update((ENEMY28*)((byte*)enemy_base + 85728), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Boss2Update1((BOSS2*)((byte*)enemy_base + 16), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            PowUnitUpdate1((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
         }
 
-        public static unsafe void gtd(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
+        public static unsafe void EnemyBase2_Draw2(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
         {
-            gxb((ENEMY29*)((byte*)enemy_base + 97256), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy29Update((ENEMY29*)((byte*)enemy_base + 97256), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
         }
 
-        public static unsafe void gte(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
+        public static unsafe void EnemyBase2_Draw3(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
         {
-            gvy((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwc((ENEMY22*)((byte*)enemy_base + 57288), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwf((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwl((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwp((ENEMY25*)((byte*)enemy_base + 79232), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gws((ENEMY26*)((byte*)enemy_base + 83440), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gww((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gvk((BOSS2*)((byte*)enemy_base + 16), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gyd((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy21Update2((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy22Update2((ENEMY22*)((byte*)enemy_base + 57288), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy23Update2((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy24Update2((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy25Update2((ENEMY25*)((byte*)enemy_base + 79232), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy26Update2((ENEMY26*)((byte*)enemy_base + 83440), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy27Update2((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Boss2Update2((BOSS2*)((byte*)enemy_base + 16), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            PowUnitUpdate2((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
         }
 
         /// <summary>
         /// Explosions are drawn first here, so the enemies and the boss appear on top of them.
         /// </summary>
-        public static unsafe void gtf(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
+        public static unsafe void EnemyBase2_Draw4(ENEMYBASE2* enemy_base, MYUD3D* ud3d)
         {
-            gxv((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204), ud3d);
-            gxx((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976), ud3d);
-            gxz((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384), ud3d);
-            gyb((ENEMY_EXPLOSION7*)((byte*)enemy_base + 53040), ud3d);
-            gxw((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872), ud3d);
-            gvz((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwd((ENEMY22*)((byte*)enemy_base + 57288), ud3d);
-            gwg((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwm((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gwq((ENEMY25*)((byte*)enemy_base + 79232), ud3d);
-            gwx((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            gxa((ENEMY28*)((byte*)enemy_base + 85728), ud3d);
-            gxc((ENEMY29*)((byte*)enemy_base + 97256), ud3d);
-            gvl((BOSS2*)((byte*)enemy_base + 16), ud3d);
-            gye((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            EnemyExplosion1Update((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204), ud3d);
+            EnemyExplosion2Update((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976), ud3d);
+            EnemyExplosion4Update((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384), ud3d);
+            EnemyExplosion7Update((ENEMY_EXPLOSION7*)((byte*)enemy_base + 53040), ud3d);
+            EnemyExplosion6Update((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872), ud3d);
+            Enemy21Update3((ENEMY21*)((byte*)enemy_base + 57112), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy22Draw((ENEMY22*)((byte*)enemy_base + 57288), ud3d);
+            Enemy23Update3((ENEMY23*)((byte*)enemy_base + 76344), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy24Update3((ENEMY24*)((byte*)enemy_base + 78968), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy25Draw((ENEMY25*)((byte*)enemy_base + 79232), ud3d);
+            Enemy27Update3((ENEMY27*)((byte*)enemy_base + 83656), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
+            Enemy28Draw((ENEMY28*)((byte*)enemy_base + 85728), ud3d);
+            Enemy29Draw((ENEMY29*)((byte*)enemy_base + 97256), ud3d);
+            Boss2Draw((BOSS2*)((byte*)enemy_base + 16), ud3d);
+            PowUnitUpdate3((POWUNIT*)((byte*)enemy_base + 10920), ud3d, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
         }
 
         /// <summary>
-        /// Pauses the stage's enemy parts. gth resumes the same set in the same order, and the two
-        /// lists must stay matched.
+        /// Pauses the stage's enemy parts. EnemyBase2_ResumeSounds resumes the same set in the same
+        /// order, and the two lists must stay matched.
         /// </summary>
-        public static unsafe void gtg(ENEMYBASE2* enemy_base)
+        public static unsafe void EnemyBase2_PauseSounds(ENEMYBASE2* enemy_base)
         {
-            ezp((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204));
-            faj((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976));
-            fbj((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384));
-            faa((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872));
-            Enemy22_ReleaseHandles((ENEMY22*)((byte*)enemy_base + 57288));
-            euq((ENEMY23*)((byte*)enemy_base + 76344));
-            ewh((ENEMY27*)((byte*)enemy_base + 83656));
-            fcu((POWUNIT*)((byte*)enemy_base + 10920));
-            Boss2_ReleaseHandles((BOSS2*)((byte*)enemy_base + 16));
+            EnemyExplosion1_PauseSounds((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204));
+            EnemyExplosion2_PauseSounds((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976));
+            EnemyExplosion4_PauseSounds((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384));
+            EnemyExplosion6_PauseSounds((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872));
+            Enemy22_PauseSounds((ENEMY22*)((byte*)enemy_base + 57288));
+            Enemy23_PauseSounds((ENEMY23*)((byte*)enemy_base + 76344));
+            Enemy27_PauseSounds((ENEMY27*)((byte*)enemy_base + 83656));
+            PowUnit_PauseSounds((POWUNIT*)((byte*)enemy_base + 10920));
+            Boss2_PauseSounds((BOSS2*)((byte*)enemy_base + 16));
         }
 
-        public static unsafe void gth(ENEMYBASE2* enemy_base)
+        public static unsafe void EnemyBase2_ResumeSounds(ENEMYBASE2* enemy_base)
         {
-            ezq((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204));
-            fak((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976));
-            fbk((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384));
-            fab((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872));
-            Enemy22_RestoreHandles((ENEMY22*)((byte*)enemy_base + 57288));
-            eur((ENEMY23*)((byte*)enemy_base + 76344));
-            ewi((ENEMY27*)((byte*)enemy_base + 83656));
-            fcv((POWUNIT*)((byte*)enemy_base + 10920));
-            Boss2_RestoreHandles((BOSS2*)((byte*)enemy_base + 16));
+            EnemyExplosion1_ResumeSounds((ENEMY_EXPLOSION1*)((byte*)enemy_base + 11204));
+            EnemyExplosion2_ResumeSounds((ENEMY_EXPLOSION2*)((byte*)enemy_base + 19976));
+            EnemyExplosion4_ResumeSounds((ENEMY_EXPLOSION4*)((byte*)enemy_base + 21384));
+            EnemyExplosion6_ResumeSounds((ENEMY_EXPLOSION6*)((byte*)enemy_base + 46872));
+            Enemy22_ResumeSounds((ENEMY22*)((byte*)enemy_base + 57288));
+            Enemy23_ResumeSounds((ENEMY23*)((byte*)enemy_base + 76344));
+            Enemy27_ResumeSounds((ENEMY27*)((byte*)enemy_base + 83656));
+            PowUnit_ResumeSounds((POWUNIT*)((byte*)enemy_base + 10920));
+            Boss2_ResumeSounds((BOSS2*)((byte*)enemy_base + 16));
         }
 
-        public static unsafe uint gti(BOSS2* boss)
+        public static unsafe uint Boss2_GetValue(BOSS2* boss)
         {
             uint value = (uint)*((int*)boss + 2640);
             return value;
         }
 
-        public static unsafe _ENEMY_RECT_TABLE* gtj(ENEMYBASE2* enemy_base)
+        public static unsafe _ENEMY_RECT_TABLE* EnemyBase2_GetRectTable(ENEMYBASE2* enemy_base)
         {
             _ENEMY_RECT_TABLE* rect_table = (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800);
             return rect_table;
         }
 
-        public static unsafe _POW_RECT_TABLE* gtk(ENEMYBASE2* enemy_base)
+        public static unsafe _POW_RECT_TABLE* EnemyBase2_GetPowRectTable(ENEMYBASE2* enemy_base)
         {
-            _POW_RECT_TABLE* rect_table = (_POW_RECT_TABLE*)fyf((POWUNIT*)((byte*)enemy_base + 10920));
+            _POW_RECT_TABLE* rect_table = (_POW_RECT_TABLE*)PowUnit_GetRectTable((POWUNIT*)((byte*)enemy_base + 10920));
             return rect_table;
         }
 
-        public static unsafe uint gtl(ENEMYBASE2* enemy_base)
+        public static unsafe uint EnemyBase2_GetBossValue(ENEMYBASE2* enemy_base)
         {
-            uint value = gti((BOSS2*)((byte*)enemy_base + 16));
+            uint value = Boss2_GetValue((BOSS2*)((byte*)enemy_base + 16));
             return value;
         }
 
-        public static unsafe _PLANE_RECT_TABLE* gtn(BACKIMAGE2* back_image)
+        public static unsafe _PLANE_RECT_TABLE* BackImage2_GetPlaneRectTable(BACKIMAGE2* back_image)
         {
-            _PLANE_RECT_TABLE* rect_table = gsm((PLANE2*)back_image);
+            _PLANE_RECT_TABLE* rect_table = Plane2_GetRectTable((PLANE2*)back_image);
             return rect_table;
         }
 
         /// <summary>
         /// Pauses the stage. The warning at +33495 ints and the menu layer at +33493 ints are
-        /// optional and only touched when they are set. gtt must resume the same parts.
+        /// optional and only touched when they are set. Stage2_ResumeSounds must resume the same
+        /// parts.
         /// </summary>
-        public static unsafe void gts(STAGE2* stage)
+        public static unsafe void Stage2_PauseSounds(STAGE2* stage)
         {
-            gtg((ENEMYBASE2*)((byte*)stage + 1800));
-            enn((MYWEPONS*)((byte*)stage + 118068));
+            EnemyBase2_PauseSounds((ENEMYBASE2*)((byte*)stage + 1800));
+            MyWeponsPauseSounds((MYWEPONS*)((byte*)stage + 118068));
             if (*((int*)stage + 33495) != 0)
-                grs((UCWARNING*)*((int*)stage + 33495));
+                Warning_PauseSound((UCWARNING*)*((int*)stage + 33495));
             if (*((int*)stage + 33493) != 0)
                 StopWepons((E_WEPONS*)*((int*)stage + 33493));
-            gbd((DELTA*)stage);
-            gqy((UCPARAMFRAME*)((byte*)stage + 118000));
+            Delta_PauseSound((DELTA*)stage);
+            ParamFrame_PauseSound((UCPARAMFRAME*)((byte*)stage + 118000));
         }
 
-        public static unsafe void gtt(STAGE2* stage)
+        public static unsafe void Stage2_ResumeSounds(STAGE2* stage)
         {
-            gth((ENEMYBASE2*)((byte*)stage + 1800));
-            eno((MYWEPONS*)((byte*)stage + 118068));
+            EnemyBase2_ResumeSounds((ENEMYBASE2*)((byte*)stage + 1800));
+            MyWeponsResumeSounds((MYWEPONS*)((byte*)stage + 118068));
             if (*((int*)stage + 33495) != 0)
-                grt((UCWARNING*)*((int*)stage + 33495));
+                Warning_ResumeSound((UCWARNING*)*((int*)stage + 33495));
             if (*((int*)stage + 33493) != 0)
-                gdy((E_WEPONS*)*((int*)stage + 33493));
-            gbe((DELTA*)stage);
-            gqz((UCPARAMFRAME*)((byte*)stage + 118000));
+                ResumeWepons((E_WEPONS*)*((int*)stage + 33493));
+            Delta_ResumeSound((DELTA*)stage);
+            ParamFrame_ResumeSound((UCPARAMFRAME*)((byte*)stage + 118000));
         }
 
-        public static unsafe UCTEAMLOGO.MYVERTEX* gtv(UCTEAMLOGO.MYVERTEX* vertex)
+        public static unsafe UCTEAMLOGO.MYVERTEX* TeamLogoVertex_Construct(UCTEAMLOGO.MYVERTEX* vertex)
         {
-            egg((D3DXVECTOR3*)vertex);
-            egf((D3DXVECTOR2*)((byte*)vertex + 16));
+            ConstructVector3((D3DXVECTOR3*)vertex);
+            ConstructVector2((D3DXVECTOR2*)((byte*)vertex + 16));
             return vertex;
         }
 
@@ -620,9 +621,9 @@
         /// Tears down the filter, and deletes its memory only when bit 0 of flags is set. The
         /// pointer is returned either way.
         /// </summary>
-        public static unsafe void* gtx(BLURFILTER3* filter, uint flags)
+        public static unsafe void* BlurFilter3_Delete(BLURFILTER3* filter, uint flags)
         {
-            fed(filter);
+            BlurFilter3_Destruct(filter);
             if ((flags & 1) != 0) delete((void*)filter);
             return filter;
         }

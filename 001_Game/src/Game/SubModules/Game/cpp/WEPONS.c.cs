@@ -182,13 +182,13 @@ internal partial class Module
         }
     }
     /// <summary>
-    /// This follows the scalar deleting destructor pattern. It always runs gim as teardown, and bit
-    /// 0 of flags decides whether the memory is also released. It returns the same pointer it was
-    /// given, which after a delete no longer points to live memory.
+    /// This follows the scalar deleting destructor pattern. It always runs NormShot_Release as
+    /// teardown, and bit 0 of flags decides whether the memory is also released. It returns the
+    /// same pointer it was given, which after a delete no longer points to live memory.
     /// </summary>
     public static unsafe void* DeleteNormShot(E_NORMSHOT* shot, UInt32 flags)
     {
-        gim(shot);
+        NormShot_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -202,7 +202,7 @@ internal partial class Module
     /// </summary>
     public static unsafe void* DeleteNormShot2(E_NORMSHOT2* shot, UInt32 flags)
     {
-        giy(shot);
+        NormShot2_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -212,7 +212,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteNormShot3(E_NORMSHOT3* shot, UInt32 flags)
     {
-        gjk(shot);
+        NormShot3_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -232,7 +232,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteNormShot5(E_NORMSHOT5* shot, UInt32 flags)
     {
-        gkf(shot);
+        NormShot5_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -242,7 +242,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteNormShot6(E_NORMSHOT6* shot, UInt32 flags)
     {
-        gkr(shot);
+        NormShot6_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -252,7 +252,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteNormShot7(E_NORMSHOT7* shot, UInt32 flags)
     {
-        glb(shot);
+        NormShot7_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -261,11 +261,12 @@ internal partial class Module
         return (void*)shot;
     }
     /// <summary>
-    /// This has the same contract as the other Delete methods, with ghz as the teardown step.
+    /// This has the same contract as the other Delete methods, with Missile1_Release as the
+    /// teardown step.
     /// </summary>
     public static unsafe void* DeleteMissile1(E_MISSILE1* shot, UInt32 flags)
     {
-        ghz(shot);
+        Missile1_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -275,7 +276,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteLaser1(E_LASER1* shot, UInt32 flags)
     {
-        gfm(shot);
+        Laser1_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -285,7 +286,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteLaser2(E_LASER2* shot, UInt32 flags)
     {
-        gfx(shot);
+        Laser2_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -295,7 +296,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteLaser3(E_LASER3* shot, UInt32 flags)
     {
-        ggh(shot);
+        Laser3_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -305,7 +306,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteLaser4(E_LASER4* shot, UInt32 flags)
     {
-        ggt(shot);
+        Laser4_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -315,7 +316,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteLaser5(E_LASER5* shot, UInt32 flags)
     {
-        ghf(shot);
+        Laser5_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -325,7 +326,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteHorming1(E_HORMING1* shot, UInt32 flags)
     {
-        gei(shot);
+        Horming1_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -335,7 +336,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteHorming2(E_HORMING2* shot, UInt32 flags)
     {
-        gev(shot);
+        Horming2_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -345,7 +346,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteHorming3(E_HORMING3* shot, UInt32 flags)
     {
-        gfe(shot);
+        Horming3_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -355,7 +356,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteExplosionShot1(E_EXPLOSIONSHOT1* shot, UInt32 flags)
     {
-        geb(shot);
+        ExplosionShot1_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -365,7 +366,7 @@ internal partial class Module
     }
     public static unsafe void* DeleteLightning1(E_LIGHTNING1* shot, UInt32 flags)
     {
-        ghp(shot);
+        Lightning1_Release(shot);
         if ((flags & 1) != 0)
         {
             delete((void*)shot);
@@ -413,7 +414,7 @@ internal partial class Module
         {
             // Unlike the other shot types, this passes a fixed extra argument of 0.1 that the
             // caller cannot change.
-            gjn(*((Int32*)((byte*)weapons + 44)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, ((Single)(0.1)));
+            NormShot3_Fire(*((Int32*)((byte*)weapons + 44)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, ((Single)(0.1)));
         }
     }
 
@@ -424,7 +425,7 @@ internal partial class Module
         }
         else
         {
-            gjy(*((Int32*)((byte*)weapons + 48)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos);
+            NormShot4_Fire(*((Int32*)((byte*)weapons + 48)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos);
         }
     }
 
@@ -471,7 +472,7 @@ internal partial class Module
         }
         else
         {
-            gem((E_HORMING1*)*((Int32*)((byte*)weapons + 32)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, p_max_speed, p_add_speed, p_turn_max_speed, p_turn_add_speed, add_falldown);
+            Horming1_Fire((E_HORMING1*)*((Int32*)((byte*)weapons + 32)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, p_max_speed, p_add_speed, p_turn_max_speed, p_turn_add_speed, add_falldown);
         }
     }
 
@@ -482,7 +483,7 @@ internal partial class Module
         }
         else
         {
-            gex((E_HORMING2*)*((Int32*)((byte*)weapons + 36)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle);
+            Horming2_Fire((E_HORMING2*)*((Int32*)((byte*)weapons + 36)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle);
         }
     }
 
@@ -493,7 +494,7 @@ internal partial class Module
         }
         else
         {
-            gfg((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_dir);
+            Horming3_Fire((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_dir);
         }
     }
 
@@ -512,23 +513,23 @@ internal partial class Module
                     // Mode 0 passes an angle of 0, and mode 1 passes 180, which points the
                     // opposite way. The expressions 0 / 1f and 180 / 1f evaluate to 0.0f and
                     // 180.0f.
-                    gfp((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 0 / 1f, enemy_index, p_offset);
+                    Laser1_Fire((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 0 / 1f, enemy_index, p_offset);
                     break;
                 case 1:
-                    gfp((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 180 / 1f, enemy_index, p_offset);
+                    Laser1_Fire((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 180 / 1f, enemy_index, p_offset);
                     break;
             }
         }
     }
 
-    public static unsafe void gda(E_WEPONS* weapons, Byte enemy_index)
+    public static unsafe void EndLaser1(E_WEPONS* weapons, Byte enemy_index)
     {
         if (*((Int32*)((byte*)weapons + 12)) == 0)
         {
         }
         else
         {
-            gfs((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
+            Laser1_End((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
         }
     }
 
@@ -541,7 +542,7 @@ internal partial class Module
         {
             // Cancel takes only the enemy index, with no hit table. End at line 498 also passes
             // the rectangle table, so the two calls are not interchangeable.
-            gfr(*((Int32*)((byte*)weapons + 12)), enemy_index);
+            Laser1_Cancel(*((Int32*)((byte*)weapons + 12)), enemy_index);
         }
     }
 
@@ -552,7 +553,7 @@ internal partial class Module
         }
         else
         {
-            gga((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_offset, p_max_width, p_speed);
+            Laser2_Fire((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_offset, p_max_width, p_speed);
         }
     }
 
@@ -563,7 +564,7 @@ internal partial class Module
         }
         else
         {
-            ggc((E_LASER2*)*((Int32*)((byte*)weapons + 16)), enemy_index);
+            Laser2_Cancel((E_LASER2*)*((Int32*)((byte*)weapons + 16)), enemy_index);
         }
     }
 
@@ -574,9 +575,9 @@ internal partial class Module
         }
         else
         {
-            // ClearWepons calls this same routine, ggd, for laser 2. Because of that, ClearLaser2
-            // and a full clear reset laser 2 in the same way.
-            ggd((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            // ClearWepons calls this same routine, Laser2_ReleaseHits, for laser 2. Because of
+            // that, ClearLaser2 and a full clear reset laser 2 in the same way.
+            Laser2_ReleaseHits((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
     }
 
@@ -587,7 +588,7 @@ internal partial class Module
         }
         else
         {
-            ggk((E_LASER3*)*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, enemy_index);
+            Laser3_Fire((E_LASER3*)*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, enemy_index);
         }
     }
 
@@ -598,7 +599,7 @@ internal partial class Module
         }
         else
         {
-            ggn((E_LASER3*)*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
+            Laser3_End((E_LASER3*)*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
         }
     }
 
@@ -611,7 +612,7 @@ internal partial class Module
         {
             // Laser 4 uses the line table at offset 7272 rather than the rectangle table used by
             // lasers 1 through 3.
-            ggx((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index, pos, offset, speed, angle, max_size);
+            Laser4_Fire((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index, pos, offset, speed, angle, max_size);
         }
     }
 
@@ -622,7 +623,7 @@ internal partial class Module
         }
         else
         {
-            gha((E_LASER4*)*((Int32*)((byte*)weapons + 24)), enemy_index);
+            Laser4_Cancel((E_LASER4*)*((Int32*)((byte*)weapons + 24)), enemy_index);
         }
     }
 
@@ -633,7 +634,7 @@ internal partial class Module
         }
         else
         {
-            ggz((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
+            Laser4_ReleaseHits((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
         }
     }
 
@@ -644,7 +645,7 @@ internal partial class Module
         }
         else
         {
-            ggm(*((Int32*)((byte*)weapons + 20)), enemy_index);
+            Laser3_Cancel(*((Int32*)((byte*)weapons + 20)), enemy_index);
         }
     }
 
@@ -655,7 +656,7 @@ internal partial class Module
         }
         else
         {
-            ghi(*((Int32*)((byte*)weapons + 28)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index, p_pos, p_offset, p_angle, p_add_rotation, p_add_length, p_maxwait, p_laser_width);
+            Laser5_Fire(*((Int32*)((byte*)weapons + 28)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index, p_pos, p_offset, p_angle, p_add_rotation, p_add_length, p_maxwait, p_laser_width);
         }
     }
 
@@ -666,7 +667,7 @@ internal partial class Module
         }
         else
         {
-            ghk((E_LASER5*)*((Int32*)((byte*)weapons + 28)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index);
+            Laser5_End((E_LASER5*)*((Int32*)((byte*)weapons + 28)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_index);
         }
     }
 
@@ -679,7 +680,7 @@ internal partial class Module
         {
             // The explosion shot registers in the circle table at offset 7912, shared with normal
             // shot 7 at offset 68.
-            ged(*((Int32*)((byte*)weapons + 64)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), p_pos, p_radius);
+            ExplosionShot1_Fire(*((Int32*)((byte*)weapons + 64)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), p_pos, p_radius);
         }
     }
 
@@ -690,7 +691,7 @@ internal partial class Module
         }
         else
         {
-            ghr((E_LIGHTNING1*)*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_pos);
+            Lightning1_Start((E_LIGHTNING1*)*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_pos);
         }
     }
 
@@ -701,22 +702,23 @@ internal partial class Module
         }
         else
         {
-            ghs(*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_pos);
+            Lightning1_Move(*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index, p_pos);
         }
     }
 
-    public static unsafe void gdq(E_WEPONS* weapons, Byte enemy_index)
+    public static unsafe void EndLightning1(E_WEPONS* weapons, Byte enemy_index)
     {
         // Unlike the other entry points, this one has no zero check on the slot at offset 60. It
-        // passes the stored value straight to ghu, so any use before the lightning slot is set, or
-        // after DestroyWepons has zeroed it, hands ghu a zero handle.
-        ghu((E_LIGHTNING1*)*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
+        // passes the stored value straight to Lightning1_ReleaseEnemy, so any use before the
+        // lightning slot is set, or after DestroyWepons has zeroed it, hands
+        // Lightning1_ReleaseEnemy a zero handle.
+        Lightning1_ReleaseEnemy((E_LIGHTNING1*)*((Int32*)((byte*)weapons + 60)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_index);
     }
     public static unsafe void ShootNormShot7(E_WEPONS* weapons, D3DXVECTOR2* p_pos)
     {
         // This also has no zero check, on the slot at offset 68. Callers must not fire this shot
-        // type once DestroyWepons has cleared the slot, because gld then receives zero.
-        gld(*((Int32*)((byte*)weapons + 68)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), p_pos);
+        // type once DestroyWepons has cleared the slot, because NormShot7_Fire then receives zero.
+        NormShot7_Fire(*((Int32*)((byte*)weapons + 68)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), p_pos);
     }
 
     /// <summary>
@@ -731,7 +733,7 @@ internal partial class Module
         }
         else
         {
-            giq(*((Int32*)weapons), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            NormShot_Update(*((Int32*)weapons), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 4)) == 0)
@@ -739,7 +741,7 @@ internal partial class Module
         }
         else
         {
-            gjc(*((Int32*)((byte*)weapons + 4)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            NormShot2_Update(*((Int32*)((byte*)weapons + 4)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 44)) == 0)
@@ -747,7 +749,7 @@ internal partial class Module
         }
         else
         {
-            gjo(*((Int32*)((byte*)weapons + 44)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            NormShot3_Update(*((Int32*)((byte*)weapons + 44)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 48)) == 0)
@@ -757,7 +759,7 @@ internal partial class Module
         {
             // Only some weapons receive myPos, namely normal shot 4, missile 1 and homing 1 and 2.
             // Only these updates can react to that position.
-            gjz(*((Int32*)((byte*)weapons + 48)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))), myPos);
+            NormShot4_Update(*((Int32*)((byte*)weapons + 48)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))), myPos);
         }
 
         if (*((Int32*)((byte*)weapons + 52)) == 0)
@@ -765,7 +767,7 @@ internal partial class Module
         }
         else
         {
-            gkj(*((Int32*)((byte*)weapons + 52)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            NormShot5_Update(*((Int32*)((byte*)weapons + 52)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 56)) == 0)
@@ -774,7 +776,7 @@ internal partial class Module
         else
         {
             // Normal shot 6 is the only update that also receives the ud3d device.
-            gkv(*((Int32*)((byte*)weapons + 56)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            NormShot6_Update(*((Int32*)((byte*)weapons + 56)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 68)) == 0)
@@ -790,7 +792,7 @@ internal partial class Module
         }
         else
         {
-            gie(*((Int32*)((byte*)weapons + 8)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), myPos, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            Missile1_Update(*((Int32*)((byte*)weapons + 8)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), myPos, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 32)) == 0)
@@ -798,7 +800,7 @@ internal partial class Module
         }
         else
         {
-            gen(*((Int32*)((byte*)weapons + 32)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), myPos, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            Horming1_Update(*((Int32*)((byte*)weapons + 32)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), myPos, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 36)) == 0)
@@ -806,7 +808,7 @@ internal partial class Module
         }
         else
         {
-            gey(*((Int32*)((byte*)weapons + 36)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), myPos, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            Horming2_Update(*((Int32*)((byte*)weapons + 36)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), myPos, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 40)) == 0)
@@ -816,7 +818,7 @@ internal partial class Module
         {
             // Homing 3 updates with only the rectangle table, with neither myPos nor the shared
             // vector.
-            gfh((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            Horming3_Update((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 12)) == 0)
@@ -824,7 +826,7 @@ internal partial class Module
         }
         else
         {
-            gfq(*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            Laser1_Update(*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 16)) == 0)
@@ -832,7 +834,7 @@ internal partial class Module
         }
         else
         {
-            ggb(*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            Laser2_Update(*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 20)) == 0)
@@ -840,7 +842,7 @@ internal partial class Module
         }
         else
         {
-            ggl(*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table);
+            Laser3_Update(*((Int32*)((byte*)weapons + 20)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table);
         }
 
         if (*((Int32*)((byte*)weapons + 24)) == 0)
@@ -848,7 +850,7 @@ internal partial class Module
         }
         else
         {
-            ggy(*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            Laser4_Update(*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 28)) == 0)
@@ -856,7 +858,7 @@ internal partial class Module
         }
         else
         {
-            ghj(*((Int32*)((byte*)weapons + 28)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_rect_table);
+            Laser5_Update(*((Int32*)((byte*)weapons + 28)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)), enemy_rect_table);
         }
 
         if (*((Int32*)((byte*)weapons + 64)) == 0)
@@ -866,7 +868,7 @@ internal partial class Module
         {
             // The explosion shot takes p_xspeed instead of the shared vector, so its update
             // depends on the value the caller supplies.
-            gee((E_EXPLOSIONSHOT1*)*((Int32*)((byte*)weapons + 64)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), p_xspeed);
+            ExplosionShot1_Update((E_EXPLOSIONSHOT1*)*((Int32*)((byte*)weapons + 64)), ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)), p_xspeed);
         }
 
         if (*((Int32*)((byte*)weapons + 60)) == 0)
@@ -880,8 +882,9 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Missile 1 has a separate draw entry point using gzw. DrawWepons draws it again through hac
-    /// at line 937, so calling both draws missile 1 twice in one frame.
+    /// Missile 1 has a separate draw entry point using EnemyMissile1Update1. DrawWepons draws it
+    /// again through EnemyMissile1Update2 at line 937, so calling both draws missile 1 twice in one
+    /// frame.
     /// </summary>
     public static unsafe void DrawMissile1(E_WEPONS* weapons, MYUD3D* ud3d)
     {
@@ -890,7 +893,7 @@ internal partial class Module
         }
         else
         {
-            gzw(*((Int32*)((byte*)weapons + 8)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyMissile1Update1(*((Int32*)((byte*)weapons + 8)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
     }
 
@@ -905,7 +908,7 @@ internal partial class Module
         }
         else
         {
-            hao(*((Int32*)((byte*)weapons + 12)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
+            EnemyLaser1Update1(*((Int32*)((byte*)weapons + 12)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), (((D3DXVECTOR3*)((byte*)weapons + 9032))));
         }
 
         if (*((Int32*)((byte*)weapons + 16)) == 0)
@@ -913,7 +916,7 @@ internal partial class Module
         }
         else
         {
-            han(*((Int32*)((byte*)weapons + 16)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyLaser2Update(*((Int32*)((byte*)weapons + 16)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 20)) == 0)
@@ -921,7 +924,7 @@ internal partial class Module
         }
         else
         {
-            ham(*((Int32*)((byte*)weapons + 20)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyLaser3Update1(*((Int32*)((byte*)weapons + 20)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 24)) == 0)
@@ -929,7 +932,7 @@ internal partial class Module
         }
         else
         {
-            hal(*((Int32*)((byte*)weapons + 24)), ud3d, ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
+            EnemyLaser4Update(*((Int32*)((byte*)weapons + 24)), ud3d, ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
         }
 
         if (*((Int32*)((byte*)weapons + 28)) == 0)
@@ -937,7 +940,7 @@ internal partial class Module
         }
         else
         {
-            hak(*((Int32*)((byte*)weapons + 28)), ud3d, ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
+            EnemyLaser5Update(*((Int32*)((byte*)weapons + 28)), ud3d, ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
         }
 
         if (*((Int32*)weapons) == 0)
@@ -945,7 +948,7 @@ internal partial class Module
         }
         else
         {
-            haj(*((Int32*)weapons), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyNormalShotUpdate(*((Int32*)weapons), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 4)) == 0)
@@ -953,7 +956,7 @@ internal partial class Module
         }
         else
         {
-            hai(*((Int32*)((byte*)weapons + 4)), ud3d, ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
+            EnemyNormalShot2Update(*((Int32*)((byte*)weapons + 4)), ud3d, ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
         }
 
         if (*((Int32*)((byte*)weapons + 44)) == 0)
@@ -961,7 +964,7 @@ internal partial class Module
         }
         else
         {
-            hah(*((Int32*)((byte*)weapons + 44)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyNormalShot3Update(*((Int32*)((byte*)weapons + 44)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 48)) == 0)
@@ -969,7 +972,7 @@ internal partial class Module
         }
         else
         {
-            hag(*((Int32*)((byte*)weapons + 48)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyNormalShot4Update(*((Int32*)((byte*)weapons + 48)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 52)) == 0)
@@ -977,7 +980,7 @@ internal partial class Module
         }
         else
         {
-            haf(*((Int32*)((byte*)weapons + 52)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyNormalShot5Update(*((Int32*)((byte*)weapons + 52)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 56)) == 0)
@@ -985,7 +988,7 @@ internal partial class Module
         }
         else
         {
-            hae(*((Int32*)((byte*)weapons + 56)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyNormalShot6Update(*((Int32*)((byte*)weapons + 56)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 68)) == 0)
@@ -993,7 +996,7 @@ internal partial class Module
         }
         else
         {
-            had(*((Int32*)((byte*)weapons + 68)), ud3d, ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)));
+            EnemyNormalShot7Update(*((Int32*)((byte*)weapons + 68)), ud3d, ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)));
         }
 
         if (*((Int32*)((byte*)weapons + 8)) == 0)
@@ -1001,7 +1004,7 @@ internal partial class Module
         }
         else
         {
-            hac(*((Int32*)((byte*)weapons + 8)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyMissile1Update2(*((Int32*)((byte*)weapons + 8)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 32)) == 0)
@@ -1009,7 +1012,7 @@ internal partial class Module
         }
         else
         {
-            hab(*((Int32*)((byte*)weapons + 32)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyHoming1Update(*((Int32*)((byte*)weapons + 32)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 36)) == 0)
@@ -1017,7 +1020,7 @@ internal partial class Module
         }
         else
         {
-            haa(*((Int32*)((byte*)weapons + 36)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyHoming2Update(*((Int32*)((byte*)weapons + 36)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 40)) == 0)
@@ -1025,7 +1028,7 @@ internal partial class Module
         }
         else
         {
-            gzz(*((Int32*)((byte*)weapons + 40)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyHoming3Update(*((Int32*)((byte*)weapons + 40)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 64)) == 0)
@@ -1033,7 +1036,7 @@ internal partial class Module
         }
         else
         {
-            gzy(*((Int32*)((byte*)weapons + 64)), ud3d, ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)));
+            EnemyExplosionShot1Update(*((Int32*)((byte*)weapons + 64)), ud3d, ((_WEPONS_CIRCLE_TABLE*)((byte*)weapons + 7912)));
         }
 
         if (*((Int32*)((byte*)weapons + 60)) == 0)
@@ -1041,7 +1044,7 @@ internal partial class Module
         }
         else
         {
-            gzx(*((Int32*)((byte*)weapons + 60)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyLightning1Update(*((Int32*)((byte*)weapons + 60)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
     }
 
@@ -1056,7 +1059,7 @@ internal partial class Module
         }
         else
         {
-            haq(*((Int32*)((byte*)weapons + 12)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyLaser1Update2(*((Int32*)((byte*)weapons + 12)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
 
         if (*((Int32*)((byte*)weapons + 20)) == 0)
@@ -1064,7 +1067,7 @@ internal partial class Module
         }
         else
         {
-            hap(*((Int32*)((byte*)weapons + 20)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            EnemyLaser3Update2(*((Int32*)((byte*)weapons + 20)), ud3d, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
     }
     /// <summary>
@@ -1076,19 +1079,19 @@ internal partial class Module
 
         if (*((Int32*)weapons) != 0)
         {
-            git(*((Int32*)weapons), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            NormShot_ReleaseHits(*((Int32*)weapons), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 4)) != 0)
         {
-            gjd(*((Int32*)((byte*)weapons + 4)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
+            NormShot2_ReleaseHits(*((Int32*)((byte*)weapons + 4)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
         }
         if (*((Int32*)((byte*)weapons + 44)) != 0)
         {
-            gjp(*((Int32*)((byte*)weapons + 44)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            NormShot3_ReleaseHits(*((Int32*)((byte*)weapons + 44)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 48)) != 0)
         {
-            gka(*((Int32*)((byte*)weapons + 48)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            NormShot4_ReleaseHits(*((Int32*)((byte*)weapons + 48)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 52)) != 0)
         {
@@ -1096,32 +1099,32 @@ internal partial class Module
         }
         if (*((Int32*)((byte*)weapons + 56)) != 0)
         {
-            gkw(*((Int32*)((byte*)weapons + 56)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            NormShot6_ReleaseHits(*((Int32*)((byte*)weapons + 56)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 8)) != 0)
         {
             // Missile 1 and homing 1 and 2 are the only clears that receive GlobalParam.
-            gif(*((Int32*)((byte*)weapons + 8)), GlobalParam, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            Missile1_ReleaseHits(*((Int32*)((byte*)weapons + 8)), GlobalParam, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 32)) != 0)
         {
-            geo(*((Int32*)((byte*)weapons + 32)), GlobalParam, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            Horming1_ReleaseHits(*((Int32*)((byte*)weapons + 32)), GlobalParam, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 36)) != 0)
         {
-            gez(*((Int32*)((byte*)weapons + 36)), GlobalParam, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            Horming2_ReleaseHits(*((Int32*)((byte*)weapons + 36)), GlobalParam, ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 40)) != 0)
         {
-            gfi((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            Horming3_ReleaseHits((E_HORMING3*)*((Int32*)((byte*)weapons + 40)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 16)) != 0)
         {
-            ggd((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
+            Laser2_ReleaseHits((E_LASER2*)*((Int32*)((byte*)weapons + 16)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)));
         }
         if (*((Int32*)((byte*)weapons + 24)) != 0)
         {
-            ggz((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
+            Laser4_ReleaseHits((E_LASER4*)*((Int32*)((byte*)weapons + 24)), ((_WEPONS_LINE_TABLE*)((byte*)weapons + 7272)));
         }
     }
     /// <summary>
@@ -1152,23 +1155,23 @@ internal partial class Module
         }
         if (*((Int32*)((byte*)weapons + 12)) != 0)
         {
-            gft((E_LASER1*)*((Int32*)((byte*)weapons + 12)));
+            Laser1_PauseSound((E_LASER1*)*((Int32*)((byte*)weapons + 12)));
         }
         if (*((Int32*)((byte*)weapons + 16)) != 0)
         {
-            gge((E_LASER2*)*((Int32*)((byte*)weapons + 16)));
+            Laser2_PauseSound((E_LASER2*)*((Int32*)((byte*)weapons + 16)));
         }
         if (*((Int32*)((byte*)weapons + 20)) != 0)
         {
-            ggo((E_LASER3*)*((Int32*)((byte*)weapons + 20)));
+            Laser3_PauseSound((E_LASER3*)*((Int32*)((byte*)weapons + 20)));
         }
         if (*((Int32*)((byte*)weapons + 24)) != 0)
         {
-            ghb((E_LASER4*)*((Int32*)((byte*)weapons + 24)));
+            Laser4_PauseSound((E_LASER4*)*((Int32*)((byte*)weapons + 24)));
         }
         if (*((Int32*)((byte*)weapons + 28)) != 0)
         {
-            ghl((E_LASER5*)*((Int32*)((byte*)weapons + 28)));
+            Laser5_PauseSound((E_LASER5*)*((Int32*)((byte*)weapons + 28)));
         }
         if (*((Int32*)((byte*)weapons + 8)) != 0)
         {
@@ -1180,7 +1183,7 @@ internal partial class Module
         }
         if (*((Int32*)((byte*)weapons + 40)) != 0)
         {
-            gfj((E_HORMING3*)*((Int32*)((byte*)weapons + 40)));
+            Horming3_PauseSound((E_HORMING3*)*((Int32*)((byte*)weapons + 40)));
         }
     }
 }
