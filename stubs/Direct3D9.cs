@@ -339,7 +339,7 @@ internal unsafe partial class Module
         return 0;
     }
 
-    // One unnamed frame (an empty name), with room for the combined matrix a derived frame keeps at 80 (Module.6.cs).
+    // One unnamed frame (an empty name), with room for the combined matrix a derived frame keeps at 80 (EngineHelpers.cs).
     public static int D3DXLoadMeshHierarchyFromXA(sbyte* fileName, uint options, IDirect3DDevice9* device, ID3DXAllocateHierarchy* allocator, ID3DXLoadUserData* userDataLoader, _D3DXFRAME** frameHierarchy, ID3DXAnimationController** animationController)
     {
         *frameHierarchy = (_D3DXFRAME*)calloc(1, (uint)sizeof(_D3DXFRAME) + 64);

@@ -1,8 +1,8 @@
 using System;
 using Xunit;
 
-// The enemies and bosses (Module.3.cs, Module.4.cs, EnemyDraws.cs), and the explosions and the
-// power-up unit (Module.5.cs, Explosions.cs, Particles.cs), on a running stage 1.
+// The enemies and bosses (BossAndEnemyHits.cs, EnemyHits.cs, EnemyDraws.cs), and the explosions and
+// the power-up unit (EnemyExplosions.cs, Explosions.cs, Particles.cs), on a running stage 1.
 public unsafe class EnemyTests
 {
     // Runs the game into stage 1 and calls `look` after its first frame. A frame clears the enemy

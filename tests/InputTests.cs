@@ -2,8 +2,8 @@ using System;
 using System.IO;
 using Xunit;
 
-// Keyboard and mouse input (Input.cs, Module.7.cs, 002_part), the graphics-settings dialog checks, the keyboard
-// hook and the string helpers.
+// Keyboard and mouse input (Input.cs, EngineObjects.cs, DialogAndInputHelpers.cs), the
+// graphics-settings dialog checks, the keyboard hook and the string helpers.
 public unsafe class InputTests
 {
     const ushort Z = 0x2C, X = 0x2D;

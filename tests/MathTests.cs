@@ -1,7 +1,7 @@
 using Xunit;
 
-// The hit tables and the collision maths (GrowWing/Module.cs, Module.11.cs SetEnemyRectTable,
-// Module.6.cs).
+// The hit tables and the collision maths (Stage2Objects.cs, GlobalParamAndDestructors.cs
+// SetEnemyRectTable, EngineHelpers.cs).
 public unsafe class MathTests
 {
     // Job: a plasma shot and an enemy enter their hit tables through their own routines, and their rects hit.

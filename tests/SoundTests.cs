@@ -2,7 +2,7 @@ using System;
 using Xunit;
 
 // The sound buffer wrapper (Sound.cs PlaySoundBuffer/PauseSoundBuffer/IsSoundBufferPlaying,
-// Module.cs GetSoundBufferStatus) and the objects' pauses and resumes of their sounds.
+// PlayerWeapons.cs GetSoundBufferStatus) and the objects' pauses and resumes of their sounds.
 public unsafe class SoundTests
 {
     static int[] Statuses()

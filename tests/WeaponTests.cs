@@ -1,9 +1,10 @@
 using System;
 using Xunit;
 
-// The player's weapons (Module.cs, Module.2.cs, Weapons.cs, Draws.cs) and the enemy weapons' holder
-// E_WEPONS (WEPONS.c.cs, Module.9.cs, module.10.cs, EnemyWeapons.cs, Draws.cs
-// EnemyMissile1Update1..EnemyLaser1Update2), on a running stage 1 (EnemyTests.InStage).
+// The player's weapons (PlayerWeapons.cs, MyWepons.cs, Weapons.cs, Draws.cs) and the enemy weapons'
+// holder E_WEPONS (EnemyWeaponHolder.cs, EnemyLasersAndHoming.cs, EnemyShotsAndParticles.cs,
+// EnemyWeapons.cs, Draws.cs EnemyMissile1Update1..EnemyLaser1Update2), on a running stage 1
+// (EnemyTests.InStage).
 public unsafe class WeaponTests
 {
     static MYWEPONS* Wepons => (MYWEPONS*)((byte*)Module.stage1 + 0x14a0c);

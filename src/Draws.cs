@@ -1,5 +1,5 @@
-// The game's own per-frame draw passes that growwing.cpp.cs declares as externs: each draws what
-// its object's slots and tables hold, with the squares and meshes its family uses.
+// The game's own per-frame draw passes: each draws what its object's slots and tables hold, with
+// the squares and meshes its family uses.
 internal unsafe partial class Module
 {
     // MYFADE holds squares at 0..32 but no slot that places them; MYMAVERICK, MYMK82, MYNAPALM and

@@ -1,5 +1,5 @@
-// The GLOBALPARAM, MYUD3D and scene methods that Module.11.cs, Module.8.cs, Module.7.cs, Module.cs
-// and GrowWing/Module.cs call but do not hold.
+// GLOBALPARAM's weapons and remaining count, MYUD3D's release and shader switches, and the
+// destructors of the warning, stage 2 and the team logo.
 internal unsafe partial class Module
 {
     /// <summary>

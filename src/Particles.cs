@@ -1,5 +1,5 @@
-// The particle and column-of-water methods that module.10.cs, Module.3.cs and Module.11.cs call but
-// do not hold.
+// Particle 2's emitter, particle 5's emitter and release, and the column of water's release and
+// rise.
 internal unsafe partial class Module
 {
     /// <summary>

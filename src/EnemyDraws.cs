@@ -1,7 +1,7 @@
 internal unsafe partial class Module
 {
     // The per-frame draw passes of the bosses, enemies, explosions, the water column and the power
-    // unit (growwing.cpp.cs Boss1Update1 .. PowUnitUpdate3). EnemyBase1_Draw1/EnemyBase2_Draw1 run
+    // unit (Boss1Update1 .. PowUnitUpdate3). EnemyBase1_Draw1/EnemyBase2_Draw1 run
     // pass 1, EnemyBase1_Draw2/EnemyBase2_Draw3 pass 2 and EnemyBase1_Draw3/EnemyBase2_Draw4 pass
     // 3. A slot byte is the 1-based index of the slot's rect-table entry, as the CheckHit code
     // reads it, and the entry starts with the slot's position. Pass 1 draws the meshes (as

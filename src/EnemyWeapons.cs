@@ -1,5 +1,5 @@
 // The enemy weapons' destructors, updates, hit passes, fires, Lightning1's move and the Laser1 and
-// Laser3 cancels. WEPONS.c.cs hands the weapon objects over as int handles, so the methods it calls
+// Laser3 cancels. EnemyWeaponHolder.cs hands the weapon objects over as int handles, so the methods it calls
 // take an int; the Delete* destructors pass typed pointers.
 internal unsafe partial class Module
 {

@@ -1,6 +1,6 @@
-// The player weapons' pieces that Module.cs and Module.2.cs call: the grenade impact, the plasma
+// The player weapons' pieces: the grenade impact, the plasma
 // launch, the starts of the hit effects, the weapon choice, the bomb weapons' hit checks and the
-// weapons' destructors. As in Module.cs, a weapon slot holds the 1-based index of its rect-table
+// weapons' destructors. As in PlayerWeapons.cs, a weapon slot holds the 1-based index of its rect-table
 // entry (36 bytes each) and a negative entry kind marks a hit.
 internal unsafe partial class Module
 {
