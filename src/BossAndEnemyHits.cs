@@ -11,8 +11,7 @@ public extern unsafe static double acos(double p0);
 
 public static unsafe SHIMMER* GetShimmer(MYUD3D* a)
 {
-	SHIMMER* b = *(SHIMMER**)((nint)a+(nint)200);
-	return b;
+	return *(SHIMMER**)((nint)a+(nint)200);
 }
 public static unsafe void IncrementGlobalCounter(GLOBALPARAM* a)
 {
@@ -55,8 +54,7 @@ public static unsafe void* MeshToShadow_Delete(CD3DMeshToShadow* a, uint b)
 	{
 		delete((void*)a);
 	}
-	CD3DMeshToShadow* g = a;
-	return (void*)g;
+	return (void*)a;
 }
 
 public static unsafe void* MeshAnimationToShader_Delete(CD3DMeshAnimationToShader* a, uint b)
@@ -66,8 +64,7 @@ public static unsafe void* MeshAnimationToShader_Delete(CD3DMeshAnimationToShade
 	{
 		delete((void*)a);
 	}
-	CD3DMeshAnimationToShader* g = a;
-	return (void*)g;
+	return (void*)a;
 }
 
 public static unsafe void* MeshAnimationToShadow_Delete(CD3DMeshAnimationToShadow* a, uint b)
@@ -77,8 +74,7 @@ public static unsafe void* MeshAnimationToShadow_Delete(CD3DMeshAnimationToShado
 	{
 		delete((void*)a);
 	}
-	CD3DMeshAnimationToShadow* g = a;
-	return (void*)g;
+	return (void*)a;
 }
 
 public unsafe static void MeshToShadow_Destruct(CD3DMeshToShadow* a) 
@@ -301,8 +297,8 @@ public unsafe static void Boss1_ResumeSounds(BOSS1* a)
 /// Widens to double for the C runtime and narrows back. Inputs outside [-1, 1] follow the C runtime
 /// acos.
 /// </summary>
-public static float acosf(float _X){float a = (float)acos((double)_X);return a;}
-public static float atan2f(float _X, float _Y){float a = (float)atan2(_X, _Y);return a;}
+public static float acosf(float _X){return (float)acos((double)_X);}
+public static float atan2f(float _X, float _Y){return (float)atan2(_X, _Y);}
 public static float acos(float _X){float a = acosf(_X);return a;}
 
 
@@ -311,40 +307,35 @@ public unsafe static D3DXVECTOR3* Vec3_MultiplyAssign(D3DXVECTOR3* a, float scal
 	*(float*)a *= scale;
 	*(float*)((nint)a + 4)*=scale;
 	*(float*)((nint)a + 8)*=scale;
-	D3DXVECTOR3* b = a;
-	return b;
+	return a;
 }
 
 public unsafe static D3DXVECTOR3* Vec3_Add(D3DXVECTOR3* a, D3DXVECTOR3* b, D3DXVECTOR3* other)
 {
 	// Writes a + third into b and returns b, so b may be the same vector as either input.
-	ConstructVector3((D3DXVECTOR3*)b, *(float*)a + *(float*)other, *(float*)((nint)a + 4) + *(float*)((nint)other + 4), *(float*)((nint)a + 8) + *(float*)((nint)other + 8));
-	D3DXVECTOR3* g = b;
-	return g;
+	ConstructVector3(b, *(float*)a + *(float*)other, *(float*)((nint)a + 4) + *(float*)((nint)other + 4), *(float*)((nint)a + 8) + *(float*)((nint)other + 8));
+	return b;
 }
 
 public unsafe static D3DXVECTOR3* Vec3_Subtract(D3DXVECTOR3* a, D3DXVECTOR3* b, D3DXVECTOR3* other)
 {
 	// Writes a - third into b; for example (3,5,1) - (1,2,1) gives (2,3,0).
-	ConstructVector3((D3DXVECTOR3*)b, *(float*)a - *(float*)other, *(float*)((nint)a + 4) - *(float*)((nint)other + 4), *(float*)((nint)a + 8) - *(float*)((nint)other + 8));
-	D3DXVECTOR3* g = b;
-	return g;
+	ConstructVector3(b, *(float*)a - *(float*)other, *(float*)((nint)a + 4) - *(float*)((nint)other + 4), *(float*)((nint)a + 8) - *(float*)((nint)other + 8));
+	return b;
 }
 
 public unsafe static D3DXVECTOR3* Vec3_Scale(D3DXVECTOR3* a, D3DXVECTOR3* b, float scale)
 {
 	// Writes a scaled by the factor into b, leaving a unchanged unless b is a.
-	ConstructVector3((D3DXVECTOR3*)b, *(float*)a * scale, *(float*)((nint)a + 4) * scale, *(float*)((nint)a + 8) * scale);
-	D3DXVECTOR3* g = b;
-	return g;
+	ConstructVector3(b, *(float*)a * scale, *(float*)((nint)a + 4) * scale, *(float*)((nint)a + 8) * scale);
+	return b;
 }
 
 public unsafe static D3DXMATRIX* Matrix_MultiplyAssign(D3DXMATRIX* a, D3DXMATRIX* other)
 {
 	// Computes a = a * other in place. D3DXMatrixMultiply allows the output to alias an input.
-	D3DXMatrixMultiply(a, (D3DXMATRIX*)a, other);
-	D3DXMATRIX* b = a;
-	return b;
+	D3DXMatrixMultiply(a, a, other);
+	return a;
 }
 
 public unsafe static float D3DXVec3Dot(D3DXVECTOR3* pV1, D3DXVECTOR3* pV2) 
@@ -357,14 +348,12 @@ public unsafe static float D3DXVec3Dot(D3DXVECTOR3* pV1, D3DXVECTOR3* pV2)
 
 public static unsafe LAMBERT* GetLambert(MYUD3D* a)
 {
-	LAMBERT* b = *(LAMBERT**)((nint)a+(nint)184);
-	return b;
+	return *(LAMBERT**)((nint)a+(nint)184);
 }
 
 public static unsafe CAUSTIC* GetCaustic(MYUD3D* a)
 {
-	CAUSTIC* b = *(CAUSTIC**)((nint)a+(nint)204);
-	return b;
+	return *(CAUSTIC**)((nint)a+(nint)204);
 }
 
 public static unsafe BOSS2._EFFECT_PARAM* EffectParam_Construct(BOSS2._EFFECT_PARAM* a)
@@ -471,14 +460,14 @@ public static unsafe void Enemy1_Fire(ENEMY1* a, byte i, E_WEPONS* p_EnemyWepons
 {
 	// Per-unit cooldown byte at i*16+12. When it is zero the unit fires and the byte is reloaded
 	// to 18. Otherwise it counts down by one, so a unit fires once every 19 calls.
-	if (*(byte*)((nint)a+(nint)((int)((byte)i)*16+12))==0)
+	if (*(byte*)((nint)a+(nint)((int)i*16+12))==0)
 	{
-		*(sbyte*)((nint)a+(nint)((int)((byte)i)*16+12)) = 18;
-		ShootLaser2(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)i)*16+1))))-1), -0.325f, 0.75f, 0.075f);
+		*(sbyte*)((nint)a+(nint)((int)i*16+12)) = 18;
+		ShootLaser2(p_EnemyWepons, (byte)((*(byte*)((nint)a + (nint)((int)i*16+1)))-1), -0.325f, 0.75f, 0.075f);
 	}
 	else
 	{
-		*(sbyte*)((nint)a+(nint)((int)((byte)i)*16+12)) = (sbyte)(*(byte*)((nint)a + (nint)((int)((byte)i)*16+12)) - 1);
+		*(sbyte*)((nint)a+(nint)((int)i*16+12)) = (sbyte)(*(byte*)((nint)a + (nint)((int)i*16+12)) - 1);
 	}
 }
 public static unsafe void Enemy1_CheckHit(ENEMY1* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table, E_WEPONS* p_EnemyWepons)
@@ -487,12 +476,12 @@ public static unsafe void Enemy1_CheckHit(ENEMY1* a, GLOBALPARAM* GlobalParam, _
 	{
 		// Ten units, 16 bytes each, with the slot at +1. A kill also decrements the live count at
 		// 236; if a unit were freed elsewhere without that decrement, the count would drift.
-		if (*(byte*)((nint)a+(nint)((int)((byte)b)*16+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1))*132+24))==-1)
+		if (*(byte*)((nint)a+(nint)((int)b*16+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*16+1)))-1))*132+24))==-1)
 		{
-			CancelLaser2(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1));
+			CancelLaser2(p_EnemyWepons, (byte)((*(byte*)((nint)a + (nint)((int)b*16+1)))-1));
 			GlobalParam_AddScore(GlobalParam, 200);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*16+1))))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)((byte)b)*16+1)) = 0;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*16+1)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)a+(nint)((int)b*16+1)) = 0;
 			*(int*)((nint)a+(nint)236) = *(int*)((nint)a+(nint)236)-1;
 		}
 	}
@@ -511,8 +500,7 @@ public static unsafe void* ColumnOfWater_Delete(COLUMN_OF_WATER* a, uint b)
 	{
 		delete((void*)a);
 	}
-	COLUMN_OF_WATER* g = a;
-	return (void*)g;
+	return (void*)a;
 }
 public static unsafe void Enemy10_Clear(ENEMY10* a)
 {
@@ -524,11 +512,11 @@ public static unsafe void Enemy10_CheckHit(ENEMY10* a, GLOBALPARAM* GlobalParam,
 	{
 		// Six units, 1008 bytes each, with the slot at +2. The live count at 6104 drops by one per
 		// kill.
-		if (*(byte*)((nint)a+(nint)((int)((byte)b)*1008+2))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*1008+2))))-1))*132+24))==-1)
+		if (*(byte*)((nint)a+(nint)((int)b*1008+2))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*1008+2)))-1))*132+24))==-1)
 		{
 			GlobalParam_AddScore(GlobalParam, 500);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*1008+2))))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)((byte)b)*1008+2)) = 0;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*1008+2)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)a+(nint)((int)b*1008+2)) = 0;
 			*(int*)((nint)a+(nint)6104) = *(int*)((nint)a+(nint)6104) - 1;
 		}
 	}
@@ -559,11 +547,11 @@ public static unsafe void Enemy2_CheckHit(ENEMY2* a, GLOBALPARAM* GlobalParam, _
 	{
 		// Sixteen units, 24 bytes each, with the slot at +1. The live count at 684 drops by one
 		// per kill.
-		if (*(byte*)((nint)a+(nint)((int)((byte)b)*24+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*24+1))))-1))*132+24))==-1)
+		if (*(byte*)((nint)a+(nint)((int)b*24+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*24+1)))-1))*132+24))==-1)
 		{
 			GlobalParam_AddScore(GlobalParam, 200);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*24+1))))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)((byte)b)*24+1)) = 0;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*24+1)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)a+(nint)((int)b*24+1)) = 0;
 			*(int*)((nint)a+(nint)684) = *(int*)((nint)a+(nint)684)-1;
 		}
 	}
@@ -626,24 +614,24 @@ public static unsafe void Enemy200_7_SetPosition(ENEMY200_7* a, _ENEMY_RECT_TABL
 	{
 		// Copies 12 bytes (x, y, z) to the start of this enemy's table entry. An empty slot (0) is
 		// ignored.
-		memcpy((void*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)(((byte)(*(byte*)a))-1))))*132)), (void*)Pos, 12);
+		memcpy((void*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132)), (void*)Pos, 12);
 	}
 }
 public static unsafe void Enemy200_7_SetPositionFlagged(ENEMY200_7* a, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* Pos)
 {
 	if (*(byte*)a>0)
 	{
-		memcpy((void*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)(((byte)(*(byte*)a))-1))))*132)), (void*)Pos, 12);
-		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)(((byte)(*(byte*)a))-1))))*132+20)) = 1;
+		memcpy((void*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132)), (void*)Pos, 12);
+		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132+20)) = 1;
 		*(sbyte*)((nint)a+(nint)20) = 1;
 	}
 }
 public static unsafe void Enemy200_7_CheckHit(ENEMY200_7* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
-	if (*(byte*)a!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)(((byte)(*(byte*)a))-1))))*132+24))==-1)
+	if (*(byte*)a!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132+24))==-1)
 	{
 		GlobalParam_AddScore(GlobalParam, 200);
-		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)(((byte)(*(byte*)a))-1))))*132+24)) = 0;
+		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132+24)) = 0;
 		*(sbyte*)a = 0;
 	}
 }
@@ -651,13 +639,13 @@ public static unsafe void Enemy200_7_Remove(ENEMY200_7* a, _ENEMY_RECT_TABLE* en
 {
 	if (*(byte*)a!=0 && *(byte*)((nint)a + (nint)20)>=0)
 	{
-		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)(((byte)(*(byte*)a))-1))))*132+24)) = 0;
+		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132+24)) = 0;
 		*(sbyte*)a = 0;
 	}
 }
 public static unsafe void Enemy200_7_Draw(ENEMY200_7* a, MYUD3D* ud3d, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
-	ColumnOfWaterUpdate((COLUMN_OF_WATER*)(*(uint*)((nint)a+(nint)32)), (MYUD3D*)ud3d);
+	ColumnOfWaterUpdate((COLUMN_OF_WATER*)(*(uint*)((nint)a+(nint)32)), ud3d);
 }
 public unsafe static void Enemy200_7_PauseSounds(ENEMY200_7* a) 
 {
@@ -677,25 +665,23 @@ public static unsafe void Enemy21_CheckHit(ENEMY21* a, GLOBALPARAM* GlobalParam,
 	{
 		// Eight units, 12 bytes each, with the slot at +1. Unlike Enemy2, this keeps no live
 		// count.
-		if (*(byte*)((nint)a+(nint)((int)((byte)b)*12+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1))*132+24))==-1)
+		if (*(byte*)((nint)a+(nint)((int)b*12+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*12+1)))-1))*132+24))==-1)
 		{
-			EndLaser5(p_EnemyWepons, (byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1));
+			EndLaser5(p_EnemyWepons, (byte)((*(byte*)((nint)a + (nint)((int)b*12+1)))-1));
 			GlobalParam_AddScore(GlobalParam, 200);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*12+1))))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)((byte)b)*12+1)) = 0;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*12+1)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)a+(nint)((int)b*12+1)) = 0;
 		}
 	}
 }
 
 public static unsafe ID3DXEffect* Caustic_GetEffect(CAUSTIC* a)
 {
-	ID3DXEffect* b = *(ID3DXEffect**)a;
-	return b;
+	return *(ID3DXEffect**)a;
 }
 public static unsafe ID3DXEffect* Lambert_GetEffect(LAMBERT* a)
 {
-	ID3DXEffect* b = *(ID3DXEffect**)a;
-	return b;
+	return *(ID3DXEffect**)a;
 }
 
 public static unsafe ENEMY22._PARAM* Enemy22Param_Construct(ENEMY22._PARAM* a)
@@ -719,11 +705,11 @@ public static unsafe void Enemy22_CheckHit(ENEMY22* a, GLOBALPARAM* GlobalParam,
 	for (byte b = 0; b<8; b++)
 	{
 		// Eight units, 128 bytes each, with the slot at +1.
-		if (*(byte*)((nint)a+(nint)((int)((byte)b)*128+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*128+1))))-1))*132+24))==-1)
+		if (*(byte*)((nint)a+(nint)((int)b*128+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*128+1)))-1))*132+24))==-1)
 		{
 			GlobalParam_AddScore(GlobalParam, 600);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)(((byte)(*(byte*)((nint)a + (nint)((int)((byte)b)*128+1))))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)((byte)b)*128+1)) = 0;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*128+1)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)a+(nint)((int)b*128+1)) = 0;
 		}
 	}
 }

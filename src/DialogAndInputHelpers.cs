@@ -15,8 +15,7 @@ internal unsafe partial class Module
     /// </summary>
     public static sbyte* _tcsncat(sbyte* _s1, sbyte* _s2, uint _n)
     {
-        byte* local0 = _mbsnbcat((byte*)_s1, (byte*)_s2, _n);
-        return (sbyte*)local0;
+        return (sbyte*)_mbsnbcat((byte*)_s1, (byte*)_s2, _n);
     }
 
     /// <summary>
@@ -24,8 +23,7 @@ internal unsafe partial class Module
     /// </summary>
     public static sbyte* _tcsncpy(sbyte* _s1, sbyte* _s2, uint _n)
     {
-        byte* local0 = _mbsnbcpy((byte*)_s1, (byte*)_s2, _n);
-        return (sbyte*)local0;
+        return (sbyte*)_mbsnbcpy((byte*)_s1, (byte*)_s2, _n);
     }
 
     /// <summary>
@@ -33,8 +31,7 @@ internal unsafe partial class Module
     /// </summary>
     public static int _tcscmp(sbyte* _s1, sbyte* _s2)
     {
-        int local0 = _mbscmp((byte*)_s1, (byte*)_s2);
-        return local0;
+        return _mbscmp((byte*)_s1, (byte*)_s2);
     }
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -430,7 +427,6 @@ internal unsafe partial class Module
     /// </summary>
     public static int SetCursorPosition(UDINPUT* @this, D3DXVECTOR2* pCursorPos)
     {
-        int local0 = SetCursorPos((int)(*(float*)pCursorPos), (int)(*(float*)((nint)pCursorPos + 4)));
-        return local0;
+        return SetCursorPos((int)(*(float*)pCursorPos), (int)(*(float*)((nint)pCursorPos + 4)));
     }
 }

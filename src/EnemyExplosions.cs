@@ -910,7 +910,7 @@ internal unsafe partial class Module
         int result;
         if (self->m_pMaterials != 0 && (uint)self->m_dwNumMaterials > p_Index)
         {
-            result = SetMaterial(ud3d, (int)(self->m_pMaterials + (int)(p_Index * 68u)));
+            result = SetMaterial(ud3d, self->m_pMaterials + (int)(p_Index * 68u));
         }
         else
         {

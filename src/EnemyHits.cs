@@ -27,7 +27,7 @@ internal partial class Module
 					*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+2232+i*56+1)))-1)*0x84+24))=-2;
 					// The main block scores 1000 once. From -2 it only reaches 0 after some other
 					// code sets -3.
-					GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 1000);
+					GlobalParam_AddScore(GlobalParam, 1000);
 				} else
 				{
 					// At -3 the wreck sequence has ended, so the rect entry and the slot are both
@@ -44,7 +44,7 @@ internal partial class Module
 				while (j < 2){
 					if (*(sbyte*)((long)((int)enemy+2232+i*56+20+j*16))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+2232+i*56+20+j*16)))-1)*0x84+24))==-1)
 					{
-						GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 100);
+						GlobalParam_AddScore(GlobalParam, 100);
 						*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+2232+i*56+20+j*16)))-1)*0x84+24))=0;
 						*(sbyte*)((long)((int)enemy+2232+i*56+20+j*16))=0;
 					}
@@ -146,7 +146,7 @@ internal partial class Module
 			// table + 2*0x84 + 24 = table + 288.
 			if (*(sbyte*)((long)((int)enemy+i*32+1))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*32+1)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 100);
+				GlobalParam_AddScore(GlobalParam, 100);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*32+1)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*32+1))=0;
 			}
@@ -169,7 +169,7 @@ internal partial class Module
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*32+1)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*32+1))=0;
 			}
-			i = (int)i+1;
+			i = i+1;
 		}
 	}
 
@@ -179,7 +179,7 @@ internal partial class Module
 		while (i < 8){
 			if (*(sbyte*)((long)((int)enemy+i*24+1))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*24+1)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 200);
+				GlobalParam_AddScore(GlobalParam, 200);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*24+1)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*24+1))=0;
 			}
@@ -240,7 +240,7 @@ internal partial class Module
 		while (i < 16){
 			if (*(sbyte*)((long)((int)enemy+i*60+1))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*60+1)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 200);
+				GlobalParam_AddScore(GlobalParam, 200);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*60+1)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*60+1))=0;
 			}
@@ -251,28 +251,24 @@ internal partial class Module
 	public unsafe static ID3DXEffect * LambertSkin_GetEffect(LAMBERT_SKIN *shader)
 	{
 		// The ID3DXEffect pointer is the first field of the shader object.
-		ID3DXEffect * effect = (ID3DXEffect *)(*(int*)((long)shader));
-		return effect;
+		return (ID3DXEffect *)(*(int*)((long)shader));
 	}
 
 	public unsafe static ID3DXEffect * LambertSkinCaustic_GetEffect(LAMBERT_SKIN_CAUSTIC *shader)
 	{
-		ID3DXEffect * effect = (ID3DXEffect *)(*(int*)((long)shader));
-		return effect;
+		return (ID3DXEffect *)(*(int*)((long)shader));
 	}
 
 	public unsafe static LAMBERT_SKIN * GetLambertSkin(MYUD3D *ud3d)
 	{
 		// Reads the shader pointer kept at 0xBC of ud3d. GetLambertSkinMembrane reads 0xC0 and
 		// GetLambertSkinCaustic reads 0xC4.
-		LAMBERT_SKIN * shader = (LAMBERT_SKIN *)(*(int*)((long)((uint)ud3d+0xBC)));
-		return shader;
+		return (LAMBERT_SKIN *)(*(int*)((long)((uint)ud3d+0xBC)));
 	}
 
 	public unsafe static LAMBERT_SKIN_CAUSTIC * GetLambertSkinCaustic(MYUD3D *ud3d)
 	{
-		LAMBERT_SKIN_CAUSTIC * shader = (LAMBERT_SKIN_CAUSTIC *)(*(int*)((long)((uint)ud3d+0xC4)));
-		return shader;
+		return (LAMBERT_SKIN_CAUSTIC *)(*(int*)((long)((uint)ud3d+0xC4)));
 	}
 	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY26 * Enemy26_Construct(ENEMY26 *enemy)
@@ -318,8 +314,7 @@ internal partial class Module
 		{
 			delete((void*) mesh);
 		}
-		CD3DMeshSkinAnimationToShader * result = mesh;
-		return (void*) result;
+		return (void*)mesh;
 	}
 
 	public unsafe static void MeshSkinAnimationToShader_Destruct(CD3DMeshSkinAnimationToShader * mesh)
@@ -333,7 +328,7 @@ internal partial class Module
 		while (i < 8){
 			if (*(sbyte*)((long)((int)enemy+i*24+1))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*24+1)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 500);
+				GlobalParam_AddScore(GlobalParam, 500);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*24+1)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*24+1))=0;
 			}
@@ -363,7 +358,7 @@ internal partial class Module
 				if (*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+i*32))-1)*0x84+24))==-1)
 				{
 					*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+i*32))-1)*0x84+24))=-2;
-					GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 1000);
+					GlobalParam_AddScore(GlobalParam, 1000);
 				}
 				if (*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+i*32))-1)*0x84+24))==-3)
 				{
@@ -439,7 +434,7 @@ internal partial class Module
 		while (i < 8){
 			if (*(sbyte*)((long)((int)enemy+i*40))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*40)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 500);
+				GlobalParam_AddScore(GlobalParam, 500);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*40)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*40))=0;
 			}
@@ -449,14 +444,12 @@ internal partial class Module
 
 	public unsafe static ID3DXEffect * LambertSkinMembrane_GetEffect(LAMBERT_SKIN_MEMBRANE *shader)
 	{
-		ID3DXEffect * effect = (ID3DXEffect *)(*(int*)((long)shader));
-		return effect;
+		return (ID3DXEffect *)(*(int*)((long)shader));
 	}
 
 	public unsafe static LAMBERT_SKIN_MEMBRANE * GetLambertSkinMembrane(MYUD3D *ud3d)
 	{
-		LAMBERT_SKIN_MEMBRANE * shader = (LAMBERT_SKIN_MEMBRANE *)(*(int*)((long)((uint)ud3d+0xC0)));
-		return shader;
+		return (LAMBERT_SKIN_MEMBRANE *)(*(int*)((long)((uint)ud3d+0xC0)));
 	}
 	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY29._SMOKE * Enemy29Smoke_Construct(ENEMY29._SMOKE *smoke)
@@ -495,7 +488,7 @@ internal partial class Module
 		{
 			if (*(sbyte*)((long)((int)enemy+i*40))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*40)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 100);
+				GlobalParam_AddScore(GlobalParam, 100);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*40)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*40))=0;
 			}
@@ -505,8 +498,7 @@ internal partial class Module
 
 	public unsafe static STEALTH * GetStealth(MYUD3D *ud3d)
 	{
-		STEALTH * stealth = (STEALTH *)(*(int*)((long)((uint)ud3d+0xD4)));
-		return stealth;
+		return (STEALTH *)(*(int*)((long)((uint)ud3d+0xD4)));
 	}
 	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY3._PARAM * Enemy3Param_Construct(ENEMY3._PARAM *param)
@@ -535,10 +527,10 @@ internal partial class Module
 					// handles.
 					StopSoundBuffer(*(int*)((long)((int)((uint)i*4+0x170))+(uint)enemy));
 					*(float*)((long)((int)enemy+44+i*80+36))=1.0f;
-					GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 1000);
+					GlobalParam_AddScore(GlobalParam, 1000);
 					Particle2_Reset(enemy->EFFECT1, 2, 100);
 					// Passes the 0-based rect index of the block to EndLaser1.
-					EndLaser1((E_WEPONS *)p_EnemyWepons, (byte)((int)(*(byte*)((uint)enemy+44+i*80+1))-1));
+					EndLaser1(p_EnemyWepons, (byte)((int)(*(byte*)((uint)enemy+44+i*80+1))-1));
 					*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+44+i*80+1))-1)*0x84+24))=-2;
 					j = default(byte);
 					while (j < 2){
@@ -590,7 +582,7 @@ internal partial class Module
 				while (j < 2){
 					if (*(sbyte*)((long)((int)enemy+44+i*80+4+j*12))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+44+i*80+4+j*12)))-1)*0x84+24))==-1)
 					{
-						GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 100);
+						GlobalParam_AddScore(GlobalParam, 100);
 						*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+44+i*80+4+j*12)))-1)*0x84+24))=0;
 						*(sbyte*)((long)((int)enemy+44+i*80+4+j*12))=0;
 					}
@@ -607,7 +599,7 @@ internal partial class Module
 		while (i < 4)
 		{
 			PauseSoundBuffer(*(int*)((long)((int)((uint)i*4+0x170))+(uint)enemy));
-			i = (int)i+1;
+			i = i+1;
 		}
 		PauseSoundBuffer(enemy->PIRU2);
 	}
@@ -623,7 +615,7 @@ internal partial class Module
 				// Enemy23_ResumeSounds and Enemy27_ResumeSounds pass 0 for PIRU1.
 				PlaySoundBuffer(*(int*)((long)((int)((uint)i*4+0x170))+(uint)enemy), 0, 1);
 			}
-			i = (int)i+1;
+			i = i+1;
 		}
 		if (GetSoundBufferStatus((USOUNDBUFFER*)enemy->PIRU2)!=0)
 		{
@@ -639,7 +631,7 @@ internal partial class Module
 			// only if every slot is freed through this method.
 			if (*(sbyte*)((long)((int)enemy+i*24+1))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*24+1)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 300);
+				GlobalParam_AddScore(GlobalParam, 300);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*24+1)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*24+1))=0;
 				*(int*)((uint)enemy+308)-=1;
@@ -655,7 +647,7 @@ internal partial class Module
 			// Same rule as Enemy4_CheckHit with 20-byte slots, and the live count is at +256.
 			if (*(sbyte*)((long)((int)enemy+i*20+1))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*20+1)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 300);
+				GlobalParam_AddScore(GlobalParam, 300);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*20+1)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*20+1))=0;
 				*(int*)((uint)enemy+256)-=1;
@@ -671,7 +663,7 @@ internal partial class Module
 			// Same rule with 16-byte slots and 200 points, and the live count is at +356.
 			if (*(sbyte*)((long)((int)enemy+i*16+1))!='\0'&&*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*16+1)))-1)*0x84+24))==-1)
 			{
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 200);
+				GlobalParam_AddScore(GlobalParam, 200);
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((long)((int)enemy+i*16+1)))-1)*0x84+24))=0;
 				*(sbyte*)((long)((int)enemy+i*16+1))=0;
 				*(int*)((uint)enemy+356)-=1;
@@ -715,7 +707,7 @@ internal partial class Module
 			{
 				*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+1636))-1)*0x84+24))=-2;
 				*(float*)((uint)enemy+2460)=0.0f;
-				GlobalParam_AddScore((GLOBALPARAM *)GlobalParam, 1000);
+				GlobalParam_AddScore(GlobalParam, 1000);
 				StopSoundBuffer(enemy->EFFECT2);
 			}
 			if (*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+1636))-1)*0x84+24))==-3)
@@ -731,8 +723,8 @@ internal partial class Module
 		if (*(sbyte*)((uint)enemy+1636)!='\0')
 		{
 			MeshAnimation_SetTexture((CD3DMeshAnimation *)enemy->SMOKE1, (UD3D *)ud3d, 0);
-			FhongShade_Begin(get_mFhongShade((MYUD3D*) ud3d), (UD3D *)ud3d);
-			FhongShade_BeginPass(get_mFhongShade((MYUD3D*) ud3d), 0);
+			FhongShade_Begin(get_mFhongShade(ud3d), (UD3D *)ud3d);
+			FhongShade_BeginPass(get_mFhongShade(ud3d), 0);
 			// The int at entry+40 chooses between two parameter sets. When it is zero the fourth
 			// value comes from eqi and the others are 0.0, 80.0 and 0.7. Otherwise they are 0.0,
 			// 0.9, 0.0 and 0.0.
@@ -741,20 +733,20 @@ internal partial class Module
 				// These FhongShade_SetValue1–FhongShade_SetValue4 calls come after
 				// FhongShade_Begin/FhongShade_BeginPass and before MeshAnimationToShader_Draw draws
 				// SMOKE1. FhongShade_EndPass and FhongShade_End run after the draw.
-				FhongShade_SetValue1(get_mFhongShade((MYUD3D*) ud3d), (UD3D *)ud3d, get_mFhoterAddvalue((MYUD3D*) ud3d));
-				FhongShade_SetValue2(get_mFhongShade((MYUD3D*) ud3d), (UD3D *)ud3d, 0.0f);
-				FhongShade_SetValue3(get_mFhongShade((MYUD3D*) ud3d), 80.0f);
-				FhongShade_SetValue4(get_mFhongShade((MYUD3D*) ud3d), 0.7f);
+				FhongShade_SetValue1(get_mFhongShade(ud3d), (UD3D *)ud3d, get_mFhoterAddvalue(ud3d));
+				FhongShade_SetValue2(get_mFhongShade(ud3d), (UD3D *)ud3d, 0.0f);
+				FhongShade_SetValue3(get_mFhongShade(ud3d), 80.0f);
+				FhongShade_SetValue4(get_mFhongShade(ud3d), 0.7f);
 			} else
 			{
-				FhongShade_SetValue1(get_mFhongShade((MYUD3D*) ud3d), (UD3D *)ud3d, 0.0f);
-				FhongShade_SetValue2(get_mFhongShade((MYUD3D*) ud3d), (UD3D *)ud3d, 0.9f);
-				FhongShade_SetValue3(get_mFhongShade((MYUD3D*) ud3d), 0.0f);
-				FhongShade_SetValue4(get_mFhongShade((MYUD3D*) ud3d), 0.0f);
+				FhongShade_SetValue1(get_mFhongShade(ud3d), (UD3D *)ud3d, 0.0f);
+				FhongShade_SetValue2(get_mFhongShade(ud3d), (UD3D *)ud3d, 0.9f);
+				FhongShade_SetValue3(get_mFhongShade(ud3d), 0.0f);
+				FhongShade_SetValue4(get_mFhongShade(ud3d), 0.0f);
 			}
 			MeshAnimationToShader_Draw(enemy->SMOKE1);
-			FhongShade_EndPass(get_mFhongShade((MYUD3D*) ud3d));
-			FhongShade_End(get_mFhongShade((MYUD3D*) ud3d));
+			FhongShade_EndPass(get_mFhongShade(ud3d));
+			FhongShade_End(get_mFhongShade(ud3d));
 		}
 	}
 

@@ -121,7 +121,7 @@ internal partial class Module
         {
             if (*(int*)((nint)(self) + (nint)8 + (nint)i * 44) == 0)
             {
-                *(int*)((nint)(self) + (nint)8 + (nint)i * 44) = SetWeponsRectTable(rect_table, 200, 256, (D3DXVECTOR3*)p_pos, (_D3DRECTF*)((nint)(self) + 1328), 10, 1, 1);
+                *(int*)((nint)(self) + (nint)8 + (nint)i * 44) = SetWeponsRectTable(rect_table, 200, 256, p_pos, (_D3DRECTF*)((nint)(self) + 1328), 10, 1, 1);
                 // When the rect table is full the slot keeps handle 0 and stays free. No shot is
                 // made and no other slot is tried.
                 if (*(int*)((nint)(self) + (nint)8 + (nint)i * 44) == 0)
@@ -214,7 +214,7 @@ internal partial class Module
                             break;
                         }
 
-                        *(int*)((nint)(self) + (nint)4 + (nint)200 * (nint)i + (nint)j * 20 + 4) = SetWeponsRectTable(rect_table, 200, 16384, (D3DXVECTOR3*)p_pos, rect, 10, 1, 1);
+                        *(int*)((nint)(self) + (nint)4 + (nint)200 * (nint)i + (nint)j * 20 + 4) = SetWeponsRectTable(rect_table, 200, 16384, p_pos, rect, 10, 1, 1);
                         // If the table runs out partway through, every part already taken for this
                         // group is released. The group is then left empty and free, never half
                         // built.
@@ -268,7 +268,7 @@ internal partial class Module
         {
             if (*(int*)((nint)(self) + (nint)4 + (nint)i * 16) == 0)
             {
-                *(int*)((nint)(self) + (nint)4 + (nint)i * 16) = SetWeponsRectTable(rect_table, 200, 32768, (D3DXVECTOR3*)p_pos, (_D3DRECTF*)((nint)(self) + 3220), 10, 1, 0);
+                *(int*)((nint)(self) + (nint)4 + (nint)i * 16) = SetWeponsRectTable(rect_table, 200, 32768, p_pos, (_D3DRECTF*)((nint)(self) + 3220), 10, 1, 0);
                 memcpy((void*)((nint)(self) + (nint)4 + (nint)i * 16 + 4), (void*)(p_dir), 12u);
                 // The shared sound is restarted on every spawn, even when the table had no room
                 // and the handle is 0.
@@ -649,7 +649,7 @@ internal partial class Module
                 *(float*)((nint)(self) + (nint)8 + (nint)i * 36 + 12) = max_size;
                 *(sbyte*)((nint)(self) + (nint)8 + (nint)i * 36 + 16) = -1;
                 memcpy((void*)((nint)(self) + (nint)8 + (nint)i * 36 + 28), (void*)(offset), 8u);
-                *(byte*)((nint)(self) + (nint)8 + (nint)i * 36) = SetWeponsLineTable(line_table, 20, 128, (D3DXVECTOR2*)pos, angle, 20, 1, 0, 0f);
+                *(byte*)((nint)(self) + (nint)8 + (nint)i * 36) = SetWeponsLineTable(line_table, 20, 128, pos, angle, 20, 1, 0, 0f);
                 PlaySoundBuffer(*(int*)((nint)(self) + 1048), 0u, 0u);
                 SetSoundBufferPosition(*(int*)((nint)(self) + 1048), 0u);
                 return *(byte*)((nint)(self) + (nint)8 + (nint)i * 36);
@@ -664,7 +664,7 @@ internal partial class Module
     {
         // j is not reset for each beam, so debris slots are searched forward only. Once j reaches
         // 20, later hits in the same call are still freed but leave no mark.
-        int j = (int)(0);
+        int j = 0;
         for (int i = 0; i < 20; i++)
         {
             // A negative head in the line entry marks a hit.
@@ -756,10 +756,10 @@ internal partial class Module
 
     public static unsafe void Lightning1_Start(E_LIGHTNING1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index, D3DXVECTOR3* p_pos)
     {
-        int i = (int)(0);
+        int i = 0;
         // Each enemy has at most one lightning. If a slot already belongs to enemy_index, nothing
         // is added.
-        for (i = (int)(0); i < 10; i++)
+        for (i = 0; i < 10; i++)
         {
             if (*(byte*)((nint)(self) + (nint)8 + (nint)i * 12) != 0)
             {
@@ -772,11 +772,11 @@ internal partial class Module
 
         if (i >= 10)
         {
-            for (i = (int)(0); i < 10; i++)
+            for (i = 0; i < 10; i++)
             {
                 if (*(byte*)((nint)(self) + (nint)8 + (nint)i * 12) == 0)
                 {
-                    *(byte*)((nint)(self) + (nint)8 + (nint)i * 12) = SetWeponsRectTable(rect_table, 200, 65536, (D3DXVECTOR3*)p_pos, (_D3DRECTF*)((nint)(self) + 2928), 20, 0, 0);
+                    *(byte*)((nint)(self) + (nint)8 + (nint)i * 12) = SetWeponsRectTable(rect_table, 200, 65536, p_pos, (_D3DRECTF*)((nint)(self) + 2928), 20, 0, 0);
                     // When the rect table is full the slot stays 0 and the call ends.
                     if (*(byte*)((nint)(self) + (nint)8 + (nint)i * 12) == 0)
                     {

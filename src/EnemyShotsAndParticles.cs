@@ -224,7 +224,7 @@ partial class Module
             // A shot slot is free while its byte at +1, the rect index, is zero. The byte at +0
             // holds the type.
             if ((*(((byte*)self) + (4 + ((i * 16) + 1)))) == 0) {
-                *(((byte*)self) + (4 + ((i * 16) + 1))) = ((byte)SetWeponsRectTable(rect_table, 200, 1, p_pos, ((_D3DRECTF*)(((byte*)self) + (644 + (p_type * 16)))), 10, 1, 0));
+                *(((byte*)self) + (4 + ((i * 16) + 1))) = SetWeponsRectTable(rect_table, 200, 1, p_pos, ((_D3DRECTF*)(((byte*)self) + (644 + (p_type * 16)))), 10, 1, 0);
                 int index = ((int)*(((byte*)self) + (4 + ((i * 16) + 1))));
                 if ((((uint)index) == 0)) {
                     break;
@@ -299,7 +299,7 @@ partial class Module
     {
         for (int i = 0; (i < 20); i = (i + 1)) {
             if ((*(((byte*)self) + (8 + (i)))) == 0) {
-                *(((byte*)self) + (8 + (i))) = ((byte)SetWeponsLineTable(line_table, 20, 8, p_pos, p_angle, 10, 1, 0, 0f));
+                *(((byte*)self) + (8 + (i))) = SetWeponsLineTable(line_table, 20, 8, p_pos, p_angle, 10, 1, 0, 0f);
                 // The sound at 348 is passed to PlaySoundBuffer and SetSoundBufferPosition whenever
                 // a free slot was found, whatever SetWeponsLineTable returned.
                 PlaySoundBuffer(*((int*)(((byte*)self) + 348)), 0, 0);
@@ -430,7 +430,7 @@ partial class Module
     {
         for (int i = 0; (i < 40); i = (i + 1)) {
             if ((*(((byte*)self) + (4 + ((i * 12) + 0)))) == 0) {
-                *(((byte*)self) + (4 + ((i * 12) + 0))) = ((byte)SetWeponsRectTable(rect_table, 200, 2048, p_pos, ((_D3DRECTF*)(((byte*)self) + 484)), 15, 1, 0));
+                *(((byte*)self) + (4 + ((i * 12) + 0))) = SetWeponsRectTable(rect_table, 200, 2048, p_pos, ((_D3DRECTF*)(((byte*)self) + 484)), 15, 1, 0);
                 int index = ((int)*(((byte*)self) + (4 + ((i * 12) + 0))));
                 if ((((uint)index) == 0)) {
                     break;
@@ -513,7 +513,7 @@ partial class Module
         int i;
         for (i = 0; (i < 10); i = (i + 1)) {
             if ((*(((byte*)self) + (4 + ((i * 20) + 0)))) == 0) {
-                *(((byte*)self) + (4 + ((i * 20) + 0))) = ((byte)SetWeponsRectTable(rect_table, 200, 8192, p_pos, ((_D3DRECTF*)(((byte*)self) + 12060)), 10, 1, 0));
+                *(((byte*)self) + (4 + ((i * 20) + 0))) = SetWeponsRectTable(rect_table, 200, 8192, p_pos, ((_D3DRECTF*)(((byte*)self) + 12060)), 10, 1, 0);
                 int index = ((int)*(((byte*)self) + (4 + ((i * 20) + 0))));
                 if ((((uint)index) == 0)) {
                     break;

@@ -83,14 +83,12 @@ internal partial class Module
     public static unsafe int MeshAnimation_SetTexture(CD3DMeshAnimation* self, UD3D* ud3d, uint Stage)
     {
         // Passes the int field at offset 12 to SetTexture for the given texture stage.
-        int result = SetTexture(ud3d, Stage, *(int*)((byte*)self + 12));
-        return result;
+        return SetTexture(ud3d, Stage, *(int*)((byte*)self + 12));
     }
 
     public static unsafe int MeshAnimation_SetFVF(CD3DMeshAnimation* self, UD3D* ud3d)
     {
-        int result = SetFVF(ud3d, *(uint*)((byte*)self + 8));
-        return result;
+        return SetFVF(ud3d, *(uint*)((byte*)self + 8));
     }
 
     public static unsafe void MeshAnimation_Draw(CD3DMeshAnimation* self)

@@ -30,7 +30,7 @@ internal partial class Module
             pEdges[i * 2 + 0] = pEdges[(*dwNumEdges - 1) * 2 + 0];
             pEdges[i * 2 + 1] = pEdges[(*dwNumEdges - 1) * 2 + 1];
           }
-          *dwNumEdges = (uint)*dwNumEdges - 1;
+          *dwNumEdges = *dwNumEdges - 1;
           // Returns at the first match; the list never holds duplicates, so no second match can
           // exist.
           return;
@@ -39,9 +39,9 @@ internal partial class Module
       // Appends at index *dwNumEdges with no bound check; the caller must size pEdges for at least
       // twice the greatest edge count plus two entries. For example, 3 edges write the new pair at
       // indices 6 and 7.
-      pEdges[(uint)*dwNumEdges * 2 + 0] = v0;
-      pEdges[(uint)*dwNumEdges * 2 + 1] = v1;
-      *dwNumEdges = (uint)*dwNumEdges + 1;
+      pEdges[*dwNumEdges * 2 + 0] = v0;
+      pEdges[*dwNumEdges * 2 + 1] = v1;
+      *dwNumEdges = *dwNumEdges + 1;
     }
 
     public static unsafe void ShadowVolume_SetStencilStates(SHADOW_VOLUME* self, UD3D* ud3d)
@@ -109,8 +109,7 @@ internal partial class Module
 
     public static unsafe float* Vector2ToFloatPointer(D3DXVECTOR2* self)
     {
-      D3DXVECTOR2* vector = self;
-      return (float*)vector;
+      return (float*)self;
     }
 
     [SpecialName]
@@ -190,20 +189,17 @@ internal partial class Module
     /// </summary>
     public static unsafe sbyte* _tcsstr(sbyte* _s1, sbyte* _s2)
     {
-      sbyte* result = (sbyte*)_mbsstr((byte*)_s1, (byte*)_s2);
-      return result;
+      return (sbyte*)_mbsstr((byte*)_s1, (byte*)_s2);
     }
 
     public static unsafe float* Vector4ToFloatPointer(D3DXVECTOR4* self)
     {
-      D3DXVECTOR4* vector = self;
-      return (float*)vector;
+      return (float*)self;
     }
 
     public static unsafe sbyte* RestoreFile_GetRestoreFileName(RESTORE_FILE* self)
     {
-      byte* name = (byte*)self + 100;
-      return (sbyte*)name;
+      return (sbyte*)((byte*)self + 100);
     }
 
     [SpecialName]
@@ -354,8 +350,7 @@ internal partial class Module
     public static unsafe int UDInput_SetCursorPosition(UDINPUT* self, D3DXVECTOR2* pCursorPos)
     {
       // The float coordinates are truncated toward zero, so 10.9 gives pixel 10 and -0.5 gives 0.
-      int result = SetCursorPos((int)(double)(*(float*)pCursorPos), (int)(double)*((float*)pCursorPos + 1));
-      return result;
+      return SetCursorPos((int)(double)(*(float*)pCursorPos), (int)(double)*((float*)pCursorPos + 1));
     }
 
     [SpecialName]
@@ -425,8 +420,7 @@ internal partial class Module
 
     public static unsafe uint CWaveFile_GetSize(CWaveFile* self)
     {
-      int size = *(int*)((byte*)self + 48);
-      return (uint)size;
+      return (uint)(*(int*)((byte*)self + 48));
     }
 
     [SpecialName]
@@ -651,38 +645,32 @@ internal partial class Module
 
     public static unsafe BUMPMAP2* GetBumpMap2(MYUD3D* self)
     {
-        int pointer = *(int*)((byte*)self + 152);
-        return (BUMPMAP2*)pointer;
+        return (BUMPMAP2*)(*(int*)((byte*)self + 152));
     }
 
     public static unsafe REFRACTIVE_SHADE1* GetRefractiveShade1(MYUD3D* self)
     {
-        int pointer = *(int*)((byte*)self + 164);
-        return (REFRACTIVE_SHADE1*)pointer;
+        return (REFRACTIVE_SHADE1*)(*(int*)((byte*)self + 164));
     }
 
     public static unsafe FOG_SHADER* GetFogShader(MYUD3D* self)
     {
-        int pointer = *(int*)((byte*)self + 208);
-        return (FOG_SHADER*)pointer;
+        return (FOG_SHADER*)(*(int*)((byte*)self + 208));
     }
 
     public static unsafe IDirect3DTexture9* GetTexture(MYUD3D* self)
     {
-        int pointer = *(int*)((byte*)self + 220);
-        return (IDirect3DTexture9*)pointer;
+        return (IDirect3DTexture9*)(*(int*)((byte*)self + 220));
     }
 
     public static unsafe IDirect3DSurface9* GetSurface1(MYUD3D* self)
     {
-        int pointer = *(int*)((byte*)self + 224);
-        return (IDirect3DSurface9*)pointer;
+        return (IDirect3DSurface9*)(*(int*)((byte*)self + 224));
     }
 
     public static unsafe IDirect3DSurface9* GetSurface2(MYUD3D* self)
     {
-        int pointer = *(int*)((byte*)self + 228);
-        return (IDirect3DSurface9*)pointer;
+        return (IDirect3DSurface9*)(*(int*)((byte*)self + 228));
     }
 
     [SpecialName]
@@ -791,8 +779,7 @@ internal partial class Module
 
     public static unsafe _PLANE_RECT_TABLE* Plane1_GetRectTable(PLANE1* self)
     {
-      byte* table = (byte*)self + 20;
-      return (_PLANE_RECT_TABLE*)table;
+      return (_PLANE_RECT_TABLE*)((byte*)self + 20);
     }
 
     public static unsafe void BackImage1_Scroll(BACKIMAGE1* self, float x_speed)
@@ -833,8 +820,7 @@ internal partial class Module
 
     public static unsafe byte GlobalParam_GetDifficulty(GLOBALPARAM* self)
     {
-      byte value = *((byte*)self + 28);
-      return value;
+      return *((byte*)self + 28);
     }
 
     public static unsafe void EnemyBase1_ClearRectTable(ENEMYBASE1* self)
@@ -865,8 +851,7 @@ internal partial class Module
       Enemy9_CheckHit((ENEMY9*)((byte*)self + 58824), GlobalParam, rectTable);
       Enemy10_CheckHit((ENEMY10*)((byte*)self + 61336), GlobalParam, rectTable);
       PowUnit_CheckHit((POWUNIT*)((byte*)self + 53512), GlobalParam, rectTable);
-      int result = Boss1_CheckHit((BOSS1*)((byte*)self + 67448), GlobalParam, rectTable, p_EnemyWepons);
-      return result;
+      return Boss1_CheckHit((BOSS1*)((byte*)self + 67448), GlobalParam, rectTable, p_EnemyWepons);
     }
 
     /// <summary>

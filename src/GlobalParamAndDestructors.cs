@@ -379,7 +379,7 @@ internal partial class Module
 
 	public static unsafe int MeshAnimation_GetD3D(CD3DMeshAnimation* self)
 	{
-		return (int)self->m_pD3D;
+		return self->m_pD3D;
 	}
 
 	/// <summary>
@@ -389,19 +389,19 @@ internal partial class Module
 	/// </summary>
 	public static unsafe void MeshAnimationToShadow_DrawFrame(CD3DMeshAnimationToShadow* self, UD3D* ud3d, _D3DXFRAME* pFrame)
 	{
-		_D3DXMESHCONTAINER* meshContainer = (_D3DXMESHCONTAINER*)pFrame->pMeshContainer;
+		_D3DXMESHCONTAINER* meshContainer = pFrame->pMeshContainer;
 		while (meshContainer != null)
 		{
 			MeshAnimationToShadowDrawContainer(self, ud3d, meshContainer, pFrame);
-			meshContainer = (_D3DXMESHCONTAINER*)meshContainer->pNextMeshContainer;
+			meshContainer = meshContainer->pNextMeshContainer;
 		}
-		if ((_D3DXFRAME*)pFrame->pFrameSibling != null)
+		if (pFrame->pFrameSibling != null)
 		{
-			MeshAnimationToShadow_DrawFrame(self, ud3d, (_D3DXFRAME*)pFrame->pFrameSibling);
+			MeshAnimationToShadow_DrawFrame(self, ud3d, pFrame->pFrameSibling);
 		}
-		if ((_D3DXFRAME*)pFrame->pFrameFirstChild != null)
+		if (pFrame->pFrameFirstChild != null)
 		{
-			MeshAnimationToShadow_DrawFrame(self, ud3d, (_D3DXFRAME*)pFrame->pFrameFirstChild);
+			MeshAnimationToShadow_DrawFrame(self, ud3d, pFrame->pFrameFirstChild);
 		}
 	}
 
@@ -412,19 +412,19 @@ internal partial class Module
 
 	public static unsafe void MeshAnimationToShader_DrawFrame(CD3DMeshAnimationToShader* self, _D3DXFRAME* pFrame)
 	{
-		_D3DXMESHCONTAINER* meshContainer = (_D3DXMESHCONTAINER*)pFrame->pMeshContainer;
+		_D3DXMESHCONTAINER* meshContainer = pFrame->pMeshContainer;
 		while (meshContainer != null)
 		{
 			MeshAnimationToShaderDrawContainer(self, meshContainer, pFrame);
-			meshContainer = (_D3DXMESHCONTAINER*)meshContainer->pNextMeshContainer;
+			meshContainer = meshContainer->pNextMeshContainer;
 		}
-		if ((_D3DXFRAME*)pFrame->pFrameSibling != null)
+		if (pFrame->pFrameSibling != null)
 		{
-			MeshAnimationToShader_DrawFrame(self, (_D3DXFRAME*)pFrame->pFrameSibling);
+			MeshAnimationToShader_DrawFrame(self, pFrame->pFrameSibling);
 		}
-		if ((_D3DXFRAME*)pFrame->pFrameFirstChild != null)
+		if (pFrame->pFrameFirstChild != null)
 		{
-			MeshAnimationToShader_DrawFrame(self, (_D3DXFRAME*)pFrame->pFrameFirstChild);
+			MeshAnimationToShader_DrawFrame(self, pFrame->pFrameFirstChild);
 		}
 	}
 
@@ -449,19 +449,19 @@ internal partial class Module
 
 	public static unsafe void MeshSkinAnimationToShader_DrawFrame(CD3DMeshSkinAnimationToShader* self, _D3DXFRAME* pFrame)
 	{
-		_D3DXMESHCONTAINER* meshContainer = (_D3DXMESHCONTAINER*)pFrame->pMeshContainer;
+		_D3DXMESHCONTAINER* meshContainer = pFrame->pMeshContainer;
 		while (meshContainer != null)
 		{
 			MeshSkinAnimationToShaderDrawContainer(self, meshContainer, pFrame);
-			meshContainer = (_D3DXMESHCONTAINER*)meshContainer->pNextMeshContainer;
+			meshContainer = meshContainer->pNextMeshContainer;
 		}
-		if ((_D3DXFRAME*)pFrame->pFrameSibling != null)
+		if (pFrame->pFrameSibling != null)
 		{
-			MeshSkinAnimationToShader_DrawFrame(self, (_D3DXFRAME*)pFrame->pFrameSibling);
+			MeshSkinAnimationToShader_DrawFrame(self, pFrame->pFrameSibling);
 		}
-		if ((_D3DXFRAME*)pFrame->pFrameFirstChild != null)
+		if (pFrame->pFrameFirstChild != null)
 		{
-			MeshSkinAnimationToShader_DrawFrame(self, (_D3DXFRAME*)pFrame->pFrameFirstChild);
+			MeshSkinAnimationToShader_DrawFrame(self, pFrame->pFrameFirstChild);
 		}
 	}
 

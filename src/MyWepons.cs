@@ -213,7 +213,7 @@ internal partial class Module
     }
     public static unsafe void MOVE_MYWEPONS(MYWEPONS* a, GLOBALPARAM* GlobalParam)
     {
-        ChargeShotReset((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
+        ChargeShotReset(&a->mpChargeShot_Fhoter);
         int p_type = GET_WEAPON_TYPE(GlobalParam);
         switch (p_type)
         {
@@ -244,10 +244,10 @@ internal partial class Module
         {
             DRAW_GRENADE(a->mGrenade, ud3d, &a->mCircleTable);
         }
-        DRAW_MK82((MYMK82*)&a->mMK82, ud3d, &a->mWeaponsTable);
-        DRAW_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD, ud3d, &a->mWeaponsTable);
-        DRAW_NAPALM((MYNAPALM*)&a->mNapalm, ud3d, &a->mWeaponsTable);
-        DRAW_MAVERICK((MYMAVERICK*)&a->mMaverick, ud3d, &a->mWeaponsTable);
+        DRAW_MK82(&a->mMK82, ud3d, &a->mWeaponsTable);
+        DRAW_ROCKEYE(&a->mPARENT_CHILD, ud3d, &a->mWeaponsTable);
+        DRAW_NAPALM(&a->mNapalm, ud3d, &a->mWeaponsTable);
+        DRAW_MAVERICK(&a->mMaverick, ud3d, &a->mWeaponsTable);
     }
     public static unsafe void DRAW_MYWEPONS_LASER(MYWEPONS* a, MYUD3D* ud3d)
     {
@@ -260,7 +260,7 @@ internal partial class Module
     {
         // The cast relies on the normal-shot state sitting at the start of MYWEAPONS.
         NormalShotCheckDestroy((MYNORMSHOT*)a, a->mpNormalShotDestroy, &a->mWeaponsTable);
-        ChargeShotCheckDestroy((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter, a->mpChargeShotDestroy, &a->mWeaponsTable);
+        ChargeShotCheckDestroy(&a->mpChargeShot_Fhoter, a->mpChargeShotDestroy, &a->mWeaponsTable);
         if (a->mNeutraline != null)
         {
             NeutrinoCheckDestroy(a->mNeutraline, a->mpNeutrinoDestroy, &a->mWeaponsTable);
@@ -275,10 +275,10 @@ internal partial class Module
         }
         // The bomb weapons share the explosion and spray effect pools, so their hits compete for
         // the same 80 slots each.
-        CHECK_MK82((MYMK82*)&a->mMK82, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
-        CHECK_ROCKEYE((MYROCKEYE*)&a->mPARENT_CHILD, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
-        CHECK_NAPALM((MYNAPALM*)&a->mNapalm, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable, plane_table);
-        CHECK_MAVERICK((MYMAVERICK*)&a->mMaverick, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
+        CHECK_MK82(&a->mMK82, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
+        CHECK_ROCKEYE(&a->mPARENT_CHILD, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
+        CHECK_NAPALM(&a->mNapalm, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable, plane_table);
+        CHECK_MAVERICK(&a->mMaverick, a->mpBombExDestroy, a->mpBombSprayDestroy, &a->mWeaponsTable);
     }
     public static unsafe void MyWeponsPauseSounds(MYWEPONS* a)
     {
@@ -310,11 +310,11 @@ internal partial class Module
         {
             GrenadePauseSounds(a->mGrenade);
         }
-        ChargeShotPauseSounds((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
-        Mk82PauseSounds((MYMK82*)&a->mMK82);
-        RockEyePauseSounds((MYROCKEYE*)&a->mPARENT_CHILD);
-        NapalmPauseSounds((MYNAPALM*)&a->mNapalm);
-        MaverickPauseSounds((MYMAVERICK*)&a->mMaverick);
+        ChargeShotPauseSounds(&a->mpChargeShot_Fhoter);
+        Mk82PauseSounds(&a->mMK82);
+        RockEyePauseSounds(&a->mPARENT_CHILD);
+        NapalmPauseSounds(&a->mNapalm);
+        MaverickPauseSounds(&a->mMaverick);
         if (a->mpNormalShotDestroy != null)
         {
             NormalShotDestroyPause(a->mpNormalShotDestroy);
@@ -372,11 +372,11 @@ internal partial class Module
         {
             GrenadeResumeSounds(a->mGrenade);
         }
-        ChargeShotResumeSounds((MYCHARGESHOT_FHOTON*)&a->mpChargeShot_Fhoter);
-        Mk82ResumeSounds((MYMK82*)&a->mMK82);
-        RockEyeResumeSounds((MYROCKEYE*)&a->mPARENT_CHILD);
-        NapalmResumeSounds((MYNAPALM*)&a->mNapalm);
-        MaverickResumeSounds((MYMAVERICK*)&a->mMaverick);
+        ChargeShotResumeSounds(&a->mpChargeShot_Fhoter);
+        Mk82ResumeSounds(&a->mMK82);
+        RockEyeResumeSounds(&a->mPARENT_CHILD);
+        NapalmResumeSounds(&a->mNapalm);
+        MaverickResumeSounds(&a->mMaverick);
         if (a->mpNormalShotDestroy != null)
         {
             NormalShotDestroyResume(a->mpNormalShotDestroy);
@@ -404,8 +404,7 @@ internal partial class Module
     }
     public static unsafe TEXEL_ANIMATION2* get_mTexel(MYUD3D* a)
     {
-        TEXEL_ANIMATION2* return_result = a->mpTexel;
-        return return_result;
+        return a->mpTexel;
     }
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe NORMALSHOT_DESTROY._PARAM* ConstructParam(NORMALSHOT_DESTROY._PARAM* a)
@@ -851,8 +850,7 @@ internal partial class Module
     }
     public static unsafe ID3DXEffect* get_mpEffect(FHONG_SHADE* a)
     {
-        ID3DXEffect* return_result = a->mpEffect;
-        return return_result;
+        return a->mpEffect;
     }
     public static unsafe float get_mFhoterAddvalue(MYUD3D* a)
     {
@@ -861,12 +859,10 @@ internal partial class Module
     }
     public static unsafe FHONG_SHADE* get_mFhongShade(MYUD3D* a)
     {
-        FHONG_SHADE* return_result = a->mFhongShade_1;
-        return return_result;
+        return a->mFhongShade_1;
     }
     public static unsafe SHADOW_VOLUME* get_mShadowVolume(MYUD3D* a)
     {
-        SHADOW_VOLUME* return_result = a->mpShadowVolume;
-        return return_result;
+        return a->mpShadowVolume;
     }
 }

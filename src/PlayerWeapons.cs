@@ -8,14 +8,12 @@ internal partial class Module
 
 	public unsafe static float cosf(float _X)
 	{
-		float result = (float)cos((double)_X);
-		return result;
+		return (float)cos((double)_X);
 	}
 
 	public unsafe static float sinf(float _X)
 	{
-		float result = (float)sin((double)_X);
-		return result;
+		return (float)sin((double)_X);
 	}
 
 	[SpecialName]
@@ -71,8 +69,7 @@ internal partial class Module
 	{
 		// This copies all 16 floats (64 bytes) directly; no alignment is checked.
 		memcpy((void*)target, (void*)source, 64u);
-		_D3DXMATRIXA16* result = target;
-		return result;
+		return target;
 	}
 
 	/// <summary>
@@ -80,8 +77,7 @@ internal partial class Module
 	/// </summary>
 	public unsafe static int GetSoundBufferStatus(USOUNDBUFFER* buffer)
 	{
-		int result = *(int*)((nint)buffer + (nint)24);
-		return result;
+		return *(int*)((nint)buffer + (nint)24);
 	}
 
 	[SpecialName]
@@ -117,8 +113,7 @@ internal partial class Module
 		{
 			delete((void*)mesh);
 		}
-		CD3DMesh* result = mesh;
-		return result;
+		return mesh;
 	}
 
 	public unsafe static void* DeleteSquare(UCSQUARE1* square, uint flags)
@@ -128,8 +123,7 @@ internal partial class Module
 		{
 			delete((void*)square);
 		}
-		UCSQUARE1* result = square;
-		return result;
+		return square;
 	}
 
 	public unsafe static void* DeleteParticle2(PARTICLE_2* particle, uint flags)
@@ -139,8 +133,7 @@ internal partial class Module
 		{
 			delete((void*)particle);
 		}
-		PARTICLE_2* result = particle;
-		return result;
+		return particle;
 	}
 
 	public unsafe static void ChargeShotInit(MYCHARGESHOT_FHOTON* shot)
@@ -246,8 +239,7 @@ internal partial class Module
 
 	public unsafe static float* Vector3ToFloatPointer(D3DXVECTOR3* vector)
 	{
-		D3DXVECTOR3* value = vector;
-		return (float*)value;
+		return (float*)vector;
 	}
 
 	/// <summary>
@@ -272,8 +264,7 @@ internal partial class Module
 		*(float*)((nint)pOut + (nint)40) = 1f;
 		*(float*)((nint)pOut + (nint)20) = 1f;
 		*(float*)pOut = 1f;
-		D3DXMATRIX* result = pOut;
-		return result;
+		return pOut;
 	}
 
 	[SpecialName]
@@ -326,8 +317,7 @@ internal partial class Module
 
 	public unsafe static TEXEL_ANIMATION* GetTexelAnimation(MYUD3D* d3d)
 	{
-		TEXEL_ANIMATION* result = *(TEXEL_ANIMATION**)((nint)d3d + (nint)144);
-		return result;
+		return *(TEXEL_ANIMATION**)((nint)d3d + (nint)144);
 	}
 
 	[SpecialName]
@@ -420,8 +410,7 @@ internal partial class Module
 		*(float*)target += *(float*)other;
 		*(float*)((nint)target + (nint)4) += *(float*)((nint)other + (nint)4);
 		*(float*)((nint)target + (nint)8) += *(float*)((nint)other + (nint)8);
-		D3DXVECTOR3* result = target;
-		return result;
+		return target;
 	}
 
 	[SpecialName]
@@ -540,8 +529,7 @@ internal partial class Module
 	public unsafe static D3DXVECTOR2* AddVector2(D3DXVECTOR2* left, D3DXVECTOR2* output, D3DXVECTOR2* right)
 	{
 		ConstructVector2(output, *(float*)left + *(float*)right, *(float*)((nint)left + (nint)4) + *(float*)((nint)right + (nint)4));
-		D3DXVECTOR2* result = output;
-		return result;
+		return output;
 	}
 
 	[SpecialName]

@@ -277,14 +277,12 @@
 
         public static unsafe ushort GlobalParam_GetFlash(GLOBALPARAM* global_param)
         {
-            ushort value = *(ushort*)((byte*)global_param + 24);
-            return value;
+            return *(ushort*)((byte*)global_param + 24);
         }
 
         public static unsafe ushort GlobalParam_GetScoreCount(GLOBALPARAM* global_param)
         {
-            ushort value = *(ushort*)((byte*)global_param + 26);
-            return value;
+            return *(ushort*)((byte*)global_param + 26);
         }
 
         public static unsafe CLEAR* Clear_Construct(CLEAR* clear)
@@ -300,14 +298,12 @@
 
         public static unsafe int WaveShader_GetValue(WAVE_SHADER* shader)
         {
-            int value = *((int*)shader + 86);
-            return value;
+            return *((int*)shader + 86);
         }
 
         public static unsafe WAVE_SHADER* GetWaveShader(MYUD3D* ud3d)
         {
-            WAVE_SHADER* shader = (WAVE_SHADER*)*((int*)ud3d + 54);
-            return shader;
+            return (WAVE_SHADER*)*((int*)ud3d + 54);
         }
 
         public static unsafe SEA2* Sea2_Construct(SEA2* sea)
@@ -457,10 +453,8 @@
             Enemy28_CheckHit((ENEMY28*)((byte*)enemy_base + 85728), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             Enemy29_CheckHit((ENEMY29*)((byte*)enemy_base + 97256), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
             PowUnit_CheckHit((POWUNIT*)((byte*)enemy_base + 10920), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800));
-            int boss_result =
-                Boss2_CheckHit((BOSS2*)((byte*)enemy_base + 16), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800),
+            return Boss2_CheckHit((BOSS2*)((byte*)enemy_base + 16), GlobalParam, (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800),
                     p_EnemyWepons);
-            return boss_result;
         }
 
         /// <summary>
@@ -553,32 +547,27 @@
 
         public static unsafe uint Boss2_GetValue(BOSS2* boss)
         {
-            uint value = (uint)*((int*)boss + 2640);
-            return value;
+            return (uint)*((int*)boss + 2640);
         }
 
         public static unsafe _ENEMY_RECT_TABLE* EnemyBase2_GetRectTable(ENEMYBASE2* enemy_base)
         {
-            _ENEMY_RECT_TABLE* rect_table = (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800);
-            return rect_table;
+            return (_ENEMY_RECT_TABLE*)((byte*)enemy_base + 108800);
         }
 
         public static unsafe _POW_RECT_TABLE* EnemyBase2_GetPowRectTable(ENEMYBASE2* enemy_base)
         {
-            _POW_RECT_TABLE* rect_table = (_POW_RECT_TABLE*)PowUnit_GetRectTable((POWUNIT*)((byte*)enemy_base + 10920));
-            return rect_table;
+            return PowUnit_GetRectTable((POWUNIT*)((byte*)enemy_base + 10920));
         }
 
         public static unsafe uint EnemyBase2_GetBossValue(ENEMYBASE2* enemy_base)
         {
-            uint value = Boss2_GetValue((BOSS2*)((byte*)enemy_base + 16));
-            return value;
+            return Boss2_GetValue((BOSS2*)((byte*)enemy_base + 16));
         }
 
         public static unsafe _PLANE_RECT_TABLE* BackImage2_GetPlaneRectTable(BACKIMAGE2* back_image)
         {
-            _PLANE_RECT_TABLE* rect_table = Plane2_GetRectTable((PLANE2*)back_image);
-            return rect_table;
+            return Plane2_GetRectTable((PLANE2*)back_image);
         }
 
         /// <summary>
