@@ -1,4 +1,3 @@
-using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
@@ -109,7 +108,6 @@ internal unsafe partial class Module
     /// <summary>
     /// Copies the raw 16-bit pattern, with no float conversion.
     /// </summary>
-    [SpecialName]
     public static D3DXFLOAT16* Float16Assign(D3DXFLOAT16* @this, D3DXFLOAT16* source)
     {
         *(ushort*)@this = *(ushort*)source;
@@ -119,7 +117,6 @@ internal unsafe partial class Module
     /// <summary>
     /// Returns the pointer without touching any field, so the memory keeps whatever it held before.
     /// </summary>
-    [SpecialName]
     public static ERROR_LOG* ErrorLogCreate(ERROR_LOG* @this)
     {
         return @this;
@@ -317,7 +314,6 @@ internal unsafe partial class Module
     /// <summary>
     /// No field is initialized here either; the components keep the prior contents.
     /// </summary>
-    [SpecialName]
     public static D3DXVECTOR3* Vector3Create(D3DXVECTOR3* @this)
     {
         return @this;

@@ -70,7 +70,6 @@ internal partial class Module
 			PlaySoundBuffer(enemy->PIRU1, 0, 0);
 		}
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY23_1._EFFECT_SUB * Enemy23_1EffectSub_Construct(ENEMY23_1._EFFECT_SUB *effect)
 	{
 		ConstructVector2((D3DXVECTOR2 *)((long)((int)effect+4)));
@@ -186,13 +185,11 @@ internal partial class Module
 			i = (byte)((int)i+1);
 		}
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY25._PARAM * Enemy25Param_Construct(ENEMY25._PARAM *param)
 	{
 		ConstructVector2((D3DXVECTOR2 *)((long)((int)param+16)));
 		return param;
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY25._BOOSTER_PARAM * Enemy25BoosterParam_Construct(ENEMY25._BOOSTER_PARAM *param)
 	{
 		ConstructVector3((D3DXVECTOR3*) param);
@@ -270,7 +267,6 @@ internal partial class Module
 	{
 		return (LAMBERT_SKIN_CAUSTIC *)(*(int*)((long)((uint)ud3d+0xC4)));
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY26 * Enemy26_Construct(ENEMY26 *enemy)
 	{
 		*(int*)((long)((int)enemy+0xC0))=0;
@@ -335,13 +331,11 @@ internal partial class Module
 			i = (byte)((int)i+1);
 		}
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY27._PARAM * Enemy27Param_Construct(ENEMY27._PARAM *param)
 	{
 		ConstructVector2((D3DXVECTOR2 *)((long)((int)param+20)));
 		return param;
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY27._SMOKE_PARAM * Enemy27SmokeParam_Construct(ENEMY27._SMOKE_PARAM *param)
 	{
 		ConstructVector3((D3DXVECTOR3*) param);
@@ -387,14 +381,12 @@ internal partial class Module
 			PlaySoundBuffer(enemy->PIRU2, 0, 1);
 		}
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY28._BUBLE_PARAM * Enemy28BubleParam_Construct(ENEMY28._BUBLE_PARAM *param)
 	{
 		ConstructVector3((D3DXVECTOR3*) param);
 		ConstructVector2((D3DXVECTOR2 *)((long)((int)param+12)));
 		return param;
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY28._BUBLE1_PARAM * Enemy28Buble1Param_Construct(ENEMY28._BUBLE1_PARAM *param)
 	{
 		ConstructVector3((D3DXVECTOR3*) param);
@@ -451,7 +443,6 @@ internal partial class Module
 	{
 		return (LAMBERT_SKIN_MEMBRANE *)(*(int*)((long)((uint)ud3d+0xC0)));
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY29._SMOKE * Enemy29Smoke_Construct(ENEMY29._SMOKE *smoke)
 	{
 		ConstructVector3((D3DXVECTOR3*) smoke);
@@ -500,7 +491,6 @@ internal partial class Module
 	{
 		return (STEALTH *)(*(int*)((long)((uint)ud3d+0xD4)));
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY3._PARAM * Enemy3Param_Construct(ENEMY3._PARAM *param)
 	{
 		ConstructVector2((D3DXVECTOR2 *)((long)((int)param+28)));
@@ -671,26 +661,22 @@ internal partial class Module
 			i = (byte)((int)i+1);
 		}
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY7._BULLET_PARAM * Enemy7BulletParam_Construct(ENEMY7._BULLET_PARAM *param)
 	{
 		ConstructVector3((D3DXVECTOR3*) param);
 		ConstructVector2((D3DXVECTOR2 *)((long)((int)param+12)));
 		return param;
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY7._PARAM * Enemy7Param_Construct(ENEMY7._PARAM *param)
 	{
 		ConstructVector2((D3DXVECTOR2 *)((long)((int)param+4)));
 		return param;
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY7._SMOKE1 * Enemy7Smoke1_Construct(ENEMY7._SMOKE1 *smoke)
 	{
 		ConstructVector3((D3DXVECTOR3*) ((long)((int)smoke+4)));
 		return smoke;
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY7._SMOKE2 * Enemy7Smoke2_Construct(ENEMY7._SMOKE2 *smoke)
 	{
 		ConstructVector3((D3DXVECTOR3*) ((long)((int)smoke+8)));
@@ -776,7 +762,6 @@ internal partial class Module
 			PlaySoundBuffer(enemy->EFFECT2, 0, 1);
 		}
 	}
-	[System.Runtime.CompilerServices.SpecialName]
 	public unsafe static ENEMY9._SMOKE_PARAM * Enemy9SmokeParam_Construct(ENEMY9._SMOKE_PARAM *param)
 	{
 		ConstructVector3((D3DXVECTOR3*) param);

@@ -20,7 +20,6 @@ internal partial class Module
         if (*(int*)((nint)(self) + 40) != 0) Horming3_ResumeSound((E_HORMING3*)(*(int*)((nint)(self) + 40)));
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_EXPLOSIONSHOT1._PARAM* ExplosionShot1Param_Construct(E_EXPLOSIONSHOT1._PARAM* self)
     {
         // Only the vector member at offset 4 is constructed. The first 4 bytes are left as they
@@ -66,7 +65,6 @@ internal partial class Module
         if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 264)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 264), 0u, 0u);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_HORMING1* Horming1_Construct(E_HORMING1* self)
     {
         *(int*)(self) = 0;
@@ -153,7 +151,6 @@ internal partial class Module
     {
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_HORMING2._DESTROY_PARAM* Horming2DestroyParam_Construct(E_HORMING2._DESTROY_PARAM* self)
     {
         // Constructs the two vector members at offsets 0 and 12.
@@ -162,7 +159,6 @@ internal partial class Module
         return self;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_HORMING2._DESTROY_BASE_PARAM* Horming2DestroyBaseParam_Construct(E_HORMING2._DESTROY_BASE_PARAM* self)
     {
         ConstructVector2((D3DXVECTOR2*)(self));
@@ -253,7 +249,6 @@ internal partial class Module
     {
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_HORMING3._PARAM* Horming3Param_Construct(E_HORMING3._PARAM* self)
     {
         ConstructVector3((D3DXVECTOR3*)((nint)(self) + 4));
@@ -339,7 +334,6 @@ internal partial class Module
         if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 3236)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 3236), 0u, 0u);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_LASER1* Laser1_Construct(E_LASER1* self)
     {
         *(int*)((nint)(self) + 8) = 0;
@@ -438,7 +432,6 @@ internal partial class Module
         }
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_LASER2._DESTROY_PARAM* Laser2DestroyParam_Construct(E_LASER2._DESTROY_PARAM* self)
     {
         ConstructVector2((D3DXVECTOR2*)(self));
@@ -536,7 +529,6 @@ internal partial class Module
         if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 440)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 440), 0u, 0u);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_LASER3* Laser3_Construct(E_LASER3* self)
     {
         *(int*)(self) = 0;
@@ -599,7 +591,6 @@ internal partial class Module
         if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 52)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 52), 0u, 1u);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_LASER4._PARAM* Laser4Param_Construct(E_LASER4._PARAM* self)
     {
         ConstructVector2((D3DXVECTOR2*)((nint)(self) + 20));
@@ -607,7 +598,6 @@ internal partial class Module
         return self;
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_LASER4._DESTROY_PARAM* Laser4DestroyParam_Construct(E_LASER4._DESTROY_PARAM* self)
     {
         ConstructVector2((D3DXVECTOR2*)((nint)(self) + 8));
@@ -746,7 +736,6 @@ internal partial class Module
         if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)(self) + 772)) != 0) PlaySoundBuffer(*(int*)((nint)(self) + 772), 0u, 1u);
     }
 
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe E_LIGHTNING1._SMOKE_PARAM* Lightning1SmokeParam_Construct(E_LIGHTNING1._SMOKE_PARAM* self)
     {
         ConstructVector3((D3DXVECTOR3*)((nint)(self) + 4));

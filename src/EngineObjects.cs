@@ -1,5 +1,4 @@
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 [assembly: AssemblyVersion("0.0.0.0")]
@@ -75,7 +74,6 @@ internal partial class Module
       SetRenderStatePreset(ud3d, 12);
     }
 
-    [SpecialName]
     public static unsafe SHIMMER* Shimmer_Construct(SHIMMER* self)
     {
       // Both matrices are set before the int fields are cleared; the first field at offset 0 acts
@@ -112,7 +110,6 @@ internal partial class Module
       return (float*)self;
     }
 
-    [SpecialName]
     public static unsafe STEALTH* Stealth_Construct(STEALTH* self)
     {
       ConstructMatrix((D3DXMATRIX*)((byte*)self + 56));
@@ -142,7 +139,6 @@ internal partial class Module
       *(int*)((byte*)self + 192) = Enable;
     }
 
-    [SpecialName]
     public static unsafe TEXEL_ANIMATION* TexelAnimation_Construct(TEXEL_ANIMATION* self)
     {
       ConstructMatrix((D3DXMATRIX*)((byte*)self + 36));
@@ -163,7 +159,6 @@ internal partial class Module
       return result;
     }
 
-    [SpecialName]
     public static unsafe TEXEL_ANIMATION2* TexelAnimation2_Construct(TEXEL_ANIMATION2* self)
     {
       ConstructMatrix((D3DXMATRIX*)((byte*)self + 32));
@@ -202,7 +197,6 @@ internal partial class Module
       return (sbyte*)((byte*)self + 100);
     }
 
-    [SpecialName]
     public static unsafe UD3D* UD3D_Construct(UD3D* self)
     {
       *(int*)((byte*)self + 4) = 0;
@@ -353,7 +347,6 @@ internal partial class Module
       return SetCursorPos((int)(double)(*(float*)pCursorPos), (int)(double)*((float*)pCursorPos + 1));
     }
 
-    [SpecialName]
     public static unsafe UDSHOW* UDShow_Construct(UDSHOW* self)
     {
       *(int*)self = 0;
@@ -375,7 +368,6 @@ internal partial class Module
       return (void*)self;
     }
 
-    [SpecialName]
     public static unsafe CWaveFile* CWaveFile_Construct(CWaveFile* self)
     {
       *(int*)self = 0;
@@ -423,7 +415,6 @@ internal partial class Module
       return (uint)(*(int*)((byte*)self + 48));
     }
 
-    [SpecialName]
     public static unsafe UDSOUND* UDSound_Construct(UDSOUND* self)
     {
       *(int*)self = 0;
@@ -446,7 +437,6 @@ internal partial class Module
       UGdiFont_Destruct(font);
     }
 
-    [SpecialName]
     public static unsafe UGDIFONT* UGdiFont_Construct(UGDIFONT* self)
     {
       *(int*)((byte*)self + 4) = 0;
@@ -465,7 +455,6 @@ internal partial class Module
       return result;
     }
 
-    [SpecialName]
     public static unsafe UCSQUARE1* UcSquare1_Construct(UCSQUARE1* self)
     {
       *(int*)((byte*)self + 8) = 0;
@@ -539,7 +528,6 @@ internal partial class Module
       SetTexture(ud3d, (uint)p_texStage, *(int*)((byte*)self + 8));
     }
 
-    [SpecialName]
     public static unsafe UCFAN1* UcFan1_Construct(UCFAN1* self)
     {
       *(int*)((byte*)self + 4) = 0;
@@ -547,7 +535,6 @@ internal partial class Module
       return self;
     }
 
-    [SpecialName]
     public static unsafe UCTILE* UcTile_Construct(UCTILE* self)
     {
       *(int*)((byte*)self + 4) = 0;
@@ -558,7 +545,6 @@ internal partial class Module
       return self;
     }
 
-    [SpecialName]
     public static unsafe UCTILE1* UcTile1_Construct(UCTILE1* self)
     {
       *(int*)((byte*)self + 4) = 0;
@@ -568,7 +554,6 @@ internal partial class Module
       return self;
     }
 
-    [SpecialName]
     public static unsafe UCCYLINDER1* UcCylinder1_Construct(UCCYLINDER1* self)
     {
       *(int*)((byte*)self + 8) = 0;
@@ -583,7 +568,6 @@ internal partial class Module
       SetTexture(ud3d, 0u, *(int*)((byte*)self + 4));
     }
 
-    [SpecialName]
     public static unsafe POLY_LINE* PolyLine_Construct(POLY_LINE* self)
     {
       *(int*)((byte*)self + 8) = 0;
@@ -673,7 +657,6 @@ internal partial class Module
         return (IDirect3DSurface9*)(*(int*)((byte*)self + 228));
     }
 
-    [SpecialName]
     public static unsafe SKY1* Sky1_Construct(SKY1* self)
     {
       *(int*)self = 0;
@@ -706,7 +689,6 @@ internal partial class Module
       UcSquare1_Draw((UCSQUARE1*)*(int*)self, (UD3D*)ud3d, 5);
     }
 
-    [SpecialName]
     public static unsafe SEA* Sea_Construct(SEA* self)
     {
       *(int*)self = 0;
@@ -747,7 +729,6 @@ internal partial class Module
       UcTile_ScrollUV((UCTILE*)*(int*)self, -x_speed * 0.4f, 0.0f, 1.3f, 0.002f, 0.0F, 0.0F, 0.0F);
     }
 
-    [SpecialName]
     public static unsafe PLANE1* Plane1_Construct(PLANE1* self)
     {
       ConstructVector3((D3DXVECTOR3*)((byte*)self + 220));

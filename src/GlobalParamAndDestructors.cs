@@ -1,7 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.Runtime.Versioning;
-using Microsoft.VisualC;
-
 internal partial class Module
 {
 	/// <summary>

@@ -1,6 +1,5 @@
 internal partial class Module
 {
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe MYROCKEYE._PARENT_PARAM* ConstructRockEyeParentParam(MYROCKEYE._PARENT_PARAM* a)
     {
         ConstructVector3(&a->pos);
@@ -12,7 +11,6 @@ internal partial class Module
         ConstructVector2(&a->tag_size[1]);
         return a;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe MYROCKEYE._CHILD_PARAM* ConstructChildParam(MYROCKEYE._CHILD_PARAM* a)
     {
         ConstructVector2(&a->pos0);
@@ -43,7 +41,6 @@ internal partial class Module
             }
         }
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe MYSEARCH* ConstructSearch(MYSEARCH* a)
     {
         a->mWepons = 0;
@@ -82,19 +79,16 @@ internal partial class Module
             PlaySoundBuffer((USOUNDBUFFER*)a->mpOrderSite, 0, 1);
         }
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe _WEPONS_RECT_TABLE* ConstructWeponsRectTable(_WEPONS_RECT_TABLE* a)
     {
         ConstructVector3(&a->pos);
         return a;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe _WEPONS_LINE_TABLE* ConstructWeponsLineTable(_WEPONS_LINE_TABLE* a)
     {
         ConstructVector2(&a->pos);
         return a;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe _WEPONS_CIRCLE_TABLE* ConstructWeponsCircleTable(_WEPONS_CIRCLE_TABLE* a)
     {
         // Bit 0 of flags decides whether the memory is freed as well; without it only the destroy
@@ -406,7 +400,6 @@ internal partial class Module
     {
         return a->mpTexel;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe NORMALSHOT_DESTROY._PARAM* ConstructParam(NORMALSHOT_DESTROY._PARAM* a)
     {
         ConstructVector2(&a->pos);
@@ -474,19 +467,16 @@ internal partial class Module
     public static unsafe void NormalShotDestroyResume(NORMALSHOT_DESTROY* a)
     {
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CHARGESHOT_DESTROY._PARAM* ConstructParam(CHARGESHOT_DESTROY._PARAM* a)
     {
         ConstructVector2(&a->pos);
         return a;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CHARGESHOT_DESTROY._LINE* ConstructChargeShotDestroyLine(CHARGESHOT_DESTROY._LINE* a)
     {
         ConstructVector2(&a->corner);
         return a;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CHARGESHOT_DESTROY* ConstructChargeShotDestroy(CHARGESHOT_DESTROY* a)
     {
         ConstructParam(&a->param);
@@ -527,7 +517,6 @@ internal partial class Module
     public static unsafe void ChargeShotDestroyResume(CHARGESHOT_DESTROY* a)
     {
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe NEUTRINO_DESTROY._PARAM* ConstructParam(NEUTRINO_DESTROY._PARAM* a)
     {
         ConstructVector2(&a->mInPos);
@@ -553,13 +542,11 @@ internal partial class Module
     public static unsafe void NeutrinoDestroyResume(NEUTRINO_DESTROY* a)
     {
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe ROCKET_DESTROY.PARAM._EX_PARAM* ConstructRocketDestroyExParam(ROCKET_DESTROY.PARAM._EX_PARAM* a)
     {
         ConstructVector3((D3DXVECTOR3*)a);
         return a;
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* ConstructChildParam(ROCKET_DESTROY.PARAM._TALE_PARAM._CHILD_PARAM* a)
     {
         ConstructVector2((D3DXVECTOR2*)a);
@@ -584,7 +571,6 @@ internal partial class Module
     public static unsafe void RocketDestroyResume(ROCKET_DESTROY* a)
     {
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe BOMBSPRAY_DESTROY._PARAM* ConstructParam(BOMBSPRAY_DESTROY._PARAM* a)
     {
         ConstructVector2(&a->mPos);
@@ -680,7 +666,6 @@ internal partial class Module
     public static unsafe void BombSprayDestroyResume(BOMBSPRAY_DESTROY* a)
     {
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe BOMBEX_DESTROY._PARAM* ConstructParam(BOMBEX_DESTROY._PARAM* a)
     {
         ConstructVector2(&a->mPos);
@@ -742,7 +727,6 @@ internal partial class Module
     public static unsafe void BombExDestroyResume(BOMBEX_DESTROY* a)
     {
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe ROCKON_SITE._PARAM* ConstructParam(ROCKON_SITE._PARAM* a)
     {
         ConstructVector2((D3DXVECTOR2*)a);
@@ -839,7 +823,6 @@ internal partial class Module
         // this, for every target still locked. Otherwise its sight is freed on the next call.
         memset(a->search_use, 0, 4 * 10);
     }
-    [System.Runtime.CompilerServices.SpecialName]
     public static unsafe D3DXVECTOR4* ConstructVector4(D3DXVECTOR4* a, float x, float y, float z, float w)
     {
         a->x = x;

@@ -1,8 +1,3 @@
-using System;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
-using System.Security;
-
 internal partial class Module
 {
 
@@ -16,39 +11,33 @@ internal partial class Module
 		return (float)sin((double)_X);
 	}
 
-	[SpecialName]
 	public unsafe static D3DXVECTOR2* ConstructVector2(D3DXVECTOR2* vector)
 	{
 		return vector;
 	}
 
-	[SpecialName]
 	public unsafe static D3DXVECTOR3* ConstructVector3(D3DXVECTOR3* vector)
 	{
 		return vector;
 	}
 
-	[SpecialName]
 	public unsafe static D3DXMATRIX* ConstructMatrix(D3DXMATRIX* matrix)
 	{
 		return matrix;
 	}
 
-	[SpecialName]
 	public unsafe static _D3DXMATRIXA16* ConstructMatrixA16(_D3DXMATRIXA16* matrix)
 	{
 		ConstructMatrix((D3DXMATRIX*)matrix);
 		return matrix;
 	}
 
-	[SpecialName]
 	public unsafe static D3DXFLOAT16* AssignFloat16(D3DXFLOAT16* target, D3DXFLOAT16* source)
 	{
 		*(ushort*)target = *(ushort*)source;
 		return target;
 	}
 
-	[SpecialName]
 	public unsafe static D3DXVECTOR2* ConstructVector2(D3DXVECTOR2* vector, float x, float y)
 	{
 		*(float*)vector = x;
@@ -56,7 +45,6 @@ internal partial class Module
 		return vector;
 	}
 
-	[SpecialName]
 	public unsafe static D3DXVECTOR3* ConstructVector3(D3DXVECTOR3* vector, float x, float y, float z)
 	{
 		*(float*)vector = x;
@@ -80,21 +68,18 @@ internal partial class Module
 		return *(int*)((nint)buffer + (nint)24);
 	}
 
-	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT4_PARAM* ConstructChargeShotEffect4Param(MYCHARGESHOT_FHOTON._EFFECT4_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT5_PARAM* ConstructChargeShotEffect5Param(MYCHARGESHOT_FHOTON._EFFECT5_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYCHARGESHOT_FHOTON._EFFECT3_PARAM._PARTICLE_PARAM* ConstructChargeShotParticleParam(MYCHARGESHOT_FHOTON._EFFECT3_PARAM._PARTICLE_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)param);
@@ -267,7 +252,6 @@ internal partial class Module
 		return pOut;
 	}
 
-	[SpecialName]
 	public unsafe static MYFADE._PARTICLE_PARAM* ConstructFadeParticleParam(MYFADE._PARTICLE_PARAM* param)
 	{
 		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
@@ -320,21 +304,18 @@ internal partial class Module
 		return *(TEXEL_ANIMATION**)((nint)d3d + (nint)144);
 	}
 
-	[SpecialName]
 	public unsafe static MYGRENADE._MOTION_BLUR* ConstructGrenadeMotionBlur(MYGRENADE._MOTION_BLUR* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)param);
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT2_PARAM* ConstructGrenadeEffect2Param(MYGRENADE._EFFECT2_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)20));
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT3_PARAM* ConstructGrenadeEffect3Param(MYGRENADE._EFFECT3_PARAM* param)
 	{
 		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
@@ -342,14 +323,12 @@ internal partial class Module
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYGRENADE._EFFECT4_PARAM* ConstructGrenadeEffect4Param(MYGRENADE._EFFECT4_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYGRENADE._LEVEL3_PARAM* ConstructGrenadeLevel3Param(MYGRENADE._LEVEL3_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)param);
@@ -413,14 +392,12 @@ internal partial class Module
 		return target;
 	}
 
-	[SpecialName]
 	public unsafe static MYMAVERICK._SMOKEPARAM* ConstructMaverickSmokeParam(MYMAVERICK._SMOKEPARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)param);
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYMAVERICK.PARAM* ConstructMaverickParam(MYMAVERICK.PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
@@ -450,7 +427,6 @@ internal partial class Module
 		}
 	}
 
-	[SpecialName]
 	public unsafe static MYMK82.PARAM* ConstructMk82Param(MYMK82.PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
@@ -532,21 +508,18 @@ internal partial class Module
 		return output;
 	}
 
-	[SpecialName]
 	public unsafe static MYNAPALM._PARENT_PARAM* ConstructNapalmParentParam(MYNAPALM._PARENT_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYNAPALM._CHILD_PARAM* ConstructNapalmChildParam(MYNAPALM._CHILD_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYNAPALM._PARTICLE1_PARAM* ConstructNapalmParticle1Param(MYNAPALM._PARTICLE1_PARAM* param)
 	{
 		ConstructVector3((D3DXVECTOR3*)param);
@@ -576,14 +549,12 @@ internal partial class Module
 		}
 	}
 
-	[SpecialName]
 	public unsafe static MYNEUTRINO._TALE_PARAM* ConstructNeutrinoTaleParam(MYNEUTRINO._TALE_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYNEUTRINO.EFFECT1_PARAM* ConstructNeutrinoEffect1Param(MYNEUTRINO.EFFECT1_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
@@ -675,7 +646,6 @@ internal partial class Module
 		}
 	}
 
-	[SpecialName]
 	public unsafe static MYNORMSHOT* ConstructNormalShot(MYNORMSHOT* shot)
 	{
 		*(int*)shot = 0;
@@ -742,7 +712,6 @@ internal partial class Module
 		}
 	}
 
-	[SpecialName]
 	public unsafe static MYPLASMA._EFFECT1_PARAM* ConstructPlasmaEffect1Param(MYPLASMA._EFFECT1_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
@@ -808,14 +777,12 @@ internal partial class Module
 		}
 	}
 
-	[SpecialName]
 	public unsafe static MYROCKET._CHILD_PARAM* ConstructRocketChildParam(MYROCKET._CHILD_PARAM* param)
 	{
 		ConstructVector2((D3DXVECTOR2*)((nint)param + (nint)4));
 		return param;
 	}
 
-	[SpecialName]
 	public unsafe static MYROCKET._SMOKEPARAM* ConstructRocketSmokeParam(MYROCKET._SMOKEPARAM* param)
 	{
 		ConstructVector3((D3DXVECTOR3*)((nint)param + (nint)4));
