@@ -266,8 +266,8 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 
 public unsafe static void Boss1_PauseSounds(BOSS1* a) 
 {
-	// Releases every handle unconditionally. The restore pass below re-creates only those for
-	// which GetSoundBufferStatus returns nonzero.
+	// Pauses every sound unconditionally. Boss1_ResumeSounds plays again only those for which
+	// GetSoundBufferStatus returns nonzero.
 	PauseSoundBuffer(*(int*)((nint)a+(nint)8316));
 	PauseSoundBuffer(*(int*)((nint)a+(nint)8320));
 	PauseSoundBuffer(*(int*)((nint)a+(nint)8324));

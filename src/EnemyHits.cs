@@ -601,7 +601,7 @@ internal partial class Module
 		{
 			if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((long)((int)((uint)i*4+0x170))+(uint)enemy))!=0)
 			{
-				// Stops each of the four block handles with third argument 1, while
+				// Plays each of the four block sounds again looping (third argument 1), while
 				// Enemy23_ResumeSounds and Enemy27_ResumeSounds pass 0 for PIRU1.
 				PlaySoundBuffer(*(int*)((long)((int)((uint)i*4+0x170))+(uint)enemy), 0, 1);
 			}
@@ -686,7 +686,7 @@ internal partial class Module
 	public unsafe static void Enemy7_CheckHit(ENEMY7 *enemy, GLOBALPARAM * GlobalParam, _ENEMY_RECT_TABLE * enemy_rect_table)
 	{
 		// Byte +1636 holds the body's 1-based rect index. -1 scores 1000, clears the float at
-		// +2460 and starts EFFECT2. -3 frees the body.
+		// +2460 and stops EFFECT2. -3 frees the body.
 		if (*(byte*)((uint)enemy+1636)!=0)
 		{
 			if (*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+1636))-1)*0x84+24))==-1)

@@ -8,7 +8,7 @@ partial class Module
     /// </summary>
     public static unsafe void Lightning1_UpdateEffects(E_LIGHTNING1* self)
     {
-        int i = new int();
+        int i = 0;
         for (i = 0; i < 100; i++) {
             // The life byte doubles as the "in use" flag, so anything that leaves it at zero takes
             // the slot out of the update loop.
@@ -31,7 +31,7 @@ partial class Module
     /// </summary>
     public static unsafe void Lightning1_ReleaseEnemy(E_LIGHTNING1* self, _WEPONS_RECT_TABLE* rect_table, byte enemy_index)
     {
-        int i = new int();
+        int i = 0;
         for (i = 0; i < 10; i++) {
             // There are 10 slots of 12 bytes from offset 8. The first byte is a 1-based rect table
             // index, where 0 means the slot is free, and the int at +4 is the enemy number.
@@ -47,7 +47,7 @@ partial class Module
         }
         // j reaches 10 only if every slot's index byte is zero. The sound handle is used only in
         // that case.
-        int j = new int();
+        int j = 0;
         for (j = 0; (j < 10); j = (j + 1)) {
             int used = ((int)*(((byte*)self) + (8 + (j * 12))));
             if ((((uint)used) != 0)) {

@@ -414,7 +414,7 @@ internal partial class Module
         {
             // Unlike the other shot types, this passes a fixed extra argument of 0.1 that the
             // caller cannot change.
-            NormShot3_Fire(*((Int32*)((byte*)weapons + 44)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, ((Single)(0.1)));
+            NormShot3_Fire(*((Int32*)((byte*)weapons + 44)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), p_pos, p_angle, 0.1f);
         }
     }
 
@@ -511,12 +511,11 @@ internal partial class Module
             {
                 case 0:
                     // Mode 0 passes an angle of 0, and mode 1 passes 180, which points the
-                    // opposite way. The expressions 0 / 1f and 180 / 1f evaluate to 0.0f and
-                    // 180.0f.
-                    Laser1_Fire((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 0 / 1f, enemy_index, p_offset);
+                    // opposite way.
+                    Laser1_Fire((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 0f, enemy_index, p_offset);
                     break;
                 case 1:
-                    Laser1_Fire((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 180 / 1f, enemy_index, p_offset);
+                    Laser1_Fire((E_LASER1*)*((Int32*)((byte*)weapons + 12)), ((_WEPONS_RECT_TABLE*)((byte*)weapons + 72)), enemy_rect_table, (((D3DXVECTOR3*)((byte*)weapons + 9032))), 180f, enemy_index, p_offset);
                     break;
             }
         }
@@ -540,7 +539,7 @@ internal partial class Module
         }
         else
         {
-            // Cancel takes only the enemy index, with no hit table. End at line 498 also passes
+            // Cancel takes only the enemy index, with no hit table. EndLaser1 also passes
             // the rectangle table, so the two calls are not interchangeable.
             Laser1_Cancel(*((Int32*)((byte*)weapons + 12)), enemy_index);
         }
@@ -883,7 +882,7 @@ internal partial class Module
 
     /// <summary>
     /// Missile 1 has a separate draw entry point using EnemyMissile1Update1. DrawWepons draws it
-    /// again through EnemyMissile1Update2 at line 937, so calling both draws missile 1 twice in one
+    /// again through EnemyMissile1Update2, so calling both draws missile 1 twice in one
     /// frame.
     /// </summary>
     public static unsafe void DrawMissile1(E_WEPONS* weapons, MYUD3D* ud3d)

@@ -344,7 +344,7 @@ internal partial class Module
     public static unsafe int UDInput_SetCursorPosition(UDINPUT* self, D3DXVECTOR2* pCursorPos)
     {
       // The float coordinates are truncated toward zero, so 10.9 gives pixel 10 and -0.5 gives 0.
-      return SetCursorPos((int)(double)(*(float*)pCursorPos), (int)(double)*((float*)pCursorPos + 1));
+      return SetCursorPos((int)*(float*)pCursorPos, (int)*((float*)pCursorPos + 1));
     }
 
     public static unsafe UDSHOW* UDShow_Construct(UDSHOW* self)
@@ -836,9 +836,8 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Draw passes use fixed offsets inside ENEMYBASE1; each pass leaves out some types: ENEMY9 and
-    /// the explosions are missing here, ENEMY9 and ENEMY5 in EnemyBase1_Draw2, ENEMY5 in
-    /// EnemyBase1_Draw3.
+    /// Draw passes use fixed offsets inside ENEMYBASE1; each pass leaves out some types: the
+    /// explosions are missing here, ENEMY9 in EnemyBase1_Draw2, ENEMY5 in EnemyBase1_Draw3.
     /// </summary>
     public static unsafe void EnemyBase1_Draw1(ENEMYBASE1* self, MYUD3D* ud3d)
     {

@@ -25,19 +25,19 @@ internal partial class Module
     }
     public static unsafe void RockEyePauseSounds(MYROCKEYE* a)
     {
-        PauseSoundBuffer((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[0]);
-        PauseSoundBuffer((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[1]);
+        PauseSoundBuffer((USOUNDBUFFER*)a->mpSounds[0]);
+        PauseSoundBuffer((USOUNDBUFFER*)a->mpSounds[1]);
     }
     public static unsafe void RockEyeResumeSounds(MYROCKEYE* a)
     {
         int i = 0;
-        // Both number textures are released only when valid, so this is safe to call after a
-        // partial create.
+        // Each of the two sounds plays again only if it was playing when RockEyePauseSounds paused
+        // it.
         for (; i < 2; i++)
         {
-            if (GetSoundBufferStatus((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[i]) != 0)
+            if (GetSoundBufferStatus((USOUNDBUFFER*)a->mpSounds[i]) != 0)
             {
-                PlaySoundBuffer((USOUNDBUFFER*)a->mpApOutNumberD3DTexture[i], 0, 0);
+                PlaySoundBuffer((USOUNDBUFFER*)a->mpSounds[i], 0, 0);
             }
         }
     }
@@ -91,12 +91,12 @@ internal partial class Module
     }
     public static unsafe _WEPONS_CIRCLE_TABLE* ConstructWeponsCircleTable(_WEPONS_CIRCLE_TABLE* a)
     {
-        // Bit 0 of flags decides whether the memory is freed as well; without it only the destroy
-        // routine runs and the object is left for the caller to free. The same rule holds for
-        // every deleting destructor below.
         ConstructVector2(&a->pos);
         return a;
     }
+    // Bit 0 of flags decides whether the memory is freed as well; without it only the destroy
+    // routine runs and the object is left for the caller to free. The same rule holds for
+    // every deleting destructor below.
     public static unsafe void* DeleteFade(MYFADE* a, uint flags)
     {
         DestructFade(a);
@@ -252,7 +252,7 @@ internal partial class Module
     }
     public static unsafe void CHECK_MYWEPONS(MYWEPONS* a, _PLANE_RECT_TABLE* plane_table)
     {
-        // The cast relies on the normal-shot state sitting at the start of MYWEAPONS.
+        // The cast relies on the normal-shot state sitting at the start of MYWEPONS.
         NormalShotCheckDestroy((MYNORMSHOT*)a, a->mpNormalShotDestroy, &a->mWeaponsTable);
         ChargeShotCheckDestroy(&a->mpChargeShot_Fhoter, a->mpChargeShotDestroy, &a->mWeaponsTable);
         if (a->mNeutraline != null)
@@ -411,8 +411,7 @@ internal partial class Module
         // freeing the same object twice.
         if (a->mUCG_SQUARE1.mpObject != null)
         {
-            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
+            DeleteSquare(a->mUCG_SQUARE1.mpObject, 1);
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -491,8 +490,7 @@ internal partial class Module
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
-            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
+            DeleteSquare(a->mUCG_SQUARE1.mpObject, 1);
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -527,8 +525,7 @@ internal partial class Module
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
-            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
+            DeleteSquare(a->mUCG_SQUARE1.mpObject, 1);
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -556,8 +553,7 @@ internal partial class Module
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
-            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
+            DeleteSquare(a->mUCG_SQUARE1.mpObject, 1);
             a->mUCG_SQUARE1.mpObject = null;
         }
     }
@@ -583,8 +579,7 @@ internal partial class Module
         // nothing.
         if (a->mUCG_SQUARE1.mpObject != null)
         {
-            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
+            DeleteSquare(a->mUCG_SQUARE1.mpObject, 1);
             a->mUCG_SQUARE1.mpObject = null;
         }
         if (a->mUCG_MESH1.mpObject != null)
@@ -675,8 +670,7 @@ internal partial class Module
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
-            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
+            DeleteSquare(a->mUCG_SQUARE1.mpObject, 1);
             a->mUCG_SQUARE1.mpObject = null;
         }
         if (a->mUCG_MESH1.mpObject != null)
@@ -775,8 +769,7 @@ internal partial class Module
     {
         if (a->mUCG_SQUARE1.mpObject != null)
         {
-            UCSQUARE1* _tmp0 = a->mUCG_SQUARE1.mpObject;
-            void* _tmp1 = (_tmp0 != null) ? DeleteSquare(_tmp0, 1) : null;
+            DeleteSquare(a->mUCG_SQUARE1.mpObject, 1);
             a->mUCG_SQUARE1.mpObject = null;
         }
     }

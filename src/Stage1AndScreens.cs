@@ -5,8 +5,8 @@ internal partial class Module
     // Methods
     public static unsafe void EnemyBase1_PauseSounds(ENEMYBASE1* enemyBase)
     {
-        // Sets up every enemy group inside the enemy base. Each cast adds a fixed byte offset to
-        // reach its member. EnemyBase1_ResumeSounds tears down the same members.
+        // Pauses the sounds of every enemy group inside the enemy base. Each cast adds a fixed byte
+        // offset to reach its member. EnemyBase1_ResumeSounds resumes the same members.
         EnemyExplosion1_PauseSounds((ENEMY_EXPLOSION1*) (((IntPtr) enemyBase) + 12));
         EnemyExplosion2_PauseSounds((ENEMY_EXPLOSION2*) (((IntPtr) enemyBase) + 0x2250));
         EnemyExplosion3_PauseSounds((ENEMY_EXPLOSION3*) (((IntPtr) enemyBase) + 0x27d0));
@@ -20,7 +20,7 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Mirrors EnemyBase1_PauseSounds with the matching teardown calls, at the same offsets and in
+    /// Mirrors EnemyBase1_PauseSounds with the matching resume calls, at the same offsets and in
     /// the same order.
     /// </summary>
     public static unsafe void EnemyBase1_ResumeSounds(ENEMYBASE1* enemyBase)
@@ -224,7 +224,7 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Runs cleanup, then frees the memory only when bit 1 of flags is set. In that case the
+    /// Runs cleanup, then frees the memory only when bit 0 of flags is set. In that case the
     /// returned pointer no longer refers to live memory. StageStartLogo_Delete, Warning_Delete,
     /// DeleteParticle5, UcFan1_Delete and CrtShader_Delete follow the same rule.
     /// </summary>
@@ -259,8 +259,8 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Stage setup. The two handle fields are passed on only when they are nonzero, so zero means
-    /// there is no object.
+    /// Pauses the stage's sounds. The two handle fields are passed on only when they are nonzero,
+    /// so zero means there is no object.
     /// </summary>
     public static unsafe void Stage1_PauseSounds(STAGE1* stage)
     {
@@ -280,7 +280,7 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Stage teardown, matching Stage1_PauseSounds call for call.
+    /// Resumes the stage's sounds, matching Stage1_PauseSounds call for call.
     /// </summary>
     public static unsafe void Stage1_ResumeSounds(STAGE1* stage)
     {

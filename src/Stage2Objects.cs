@@ -186,7 +186,7 @@
                 // is a multiple of 5, the "< 0xFF" test ends exactly at 255 and never wraps.
                 if (*((byte*)logo + 8) < 0xFFu) *((byte*)logo + 8) = (byte)(*((byte*)logo + 8) + 5);
                 else *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
-                MultiplyAssignVector2((D3DXVECTOR2*)logo, 0.89999998f);
+                MultiplyAssignVector2((D3DXVECTOR2*)logo, 0.9f);
             }
             else if (*((byte*)logo + 28) == 40)
             {
@@ -202,21 +202,21 @@
                     *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
                     return result;
                 }
-                *(float*)logo += 0.059999999f;
+                *(float*)logo += 0.06f;
                 *((float*)logo + 1) = *((float*)logo + 1) + 0.12f;
                 // The second part starts fading in while the first one is still fading out below
                 // 100, so the two overlap.
                 if (*((byte*)logo + 8) < 100u)
                 {
                     if (*((byte*)logo + 20) < 0xFFu) *((byte*)logo + 20) = (byte)(*((byte*)logo + 20) + 5);
-                    MultiplyAssignVector2((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
+                    MultiplyAssignVector2((D3DXVECTOR2*)((byte*)logo + 12), 0.9f);
                 }
             }
             else if (*((byte*)logo + 28) == 41 || *((byte*)logo + 28) == 100)
             {
                 if (*((byte*)logo + 20) < 0xFFu) *((byte*)logo + 20) = (byte)(*((byte*)logo + 20) + 5);
                 else *((byte*)logo + 28) = (byte)(*((byte*)logo + 28) + 1);
-                MultiplyAssignVector2((D3DXVECTOR2*)((byte*)logo + 12), 0.89999998f);
+                MultiplyAssignVector2((D3DXVECTOR2*)((byte*)logo + 12), 0.9f);
             }
             else if (*((byte*)logo + 28) != 60 && *((byte*)logo + 28) != 125)
             {
@@ -232,7 +232,7 @@
                 }
                 *((byte*)logo + 20) = (byte)(*((byte*)logo + 20) - 10);
                 *((byte*)logo + 8) = 0;
-                *((float*)logo + 3) += 0.059999999f;
+                *((float*)logo + 3) += 0.06f;
                 *((float*)logo + 4) += 0.12f;
             }
             result = 1;
@@ -270,7 +270,7 @@
 
         public static unsafe void Warning_ResumeSound(UCWARNING* warning)
         {
-            // The logo at +32 is only restarted when GetSoundBufferStatus reports nonzero for it.
+            // The sound at +32 is only restarted when GetSoundBufferStatus reports nonzero for it.
             if (GetSoundBufferStatus((USOUNDBUFFER*)*((int*)warning + 8)) != 0)
                 PlaySoundBuffer((USOUNDBUFFER*)*((int*)warning + 8), 0, 0);
         }
@@ -571,7 +571,7 @@
         }
 
         /// <summary>
-        /// Pauses the stage. The warning at +33495 ints and the menu layer at +33493 ints are
+        /// Pauses the stage. The warning at +33495 ints and the enemy weapons at +33493 ints are
         /// optional and only touched when they are set. Stage2_ResumeSounds must resume the same
         /// parts.
         /// </summary>

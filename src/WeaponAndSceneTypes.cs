@@ -147,7 +147,7 @@ public unsafe struct MYROCKEYE
     [FieldOffset(0)] public fixed byte parent[40 * 4];
     [FieldOffset(160)] public fixed byte closeup[40 * 6 * 5];
     [FieldOffset(1360)] public int touch;
-    [FieldOffset(1364)] public fixed int mpApOutNumberD3DTexture[2];
+    [FieldOffset(1364)] public fixed int mpSounds[2];
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 348)]

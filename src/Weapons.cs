@@ -204,14 +204,14 @@ internal unsafe partial class Module
             D3DXVECTOR2* pos = TakeHit(a->parent + i * 4, rect_table);
             if (pos != null)
             {
-                BombHit(p_BombExDestroy, p_BombSprayDestroy, pos, 1, a->mpApOutNumberD3DTexture[1]);
+                BombHit(p_BombExDestroy, p_BombSprayDestroy, pos, 1, a->mpSounds[1]);
             }
             for (byte j = 0; j < 6; j++)
             {
                 pos = TakeHit(a->closeup + (i * 6 + j) * 5, rect_table);
                 if (pos != null)
                 {
-                    BombHit(p_BombExDestroy, p_BombSprayDestroy, pos, 2, a->mpApOutNumberD3DTexture[1]);
+                    BombHit(p_BombExDestroy, p_BombSprayDestroy, pos, 2, a->mpSounds[1]);
                 }
             }
         }
