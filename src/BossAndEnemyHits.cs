@@ -6,7 +6,7 @@ static partial class Module
 /// Binds the C runtime acos; the float overloads below route through this double version.
 /// </summary>
 [method: DllImportAttribute(@"msvcrt.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
-public extern unsafe static double acos(double p0);
+public extern unsafe static double acos(double x);
 
 public static unsafe SHIMMER* GetShimmer(MYUD3D* a)
 {

@@ -35,35 +35,35 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int strcmp(sbyte* p0, sbyte* p1);
+    public extern static int strcmp(sbyte* string1, sbyte* string2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static void* LocalFree(void* p0);
+    public extern static void* LocalFree(void* hMem);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static uint FormatMessageA(uint p0, void* p1, uint p2, uint p3, sbyte* p4, uint p5, sbyte** p6);
+    public extern static uint FormatMessageA(uint dwFlags, void* lpSource, uint dwMessageId, uint dwLanguageId, sbyte* lpBuffer, uint nSize, sbyte** Arguments);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int WritePrivateProfileStringA(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+    public extern static int WritePrivateProfileStringA(sbyte* lpAppName, sbyte* lpKeyName, sbyte* lpString, sbyte* lpFileName);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int GetWindowTextA(HWND__* p0, sbyte* p1, int p2);
+    public extern static int GetWindowTextA(HWND__* hWnd, sbyte* lpString, int nMaxCount);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static HINSTANCE__* ShellExecuteA(HWND__* p0, sbyte* p1, sbyte* p2, sbyte* p3, sbyte* p4, int p5);
+    public extern static HINSTANCE__* ShellExecuteA(HWND__* hwnd, sbyte* lpOperation, sbyte* lpFile, sbyte* lpParameters, sbyte* lpDirectory, int nShowCmd);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int SetWindowTextA(HWND__* p0, sbyte* p1);
+    public extern static int SetWindowTextA(HWND__* hWnd, sbyte* lpString);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int EnableWindow(HWND__* p0, int p1);
+    public extern static int EnableWindow(HWND__* hWnd, int bEnable);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -71,35 +71,35 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int SetDlgItemTextA(HWND__* p0, int p1, sbyte* p2);
+    public extern static int SetDlgItemTextA(HWND__* hDlg, int nIDDlgItem, sbyte* lpString);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int KillTimer(HWND__* p0, uint p1);
+    public extern static int KillTimer(HWND__* hWnd, uint uIDEvent);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int GetWindowLongA(HWND__* p0, int p1);
+    public extern static int GetWindowLongA(HWND__* hWnd, int nIndex);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int PostMessageA(HWND__* p0, uint p1, uint p2, int p3);
+    public extern static int PostMessageA(HWND__* hWnd, uint Msg, uint wParam, int lParam);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int MoveWindow(HWND__* p0, int p1, int p2, int p3, int p4, int p5);
+    public extern static int MoveWindow(HWND__* hWnd, int X, int Y, int nWidth, int nHeight, int bRepaint);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int MapWindowPoints(HWND__* p0, HWND__* p1, tagPOINT* p2, uint p3);
+    public extern static int MapWindowPoints(HWND__* hWndFrom, HWND__* hWndTo, tagPOINT* lpPoints, uint cPoints);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int GetClientRect(HWND__* p0, tagRECT* p1);
+    public extern static int GetClientRect(HWND__* hWnd, tagRECT* lpRect);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public extern static int EndDialog(HWND__* p0, int p1);
+    public extern static int EndDialog(HWND__* hDlg, int nResult);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -132,14 +132,14 @@ internal unsafe partial class Module
     /// </summary>
     public static int HasDevice(UDINPUT* @this)
     {
-        int local0;
+        int result;
         if (*(int*)((nint)@this + 12) != 0) {
-            local0 = 1;
+            result = 1;
         }
         else {
-            local0 = 0;
+            result = 0;
         }
-        return local0;
+        return result;
     }
 
     /// <summary>
@@ -148,11 +148,11 @@ internal unsafe partial class Module
     /// </summary>
     public static int InStr(sbyte* lpStr1, sbyte lpStr2)
     {
-        uint local0;
-        uint local1 = strlen(lpStr1);
-        for (local0 = 0; local0 < local1; local0 = local0 + 1) {
-            if (*(sbyte*)((nint)lpStr1 + (int)local0) == lpStr2) {
-                return (int)(local0 + 1);
+        uint i;
+        uint length = strlen(lpStr1);
+        for (i = 0; i < length; i = i + 1) {
+            if (*(sbyte*)((nint)lpStr1 + (int)i) == lpStr2) {
+                return (int)(i + 1);
             }
         }
 
@@ -167,13 +167,13 @@ internal unsafe partial class Module
     /// </summary>
     public static void Mid(sbyte* lpStr1, int start, sbyte* lpStr2)
     {
-        uint local0;
-        uint local1;
-        uint local2 = strlen(lpStr1);
-        local1 = (uint)(start - 1);
-        for (local0 = 0; local1 < local2; local1 = local1 + 1, local0 = local0 + 1)
-            *(sbyte*)((nint)lpStr2 + (int)local0) = *(sbyte*)((nint)lpStr1 + (int)local1);
-        *(sbyte*)((nint)lpStr2 + (int)local0) = 0;
+        uint to;
+        uint from;
+        uint length = strlen(lpStr1);
+        from = (uint)(start - 1);
+        for (to = 0; from < length; from = from + 1, to = to + 1)
+            *(sbyte*)((nint)lpStr2 + (int)to) = *(sbyte*)((nint)lpStr1 + (int)from);
+        *(sbyte*)((nint)lpStr2 + (int)to) = 0;
     }
 
     /// <summary>
@@ -184,9 +184,9 @@ internal unsafe partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool CheckColorBitDepthAlphaFormat(HWND__* hDlg)
     {
-        int local0 = 0;
-        local0 = SendMessageA(GetDlgItem(hGraphics, 1003), 327, 0, 0);
-        switch (local0) {
+        int selection = 0;
+        selection = SendMessageA(GetDlgItem(hGraphics, 1003), 327, 0, 0);
+        switch (selection) {
             case 2:
             case 4:
             case 5:
@@ -204,38 +204,38 @@ internal unsafe partial class Module
     /// </summary>
     public static int CheckAllShaderKey(HWND__* hDlg)
     {
-        int local0;
+        int result;
         // Message 240 is BM_GETCHECK; a result of 0 means the box is unchecked.
         if (IsWindowEnabled(GetDlgItem(hDlg, 1012)) != 0 && SendMessageA(GetDlgItem(hDlg, 1012), 240, 0, 0) == 0) {
-            local0 = 0;
+            result = 0;
         }
         else {
             if (IsWindowEnabled(GetDlgItem(hDlg, 1018)) != 0 && SendMessageA(GetDlgItem(hDlg, 1018), 240, 0, 0) == 0) {
-                local0 = 0;
+                result = 0;
             }
             else {
                 if (IsWindowEnabled(GetDlgItem(hDlg, 1019)) != 0 && SendMessageA(GetDlgItem(hDlg, 1019), 240, 0, 0) == 0) {
-                    local0 = 0;
+                    result = 0;
                 }
                 else {
                     if (IsWindowEnabled(GetDlgItem(hDlg, 1020)) != 0 && SendMessageA(GetDlgItem(hDlg, 1020), 240, 0, 0) == 0) {
-                        local0 = 0;
+                        result = 0;
                     }
                     else {
                         if (IsWindowEnabled(GetDlgItem(hDlg, 1021)) != 0 && SendMessageA(GetDlgItem(hDlg, 1021), 240, 0, 0) == 0) {
-                            local0 = 0;
+                            result = 0;
                         }
                         else {
                             if (IsWindowEnabled(GetDlgItem(hDlg, 1022)) != 0 && SendMessageA(GetDlgItem(hDlg, 1022), 240, 0, 0) == 0) {
-                                local0 = 0;
+                                result = 0;
                             }
                             else {
                                 if (IsWindowEnabled(GetDlgItem(hDlg, 1023)) != 0 && SendMessageA(GetDlgItem(hDlg, 1023), 240, 0, 0) == 0) {
-                                    local0 = 0;
+                                    result = 0;
                                 }
                                 else {
                                     if (IsWindowEnabled(GetDlgItem(hDlg, 1024)) != 0 && SendMessageA(GetDlgItem(hDlg, 1024), 240, 0, 0) == 0) {
-                                        local0 = 0;
+                                        result = 0;
                                     }
                                     else {
                                         // Control 1033 is a combo box, not a check box. Its
@@ -243,22 +243,22 @@ internal unsafe partial class Module
                                         // read from hGraphics. It fails only when the color format
                                         // test also holds and its selection is not index 2.
                                         if (IsWindowEnabled(GetDlgItem(hDlg, 1033)) != 0 && CheckColorBitDepthAlphaFormat(hDlg) && SendMessageA(GetDlgItem(hGraphics, 1033), 327, 0, 0) != 2) {
-                                            local0 = 0;
+                                            result = 0;
                                         }
                                         else {
                                             if (IsWindowEnabled(GetDlgItem(hDlg, 103)) != 0 && SendMessageA(GetDlgItem(hDlg, 103), 240, 0, 0) == 0) {
-                                                local0 = 0;
+                                                result = 0;
                                             }
                                             else {
                                                 if (IsWindowEnabled(GetDlgItem(hDlg, 1025)) != 0 && SendMessageA(GetDlgItem(hDlg, 1025), 240, 0, 0) == 0) {
-                                                    local0 = 0;
+                                                    result = 0;
                                                 }
                                                 else {
                                                     if (IsWindowEnabled(GetDlgItem(hDlg, 104)) != 0 && SendMessageA(GetDlgItem(hDlg, 104), 240, 0, 0) == 0) {
-                                                        local0 = 0;
+                                                        result = 0;
                                                     }
                                                     else {
-                                                        local0 = 1;
+                                                        result = 1;
                                                     }
                                                 }
                                             }
@@ -272,7 +272,7 @@ internal unsafe partial class Module
             }
         }
 
-        return local0;
+        return result;
     }
 
     /// <summary>
@@ -282,14 +282,14 @@ internal unsafe partial class Module
     /// </summary>
     public static int HookProc(int nCode, uint wp, int lp)
     {
-        int local0;
+        int result;
         if (hHook != null && nCode < 0) {
-            local0 = CallNextHookEx(hHook, nCode, wp, lp);
+            result = CallNextHookEx(hHook, nCode, wp, lp);
         }
         else {
-            local0 = 1;
+            result = 1;
         }
-        return local0;
+        return result;
     }
 
     /// <summary>
@@ -336,26 +336,26 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// Returns 1 as soon as adp gives a value above zero for a code from 1 to 269 that is not in
-    /// the skip list. Code 0 is never tested. A null list or a count of zero skips nothing.
+    /// Returns 1 as soon as IsKeyDown gives a value above zero for a code from 1 to 269 that is not
+    /// in the skip list. Code 0 is never tested. A null list or a count of zero skips nothing.
     /// </summary>
     public static int IsAnyKeyDown(UDINPUT* @this, int pKeyMode, ushort* pNoCheckKey, ushort pNoCheckKeyCount)
     {
-        ushort local0;
-        for (local0 = 1; local0 < 270; local0 = (ushort)(local0 + 1)) {
+        ushort code;
+        for (code = 1; code < 270; code = (ushort)(code + 1)) {
             bool skip = false;
             if (pNoCheckKey != null && pNoCheckKeyCount != 0) {
-                ushort local1;
+                ushort i;
                 // Linear scan of the skip list for every code, so the cost is 269 times
                 // pNoCheckKeyCount comparisons.
-                for (local1 = 0; local1 < pNoCheckKeyCount; local1 = (ushort)(local1 + 1)) {
-                    if (local0 == *(ushort*)((nint)pNoCheckKey + (int)local1 * 2)) {
+                for (i = 0; i < pNoCheckKeyCount; i = (ushort)(i + 1)) {
+                    if (code == *(ushort*)((nint)pNoCheckKey + (int)i * 2)) {
                         skip = true;
                         break;
                     }
                 }
             }
-            if (!skip && IsKeyDown(@this, local0, pKeyMode) > 0) {
+            if (!skip && IsKeyDown(@this, code, pKeyMode) > 0) {
                 return 1;
             }
         }
@@ -371,49 +371,49 @@ internal unsafe partial class Module
     /// </summary>
     public static int IsNoKeyDown(UDINPUT* @this)
     {
-        ushort local0;
-        // The loop breaks at the first pressed key, so local0 reaches 270 only when every code was
+        ushort code;
+        // The loop breaks at the first pressed key, so code reaches 270 only when every code was
         // tested and found up.
-        for (local0 = 1; local0 < 270; local0 = (ushort)(local0 + 1))
-            if ((*(byte*)((nint)@this + 16 + (*(ushort*)((nint)@this + 556 + (int)local0 * 2))) & 128) != 0)
+        for (code = 1; code < 270; code = (ushort)(code + 1))
+            if ((*(byte*)((nint)@this + 16 + (*(ushort*)((nint)@this + 556 + (int)code * 2))) & 128) != 0)
                 break;
-        int local1;
-        if ((int)local0 == 270) {
-            local1 = 1;
+        int result;
+        if ((int)code == 270) {
+            result = 1;
         }
         else {
-            local1 = 0;
+            result = 0;
         }
-        return local1;
+        return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool IsRightButtonDown(UDINPUT* @this)
     {
-        int local0;
+        int down;
         // Button 2 is VK_RBUTTON. Bit 0x8000 of GetAsyncKeyState is set while the button is down
         // at the moment of the call, whatever the message queue holds.
         if ((GetAsyncKeyState(2) & 32768) != 0) {
-            local0 = 1;
+            down = 1;
         }
         else {
-            local0 = 0;
+            down = 0;
         }
-        return local0 != 0;
+        return down != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool IsLeftButtonDown(UDINPUT* @this)
     {
-        int local0;
+        int down;
         // Button 1 is VK_LBUTTON, tested the same way. The UDINPUT argument is not read.
         if ((GetAsyncKeyState(1) & 32768) != 0) {
-            local0 = 1;
+            down = 1;
         }
         else {
-            local0 = 0;
+            down = 0;
         }
-        return local0 != 0;
+        return down != 0;
     }
 
     /// <summary>

@@ -712,8 +712,8 @@ internal partial class Module
 			FhongShade_Begin(get_mFhongShade(ud3d), (UD3D *)ud3d);
 			FhongShade_BeginPass(get_mFhongShade(ud3d), 0);
 			// The int at entry+40 chooses between two parameter sets. When it is zero the fourth
-			// value comes from eqi and the others are 0.0, 80.0 and 0.7. Otherwise they are 0.0,
-			// 0.9, 0.0 and 0.0.
+			// value comes from get_mFhoterAddvalue and the others are 0.0, 80.0 and 0.7. Otherwise
+			// they are 0.0, 0.9, 0.0 and 0.0.
 			if (*(int*)((long)((int)enemy_rect_table+((int)(*(byte*)((uint)enemy+1636))-1)*0x84+40))==0)
 			{
 				// These FhongShade_SetValue1–FhongShade_SetValue4 calls come after

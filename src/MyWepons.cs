@@ -584,8 +584,7 @@ internal partial class Module
         }
         if (a->mUCG_MESH1.mpObject != null)
         {
-            CD3DMesh* _tmp2 = a->mUCG_MESH1.mpObject;
-            void* _tmp3 = (_tmp2 != null) ? DeleteMesh(_tmp2, 1) : null;
+            DeleteMesh(a->mUCG_MESH1.mpObject, 1);
             a->mUCG_MESH1.mpObject = null;
         }
     }
@@ -675,8 +674,7 @@ internal partial class Module
         }
         if (a->mUCG_MESH1.mpObject != null)
         {
-            CD3DMesh* _tmp2 = a->mUCG_MESH1.mpObject;
-            void* _tmp3 = (_tmp2 != null) ? DeleteMesh(_tmp2, 1) : null;
+            DeleteMesh(a->mUCG_MESH1.mpObject, 1);
             a->mUCG_MESH1.mpObject = null;
         }
     }
