@@ -8,97 +8,97 @@ static partial class Module
 [method: DllImportAttribute(@"msvcrt.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
 public extern unsafe static double acos(double x);
 
-public static unsafe SHIMMER* GetShimmer(MYUD3D* a)
+public static unsafe SHIMMER* GetShimmer(MYUD3D* self)
 {
-	return *(SHIMMER**)((nint)a+(nint)200);
+	return *(SHIMMER**)((nint)self+(nint)200);
 }
-public static unsafe void IncrementGlobalCounter(GLOBALPARAM* a)
+public static unsafe void IncrementGlobalCounter(GLOBALPARAM* self)
 {
-	*(short*)((nint)a+(nint)24) = (short)((uint)((int)(ushort)(*(short*)((nint)a + (nint)24))+1));
-}
-
-public static unsafe BOSS1._SMOKE_PARAM* SmokeParam_Construct(BOSS1._SMOKE_PARAM* a)
-{
-	ConstructVector3((D3DXVECTOR3*)a);
-	return a;
-}
-public static unsafe BOSS1._FIRE_PARAM* FireParam_Construct(BOSS1._FIRE_PARAM* a)
-{
-	ConstructVector3((D3DXVECTOR3*)a);
-	return a;
-}
-public static unsafe BOSS1._BOX1_RING_EX* Box1RingEx_Construct(BOSS1._BOX1_RING_EX* a)
-{
-	ConstructVector3((D3DXVECTOR3*)a);
-	return a;
-}
-public static unsafe BOSS1._BOX1_SHOT_EX* Box1ShotEx_Construct(BOSS1._BOX1_SHOT_EX* a)
-{
-	ConstructVector2((D3DXVECTOR2*)a);
-	ConstructVector2((D3DXVECTOR2*)((nint)a + (nint)8));
-	return a;
-}
-public static unsafe BOSS1._PARAM._PARTICLE_PARAM* ParticleParam_Construct(BOSS1._PARAM._PARTICLE_PARAM* a)
-{
-	ConstructVector3((D3DXVECTOR3*)a);
-	return a;
+	*(short*)((nint)self+(nint)24) = (short)((uint)((int)(ushort)(*(short*)((nint)self + (nint)24))+1));
 }
 
-public static unsafe void* MeshToShadow_Delete(CD3DMeshToShadow* a, uint b)
+public static unsafe BOSS1._SMOKE_PARAM* SmokeParam_Construct(BOSS1._SMOKE_PARAM* self)
+{
+	ConstructVector3((D3DXVECTOR3*)self);
+	return self;
+}
+public static unsafe BOSS1._FIRE_PARAM* FireParam_Construct(BOSS1._FIRE_PARAM* self)
+{
+	ConstructVector3((D3DXVECTOR3*)self);
+	return self;
+}
+public static unsafe BOSS1._BOX1_RING_EX* Box1RingEx_Construct(BOSS1._BOX1_RING_EX* self)
+{
+	ConstructVector3((D3DXVECTOR3*)self);
+	return self;
+}
+public static unsafe BOSS1._BOX1_SHOT_EX* Box1ShotEx_Construct(BOSS1._BOX1_SHOT_EX* self)
+{
+	ConstructVector2((D3DXVECTOR2*)self);
+	ConstructVector2((D3DXVECTOR2*)((nint)self + (nint)8));
+	return self;
+}
+public static unsafe BOSS1._PARAM._PARTICLE_PARAM* ParticleParam_Construct(BOSS1._PARAM._PARTICLE_PARAM* self)
+{
+	ConstructVector3((D3DXVECTOR3*)self);
+	return self;
+}
+
+public static unsafe void* MeshToShadow_Delete(CD3DMeshToShadow* self, uint flags)
 {
 	// The destructor always runs. Memory is freed only when bit 0 of b is set, and the same
 	// pointer is returned either way, so callers must not use it after a freeing call.
-	MeshToShadow_Destruct(a);
-	if ((b&1)!=0)
+	MeshToShadow_Destruct(self);
+	if ((flags&1)!=0)
 	{
-		delete((void*)a);
+		delete((void*)self);
 	}
-	return (void*)a;
+	return (void*)self;
 }
 
-public static unsafe void* MeshAnimationToShader_Delete(CD3DMeshAnimationToShader* a, uint b)
+public static unsafe void* MeshAnimationToShader_Delete(CD3DMeshAnimationToShader* self, uint flags)
 {
-	MeshAnimationToShader_Destruct(a);
-	if ((b&1)!=0)
+	MeshAnimationToShader_Destruct(self);
+	if ((flags&1)!=0)
 	{
-		delete((void*)a);
+		delete((void*)self);
 	}
-	return (void*)a;
+	return (void*)self;
 }
 
-public static unsafe void* MeshAnimationToShadow_Delete(CD3DMeshAnimationToShadow* a, uint b)
+public static unsafe void* MeshAnimationToShadow_Delete(CD3DMeshAnimationToShadow* self, uint flags)
 {
-	MeshAnimationToShadow_Destruct(a);
-	if ((b&1)!=0)
+	MeshAnimationToShadow_Destruct(self);
+	if ((flags&1)!=0)
 	{
-		delete((void*)a);
+		delete((void*)self);
 	}
-	return (void*)a;
+	return (void*)self;
 }
 
-public unsafe static void MeshToShadow_Destruct(CD3DMeshToShadow* a) 
+public unsafe static void MeshToShadow_Destruct(CD3DMeshToShadow* self) 
 {
-	Mesh_Destruct((CD3DMesh*)a);
+	Mesh_Destruct((CD3DMesh*)self);
 }
-public unsafe static void MeshAnimationToShader_Destruct(CD3DMeshAnimationToShader* a) 
+public unsafe static void MeshAnimationToShader_Destruct(CD3DMeshAnimationToShader* self) 
 {
-	MeshAnimation_Destruct((CD3DMeshAnimation*)a);
+	MeshAnimation_Destruct((CD3DMeshAnimation*)self);
 }
-public unsafe static void MeshAnimationToShadow_Destruct(CD3DMeshAnimationToShadow* a)
+public unsafe static void MeshAnimationToShadow_Destruct(CD3DMeshAnimationToShadow* self)
 {
-	MeshAnimation_Destruct((CD3DMeshAnimation*)a);
+	MeshAnimation_Destruct((CD3DMeshAnimation*)self);
 }
 
-public static unsafe void Boss1_Clear(BOSS1* a)
+public static unsafe void Boss1_Clear(BOSS1* self)
 {
 	// The five ranges are contiguous: 72+4136=4208, +1800=6008, +1440=7448, +200=7648, +96=7744.
 	// Together they zero bytes 72..7743 and leave the first 72 bytes untouched; Boss1_CheckHit
 	// treats those bytes as an ENEMY200_7.
-	memset((void*)((nint)a+(nint)72), 0, 4136);
-	memset((void*)((nint)a+(nint)4208), 0, 1800);
-	memset((void*)((nint)a+(nint)7448), 0, 200);
-	memset((void*)((nint)a+(nint)7648), 0, 96);
-	memset((void*)((nint)a+(nint)6008), 0, 1440);
+	memset((void*)((nint)self+(nint)72), 0, 4136);
+	memset((void*)((nint)self+(nint)4208), 0, 1800);
+	memset((void*)((nint)self+(nint)7448), 0, 200);
+	memset((void*)((nint)self+(nint)7648), 0, 96);
+	memset((void*)((nint)self+(nint)6008), 0, 1440);
 }
 
 /// <summary>
@@ -107,34 +107,34 @@ public static unsafe void Boss1_Clear(BOSS1* a)
 /// 8252 counts calls: 1 marks the child parts -1, 2 frees them, and over 100 frees the body and
 /// returns -1. Otherwise the call returns 0.
 /// </summary>
-public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table, E_WEPONS* p_EnemyWepons)
+public static unsafe int Boss1_CheckHit(BOSS1* self, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table, E_WEPONS* p_EnemyWepons)
 {
-	if (*(byte*)((nint)a+(nint)72)!=0)
+	if (*(byte*)((nint)self+(nint)72)!=0)
 	{
 		// Slot bytes are 1-based, with 0 meaning empty, so entry n sits at (n-1)*132. For example,
 		// slot 3 puts the state int at 2*132+24 = 288.
-		if (*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)72)-1)*132+24))==-1)
+		if (*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)72)-1)*132+24))==-1)
 		{
-			StopSoundBuffer(*(int*)((nint)a+(nint)8316));
-			StopSoundBuffer(*(int*)((nint)a+(nint)8320));
-			Enemy200_7_Remove((ENEMY200_7*)a, enemy_rect_table);
-			EndLaser3(p_EnemyWepons, (byte)(*(byte*)((nint)a+(nint)72)-1));
-			*(sbyte*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)73)-1)*132+16)) = 0;
-			*(int*)((nint)a+(nint)8252) = *(int*)((nint)a+(nint)8252)+1;
-			if (*(int*)((nint)a+(nint)8252)==1)
+			StopSoundBuffer(*(int*)((nint)self+(nint)8316));
+			StopSoundBuffer(*(int*)((nint)self+(nint)8320));
+			Enemy200_7_Remove((ENEMY200_7*)self, enemy_rect_table);
+			EndLaser3(p_EnemyWepons, (byte)(*(byte*)((nint)self+(nint)72)-1));
+			*(sbyte*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)73)-1)*132+16)) = 0;
+			*(int*)((nint)self+(nint)8252) = *(int*)((nint)self+(nint)8252)+1;
+			if (*(int*)((nint)self+(nint)8252)==1)
 			{
-				if (*(byte*)((nint)a+(nint)168)>0)
+				if (*(byte*)((nint)self+(nint)168)>0)
 				{
-					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)168)-1)*132+24)) = -1;
+					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)168)-1)*132+24)) = -1;
 				}
-				if (*(byte*)((nint)a+(nint)176)>0)
+				if (*(byte*)((nint)self+(nint)176)>0)
 				{
-					Enemy200_7_Remove((ENEMY200_7*)a, enemy_rect_table);
-					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)176)-1)*132+24)) = -1;
+					Enemy200_7_Remove((ENEMY200_7*)self, enemy_rect_table);
+					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)176)-1)*132+24)) = -1;
 				}
 				for (int i = 0; i < 6; i++)
 				{
-					byte part = *(byte*)((nint)a+(nint)(i*12+96));
+					byte part = *(byte*)((nint)self+(nint)(i*12+96));
 					if (part>0)
 					{
 						*(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24)) = -1;
@@ -142,47 +142,47 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 				}
 				GlobalParam_AddScore(GlobalParam, 10000);
 			}
-			else if (*(int*)((nint)a+(nint)8252)==2)
+			else if (*(int*)((nint)self+(nint)8252)==2)
 			{
 				for (int g = 0; g < 6; g++)
 				{
-					byte part = *(byte*)((nint)a+(nint)(g*12+96));
+					byte part = *(byte*)((nint)self+(nint)(g*12+96));
 					if (part>0)
 					{
 						*(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24)) = 0;
-						*(sbyte*)((nint)a+(nint)(g*12+96)) = 0;
+						*(sbyte*)((nint)self+(nint)(g*12+96)) = 0;
 					}
 				}
-				if (*(byte*)((nint)a+(nint)176)>0)
+				if (*(byte*)((nint)self+(nint)176)>0)
 				{
-					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)176)-1)*132+24)) = 0;
-					*(sbyte*)((nint)a+(nint)176) = 0;
+					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)176)-1)*132+24)) = 0;
+					*(sbyte*)((nint)self+(nint)176) = 0;
 				}
 			}
 			else
 			{
 				// The unsigned compare makes a negative count count as over 100 too, so the
 				// teardown also fires then.
-				if ((uint)(*(int*)((nint)a+(nint)8252))>100u)
+				if ((uint)(*(int*)((nint)self+(nint)8252))>100u)
 				{
-					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)72)-1)*132+24)) = 0;
-					*(sbyte*)((nint)a+(nint)72) = 0;
-					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)73)-1)*132+24)) = 0;
-					*(sbyte*)((nint)a+(nint)73) = 0;
-					if (*(byte*)((nint)a+(nint)168)!=0)
+					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)72)-1)*132+24)) = 0;
+					*(sbyte*)((nint)self+(nint)72) = 0;
+					*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)73)-1)*132+24)) = 0;
+					*(sbyte*)((nint)self+(nint)73) = 0;
+					if (*(byte*)((nint)self+(nint)168)!=0)
 					{
-						*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)168)-1)*132+24)) = 0;
-						*(sbyte*)((nint)a+(nint)168) = 0;
+						*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)168)-1)*132+24)) = 0;
+						*(sbyte*)((nint)self+(nint)168) = 0;
 					}
 					return -1;
 				}
 				// The part in slot 168 goes -1 -> -2 -> -3 -> -4 -> freed. The -2 step waits until
 				// its Y (entry+4) reaches -0.6, and the -4 step waits for -4.5, so each wait can
 				// span many calls.
-				if (*(byte*)((nint)a+(nint)168)!=0)
+				if (*(byte*)((nint)self+(nint)168)!=0)
 				{
-					int* state = (int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)168)-1)*132+24));
-					float* posY = (float*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)168)-1)*132+4));
+					int* state = (int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)168)-1)*132+24));
+					float* posY = (float*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)168)-1)*132+4));
 					if (*state==-1)
 					{
 						*state = -2;
@@ -201,7 +201,7 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 					else if (*state==-4 && *posY<=-4.5f)
 					{
 						*state = 0;
-						*(sbyte*)((nint)a+(nint)168) = 0;
+						*(sbyte*)((nint)self+(nint)168) = 0;
 					}
 				}
 			}
@@ -212,19 +212,19 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 			// slot are reset to 0, so the next pass skips it.
 			for (int f = 0; f < 6; f++)
 			{
-				byte part = *(byte*)((nint)a+(nint)(f*12+96));
+				byte part = *(byte*)((nint)self+(nint)(f*12+96));
 				if (part>0 && *(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24))==-1)
 				{
 					CancelLaser4(p_EnemyWepons, (byte)(part-1));
 					GlobalParam_AddScore(GlobalParam, 500);
 					*(int*)((nint)enemy_rect_table+(nint)((part-1)*132+24)) = 0;
-					*(sbyte*)((nint)a+(nint)(f*12+96)) = 0;
+					*(sbyte*)((nint)self+(nint)(f*12+96)) = 0;
 				}
 			}
-			if (*(byte*)((nint)a+(nint)168)!=0)
+			if (*(byte*)((nint)self+(nint)168)!=0)
 			{
-				int* state = (int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)168)-1)*132+24));
-				float* posY = (float*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)168)-1)*132+4));
+				int* state = (int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)168)-1)*132+24));
+				float* posY = (float*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)168)-1)*132+4));
 				// The 1000 call happens only on the -1 step of slot 168. The later steps just wait
 				// on the Y position.
 				if (*state==-1)
@@ -246,50 +246,50 @@ public static unsafe int Boss1_CheckHit(BOSS1* a, GLOBALPARAM* GlobalParam, _ENE
 				else if (*state==-4 && *posY<=-4.5f)
 				{
 					*state = 0;
-					*(sbyte*)((nint)a+(nint)168) = 0;
+					*(sbyte*)((nint)self+(nint)168) = 0;
 				}
 			}
-			if (*(byte*)((nint)a + (nint)176)>0 && *(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)176)-1)*132+24))==-1)
+			if (*(byte*)((nint)self + (nint)176)>0 && *(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)176)-1)*132+24))==-1)
 			{
-				Enemy200_7_Remove((ENEMY200_7*)a, enemy_rect_table);
+				Enemy200_7_Remove((ENEMY200_7*)self, enemy_rect_table);
 				GlobalParam_AddScore(GlobalParam, 1000);
-				*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)176)-1)*132+24)) = 0;
-				*(sbyte*)((nint)a+(nint)176) = 0;
+				*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)176)-1)*132+24)) = 0;
+				*(sbyte*)((nint)self+(nint)176) = 0;
 			}
 		}
 	}
 	// This runs on every call, including before the main body is hit. It does not run on the pass
 	// that returns -1.
-	Enemy200_7_CheckHit((ENEMY200_7*)a, GlobalParam, enemy_rect_table);
+	Enemy200_7_CheckHit((ENEMY200_7*)self, GlobalParam, enemy_rect_table);
 	return 0;
 }
 
-public unsafe static void Boss1_PauseSounds(BOSS1* a) 
+public unsafe static void Boss1_PauseSounds(BOSS1* self) 
 {
 	// Pauses every sound unconditionally. Boss1_ResumeSounds plays again only those for which
 	// GetSoundBufferStatus returns nonzero.
-	PauseSoundBuffer(*(int*)((nint)a+(nint)8316));
-	PauseSoundBuffer(*(int*)((nint)a+(nint)8320));
-	PauseSoundBuffer(*(int*)((nint)a+(nint)8324));
-	Enemy200_7_PauseSounds((ENEMY200_7*)a);
+	PauseSoundBuffer(*(int*)((nint)self+(nint)8316));
+	PauseSoundBuffer(*(int*)((nint)self+(nint)8320));
+	PauseSoundBuffer(*(int*)((nint)self+(nint)8324));
+	Enemy200_7_PauseSounds((ENEMY200_7*)self);
 }
-public unsafe static void Boss1_ResumeSounds(BOSS1* a) 
+public unsafe static void Boss1_ResumeSounds(BOSS1* self) 
 {
-	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)8316))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)self+(nint)8316))!=0)
 	{
 		// Boss1 handles are restored with a third argument of 1, while the ENEMY200_7, Enemy10 and
 		// Enemy22 handles use 0.
-		PlaySoundBuffer(*(int*)((nint)a+(nint)8316), 0u, 1u);
+		PlaySoundBuffer(*(int*)((nint)self+(nint)8316), 0u, 1u);
 	}
-	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)8320))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)self+(nint)8320))!=0)
 	{
-		PlaySoundBuffer(*(int*)((nint)a+(nint)8320), 0u, 1u);
+		PlaySoundBuffer(*(int*)((nint)self+(nint)8320), 0u, 1u);
 	}
-	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)8324))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)self+(nint)8324))!=0)
 	{
-		PlaySoundBuffer(*(int*)((nint)a+(nint)8324), 0u, 1u);
+		PlaySoundBuffer(*(int*)((nint)self+(nint)8324), 0u, 1u);
 	}
-	Enemy200_7_ResumeSounds((ENEMY200_7*)a);
+	Enemy200_7_ResumeSounds((ENEMY200_7*)self);
 }
 
 /// <summary>
@@ -345,31 +345,31 @@ public unsafe static float D3DXVec3Dot(D3DXVECTOR3* pV1, D3DXVECTOR3* pV2)
 	return a;
 }
 
-public static unsafe LAMBERT* GetLambert(MYUD3D* a)
+public static unsafe LAMBERT* GetLambert(MYUD3D* self)
 {
-	return *(LAMBERT**)((nint)a+(nint)184);
+	return *(LAMBERT**)((nint)self+(nint)184);
 }
 
-public static unsafe CAUSTIC* GetCaustic(MYUD3D* a)
+public static unsafe CAUSTIC* GetCaustic(MYUD3D* self)
 {
-	return *(CAUSTIC**)((nint)a+(nint)204);
+	return *(CAUSTIC**)((nint)self+(nint)204);
 }
 
-public static unsafe BOSS2._EFFECT_PARAM* EffectParam_Construct(BOSS2._EFFECT_PARAM* a)
+public static unsafe BOSS2._EFFECT_PARAM* EffectParam_Construct(BOSS2._EFFECT_PARAM* self)
 {
-	ConstructVector3((D3DXVECTOR3*)a);
-	return a;
+	ConstructVector3((D3DXVECTOR3*)self);
+	return self;
 }
-public static unsafe BOSS2._EFFECT1_PARAM* Effect1Param_Construct(BOSS2._EFFECT1_PARAM* a)
+public static unsafe BOSS2._EFFECT1_PARAM* Effect1Param_Construct(BOSS2._EFFECT1_PARAM* self)
 {
-	ConstructVector3((D3DXVECTOR3*)a);
-	ConstructVector3((D3DXVECTOR3*)((nint)a + (nint)12));
-	return a;
+	ConstructVector3((D3DXVECTOR3*)self);
+	ConstructVector3((D3DXVECTOR3*)((nint)self + (nint)12));
+	return self;
 }
-public static unsafe BOSS2._EFFECT2_PARAM* Effect2Param_Construct(BOSS2._EFFECT2_PARAM* a)
+public static unsafe BOSS2._EFFECT2_PARAM* Effect2Param_Construct(BOSS2._EFFECT2_PARAM* self)
 {
-	ConstructVector3((D3DXVECTOR3*)a);
-	return a;
+	ConstructVector3((D3DXVECTOR3*)self);
+	return self;
 }
 
 /// <summary>
@@ -377,65 +377,65 @@ public static unsafe BOSS2._EFFECT2_PARAM* Effect2Param_Construct(BOSS2._EFFECT2
 /// 0 until the core is hit. After that, each later hit-state match increments it until it passes
 /// 100, which clears every part and returns -1.
 /// </summary>
-public static unsafe int Boss2_CheckHit(BOSS2* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table, E_WEPONS* p_EnemyWepons)
+public static unsafe int Boss2_CheckHit(BOSS2* self, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table, E_WEPONS* p_EnemyWepons)
 {
 	int n = 0;
-	if (*(byte*)((nint)a+(nint)40)!=0)
+	if (*(byte*)((nint)self+(nint)40)!=0)
 	{
 		for (int h = 0;h < 8;h++)
 		{
-			if (*(byte*)((nint)a+(nint)42+h)>0 && *(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+h)-1)*132+24))==-1)
+			if (*(byte*)((nint)self+(nint)42+h)>0 && *(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)42+h)-1)*132+24))==-1)
 			{
-				if (*(int*)((nint)a+(nint)10880)==0)
+				if (*(int*)((nint)self+(nint)10880)==0)
 				{
 					// A non-core part hit before the core falls sets its table state to 1 rather
 					// than 0, so it stays marked after this pass.
 					if (h!=0)
 					{
 						GlobalParam_AddScore(GlobalParam, 2000);
-						*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+h)-1)*132+24)) = 1;
+						*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)42+h)-1)*132+24)) = 1;
 					}
 					else
 					{
-						*(int*)((nint)a+(nint)10880) = *(int*)((nint)a+(nint)10880)+1;
+						*(int*)((nint)self+(nint)10880) = *(int*)((nint)self+(nint)10880)+1;
 						GlobalParam_AddScore(GlobalParam, 20000);
 						// When the core goes, every live part whose flag at +20 is 1 gets state
 						// -1. The loop over h then meets those parts in this same call, and they
 						// now take the counter branch.
 						for (int g = 0;g < 8;g++)
 						{
-							if (*(byte*)((nint)a+(nint)42+g)>0 && *(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+g)-1)*132+20))==1)
+							if (*(byte*)((nint)self+(nint)42+g)>0 && *(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)42+g)-1)*132+20))==1)
 							{
-								*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+g)-1)*132+20)) = 0;
-								*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+g)-1)*132+24)) = -1;
+								*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)42+g)-1)*132+20)) = 0;
+								*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)42+g)-1)*132+24)) = -1;
 							}
 						}
 					}
 				}
 				else
 				{
-					if ((uint)(*(int*)((nint)a+(nint)10880))>100u)
+					if ((uint)(*(int*)((nint)self+(nint)10880))>100u)
 					{
 						for (int i = 0;i < 8;i++)
 						{
-							if (*(byte*)((nint)a+(nint)42+i)>0)
+							if (*(byte*)((nint)self+(nint)42+i)>0)
 							{
-								*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+i)-1)*132+24)) = 0;
-								*(sbyte*)((nint)a+(nint)42+i) = 0;
+								*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)42+i)-1)*132+24)) = 0;
+								*(sbyte*)((nint)self+(nint)42+i) = 0;
 							}
 						}
 						n = -1;
 						return n;
 					}
-					*(int*)((nint)a+(nint)10880) = *(int*)((nint)a+(nint)10880)+1;
+					*(int*)((nint)self+(nint)10880) = *(int*)((nint)self+(nint)10880)+1;
 				}
-				*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)a+(nint)42+h)-1)*132+20)) = 0;
+				*(int*)((nint)enemy_rect_table+(nint)((*(byte*)((nint)self+(nint)42+h)-1)*132+20)) = 0;
 				// Only slots 1 to 6 are passed to EndLightning1 and have their int at 668+h*4
 				// zeroed. The core (0) and slot 7 skip this.
 				if (h>0 && h<7)
 				{
-					EndLightning1(p_EnemyWepons, (byte)(*(byte*)((nint)a+(nint)42+h)-1));
-					*(int*)((nint)a+(nint)668+h*4) = 0;
+					EndLightning1(p_EnemyWepons, (byte)(*(byte*)((nint)self+(nint)42+h)-1));
+					*(int*)((nint)self+(nint)668+h*4) = 0;
 				}
 			}
 		}
@@ -443,148 +443,148 @@ public static unsafe int Boss2_CheckHit(BOSS2* a, GLOBALPARAM* GlobalParam, _ENE
 	return n;
 }
 
-public unsafe static void Boss2_PauseSounds(BOSS2* a) 
+public unsafe static void Boss2_PauseSounds(BOSS2* self) 
 {
-	PauseSoundBuffer(*(int*)((nint)a+(nint)10896));
+	PauseSoundBuffer(*(int*)((nint)self+(nint)10896));
 }
-public unsafe static void Boss2_ResumeSounds(BOSS2* a) 
+public unsafe static void Boss2_ResumeSounds(BOSS2* self) 
 {
-	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)10896))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)self+(nint)10896))!=0)
 	{
-		PlaySoundBuffer(*(int*)((nint)a+(nint)10896), 0u, 1u);
+		PlaySoundBuffer(*(int*)((nint)self+(nint)10896), 0u, 1u);
 	}
 }
 
-public static unsafe void Enemy1_Fire(ENEMY1* a, byte i, E_WEPONS* p_EnemyWepons)
+public static unsafe void Enemy1_Fire(ENEMY1* self, byte i, E_WEPONS* p_EnemyWepons)
 {
 	// Per-unit cooldown byte at i*16+12. When it is zero the unit fires and the byte is reloaded
 	// to 18. Otherwise it counts down by one, so a unit fires once every 19 calls.
-	if (*(byte*)((nint)a+(nint)((int)i*16+12))==0)
+	if (*(byte*)((nint)self+(nint)((int)i*16+12))==0)
 	{
-		*(sbyte*)((nint)a+(nint)((int)i*16+12)) = 18;
-		ShootLaser2(p_EnemyWepons, (byte)((*(byte*)((nint)a + (nint)((int)i*16+1)))-1), -0.325f, 0.75f, 0.075f);
+		*(sbyte*)((nint)self+(nint)((int)i*16+12)) = 18;
+		ShootLaser2(p_EnemyWepons, (byte)((*(byte*)((nint)self + (nint)((int)i*16+1)))-1), -0.325f, 0.75f, 0.075f);
 	}
 	else
 	{
-		*(sbyte*)((nint)a+(nint)((int)i*16+12)) = (sbyte)(*(byte*)((nint)a + (nint)((int)i*16+12)) - 1);
+		*(sbyte*)((nint)self+(nint)((int)i*16+12)) = (sbyte)(*(byte*)((nint)self + (nint)((int)i*16+12)) - 1);
 	}
 }
-public static unsafe void Enemy1_CheckHit(ENEMY1* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table, E_WEPONS* p_EnemyWepons)
+public static unsafe void Enemy1_CheckHit(ENEMY1* self, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table, E_WEPONS* p_EnemyWepons)
 {
 	for (byte b = 0; b<10; b++)
 	{
 		// Ten units, 16 bytes each, with the slot at +1. A kill also decrements the live count at
 		// 236; if a unit were freed elsewhere without that decrement, the count would drift.
-		if (*(byte*)((nint)a+(nint)((int)b*16+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*16+1)))-1))*132+24))==-1)
+		if (*(byte*)((nint)self+(nint)((int)b*16+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*16+1)))-1))*132+24))==-1)
 		{
-			CancelLaser2(p_EnemyWepons, (byte)((*(byte*)((nint)a + (nint)((int)b*16+1)))-1));
+			CancelLaser2(p_EnemyWepons, (byte)((*(byte*)((nint)self + (nint)((int)b*16+1)))-1));
 			GlobalParam_AddScore(GlobalParam, 200);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*16+1)))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)b*16+1)) = 0;
-			*(int*)((nint)a+(nint)236) = *(int*)((nint)a+(nint)236)-1;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*16+1)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)self+(nint)((int)b*16+1)) = 0;
+			*(int*)((nint)self+(nint)236) = *(int*)((nint)self+(nint)236)-1;
 		}
 	}
 }
 
-public static unsafe ENEMY10._PARAM._WATER_PARAM* WaterParam_Construct(ENEMY10._PARAM._WATER_PARAM* a)
+public static unsafe ENEMY10._PARAM._WATER_PARAM* WaterParam_Construct(ENEMY10._PARAM._WATER_PARAM* self)
 {
-	ConstructVector3((D3DXVECTOR3*)a);
-	return a;
+	ConstructVector3((D3DXVECTOR3*)self);
+	return self;
 }
 
-public static unsafe void* ColumnOfWater_Delete(COLUMN_OF_WATER* a, uint b)
+public static unsafe void* ColumnOfWater_Delete(COLUMN_OF_WATER* self, uint flags)
 {
-	ColumnOfWater_Release(a);
-	if ((b&1)!=0)
+	ColumnOfWater_Release(self);
+	if ((flags&1)!=0)
 	{
-		delete((void*)a);
+		delete((void*)self);
 	}
-	return (void*)a;
+	return (void*)self;
 }
-public static unsafe void Enemy10_Clear(ENEMY10* a)
+public static unsafe void Enemy10_Clear(ENEMY10* self)
 {
-	memset((void*)a, 0, 6048);
+	memset((void*)self, 0, 6048);
 }
-public static unsafe void Enemy10_CheckHit(ENEMY10* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
+public static unsafe void Enemy10_CheckHit(ENEMY10* self, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
 	for (byte b = 0; b<6; b++)
 	{
 		// Six units, 1008 bytes each, with the slot at +2. The live count at 6104 drops by one per
 		// kill.
-		if (*(byte*)((nint)a+(nint)((int)b*1008+2))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*1008+2)))-1))*132+24))==-1)
+		if (*(byte*)((nint)self+(nint)((int)b*1008+2))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*1008+2)))-1))*132+24))==-1)
 		{
 			GlobalParam_AddScore(GlobalParam, 500);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*1008+2)))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)b*1008+2)) = 0;
-			*(int*)((nint)a+(nint)6104) = *(int*)((nint)a+(nint)6104) - 1;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*1008+2)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)self+(nint)((int)b*1008+2)) = 0;
+			*(int*)((nint)self+(nint)6104) = *(int*)((nint)self+(nint)6104) - 1;
 		}
 	}
 }
-public static unsafe void Enemy10_PauseSounds(ENEMY10* a)
+public static unsafe void Enemy10_PauseSounds(ENEMY10* self)
 {
 	for (int b = 0; b<2; b++)
 	{
 		// Two handles, stored as ints at 6096 and 6100.
-		PauseSoundBuffer(*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)));
+		PauseSoundBuffer(*(int*)((nint)self+(nint)((int)((byte)b)*4+6096)));
 	}
 }
 
-public static unsafe void Enemy10_ResumeSounds(ENEMY10* a)
+public static unsafe void Enemy10_ResumeSounds(ENEMY10* self)
 {
 	for (int b = 0; b<2; b++)
 	{
-		if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)))!=0)
+		if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)self+(nint)((int)((byte)b)*4+6096)))!=0)
 		{
-			PlaySoundBuffer(*(int*)((nint)a+(nint)((int)((byte)b)*4+6096)), 0u, 0u);
+			PlaySoundBuffer(*(int*)((nint)self+(nint)((int)((byte)b)*4+6096)), 0u, 0u);
 		}
 	}
 }
 
-public static unsafe void Enemy2_CheckHit(ENEMY2* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
+public static unsafe void Enemy2_CheckHit(ENEMY2* self, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
 	for (byte b = 0; b<16; b++)
 	{
 		// Sixteen units, 24 bytes each, with the slot at +1. The live count at 684 drops by one
 		// per kill.
-		if (*(byte*)((nint)a+(nint)((int)b*24+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*24+1)))-1))*132+24))==-1)
+		if (*(byte*)((nint)self+(nint)((int)b*24+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*24+1)))-1))*132+24))==-1)
 		{
 			GlobalParam_AddScore(GlobalParam, 200);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*24+1)))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)b*24+1)) = 0;
-			*(int*)((nint)a+(nint)684) = *(int*)((nint)a+(nint)684)-1;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*24+1)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)self+(nint)((int)b*24+1)) = 0;
+			*(int*)((nint)self+(nint)684) = *(int*)((nint)self+(nint)684)-1;
 		}
 	}
 }
 
 
-public static unsafe ENEMY200_7* Enemy200_7_Construct(ENEMY200_7* a)
+public static unsafe ENEMY200_7* Enemy200_7_Construct(ENEMY200_7* self)
 {
-	*(int*)((nint)a + 24) = 0;
-	*(int*)((nint)a + 28) = 0;
-	*(int*)((nint)a + 32) = 0;
-	*(int*)((nint)a + 64) = 0;
-	return a;
+	*(int*)((nint)self + 24) = 0;
+	*(int*)((nint)self + 28) = 0;
+	*(int*)((nint)self + 32) = 0;
+	*(int*)((nint)self + 64) = 0;
+	return self;
 }
 
-public static unsafe void Enemy200_7_Clear(ENEMY200_7* a)
+public static unsafe void Enemy200_7_Clear(ENEMY200_7* self)
 {
 	// Only the first 24 bytes are zeroed. The ints at 24, 28, 32 and 64 are the ones the
 	// constructor sets, so they keep their values.
-	memset((void*)a, 0, 24);
+	memset((void*)self, 0, 24);
 }
 
-public static unsafe int Enemy200_7_Spawn(ENEMY200_7* a, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* Pos, uint p_shield)
+public static unsafe int Enemy200_7_Spawn(ENEMY200_7* self, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* Pos, uint p_shield)
 {
 	int b;
 	// Spawns only into an empty slot: it returns 1 after filling it and 0 when the slot is already
 	// taken. The slot byte is whatever SetEnemyRectTable returns.
-	if (*(byte*)a==0)
+	if (*(byte*)self==0)
 	{
-		*(sbyte*)((nint)a+(nint)1) = 60;
-		*(double*)((nint)a + (nint)8) = (double)0f;
-		*(float*)((nint)a + 16) = 0f;
-		*(sbyte*)((nint)a + 20) = 0;
-		*(byte*)a = SetEnemyRectTable(enemy_rect_table, Pos, (_D3DRECTF*)((nint)a + (nint)48), 1, 0, 0, p_shield, 1, null, null);
+		*(sbyte*)((nint)self+(nint)1) = 60;
+		*(double*)((nint)self + (nint)8) = (double)0f;
+		*(float*)((nint)self + 16) = 0f;
+		*(sbyte*)((nint)self + 20) = 0;
+		*(byte*)self = SetEnemyRectTable(enemy_rect_table, Pos, (_D3DRECTF*)((nint)self + (nint)48), 1, 0, 0, p_shield, 1, null, null);
 		b = 1;
 	}
 	else
@@ -593,10 +593,10 @@ public static unsafe int Enemy200_7_Spawn(ENEMY200_7* a, _ENEMY_RECT_TABLE* enem
 	}
 	return b;
 }
-public static unsafe int Enemy200_7_IsFree(ENEMY200_7* a)
+public static unsafe int Enemy200_7_IsFree(ENEMY200_7* self)
 {
 	int b;
-	if (*(byte*)a==0)
+	if (*(byte*)self==0)
 	{
 		b = 1;
 	}
@@ -607,120 +607,120 @@ public static unsafe int Enemy200_7_IsFree(ENEMY200_7* a)
 	return b;
 }
 
-public static unsafe void Enemy200_7_SetPosition(ENEMY200_7* a, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* Pos)
+public static unsafe void Enemy200_7_SetPosition(ENEMY200_7* self, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* Pos)
 {
-	if (*(byte*)a>0)
+	if (*(byte*)self>0)
 	{
 		// Copies 12 bytes (x, y, z) to the start of this enemy's table entry. An empty slot (0) is
 		// ignored.
-		memcpy((void*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132)), (void*)Pos, 12);
+		memcpy((void*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)self)-1))))*132)), (void*)Pos, 12);
 	}
 }
-public static unsafe void Enemy200_7_SetPositionFlagged(ENEMY200_7* a, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* Pos)
+public static unsafe void Enemy200_7_SetPositionFlagged(ENEMY200_7* self, _ENEMY_RECT_TABLE* enemy_rect_table, D3DXVECTOR3* Pos)
 {
-	if (*(byte*)a>0)
+	if (*(byte*)self>0)
 	{
-		memcpy((void*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132)), (void*)Pos, 12);
-		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132+20)) = 1;
-		*(sbyte*)((nint)a+(nint)20) = 1;
+		memcpy((void*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)self)-1))))*132)), (void*)Pos, 12);
+		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)self)-1))))*132+20)) = 1;
+		*(sbyte*)((nint)self+(nint)20) = 1;
 	}
 }
-public static unsafe void Enemy200_7_CheckHit(ENEMY200_7* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
+public static unsafe void Enemy200_7_CheckHit(ENEMY200_7* self, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
-	if (*(byte*)a!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132+24))==-1)
+	if (*(byte*)self!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)self)-1))))*132+24))==-1)
 	{
 		GlobalParam_AddScore(GlobalParam, 200);
-		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132+24)) = 0;
-		*(sbyte*)a = 0;
+		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)self)-1))))*132+24)) = 0;
+		*(sbyte*)self = 0;
 	}
 }
-public static unsafe void Enemy200_7_Remove(ENEMY200_7* a, _ENEMY_RECT_TABLE* enemy_rect_table)
+public static unsafe void Enemy200_7_Remove(ENEMY200_7* self, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
-	if (*(byte*)a!=0 && *(byte*)((nint)a + (nint)20)>=0)
+	if (*(byte*)self!=0 && *(byte*)((nint)self + (nint)20)>=0)
 	{
-		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)a)-1))))*132+24)) = 0;
-		*(sbyte*)a = 0;
+		*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((int)((byte)((*(byte*)self)-1))))*132+24)) = 0;
+		*(sbyte*)self = 0;
 	}
 }
-public static unsafe void Enemy200_7_Draw(ENEMY200_7* a, MYUD3D* ud3d, _ENEMY_RECT_TABLE* enemy_rect_table)
+public static unsafe void Enemy200_7_Draw(ENEMY200_7* self, MYUD3D* ud3d, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
-	ColumnOfWaterUpdate((COLUMN_OF_WATER*)(*(uint*)((nint)a+(nint)32)), ud3d);
+	ColumnOfWaterUpdate((COLUMN_OF_WATER*)(*(uint*)((nint)self+(nint)32)), ud3d);
 }
-public unsafe static void Enemy200_7_PauseSounds(ENEMY200_7* a) 
+public unsafe static void Enemy200_7_PauseSounds(ENEMY200_7* self) 
 {
-	PauseSoundBuffer(*(int*)((nint)a+(nint)64));
+	PauseSoundBuffer(*(int*)((nint)self+(nint)64));
 }
-public unsafe static void Enemy200_7_ResumeSounds(ENEMY200_7* a) 
+public unsafe static void Enemy200_7_ResumeSounds(ENEMY200_7* self) 
 {
-	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)64))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)self+(nint)64))!=0)
 	{
-		PlaySoundBuffer(*(int*)((nint)a+(nint)64), 0u, 0u);
+		PlaySoundBuffer(*(int*)((nint)self+(nint)64), 0u, 0u);
 	}
 }
 
-public static unsafe void Enemy21_CheckHit(ENEMY21* a, GLOBALPARAM* GlobalParam, E_WEPONS* p_EnemyWepons, _ENEMY_RECT_TABLE* enemy_rect_table)
+public static unsafe void Enemy21_CheckHit(ENEMY21* self, GLOBALPARAM* GlobalParam, E_WEPONS* p_EnemyWepons, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
 	for (byte b = 0; b<8; b++)
 	{
 		// Eight units, 12 bytes each, with the slot at +1. Unlike Enemy2, this keeps no live
 		// count.
-		if (*(byte*)((nint)a+(nint)((int)b*12+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*12+1)))-1))*132+24))==-1)
+		if (*(byte*)((nint)self+(nint)((int)b*12+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*12+1)))-1))*132+24))==-1)
 		{
-			EndLaser5(p_EnemyWepons, (byte)((*(byte*)((nint)a + (nint)((int)b*12+1)))-1));
+			EndLaser5(p_EnemyWepons, (byte)((*(byte*)((nint)self + (nint)((int)b*12+1)))-1));
 			GlobalParam_AddScore(GlobalParam, 200);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*12+1)))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)b*12+1)) = 0;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*12+1)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)self+(nint)((int)b*12+1)) = 0;
 		}
 	}
 }
 
-public static unsafe ID3DXEffect* Caustic_GetEffect(CAUSTIC* a)
+public static unsafe ID3DXEffect* Caustic_GetEffect(CAUSTIC* self)
 {
-	return *(ID3DXEffect**)a;
+	return *(ID3DXEffect**)self;
 }
-public static unsafe ID3DXEffect* Lambert_GetEffect(LAMBERT* a)
+public static unsafe ID3DXEffect* Lambert_GetEffect(LAMBERT* self)
 {
-	return *(ID3DXEffect**)a;
-}
-
-public static unsafe ENEMY22._PARAM* Enemy22Param_Construct(ENEMY22._PARAM* a)
-{
-	ConstructVector3((D3DXVECTOR3*)((nint)a + (nint)4));
-	return a;
-}
-public static unsafe ENEMY22._SPLASH* Enemy22Splash_Construct(ENEMY22._SPLASH* a)
-{
-	ConstructVector3((D3DXVECTOR3*)((nint)a + (nint)4));
-	return a;
-}
-public static unsafe ENEMY22._EFFECT_SUB* Enemy22EffectSub_Construct(ENEMY22._EFFECT_SUB* a)
-{
-	ConstructVector2((D3DXVECTOR2*)((nint)a + (nint)4));
-	return a;
+	return *(ID3DXEffect**)self;
 }
 
-public static unsafe void Enemy22_CheckHit(ENEMY22* a, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
+public static unsafe ENEMY22._PARAM* Enemy22Param_Construct(ENEMY22._PARAM* self)
+{
+	ConstructVector3((D3DXVECTOR3*)((nint)self + (nint)4));
+	return self;
+}
+public static unsafe ENEMY22._SPLASH* Enemy22Splash_Construct(ENEMY22._SPLASH* self)
+{
+	ConstructVector3((D3DXVECTOR3*)((nint)self + (nint)4));
+	return self;
+}
+public static unsafe ENEMY22._EFFECT_SUB* Enemy22EffectSub_Construct(ENEMY22._EFFECT_SUB* self)
+{
+	ConstructVector2((D3DXVECTOR2*)((nint)self + (nint)4));
+	return self;
+}
+
+public static unsafe void Enemy22_CheckHit(ENEMY22* self, GLOBALPARAM* GlobalParam, _ENEMY_RECT_TABLE* enemy_rect_table)
 {
 	for (byte b = 0; b<8; b++)
 	{
 		// Eight units, 128 bytes each, with the slot at +1.
-		if (*(byte*)((nint)a+(nint)((int)b*128+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*128+1)))-1))*132+24))==-1)
+		if (*(byte*)((nint)self+(nint)((int)b*128+1))!=0 && *(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*128+1)))-1))*132+24))==-1)
 		{
 			GlobalParam_AddScore(GlobalParam, 600);
-			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)a + (nint)((int)b*128+1)))-1))*132+24)) = 0;
-			*(sbyte*)((nint)a+(nint)((int)b*128+1)) = 0;
+			*(int*)((nint)enemy_rect_table+(nint)((int)((byte)((*(byte*)((nint)self + (nint)((int)b*128+1)))-1))*132+24)) = 0;
+			*(sbyte*)((nint)self+(nint)((int)b*128+1)) = 0;
 		}
 	}
 }
-public unsafe static void Enemy22_PauseSounds(ENEMY22* a) 
+public unsafe static void Enemy22_PauseSounds(ENEMY22* self) 
 {
-	PauseSoundBuffer(*(int*)((nint)a+(nint)19052));
+	PauseSoundBuffer(*(int*)((nint)self+(nint)19052));
 }
-public unsafe static void Enemy22_ResumeSounds(ENEMY22* a) 
+public unsafe static void Enemy22_ResumeSounds(ENEMY22* self) 
 {
-	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)a+(nint)19052))!=0)
+	if (GetSoundBufferStatus((USOUNDBUFFER*)*(int*)((nint)self+(nint)19052))!=0)
 	{
-		PlaySoundBuffer(*(int*)((nint)a+(nint)19052), 0u, 0u);
+		PlaySoundBuffer(*(int*)((nint)self+(nint)19052), 0u, 0u);
 	}
 }
 

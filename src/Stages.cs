@@ -315,106 +315,106 @@ internal unsafe partial class Module
     // The player's weapons: the embedded ones, the three chosen in the weapon choice
     // (GlobalParam_AddWeapon's code n is bit n - 1 of the word at 0, as GET_WEAPON_TYPE reads it)
     // and the hit effects.
-    static void MyWepons(MYWEPONS* a, MYUD3D* d3d, GLOBALPARAM* globalParam)
+    static void MyWepons(MYWEPONS* self, MYUD3D* d3d, GLOBALPARAM* globalParam)
     {
         ushort chosen = *(ushort*)globalParam;
-        ConstructNormalShot((MYNORMSHOT*)a);
-        NormalShotInit((MYNORMSHOT*)a);
-        ChargeShotInit(&a->mpChargeShot_Fhoter);
-        *(int*)((byte*)&a->mpChargeShot_Fhoter + 644) = (int)Particle2_Construct((PARTICLE_2*)calloc(1, (uint)sizeof(PARTICLE_2)));
-        Mk82Init(&a->mMK82);
-        INIT_ROCKEYE(&a->mPARENT_CHILD);
-        CreateSounds(a, 8, 1);
-        CreateSounds(a, 14304, 1);
-        CreateSounds(&a->mpChargeShot_Fhoter, 976, 2);
-        CreateSounds(&a->mMK82, 96, 2);
-        CreateSounds(&a->mPARENT_CHILD, 1364, 2);
-        CreateSounds(&a->mNapalm, 4008, 3);
-        CreateSounds(&a->mMaverick, 948, 3);
+        ConstructNormalShot((MYNORMSHOT*)self);
+        NormalShotInit((MYNORMSHOT*)self);
+        ChargeShotInit(&self->mpChargeShot_Fhoter);
+        *(int*)((byte*)&self->mpChargeShot_Fhoter + 644) = (int)Particle2_Construct((PARTICLE_2*)calloc(1, (uint)sizeof(PARTICLE_2)));
+        Mk82Init(&self->mMK82);
+        INIT_ROCKEYE(&self->mPARENT_CHILD);
+        CreateSounds(self, 8, 1);
+        CreateSounds(self, 14304, 1);
+        CreateSounds(&self->mpChargeShot_Fhoter, 976, 2);
+        CreateSounds(&self->mMK82, 96, 2);
+        CreateSounds(&self->mPARENT_CHILD, 1364, 2);
+        CreateSounds(&self->mNapalm, 4008, 3);
+        CreateSounds(&self->mMaverick, 948, 3);
         if ((chosen & 1 << 2) != 0)
         {
-            a->mLaser = (MYFADE*)calloc(1, (uint)sizeof(MYFADE));
-            CreateSounds(a->mLaser, 576, 1);
+            self->mLaser = (MYFADE*)calloc(1, (uint)sizeof(MYFADE));
+            CreateSounds(self->mLaser, 576, 1);
         }
         if ((chosen & 1 << 5) != 0)
         {
-            a->mHoming = ConstructSearch((MYSEARCH*)calloc(1, (uint)sizeof(MYSEARCH)));
-            CreateSounds(a->mHoming, 12, 1);
+            self->mHoming = ConstructSearch((MYSEARCH*)calloc(1, (uint)sizeof(MYSEARCH)));
+            CreateSounds(self->mHoming, 12, 1);
         }
         if ((chosen & 1 << 7) != 0)
         {
-            a->mNeutraline = (MYNEUTRINO*)calloc(1, (uint)sizeof(MYNEUTRINO));
-            NeutrinoInit(a->mNeutraline);
-            *(int*)a->mNeutraline = CreateSquare(d3d);
-            CreateSounds(a->mNeutraline, 4460, 2);
+            self->mNeutraline = (MYNEUTRINO*)calloc(1, (uint)sizeof(MYNEUTRINO));
+            NeutrinoInit(self->mNeutraline);
+            *(int*)self->mNeutraline = CreateSquare(d3d);
+            CreateSounds(self->mNeutraline, 4460, 2);
         }
         if ((chosen & 1 << 8) != 0)
         {
-            a->mPlasma = (MYPLASMA*)calloc(1, (uint)sizeof(MYPLASMA));
-            PlasmaInit(a->mPlasma);
-            *(int*)a->mPlasma = CreateSquare(d3d);
-            CreateSounds(a->mPlasma, 2200, 1);
+            self->mPlasma = (MYPLASMA*)calloc(1, (uint)sizeof(MYPLASMA));
+            PlasmaInit(self->mPlasma);
+            *(int*)self->mPlasma = CreateSquare(d3d);
+            CreateSounds(self->mPlasma, 2200, 1);
         }
         if ((chosen & 1 << 10) != 0)
         {
-            a->mMultiRocket = (MYROCKET*)calloc(1, (uint)sizeof(MYROCKET));
-            RocketInit(a->mMultiRocket);
-            CreateSounds(a->mMultiRocket, 8, 2);
+            self->mMultiRocket = (MYROCKET*)calloc(1, (uint)sizeof(MYROCKET));
+            RocketInit(self->mMultiRocket);
+            CreateSounds(self->mMultiRocket, 8, 2);
         }
         if ((chosen & 1 << 12) != 0)
         {
-            a->mGrenade = (MYGRENADE*)calloc(1, (uint)sizeof(MYGRENADE));
-            GrenadeInit(a->mGrenade);
-            CreateSounds(a->mGrenade, 16, 2);
+            self->mGrenade = (MYGRENADE*)calloc(1, (uint)sizeof(MYGRENADE));
+            GrenadeInit(self->mGrenade);
+            CreateSounds(self->mGrenade, 16, 2);
         }
-        a->mpNormalShotDestroy = (NORMALSHOT_DESTROY*)calloc(1, (uint)sizeof(NORMALSHOT_DESTROY));
-        NormalShotDestroyInit(a->mpNormalShotDestroy);
-        a->mpChargeShotDestroy = ConstructChargeShotDestroy((CHARGESHOT_DESTROY*)calloc(1, (uint)sizeof(CHARGESHOT_DESTROY)));
-        ChargeShotDestroyInit(a->mpChargeShotDestroy);
-        a->mpNeutrinoDestroy = (NEUTRINO_DESTROY*)calloc(1, (uint)sizeof(NEUTRINO_DESTROY));
-        NeutrinoDestroyInit(a->mpNeutrinoDestroy);
-        a->mpRocketDestroy = (ROCKET_DESTROY*)calloc(1, (uint)sizeof(ROCKET_DESTROY));
-        RocketDestroyInit(a->mpRocketDestroy);
-        a->mpBombExDestroy = (BOMBEX_DESTROY*)calloc(1, (uint)sizeof(BOMBEX_DESTROY));
-        BombExDestroyInit(a->mpBombExDestroy);
-        a->mpBombSprayDestroy = (BOMBSPRAY_DESTROY*)calloc(1, (uint)sizeof(BOMBSPRAY_DESTROY));
-        BombSprayDestroyInit(a->mpBombSprayDestroy);
+        self->mpNormalShotDestroy = (NORMALSHOT_DESTROY*)calloc(1, (uint)sizeof(NORMALSHOT_DESTROY));
+        NormalShotDestroyInit(self->mpNormalShotDestroy);
+        self->mpChargeShotDestroy = ConstructChargeShotDestroy((CHARGESHOT_DESTROY*)calloc(1, (uint)sizeof(CHARGESHOT_DESTROY)));
+        ChargeShotDestroyInit(self->mpChargeShotDestroy);
+        self->mpNeutrinoDestroy = (NEUTRINO_DESTROY*)calloc(1, (uint)sizeof(NEUTRINO_DESTROY));
+        NeutrinoDestroyInit(self->mpNeutrinoDestroy);
+        self->mpRocketDestroy = (ROCKET_DESTROY*)calloc(1, (uint)sizeof(ROCKET_DESTROY));
+        RocketDestroyInit(self->mpRocketDestroy);
+        self->mpBombExDestroy = (BOMBEX_DESTROY*)calloc(1, (uint)sizeof(BOMBEX_DESTROY));
+        BombExDestroyInit(self->mpBombExDestroy);
+        self->mpBombSprayDestroy = (BOMBSPRAY_DESTROY*)calloc(1, (uint)sizeof(BOMBSPRAY_DESTROY));
+        BombSprayDestroyInit(self->mpBombSprayDestroy);
     }
 
-    static void MyWeponsRelease(MYWEPONS* a)
+    static void MyWeponsRelease(MYWEPONS* self)
     {
-        if (*(int*)((byte*)&a->mpChargeShot_Fhoter + 644) != 0)
-            DeleteParticle2((PARTICLE_2*)*(int*)((byte*)&a->mpChargeShot_Fhoter + 644), 1);
-        if (a->mLaser != null)
-            DeleteFade(a->mLaser, 1);
-        if (a->mHoming != null)
-            DeleteSearch(a->mHoming, 1);
-        if (a->mNeutraline != null)
+        if (*(int*)((byte*)&self->mpChargeShot_Fhoter + 644) != 0)
+            DeleteParticle2((PARTICLE_2*)*(int*)((byte*)&self->mpChargeShot_Fhoter + 644), 1);
+        if (self->mLaser != null)
+            DeleteFade(self->mLaser, 1);
+        if (self->mHoming != null)
+            DeleteSearch(self->mHoming, 1);
+        if (self->mNeutraline != null)
         {
-            DeleteSquare((UCSQUARE1*)*(int*)a->mNeutraline, 1);
-            DeleteNeutrino(a->mNeutraline, 1);
+            DeleteSquare((UCSQUARE1*)*(int*)self->mNeutraline, 1);
+            DeleteNeutrino(self->mNeutraline, 1);
         }
-        if (a->mPlasma != null)
+        if (self->mPlasma != null)
         {
-            DeleteSquare((UCSQUARE1*)*(int*)a->mPlasma, 1);
-            DeletePlasma(a->mPlasma, 1);
+            DeleteSquare((UCSQUARE1*)*(int*)self->mPlasma, 1);
+            DeletePlasma(self->mPlasma, 1);
         }
-        if (a->mMultiRocket != null)
-            DeleteRocket(a->mMultiRocket, 1);
-        if (a->mGrenade != null)
-            DeleteGrenade(a->mGrenade, 1);
-        if (a->mpNormalShotDestroy != null)
-            DeleteNormalShotDestroy(a->mpNormalShotDestroy, 1);
-        if (a->mpChargeShotDestroy != null)
-            DeleteChargeShotDestroy(a->mpChargeShotDestroy, 1);
-        if (a->mpNeutrinoDestroy != null)
-            DeleteNeutrinoDestroy(a->mpNeutrinoDestroy, 1);
-        if (a->mpRocketDestroy != null)
-            DeleteRocketDestroy(a->mpRocketDestroy, 1);
-        if (a->mpBombExDestroy != null)
-            DeleteBombExDestroy(a->mpBombExDestroy, 1);
-        if (a->mpBombSprayDestroy != null)
-            DeleteBombSprayDestroy(a->mpBombSprayDestroy, 1);
+        if (self->mMultiRocket != null)
+            DeleteRocket(self->mMultiRocket, 1);
+        if (self->mGrenade != null)
+            DeleteGrenade(self->mGrenade, 1);
+        if (self->mpNormalShotDestroy != null)
+            DeleteNormalShotDestroy(self->mpNormalShotDestroy, 1);
+        if (self->mpChargeShotDestroy != null)
+            DeleteChargeShotDestroy(self->mpChargeShotDestroy, 1);
+        if (self->mpNeutrinoDestroy != null)
+            DeleteNeutrinoDestroy(self->mpNeutrinoDestroy, 1);
+        if (self->mpRocketDestroy != null)
+            DeleteRocketDestroy(self->mpRocketDestroy, 1);
+        if (self->mpBombExDestroy != null)
+            DeleteBombExDestroy(self->mpBombExDestroy, 1);
+        if (self->mpBombSprayDestroy != null)
+            DeleteBombSprayDestroy(self->mpBombSprayDestroy, 1);
     }
 
     // The parts both stages hold alike: the ship (DELTA) at 0 with its position in its table, the

@@ -52,17 +52,17 @@ internal unsafe partial class Module
     /// opacity, size and a size rate (ChargeShotDestroyInit clears it as 4-byte fields); the
     /// four chips start from the hit point and fly off at their fixed angles.
     /// </summary>
-    public static unsafe void ChargeShotDestroyAdd(CHARGESHOT_DESTROY* a, D3DXVECTOR2* p_pos, float p_size)
+    public static unsafe void ChargeShotDestroyAdd(CHARGESHOT_DESTROY* self, D3DXVECTOR2* p_pos, float p_size)
     {
-        memcpy(&a->param.pos, p_pos, 8);
-        *(int*)((byte*)&a->param + 8) = 1;
-        *(int*)((byte*)&a->param + 12) = 255;
-        *(float*)((byte*)&a->param + 16) = p_size;
-        *(float*)((byte*)&a->param + 20) = 0;
+        memcpy(&self->param.pos, p_pos, 8);
+        *(int*)((byte*)&self->param + 8) = 1;
+        *(int*)((byte*)&self->param + 12) = 255;
+        *(float*)((byte*)&self->param + 16) = p_size;
+        *(float*)((byte*)&self->param + 20) = 0;
         for (byte i = 0; i < 4; i++)
         {
-            memcpy(&a->chip[i].corner, p_pos, 8);
-            *(float*)((byte*)&a->chip[i] + 12) = 0;
+            memcpy(&self->chip[i].corner, p_pos, 8);
+            *(float*)((byte*)&self->chip[i] + 12) = 0;
         }
     }
 
@@ -70,12 +70,12 @@ internal unsafe partial class Module
     /// As NormalShotDestroyAdd, over the 40 records of 80 bytes: use and opacity follow mInPos
     /// and mSize. The request is dropped when every record is in use.
     /// </summary>
-    public static unsafe void NeutrinoDestroyAdd(NEUTRINO_DESTROY* a, D3DXVECTOR2* p_pos)
+    public static unsafe void NeutrinoDestroyAdd(NEUTRINO_DESTROY* self, D3DXVECTOR2* p_pos)
     {
         byte i = 0;
         for (; i < 40; i++)
         {
-            NEUTRINO_DESTROY._PARAM* param = (NEUTRINO_DESTROY._PARAM*)a->param + i;
+            NEUTRINO_DESTROY._PARAM* param = (NEUTRINO_DESTROY._PARAM*)self->param + i;
             if (*(int*)((byte*)param + 16) != 0)
             {
                 continue;
@@ -92,12 +92,12 @@ internal unsafe partial class Module
     /// As NormalShotDestroyAdd, over the 40 records of 1034 bytes: a use flag, then the
     /// explosion's position (_EX_PARAM) and its opacity.
     /// </summary>
-    public static unsafe void RocketDestroyAdd(ROCKET_DESTROY* a, D3DXVECTOR2* p_pos)
+    public static unsafe void RocketDestroyAdd(ROCKET_DESTROY* self, D3DXVECTOR2* p_pos)
     {
         byte i = 0;
         for (; i < 40; i++)
         {
-            byte* param = a->param + i * 1034;
+            byte* param = self->param + i * 1034;
             if (*(int*)param != 0)
             {
                 continue;
@@ -197,21 +197,21 @@ internal unsafe partial class Module
     /// The 40 parents and their 6 close-ups each hold their rect index in their first byte; a
     /// parent bursts as a type 1 explosion, a close-up as a type 2.
     /// </summary>
-    public static unsafe void CHECK_ROCKEYE(MYROCKEYE* a, BOMBEX_DESTROY* p_BombExDestroy, BOMBSPRAY_DESTROY* p_BombSprayDestroy, _WEPONS_RECT_TABLE* rect_table)
+    public static unsafe void CHECK_ROCKEYE(MYROCKEYE* self, BOMBEX_DESTROY* p_BombExDestroy, BOMBSPRAY_DESTROY* p_BombSprayDestroy, _WEPONS_RECT_TABLE* rect_table)
     {
         for (byte i = 0; i < 40; i++)
         {
-            D3DXVECTOR2* pos = TakeHit(a->parent + i * 4, rect_table);
+            D3DXVECTOR2* pos = TakeHit(self->parent + i * 4, rect_table);
             if (pos != null)
             {
-                BombHit(p_BombExDestroy, p_BombSprayDestroy, pos, 1, a->mpSounds[1]);
+                BombHit(p_BombExDestroy, p_BombSprayDestroy, pos, 1, self->mpSounds[1]);
             }
             for (byte j = 0; j < 6; j++)
             {
-                pos = TakeHit(a->closeup + (i * 6 + j) * 5, rect_table);
+                pos = TakeHit(self->closeup + (i * 6 + j) * 5, rect_table);
                 if (pos != null)
                 {
-                    BombHit(p_BombExDestroy, p_BombSprayDestroy, pos, 2, a->mpSounds[1]);
+                    BombHit(p_BombExDestroy, p_BombSprayDestroy, pos, 2, self->mpSounds[1]);
                 }
             }
         }
@@ -229,42 +229,42 @@ internal unsafe partial class Module
     // The destructors release the squares the weapon holds ahead of its first state block (its
     // sounds are not released, as in every destructor). MYSEARCH's are the fields its constructor
     // clears besides the sound.
-    public static unsafe void DestructFade(MYFADE* a)
+    public static unsafe void DestructFade(MYFADE* self)
     {
         for (int i = 0; i < 36; i += 4)
         {
-            Wepons_ReleaseSquare((int*)((nint)a + i));
+            Wepons_ReleaseSquare((int*)((nint)self + i));
         }
     }
 
-    public static unsafe void DestructSearch(MYSEARCH* a)
+    public static unsafe void DestructSearch(MYSEARCH* self)
     {
-        Wepons_ReleaseSquare(&a->mWepons);
-        Wepons_ReleaseSquare(&a->mWeponsKind);
-        Wepons_ReleaseSquare(&a->mWeponsIndex);
+        Wepons_ReleaseSquare(&self->mWepons);
+        Wepons_ReleaseSquare(&self->mWeponsKind);
+        Wepons_ReleaseSquare(&self->mWeponsIndex);
     }
 
-    public static unsafe void DestructRocket(MYROCKET* a)
+    public static unsafe void DestructRocket(MYROCKET* self)
     {
-        Wepons_ReleaseSquare((int*)a);
-        Wepons_ReleaseSquare((int*)((nint)a + 4));
+        Wepons_ReleaseSquare((int*)self);
+        Wepons_ReleaseSquare((int*)((nint)self + 4));
     }
 
-    public static unsafe void DestructGrenade(MYGRENADE* a)
+    public static unsafe void DestructGrenade(MYGRENADE* self)
     {
         for (int i = 0; i < 16; i += 4)
         {
-            Wepons_ReleaseSquare((int*)((nint)a + i));
+            Wepons_ReleaseSquare((int*)((nint)self + i));
         }
     }
 
     // MYNEUTRINO and MYPLASMA keep about 300 bytes ahead of their state whose objects are not
     // shown, so they release nothing.
-    public static unsafe void DestructNeutrino(MYNEUTRINO* a)
+    public static unsafe void DestructNeutrino(MYNEUTRINO* self)
     {
     }
 
-    public static unsafe void DestructPlasma(MYPLASMA* a)
+    public static unsafe void DestructPlasma(MYPLASMA* self)
     {
     }
 }
